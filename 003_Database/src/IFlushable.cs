@@ -1,0 +1,7 @@
+/// <summary>
+/// Sends pending writes to the underlying storage.
+/// </summary>
+internal interface IFlushable
+{
+	void Flush();
+}

@@ -1,0 +1,9 @@
+namespace TorreRix.Engine.API.DispatchLegacyGeolocation.Response
+{
+    class ReplaceGeoDeviceResponse
+    {
+        public bool Succeed { get; set; }
+
+        public string Error { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TorreRix.Engine.API.DispatchMobile
+{
+    /// <summary>
+    /// Before is 0, the default.
+    /// </summary>
+    public enum RelDate : int
+    {
+        Before,
+        At,
+        After
+    }
+}

@@ -1,0 +1,13 @@
+using TorreRix.Engine.API.DispatchUser.Services;
+
+namespace TorreRix.Engine.API.DispatchUser.Services
+{
+    /// <summary>
+    /// Type of a service, identified by code and label only.
+    /// </summary>
+    public class ServiceTypeDto : IDispatchApiDto
+    {
+        public string Code { get; set; }
+        public string Label { get; set; }
+    }
+}

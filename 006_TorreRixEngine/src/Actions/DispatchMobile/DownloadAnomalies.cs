@@ -1,0 +1,26 @@
+using System.Xml.Serialization;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.API.DispatchMobile.Logging;
+using TorreRix.Engine.ViewModels.DispatchMobile;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Core.Extensions;
+using TorreRix.Engine.API.DispatchMobile;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.ViewModels;
+namespace TorreRix.Engine.Actions.DispatchMobile
+{
+    /// <summary>
+    /// Action that downloads anomaly reference data; AutoWaitScreen controls whether a wait screen
+    /// is shown.
+    /// </summary>
+    [XmlRoot(ElementName = "DownloadAnomalies", Namespace = "", IsNullable = false)]
+    public sealed class DownloadAnomalies : ProcessAction
+    {
+        #region Properties
+        [XmlAttribute]
+        [System.ComponentModel.DefaultValue(false)]
+        public bool AutoWaitScreen { get; set; }
+        #endregion
+    }
+}

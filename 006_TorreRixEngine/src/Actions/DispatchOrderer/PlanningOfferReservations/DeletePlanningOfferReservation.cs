@@ -1,0 +1,47 @@
+using System.ComponentModel;
+using System.Globalization;
+using System.Xml.Serialization;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
+
+namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
+{
+    [XmlRoot("DeletePlanningOfferReservation", Namespace = "", IsNullable = false)]
+    public sealed partial class DeletePlanningOfferReservation : ProcessAction, IWaitScreenAction
+    {
+        [XmlAttribute]
+        public string IdReservation { get; set; }
+        [XmlAttribute]
+        [DefaultValue(false)]
+        public bool EcranAttente { get; set; }
+
+        /// <summary>
+        /// idReservation is used only for the log line and for DeletionImpossible; the request
+        /// itself is not read here. Only the first parsed error is handled.
+        /// </summary>
+        private IWorkflowResponse HandleRestClientErrorResponse(IWorkflowResponse result, string idReservation, WorkflowContext context)
+        {
+            if (result.ApiResponse.IsNullOrWhiteSpace()) return result;
+
+            var errorsMessages = SerializationHelpers.ParseItems(result.ApiResponse, context);
+            foreach (var errorMessage in errorsMessages)
+            {
+                // A reservation that is not found is logged at info level, not as an error, and
+                // its outcome is left to DeletionImpossible with no API error dialog.
+                if (errorMessage.Code == RestClientExceptionsTools.DeletePlanningOfferReservationNotFoundException)
+                {
+                    var message = string.Format(CultureInfo.InvariantCulture, "Réservation [{0}] introuvable", idReservation);
+                    LoggingTools.LogInfo(message, context);
+                    return this.DeletionImpossible(idReservation, context);
+                }
+
+                // Logger et afficher le message d'erreur à l'utilisateur
+                LoggingTools.LogError(string.Format(CultureInfo.InvariantCulture, "Erreur de l'API :\r\n{0}", errorMessage.Code), true, context);
+                return ShowDialog.ShowErrorDialog(context, errorMessage.Description);
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+using TorreRix.Engine.API.Core.Request;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Core.Interfaces.Actions;
+using TorreRix.Engine.Interfaces.Actions;
+
+namespace TorreRix.Engine.Actions.DispatchWeb
+{
+    /// <summary>
+    /// Declares only its attributes here; XML-serialised as a root element with no namespace and no
+    /// nil form, so the element name must match the workflow definition.
+    /// </summary>
+    [XmlRoot(ElementName = "CancelMission", Namespace = "", IsNullable = false)]
+    public sealed class CancelMission : ProcessAction, IWaitScreenAction
+    {
+        /// <summary>
+        /// Affiche une fenêtre d'attente pendant l’exécution de l’action
+        /// </summary>
+        [DefaultValue(false)]
+        [XmlAttribute]
+        public bool EcranAttente { get; set; }
+
+        /// <summary>
+        /// Identifiant de la mission
+        /// </summary>
+        [XmlAttribute]
+        public string IdOm { get; set; }
+    }
+}

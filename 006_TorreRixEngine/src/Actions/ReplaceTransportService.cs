@@ -1,0 +1,76 @@
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Core.Internals;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace TorreRix.Engine.Actions
+{
+    /// <summary>
+    /// Describes a transport service swap for a dispatch web or mobile back end, selected by Api.
+    /// </summary>
+    [XmlRoot("ReplaceTransportService", Namespace = "", IsNullable = false)]
+    public sealed class ReplaceTransportService : ProcessAction,
+        IApiDestinationHolder, IExecutableAction, ITransportSelector, ITransportMissionSettings
+    {
+
+        public ReplaceTransportService()
+        {
+            this.Api = RequestApiDestinationEnum.NotSet;
+            // Set here as well as by DefaultValue, because XML deserialization does not apply
+            // DefaultValue; an omitted attribute stays true.
+            ApplyOnMissionBeingCreated = true;
+        }
+
+
+        #region Props
+
+        [DefaultValue(true)]
+        [XmlAttribute]
+        public bool ApplyOnMissionBeingCreated { get; set; }
+
+
+        [XmlAttribute]
+        public string TransportIds { get; set; }
+
+        [XmlAttribute]
+        public string ServiceCode { get; set; }
+
+        [XmlAttribute]
+        [DefaultValue(RequestApiDestinationEnum.NotSet)]
+        public RequestApiDestinationEnum Api { get; set; }
+
+        #endregion
+        #region Actions Pipeline
+
+        private delegate IWorkflowResponse TransportServiceHandler(WorkflowContext workflowContext, string trInstance, ReplaceTransportService setServicesToInstance);
+
+
+        /// <summary>
+        /// Maps each supported Api to its handler. NotSet and any other values have no entry here.
+        /// </summary>
+        static readonly System.Collections.Generic.Dictionary<RequestApiDestinationEnum, TransportServiceHandler> ApisDispatcher =
+           new System.Collections.Generic.Dictionary<RequestApiDestinationEnum, TransportServiceHandler>()
+           {
+                {RequestApiDestinationEnum.DispatchWeb, SetWebServiceTransportMethod.ProcessDispatchWeb},
+                {RequestApiDestinationEnum.DispatchMobile, SetMobileDispatchDataProvider.ProcessDispatchMobile}
+           };
+
+        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+        {
+            // The swap is refused inside background jobs with a user-facing error.
+            if (BackgroundJob)
+            {
+                return new WorkflowResponse()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = MessageConsts.ActionBlockNotAllowInBackgroundJobs
+                };
+            }
+
+            // The base run gets a new context bound to this action, keeping the engine, components
+            // and reference data source.
+            return base.__n974045e75ea2e0cadd3093a6(new WorkflowContext(context.Engine, this, context.Components, context.ReferenceDataSource));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+#pragma warning disable 169
+#pragma warning disable 414
+#pragma warning disable 239
+using TorreRix.Engine.ViewModels.DispatchUser;
+
+/// <summary>
+/// This static class declares no members.
+/// </summary>
+internal static class AddressListCapture
+{
+}

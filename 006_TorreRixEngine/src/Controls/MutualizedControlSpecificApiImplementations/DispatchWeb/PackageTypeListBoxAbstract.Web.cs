@@ -1,0 +1,6 @@
+namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.DispatchWeb
+{
+    internal static class PackageTypeListBox
+    {
+    }
+}

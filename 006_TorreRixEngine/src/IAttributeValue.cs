@@ -1,0 +1,15 @@
+#pragma warning disable 169
+#pragma warning disable 414
+#pragma warning disable 239
+using Newtonsoft.Json;
+using System.Xml.Serialization;
+using TorreRix.Engine.Core.Attributes;
+
+/// <summary>
+/// Serialized as an XML attribute.
+/// </summary>
+internal interface IAttributeValue
+{
+    [XmlAttribute]
+    string AttributeValue { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace TorreRix.Engine
+{
+    /// <summary>
+    /// Input type: none, email or telephone.
+    /// </summary>
+    public enum InputTypeEnum
+    {
+        None,
+        Email,
+        Telephone
+    }
+}

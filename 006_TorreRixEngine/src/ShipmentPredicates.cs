@@ -1,0 +1,6 @@
+/// <summary>
+/// This class has no members. It exists only as a static container.
+/// </summary>
+internal static class ShipmentPredicates
+{
+}

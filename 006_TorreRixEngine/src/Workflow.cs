@@ -1,0 +1,1534 @@
+#pragma warning disable 1591
+
+namespace TorreRix.Engine
+{
+    using System;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Globalization;
+    using System.IO;
+    using System.Security;
+    using System.Text;
+    using System.Xml;
+    using System.Xml.Serialization;
+    using Controllers;
+    using global::TorreRix.Engine.Actions;
+    using global::TorreRix.Engine.Controls;
+    using global::TorreRix.Engine.Core;
+    using global::TorreRix.Engine.Core.Enums;
+    using global::TorreRix.Engine.Core.ExtensionMethods;
+    using global::TorreRix.Engine.Core.Interfaces;
+    using global::TorreRix.Engine.Extensions;
+    using global::TorreRix.Engine.Forms;
+    using global::TorreRix.Engine.Resources.Images;
+    using global::TorreRix.Engine.Resources.Sounds;
+    using global::TorreRix.Engine.Stores;
+    using global::TorreRix.Engine.Tools;
+    using global::TorreRix.Engine.WorkflowDefinition;
+    using global::TorreRix.Engine.Actions.Switch;
+    using Newtonsoft.Json;
+    using StringBuilderPool = global::TorreRix.Engine.Tools.StringBuilderPool;
+
+    /// <summary>
+    ///     Représente un workflow pour TorreRix.
+    /// </summary>
+    [XmlRoot("Workflow", Namespace = "", IsNullable = false)]
+    [XmlType(Namespace = "")]
+#pragma warning restore 1030
+    public sealed partial class Workflow
+    {
+        #region Constantes
+
+        /// <summary>
+        ///     Nom du fichier du workflow.
+        /// </summary>
+        public static readonly string WorkflowFileName = "Workflow.xml";
+
+        /// <summary>
+        ///     Extension des workflows compilés.
+        /// </summary>
+        public static readonly string CompiledWorkflowFileExt = ".xml.comp";
+
+        /// <summary>
+        ///     Espace de nommage utilisé pour la sérialisation XML.
+        /// </summary>
+        public const string XmlNamespace = "";
+
+        #endregion
+
+        #region Variables privées locales
+
+        /// <summary>
+        /// Parsed workflow documents keyed by cache key or path. Filled only when
+        /// WorkflowConfiguration.EnableWorkflowCache is on; a hit is deserialized from the
+        /// XmlDocument, which skips decryption and inflation.
+        /// </summary>
+        private static readonly ConcurrentDictionary<string, XmlDocument> WorkflowXmlCache = new ConcurrentDictionary<string, XmlDocument>();
+
+        #endregion
+
+        #region Variables privées
+
+        /// <summary>
+        /// Shared serializer for Workflow, set by InitializeSerializer. Every load path
+        /// deserializes through it, so InitializeSerializer must run before any load.
+        /// </summary>
+        private static XmlSerializer XmlSerializer;
+
+        /// <summary>
+        /// Filled on the first call to GetLocalTemplateSerializer and reused after that.
+        /// </summary>
+        private static XmlSerializer LocalTemplateXmlSerializer;
+
+        /// <summary>
+        /// Built once by BuildAttributeOverrides. The template serializers pass it as-is, so they
+        /// must be created after it exists.
+        /// </summary>
+        private static XmlAttributeOverrides XmlAttributeOverrides;
+
+        private string m_Id; // id
+
+        private int m_IdRevision; // idRevision
+
+        private string m_Nom; // name
+
+        private string m_FirstForm; // firstForm
+
+        private string m_OnAfterAuthentification; // onAfterAuthentication
+
+        private string m_OnFormChanged; // onFormChanged
+
+        private string m_OnFormChanging; // onFormChanging
+
+        private Evenements m_Evenements; // evenements
+
+        private Options m_Options; // options
+
+        private WorkflowTheme m_Theme; // theme
+
+        private List<UserControl> m_UserControl; // userControl
+
+        private List<ViewModelExtension> m_ViewModelExtension; // viewModelExtension
+
+        private List<FormBaseAbstract> m_Form; // form
+
+        private List<Function> m_Function; // function
+
+        private List<LocalTemplate> m_LocalTemplate; // localTemplate
+
+        private List<LocalTemplateInstance> m_LocalTemplateInstance; // localTemplateInstance 
+
+        private List<BackgroundWorker> m_BackgroundWorker; // backgroundWorker
+
+        private List<Include> m_Includes; // includes
+
+        private List<StyleClass> m_StyleClasses; // styleClasses
+
+        private List<WorkflowTemplateAbstract> m_Templates; // templates
+
+        private string m_OnReconnaissanceVocale; // onReconnaissanceVocale
+
+        private string m_OnAutologintokens; // onAutologintokens
+
+        private string m_OnResetTransactions; // onResetTransactions
+
+        private string m_Title; // title
+
+        private string m_RequiredAppVersion; // requiredAppVersion
+
+        private string m_OnExternalCall; // onExternalCall
+
+        private string m_OnReportReady;
+
+        private string m_OnReportGenerationFailed;
+
+        private int m_AutogeneratedControlIdBaseValue;
+
+        private bool m_IsWorkflowCompiled;
+
+        private string m_CompiledWorkflowVersion;
+
+        private string m_MenuForm;
+
+        private string m_NewScreenForm;
+
+        private OptimizationLevel m_InstructionOptimizationLevel;
+
+        private OptimizationLevel m_UIOptimizationLevel;
+
+        private string m_Path;
+
+        #endregion
+
+        #region Publiques
+
+        /// <summary>
+        ///     Juste ici pour la compatibilité avec les anciennes version
+        /// </summary>
+        [XmlAnyElement]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public object[] depreacatedFields;
+
+        /// <summary>
+        ///     Juste ici pour la compatibilité avec les anciennes version
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [XmlAnyAttribute]
+        public XmlAttribute[] depreacatedAttributes;
+
+        #endregion
+
+        #region Constructeur
+
+        /// <summary>
+        ///     Initialise une nouvelle instance de la classe
+        /// </summary>
+        public Workflow()
+        {
+            // Every list and sub-object starts non-null, so a definition that leaves out an
+            // element still deserializes into empty collections rather than nulls.
+            StyleClass = new List<StyleClass>();
+
+            UserControl = new List<UserControl>();
+
+            Form = new List<FormBaseAbstract>();
+
+            Function = new List<Function>();
+
+            Options = new Options();
+
+            Evenements = new Evenements();
+
+            BackgroundWorker = new List<BackgroundWorker>();
+
+            Theme = new WorkflowTheme();
+
+            Templates = new List<WorkflowTemplateAbstract>();
+
+            Includes = new List<Include>();
+
+            ViewModelExtension = new FlowList<ViewModelExtension>();
+
+            // Default path for a workflow built in code. Loaders overwrite it with the real source
+            // path.
+            Path = "Workflow.xml";
+
+            LocalTemplate = new List<LocalTemplate>();
+
+            LocalTemplateInstance = new List<LocalTemplateInstance>();
+
+            // Both levels start Disabled, which matches their DefaultValue, so the serializer
+            // leaves them out unless they are changed.
+            UIOptimizationLevel = OptimizationLevel.Disabled;
+
+            InstructionOptimizationLevel = OptimizationLevel.Disabled;
+        }
+
+        #endregion
+
+        #region Méthodes
+
+        /// <summary>
+        /// Must run before any load or save. It also builds the attribute overrides, which the
+        /// template serializers reuse.
+        /// </summary>
+        internal static void InitializeSerializer()
+        {
+            Workflow.XmlSerializer = Workflow.CreateXmlSerializer();
+        }
+
+        /// <summary>
+        /// WorkflowStates decides first. Unknown elements and attributes are looked at only when
+        /// that check succeeds.
+        /// </summary>
+        internal IWorkflowResponse ValidateAndApply(WorkflowContext workflowContext)
+        {
+            var response = WorkflowStates.ResolveResponse(this, workflowContext);
+
+            if (!response.Succeeded)
+            {
+                return response;
+            }
+
+            return
+                XmlAttributeFilters.CreateResponse(depreacatedFields, depreacatedAttributes);
+        }
+
+        /// <summary>
+        /// Only one replacement is applied. Hyphens are checked first, so "a-b\r\nc" becomes
+        /// "ab\r\nc" and the line breaks stay. Only input with no hyphen has its CRLF pairs
+        /// removed.
+        /// </summary>
+        internal static string NormalizeXml(string candidate) {
+            if (candidate.Contains("-")) {
+                return candidate.Replace("-", string.Empty);
+            }
+            if (candidate.Contains("\r\n")) {
+                return candidate.Replace("\r\n", string.Empty);
+            }
+            return candidate;
+        }
+
+        /// <summary>
+        /// Deserializes a cached XmlDocument through a reader. Any exception becomes a failed
+        /// response with forced logging, so callers never see a throw from here.
+        /// </summary>
+        private static WorkflowResponse<Workflow> OnAfterLoadingWorkflow(XmlReader reader, WorkflowContext workflowContext)
+        {
+            DeserializeState deserializeState = new DeserializeState { result = new WorkflowResponse<Workflow>() };
+            WorkflowResponse<Workflow> workflowResponse = deserializeState.result;
+            try
+            {
+                workflowResponse.Data = (Workflow)Workflow.XmlSerializer.Deserialize(reader);
+                // Only an uncompiled definition is optimized. CallInSilent runs the step with the
+                // flag true and no context.
+                if (!workflowResponse.Data.IsCompiled)
+                    MiscTools.CallInSilent<bool>(new MiscTools.CallInSilentDelegate<bool>(deserializeState.Optimize), true, (WorkflowContext)null);
+                // This path seeds the test scenario's auto-ids whether or not the definition is
+                // compiled, unlike LoadFromXmlText.
+                if (workflowResponse.Data.AutogeneratedControlIdBaseValue > 0)
+                    workflowContext.Engine.GetTestScenario().SetControlAutoIds(workflowResponse.Data.AutogeneratedControlIdBaseValue);
+                workflowResponse.Succeeded = true;
+                return workflowResponse;
+            }
+            catch (Exception ex)
+            {
+                workflowResponse.Error = ex;
+                workflowResponse.Succeeded = false;
+                workflowResponse.SendLogForced = true;
+                return workflowResponse;
+            }
+        }
+
+        /// <summary>
+        /// Text pipeline: strip the invisible mark, decrypt, normalize, and inflate if the result
+        /// is base64. The order matters, because each step expects the previous step's output.
+        /// </summary>
+        internal static WorkflowResponse<Workflow> LoadFromXmlText(
+          string xml,
+          string cacheKey,
+          WorkflowContext workflowContext)
+        {
+            // Null, empty or whitespace input fails at once with a localization key rather than a
+            // message, and forces the log.
+            if (xml.IsNullOrWhiteSpace())
+                return new WorkflowResponse<Workflow>()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "WorkflowIswWithouthExtensionCannotBeExecuted",
+                    SendLogForced = true
+                };
+            // Decryption happens before normalization, so hyphens and CRLF are removed from the
+            // decrypted text, never from the ciphertext.
+            string xmlText = EncryptionTool.Decrypt(StringExtensions.StartsWithInvisibleMark(xml) ? StringExtensions.TrimInvisibleChars(xml) : xml);
+            xmlText = Workflow.NormalizeXml(xmlText);
+            // IsB64 takes the text by ref and may change it. Inflate runs only when it reports
+            // base64.
+            if (ElementCatalog.IsB64(ref xmlText))
+                xmlText = ElementCatalog.Inflate(ref xmlText, false);
+            WorkflowResponse<Workflow> workflowResponse1 = new WorkflowResponse<Workflow>();
+            ParseState parseState = new ParseState { response = workflowResponse1 };
+            try
+            {
+                // Caching needs both the global switch and a non-blank key. A blank key skips the
+                // cache but still deserializes.
+                if (WorkflowConfiguration.EnableWorkflowCache && !cacheKey.IsNullOrWhiteSpace())
+                {
+                    XmlDocument xmlDocument = new XmlDocument();
+                    // With a null resolver, external entities and DTD references are not fetched
+                    // while the document is parsed.
+                    xmlDocument.XmlResolver = null;
+                    xmlDocument.LoadXml(xmlText);
+                    CacheEntry cacheEntry = new CacheEntry { document = xmlDocument };
+                    // The parsed document replaces any earlier entry for the same key. It is
+                    // stored before deserialization, so text that parses as XML but fails to
+                    // deserialize is still cached.
+                    Workflow.WorkflowXmlCache.AddOrUpdate(cacheKey, xmlDocument, new Func<string, XmlDocument, XmlDocument>(cacheEntry.Update));
+                }
+                // The text is re-encoded as UTF-8 so the serializer reads a stream. It does not
+                // read the XmlDocument built above.
+                using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(xmlText)))
+                {
+                    workflowResponse1.Data = (Workflow)Workflow.XmlSerializer.Deserialize((Stream)memoryStream);
+                    // Uncompiled definitions are optimized with the caller's context. Auto-ids are
+                    // seeded here only for compiled ones, which is the reverse of the reader path
+                    // above.
+                    if (!workflowResponse1.Data.IsCompiled)
+                        MiscTools.CallInSilent<bool>(new MiscTools.CallInSilentDelegate<bool>(parseState.Optimize), true, workflowContext);
+                    else if (workflowResponse1.Data.AutogeneratedControlIdBaseValue > 0)
+                        workflowContext.Engine.GetTestScenario().SetControlAutoIds(workflowResponse1.Data.AutogeneratedControlIdBaseValue);
+                    workflowResponse1.Succeeded = true;
+                    return workflowResponse1;
+                }
+            }
+            catch (Exception ex)
+            {
+                workflowResponse1.Error = ex;
+                workflowResponse1.Succeeded = false;
+                workflowResponse1.SendLogForced = true;
+                return workflowResponse1;
+            }
+        }
+
+        /// <summary>
+        /// Indique s'il y une mise à jour disponible du workflow.
+        /// </summary>
+        public bool NewVersionAvailableAccordingToLastUpdates()
+        {
+            return StoreCaches.SafeToInt(this.Nom) > this.IdRevision;
+        }
+
+        /// <summary>
+        /// Picks the built-in workflow resource for the current user's role. The name has the form
+        /// "Workflows.&lt;package&gt;.Workflow.xml.comp".
+        /// </summary>
+        internal static WorkflowResponse<Workflow> LoadFallbackWorkflow(
+          WorkflowContext workflowContext)
+        {
+            // With no device context, the Chauffeur package is used as the default.
+            if (WorkflowEngine.CurrentDeviceContext == null)
+                return LoadFromEmbeddedResource(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Workflows.{0}.{1}", new object[2]
+                {
+          (object) WorkflowEngine.PlatformSpecific.ChauffeurPackageName,
+          (object) "Workflow.xml.comp"
+                }), workflowContext);
+            switch (WorkflowEngine.CurrentDeviceContext.CredentialType)
+            {
+                case CredentialTypeEnum.DonneurOrdre:
+                    return Workflow.LoadFromEmbeddedResource(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Workflows.{0}.{1}", new object[2]
+                    {
+            (object) WorkflowEngine.PlatformSpecific.DonneurOrdrePackageName,
+            (object) "Workflow.xml.comp"
+                    }), workflowContext);
+                case CredentialTypeEnum.Utilisateur:
+                    return Workflow.LoadFromEmbeddedResource(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Workflows.{0}.{1}", new object[2]
+                    {
+            (object) WorkflowEngine.PlatformSpecific.UtilisateurPackageName,
+            (object) "Workflow.xml.comp"
+                    }), workflowContext);
+                case CredentialTypeEnum.Chauffeur:
+                    return Workflow.LoadFromEmbeddedResource(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Workflows.{0}.{1}", new object[2]
+                    {
+            (object) WorkflowEngine.PlatformSpecific.ChauffeurPackageName,
+            (object) "Workflow.xml.comp"
+                    }), workflowContext);
+                case CredentialTypeEnum.Exploitant:
+                    return Workflow.LoadFromEmbeddedResource(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Workflows.{0}.{1}", new object[2]
+                    {
+            (object) WorkflowEngine.PlatformSpecific.ExploitantPackageName,
+            (object) "Workflow.xml.comp"
+                    }), workflowContext);
+                // A credential type not listed here throws rather than returning a failed
+                // response.
+                default:
+                    throw new NotSupportedException(WorkflowEngine.CurrentDeviceContext.CredentialType.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Checks the cache under the resource name first. On a miss it reads the embedded resource
+        /// and goes through LoadFromXmlText, which may then cache it under the same name.
+        /// </summary>
+        internal static WorkflowResponse<Workflow> LoadFromEmbeddedResource(
+          string resourceName,
+          WorkflowContext workflowContext)
+        {
+            try
+            {
+                if (WorkflowConfiguration.EnableWorkflowCache)
+                {
+                    XmlDocument xmlDocument;
+                    // TryGetValue leaves the out value null on a miss, and the null check relies
+                    // on that.
+                    Workflow.WorkflowXmlCache.TryGetValue(resourceName, out xmlDocument);
+                    if (xmlDocument != null)
+                        return Workflow.OnAfterLoadingWorkflow((XmlReader)new XmlNodeReader((XmlNode)xmlDocument), workflowContext);
+                }
+                using (Stream manifestResourceStream = WorkflowEngine.LoadEngineAssembly().GetManifestResourceStream(resourceName))
+                {
+                    // A missing resource throws here. The catch below turns it into a failed
+                    // response.
+                    if (manifestResourceStream == null)
+                        throw new InvalidOperationException(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "ResourceName [{0}] cannot be found in application assembly", new object[1]
+                        {
+                (object) resourceName
+                        }));
+                    using (StreamReader streamReader = new StreamReader(manifestResourceStream))
+                        return Workflow.LoadFromXmlText(streamReader.ReadToEnd(), resourceName, workflowContext);
+                }
+            }
+            catch (Exception ex)
+            {
+                return new WorkflowResponse<Workflow>()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "Une erreur est survenue lors du déserialisation du workflow",
+                    Error = ex,
+                    SendLogForced = true
+                };
+            }
+        }
+
+        /// <summary>
+        /// Serializes into a pooled StringBuilder. The text is copied out with ToString before the
+        /// finally block returns the builder, so the returned string never shares the pooled
+        /// buffer.
+        /// </summary>
+        internal static IWorkflowResponse<string> SerializeToText(
+          Workflow workflow,
+          bool indentWorkflowWhenSaving)
+        {
+            if (workflow == null)
+                throw new ArgumentNullException("workflow");
+            StringBuilder fromPool = StringBuilderPool.Shared.Get();
+            try
+            {
+                using (StringWriter textWriter = new StringWriter(fromPool))
+                {
+                    IWorkflowResponse response = Workflow.SerializeToWriter(workflow, (TextWriter)textWriter, indentWorkflowWhenSaving);
+                    // On failure the wrapping response keeps the inner response's error, and the
+                    // builder is still returned to the pool.
+                    if (!response.Succeeded)
+                        return new WorkflowResponse<string>(response);
+                }
+                return new WorkflowResponse<string>()
+                {
+                    Succeeded = true,
+                    Data = fromPool.ToString()
+                };
+            }
+            finally
+            {
+                StringBuilderPool.Shared.Return(fromPool);
+            }
+        }
+
+        /// <summary>
+        /// For each XML contract type, the whole ` xsi:type="..."` attribute text is replaced by
+        /// its bare value. A final pass does the same for the "__blank__" marker.
+        /// </summary>
+        internal static string ReplaceTypeNames(string xmlText)
+        {
+            foreach (Type type in WorkflowManager.GetXmlContractTypes())
+            {
+                string originalValue = string.Format((IFormatProvider)CultureInfo.InvariantCulture, "WorkflowDefinition.WorkflowTemplateAbstract.WorkflowTemplate{0}", new object[1]
+                {
+          (object) type.Name
+                });
+                string oldValue = string.Format((IFormatProvider)CultureInfo.InvariantCulture, " xsi:type=\"{0}\"", new object[1]
+                {
+          (object) originalValue
+                });
+                xmlText = xmlText.Replace(oldValue, originalValue);
+            }
+            string oldValue1 = string.Format((IFormatProvider)CultureInfo.InvariantCulture, " xsi:type=\"{0}\"", new object[1]
+            {
+        (object) "__blank__"
+            });
+            string replaceWith = "__blank__";
+            return xmlText.Replace(oldValue1, replaceWith);
+        }
+
+        /// <summary>
+        /// The forceWrite flag is carried to the write step through SerializeState. Preparation
+        /// errors are swallowed by CallInSilent; the write is retried through RetryHelper.
+        /// </summary>
+        internal static IWorkflowResponse SerializeToWriter(Workflow workflow, TextWriter writer, bool forceWrite)
+        {
+            SerializeState serializeState = new SerializeState();
+            serializeState.workflow = workflow;
+            serializeState.writer = writer;
+            serializeState.forceWrite = forceWrite;
+            // The argument is checked after it is copied into the state object, but before any
+            // work is done.
+            if (serializeState.workflow == null)
+                throw new ArgumentNullException("workflow");
+            try
+            {
+                MiscTools.CallInSilent<bool>(new MiscTools.CallInSilentDelegate<bool>(serializeState.Prepare), true, (WorkflowContext)null);
+                return MiscTools.RetryHelper<WorkflowResponse>(new MiscTools.RetryHelperDelegate<WorkflowResponse>(serializeState.Write));
+            }
+            catch (Exception ex)
+            {
+                return new WorkflowResponse()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "Une erreur est survenue lors de la sérialisation du workflow",
+                    Error = ex,
+                    SendLogForced = true
+                };
+            }
+        }
+
+        /// <summary>
+        /// Get all types.
+        /// </summary>
+        /// <returns>All types.</returns>
+        internal static List<Type> GetKnownTypes()
+        {
+            // The order of the type groups does not change the result. The same list is the
+            // extra-types array for every serializer built here.
+            List<Type> typeList = new List<Type>();
+            typeList.AddRange((IEnumerable<Type>)WorkflowManager.GetXmlContractTypes());
+            typeList.AddRange((IEnumerable<Type>)WorkflowManager.GetFormTypes());
+            typeList.AddRange((IEnumerable<Type>)WorkflowManager.GetControlTypes());
+            typeList.AddRange((IEnumerable<Type>)WorkflowManager.GetXmlModelTypes());
+            typeList.AddRange((IEnumerable<Type>)WorkflowManager.BackgroundWorkerTypes);
+            typeList.AddRange((IEnumerable<Type>)WorkflowManager.IncludeTypes);
+            typeList.Add(typeof(Function));
+            return typeList;
+        }
+
+        /// <summary>
+        /// Idempotent: once the overrides exist, later calls return at once. The type lists must be
+        /// set beforehand, usually by WorkflowEngine.Init, or this throws.
+        /// </summary>
+        internal static void BuildAttributeOverrides()
+        {
+            if (Workflow.XmlAttributeOverrides != null)
+                return;
+            if (CollectionExtensions.IsCollectionNullOrEmpty<Type>(WorkflowManager.GetFormTypes()) || CollectionExtensions.IsCollectionNullOrEmpty<Type>(WorkflowManager.GetControlTypes()))
+                throw new InvalidOperationException("Un type d'atome doit être défini. Merci d'affecter vos Type à la propriété WorkflowManager.FormUITypes et WorkflowManager.ControlUITypes. C'est généralement fait en invoquant la méthode WorkflowEngine.Init().");
+            Workflow.XmlAttributeOverrides = new XmlAttributeOverrides();
+            // One shared set of element mappings, one entry per control type, is attached to every
+            // member named "Control".
+            XmlAttributes attributes1 = new XmlAttributes();
+            foreach (Type type in WorkflowManager.GetControlTypes())
+                attributes1.XmlElements.Add(new XmlElementAttribute(type));
+            foreach (Type type in WorkflowManager.GetControlTypes())
+            {
+                // A control or form type gets the override only if it declares a "Control"
+                // property, because adding an override for a missing member would fail when the
+                // serializer is built.
+                if (ReflectionExtensions.GetPropertyByName(ReflectionExtensions.GetTypeHandle(type), "Control") != null)
+                    Workflow.XmlAttributeOverrides.Add(type, "Control", attributes1);
+            }
+            foreach (Type type in WorkflowManager.GetFormTypes())
+            {
+                if (ReflectionExtensions.GetPropertyByName(ReflectionExtensions.GetTypeHandle(type), "Control") != null)
+                    Workflow.XmlAttributeOverrides.Add(type, "Control", attributes1);
+            }
+            // These base types are mapped explicitly, whether or not they appear in the control or
+            // form lists.
+            Workflow.XmlAttributeOverrides.Add(typeof(UserControl), "Control", attributes1);
+            Workflow.XmlAttributeOverrides.Add(typeof(FlowFormAbstract), "Control", attributes1);
+            Workflow.XmlAttributeOverrides.Add(typeof(StackPanelAbstract), "Control", attributes1);
+            Workflow.XmlAttributeOverrides.Add(typeof(AutoFillPanelAbstract), "Control", attributes1);
+            Workflow.XmlAttributeOverrides.Add(typeof(ConditionalStackPanelAbstract), "Control", attributes1);
+            // The element mappings for model types are shared by every member named "Item" below.
+            XmlAttributes attributes2 = new XmlAttributes();
+            foreach (Type type in WorkflowManager.GetXmlModelTypes())
+                attributes2.XmlElements.Add(new XmlElementAttribute(type));
+            Workflow.XmlAttributeOverrides.Add(typeof(Function), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.Transaction), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.TextMatcher), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.ElseIf), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.Foreach), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.ParallelForeach), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(ShowConfirmDialog), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.Else), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(BackgroundWorker), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(ParallelTask), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(ViewModelExtension), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(Tag), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.Switch.SwitchCase), "Item", attributes2);
+            Workflow.XmlAttributeOverrides.Add(typeof(LocalTransaction), "Item", attributes2);
+            // The "Templates" members accept the background worker types as their elements.
+            XmlAttributes attributes3 = new XmlAttributes();
+            foreach (Type type in WorkflowManager.BackgroundWorkerTypes)
+                attributes3.XmlElements.Add(new XmlElementAttribute(type));
+            Workflow.XmlAttributeOverrides.Add(typeof(Workflow), "Templates", attributes3);
+            Workflow.XmlAttributeOverrides.Add(typeof(TemplateDefinition), "Templates", attributes3);
+            Workflow.XmlAttributeOverrides.Add(typeof(LocalTemplate), "Templates", attributes3);
+            XmlAttributes attributes4 = new XmlAttributes();
+            attributes4.XmlElements.Add(new XmlElementAttribute(typeof(UserControl)));
+            Workflow.XmlAttributeOverrides.Add(typeof(Workflow), "UserControl", attributes4);
+            Workflow.XmlAttributeOverrides.Add(typeof(TemplateDefinition), "UserControl", attributes4);
+            Workflow.XmlAttributeOverrides.Add(typeof(LocalTemplate), "UserControl", attributes4);
+            // The include types are mapped onto the Workflow "Section" member.
+            XmlAttributes attributes5 = new XmlAttributes();
+            foreach (Type includeType in WorkflowManager.IncludeTypes)
+                attributes5.XmlElements.Add(new XmlElementAttribute(includeType));
+            Workflow.XmlAttributeOverrides.Add(typeof(Workflow), "Section", attributes5);
+        }
+
+        internal static XmlSerializer CreateLocalTemplateSerializer()
+        {
+            // Built new on each call, using the shared overrides, so BuildAttributeOverrides must
+            // already have run.
+            return new XmlSerializer(typeof(LocalTemplateDefinition), Workflow.XmlAttributeOverrides, Workflow.GetKnownTypes().ToArray(), (XmlRootAttribute)null, string.Empty);
+        }
+
+        internal static XmlSerializer CreateTemplateSerializer()
+        {
+            return new XmlSerializer(typeof(TemplateDefinition), Workflow.XmlAttributeOverrides, Workflow.GetKnownTypes().ToArray(), (XmlRootAttribute)null, string.Empty);
+        }
+
+        /// <summary>
+        /// Lazily created and kept for reuse. There is no lock, so two threads may each build one
+        /// and the last one stored is kept.
+        /// </summary>
+        internal static XmlSerializer GetLocalTemplateSerializer()
+        {
+            XmlSerializer serializer = Workflow.LocalTemplateXmlSerializer;
+            if (serializer == null)
+            {
+                serializer = new XmlSerializer(typeof(LocalTemplate), Workflow.XmlAttributeOverrides, Workflow.GetKnownTypes().ToArray(), (XmlRootAttribute)null, string.Empty);
+                Workflow.LocalTemplateXmlSerializer = serializer;
+            }
+            return serializer;
+        }
+
+        private static XmlSerializer CreateXmlSerializer()
+        {
+            // The overrides must exist before the serializer is built, because XmlSerializer reads
+            // them only at construction.
+            Workflow.BuildAttributeOverrides();
+            return new XmlSerializer(typeof(Workflow), Workflow.XmlAttributeOverrides, Workflow.GetKnownTypes().ToArray(), (XmlRootAttribute)null, string.Empty);
+        }
+
+        /// <summary>
+        /// Only an InvalidOperationException wrapping an XmlException counts as a malformed
+        /// definition. It is logged with the file name and the parser message, and the role
+        /// fallback is loaded. Any other error is returned unchanged.
+        /// </summary>
+        private static WorkflowResponse<Workflow> HandleExceptionDuringLoading(
+          string path,
+          WorkflowResponse<Workflow> response,
+          WorkflowContext workflowContext)
+        {
+            if (!(response.Error is InvalidOperationException))
+                return response;
+            XmlException innerException = ((InvalidOperationException)response.Error).InnerException as XmlException;
+            if (innerException == null)
+                return response;
+            string userFriendlyErrorMessage = string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Une erreur est survenu dans la lecture du workflow {0}, merci de contacter votre administrateur. [{1}]", new object[2]
+            {
+         (object) (StringExtensions.GetFileName(path, workflowContext) ?? path),
+         (object) innerException.Message
+            });
+            System.Exception exception = response.Error;
+            bool forceLog = true;
+            IWorkflowContext workflowContext1 = (IWorkflowContext)null;
+            LoggingTools.LogError(userFriendlyErrorMessage, exception, forceLog, workflowContext1);
+            return Workflow.LoadFallbackWorkflow(workflowContext);
+        }
+
+        /// <summary>
+        /// A failed load is kept as-is in developer mode, or when the edit watcher is on and the
+        /// engine already runs a workflow. Otherwise the role's built-in workflow replaces it.
+        /// </summary>
+        private static WorkflowResponse<Workflow> OnAfterLoadingWorkflow(
+          string path,
+          bool skipBoomerangWorkflow,
+          WorkflowContext workflowContext)
+        {
+            try
+            {
+                WorkflowResponse<Workflow> workflowResponse = Workflow.LoadWorkflowFromCacheOrRetry(path, skipBoomerangWorkflow, workflowContext);
+                if (workflowResponse.Succeeded || WorkflowConfiguration.DeveloperMode || WorkflowConfiguration.WorkflowEditWatcher && workflowContext.Engine != null && workflowContext.Engine.Workflow != null)
+                    return workflowResponse;
+                WorkflowResponse<Workflow> workflowFromExecutingAssembly = Workflow.LoadFallbackWorkflow(workflowContext);
+                if (!workflowFromExecutingAssembly.Succeeded)
+                    return Workflow.HandleExceptionDuringLoading(path, workflowFromExecutingAssembly, workflowContext);
+                // The fallback takes the requested path, so a later save writes to the user's file
+                // rather than to the resource name.
+                workflowFromExecutingAssembly.Data.Path = path;
+                return workflowFromExecutingAssembly;
+            }
+            catch (Exception ex)
+            {
+                return new WorkflowResponse<Workflow>()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "Une erreur est survenue lors du chargement du workflow depuis:\r\n",
+                    Error = ex
+                };
+            }
+        }
+
+        /// <summary>
+        /// The on-disk path is used unless developer mode is on without the edit watcher. In that
+        /// case the package's embedded workflow is loaded and the path is ignored.
+        /// </summary>
+        internal static WorkflowResponse<Workflow> LoadWorkflowByMode(string path, bool skipBoomerangWorkflow, WorkflowContext workflowContext)
+        {
+            if (!WorkflowConfiguration.DeveloperMode || WorkflowConfiguration.WorkflowEditWatcher)
+                return Workflow.OnAfterLoadingWorkflow(path, skipBoomerangWorkflow, workflowContext);
+            return Workflow.LoadWorkflow(path, workflowContext);
+        }
+
+        private static WorkflowResponse<Workflow> LoadWorkflow(string path, WorkflowContext workflowContext)
+        {
+            try
+            {
+                Extension.DoNothing<string>(path);
+                return Workflow.OnAfterLoadingWorkflow(workflowContext);
+            }
+            catch (Exception ex)
+            {
+                return new WorkflowResponse<Workflow>()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "Impossible de charger le workflow ",
+                    Error = ex
+                };
+            }
+        }
+
+        /// <summary>
+        /// Loads "Workflows.&lt;PackageName&gt;.Workflow.xml.comp" from the engine assembly.
+        /// </summary>
+        private static WorkflowResponse<Workflow> OnAfterLoadingWorkflow(
+          WorkflowContext workflowContext)
+        {
+            return Workflow.LoadFromEmbeddedResource(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Workflows.{0}.{1}", new object[2]
+            {
+        (object) WorkflowEngine.PlatformSpecific.PackageName,
+        (object) "Workflow.xml.comp"
+            }), workflowContext);
+        }
+
+        /// <summary>
+        /// Always false when caching is disabled, even if entries remain from before.
+        /// </summary>
+        internal static bool IsCached(string workflowId)
+        {
+            if (WorkflowConfiguration.EnableWorkflowCache)
+                return Workflow.WorkflowXmlCache.ContainsKey(workflowId);
+            return false;
+        }
+
+        /// <summary>
+        /// When loading throws, the role fallback is tried and logged as fatal if it succeeds. Only
+        /// when the fallback also fails is the original exception returned.
+        /// </summary>
+        private static WorkflowResponse<Workflow> LoadWorkflow(
+          string resourceName,
+          string cacheKey,
+          WorkflowContext workflowContext)
+        {
+            if (resourceName == null)
+                throw new ArgumentNullException("resourceName");
+            try
+            {
+                return Workflow.LoadFromXmlText(resourceName, cacheKey, workflowContext);
+            }
+            catch (Exception ex)
+            {
+                WorkflowResponse<Workflow> workflowFromExecutingAssembly = Workflow.LoadFallbackWorkflow(workflowContext);
+                if (workflowFromExecutingAssembly.Succeeded)
+                {
+                    ((IPlatformSpecificLogger)WorkflowEngine.PlatformSpecific).LogFatal(workflowContext, "Une erreur est survenue lors du chargement du workflow", ex);
+                    return workflowFromExecutingAssembly;
+                }
+                return new WorkflowResponse<Workflow>()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "Une erreur est survenue lors du chargement du workflow",
+                    Error = ex,
+                    SendLogForced = true
+                };
+            }
+        }
+
+        /// <summary>
+        /// A cache hit is deserialized straight from the stored document, with no retry. A miss
+        /// loads through RetryHelper, using the state captured in LoadRequest.
+        /// </summary>
+        internal static WorkflowResponse<Workflow> LoadWorkflowFromCacheOrRetry(
+          string path,
+          bool skipBoomerangWorkflow,
+          WorkflowContext workflowContext)
+        {
+            LoadRequest loadRequest = new LoadRequest();
+            loadRequest.useFallback = skipBoomerangWorkflow;
+            loadRequest.path = path;
+            loadRequest.context = workflowContext;
+            try
+            {
+                if (WorkflowConfiguration.EnableWorkflowCache)
+                {
+                    XmlDocument xmlDocument;
+                    Workflow.WorkflowXmlCache.TryGetValue(path, out xmlDocument);
+                    if (xmlDocument != null)
+                    {
+                        WorkflowResponse<Workflow> workflowResponse = Workflow.OnAfterLoadingWorkflow((XmlReader)new XmlNodeReader((XmlNode)xmlDocument), workflowContext);
+                        // The path is set only on success. A cached document carries no path of
+                        // its own.
+                        if (workflowResponse.Succeeded && workflowResponse.Data != null)
+                            workflowResponse.Data.Path = path;
+                        return workflowResponse;
+                    }
+                }
+                return MiscTools.RetryHelper<WorkflowResponse<Workflow>>(new MiscTools.RetryHelperDelegate<WorkflowResponse<Workflow>>(loadRequest.Load));
+            }
+            catch (Exception ex)
+            {
+                return new WorkflowResponse<Workflow>()
+                {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "Impossible de charger le workflow ",
+                    Error = ex
+                };
+            }
+        }
+
+        /// <summary>
+        /// Trims the credential and licence fields before saving. A missing Options is replaced
+        /// with a default first, but ApplicationStore is read without a null check.
+        /// </summary>
+        private void OptimizeControlIdsForUI()
+        {
+            if (this.Options == null)
+                this.Options = new Options();
+            if (this.Options.IdentifiantParDefaut != null)
+                this.Options.IdentifiantParDefaut = this.Options.IdentifiantParDefaut.SafeTrim();
+            if (this.Options.MotDePasseParDefaut != null)
+                this.Options.MotDePasseParDefaut = this.Options.MotDePasseParDefaut.SafeTrim();
+            if (this.Options.CodeLicence != null)
+                this.Options.CodeLicence = this.Options.CodeLicence.SafeTrim();
+            // When the workflow licence code is null, this returns early and leaves it null rather
+            // than trimming it.
+            if (this.Options.ApplicationStore.CodeLicenceWorkflow == null)
+                return;
+            this.Options.ApplicationStore.CodeLicenceWorkflow = this.Options.ApplicationStore.CodeLicenceWorkflow.SafeTrim();
+        }
+
+        /// <summary>
+        /// Public entry point: it always indents, which makes SaveWorkflow re-apply the saved
+        /// workflow afterwards.
+        /// </summary>
+        public static IWorkflowResponse UpdateWorkflowOptions(string path, Workflow.UpdateWorkflowOptionsDelegate callback, string language, WorkflowContext workflowContext)
+        {
+            return Workflow.LoadAndUpdateOptions(path, callback, language, true, workflowContext);
+        }
+
+        /// <summary>
+        /// Load, let the callback change the options, then save. The busy section is closed in
+        /// every case, including when the callback throws.
+        /// </summary>
+        internal static IWorkflowResponse LoadAndUpdateOptions(string path, Workflow.UpdateWorkflowOptionsDelegate callback, string language, bool indent, WorkflowContext workflowContext)
+        {
+            if (workflowContext == null)
+                throw new ArgumentNullException("workflowContext");
+            IWorkflowResponse<IBusySection> busySection = WorkflowEngine.PlatformSpecific.CreateBusySection(workflowContext);
+            try
+            {
+                WorkflowResponse<Workflow> workflowResponse = Workflow.LoadWorkflowByMode(path, false, workflowContext);
+                if (!workflowResponse.Succeeded)
+                {
+                    ((IWorkflowResponse)workflowResponse).LogAsError(workflowContext);
+                    return ShowDialog.ShowErrorDialog(workflowContext, workflowResponse.GetErrorMessage(workflowContext));
+                }
+                // The requested path is set before the callback runs, so the save writes back to
+                // it even when a fallback workflow was loaded.
+                workflowResponse.Data.Path = path;
+                callback(workflowResponse.Data);
+                return Workflow.SaveWorkflow(workflowResponse.Data, language, indent, workflowContext);
+            }
+            finally
+            {
+                if (busySection != null && busySection.Data != null)
+                    busySection.Data.Close();
+            }
+        }
+
+        /// <summary>
+        /// Save order: switch credentials if needed, reset the screens, trim options, sync the
+        /// licence and GPS, write the file, drop the compiled copy, then re-apply. A failure at any
+        /// step returns before the later steps run.
+        /// </summary>
+        internal static IWorkflowResponse SaveWorkflow(Workflow workflow, string language, bool indentWorkflowWhenSaving, WorkflowContext workflowContext)
+        {
+            SaveState saveState = new SaveState();
+            saveState.workflow = workflow;
+            if (workflow == null)
+                throw new ArgumentNullException("workflow");
+            if (workflow.Path.IsNullOrWhiteSpace())
+                throw new ArgumentNullException("workflow.Path");
+            if (workflowContext == null)
+                throw new ArgumentNullException("workflowContext");
+            IWorkflowResponse<IBusySection> busySection = WorkflowEngine.PlatformSpecific.CreateBusySection(workflowContext);
+            try
+            {
+                // A change of credential type reconnects to the store first. If that fails,
+                // nothing is written.
+                if (workflow.Options.TypeIdentifiantConnexion != WorkflowEngine.CurrentDeviceContext.CredentialType)
+                {
+                    WorkflowResponse<bool> response = CredentialChecker.StoreConnect(workflow.Options.TypeIdentifiantConnexion, workflowContext);
+                    if (!response.Succeeded)
+                        return (IWorkflowResponse)response;
+                }
+                workflowContext.Engine.ScreenController.ForEachScreen(new WorkflowScreenController.ScreenAction(saveState.ResetScreen));
+                workflow.OptimizeControlIdsForUI();
+                // The store licence is pushed only when the store is on, the engine has a licence,
+                // and either licence code differs from the saved options.
+                if (workflowContext.Engine.DrarenoStoreEnabled && workflowContext.Engine.Options.CodeLicence != null && (workflowContext.Engine.Options.CodeLicence != workflow.Options.CodeLicence || workflowContext.Engine.Options.ApplicationStore.CodeLicenceWorkflow != workflow.Options.ApplicationStore.CodeLicenceWorkflow))
+                    LicenceHelper.SetStoreLicense(workflow.Options, workflow.Options.CodeLicence, true, workflowContext);
+                if (workflow.Options.DispatchGeoloc.TracerUtilisationDuGps)
+                    WorkflowEngine.CurrentDeviceContext.GPSTracker.SetEnabled(workflow.Options.DispatchGeoloc.ActiverGPS);
+                // A fresh context for the post-save steps, so they run on the current screen code.
+                WorkflowContext workflowContext1 = workflowContext.Engine.CreateWorkflowContext(true, workflowContext.GetScreenCode());
+                if (!workflow.Options.ApplicationStore.CodeLicenceWorkflow.IsNullOrWhiteSpace() || workflow.Options.TypeIdentifiantConnexion == CredentialTypeEnum.Utilisateur)
+                    CredentialChecker.StoreConnect((string)null, workflowContext1);
+                try
+                {
+                    // The file is written before the compiled copy is deleted. If the write fails,
+                    // the existing compiled file and cache entries stay in place.
+                    using (StreamWriter streamWriter = LabelClosureHolder.SafeCreateTextFile(workflow.Path))
+                    {
+                        IWorkflowResponse workflowResponse = Workflow.SerializeToWriter(workflow, (TextWriter)streamWriter, true);
+                        if (!workflowResponse.Succeeded)
+                        {
+                            workflowResponse.LogAsError((IWorkflowContext)workflowContext);
+                            return ShowDialog.ShowErrorDialog(workflowContext, string.Format((IFormatProvider)CultureInfo.InvariantCulture, "{0}\n\n{1}", (object)EmbeddedLocalization.GetTranslation("WorkflowFileSavingErrorOccurred", language, (IWorkflowContext)workflowContext1), (object)workflowResponse.GetErrorMessage((IWorkflowContext)workflowContext)));
+                        }
+                    }
+                    // The stale compiled file and its cache entries are removed so the next load
+                    // reads the new definition.
+                    IWorkflowResponse deleteCompiledFileResponse = workflow.DeleteCompiledFile(workflowContext1);
+                    if (!deleteCompiledFileResponse.Succeeded)
+                        return deleteCompiledFileResponse;
+                    // Re-applying restarts the engine on the saved definition. It is skipped when
+                    // indentWorkflowWhenSaving is false.
+                    if (indentWorkflowWhenSaving)
+                        Workflow.ApplyWorkflow(workflow, false, workflowContext1);
+                    return new WorkflowResponse()
+                    {
+                        Succeeded = true
+                    };
+                }
+                catch (Exception ex)
+                {
+                    LoggingTools.LogError("Une erreur est survenue lors de la sauvegarde du workflow", ex, true, (IWorkflowContext)workflowContext);
+                    return ShowDialog.ShowErrorDialog(workflowContext, string.Format((IFormatProvider)CultureInfo.InvariantCulture, "{0}\n\n{1}", (object)EmbeddedLocalization.GetTranslation("WorkflowFileSavingErrorOccurred", language, (IWorkflowContext)workflowContext1), (object)ex.Message));
+                }
+            }
+            finally
+            {
+                if (busySection != null && busySection.Data != null)
+                    busySection.Data.Close();
+            }
+        }
+
+        /// <summary>
+        ///     Vide le cache des Workflows.
+        /// </summary>
+        internal static void ClearCache()
+        {
+            Workflow.WorkflowXmlCache.Clear();
+        }
+
+        /// <summary>
+        /// Removes both cache keys, with and without the ".xml.comp" suffix, then deletes the
+        /// compiled file if it exists. A blank path counts as success.
+        /// </summary>
+        internal IWorkflowResponse DeleteCompiledFile(WorkflowContext workflowContext)
+        {
+            if (this.Path.IsNullOrWhiteSpace())
+                return (IWorkflowResponse)new WorkflowResponse()
+                {
+                    Succeeded = true
+                };
+            if (WorkflowConfiguration.EnableWorkflowCache)
+            {
+                XmlDocument xmlDocument;
+                // For "a.xml" the keys removed are "a.xml.comp" and "a.xml". For "a.xml.comp" they
+                // are "a.xml" and "a.xml.comp".
+                if (this.Path.SafeEndsWith(Workflow.CompiledWorkflowFileExt))
+                    Workflow.WorkflowXmlCache.TryRemove(this.Path.Replace(Workflow.CompiledWorkflowFileExt, string.Empty), out xmlDocument);
+                else
+                    Workflow.WorkflowXmlCache.TryRemove(this.Path + Workflow.CompiledWorkflowFileExt, out xmlDocument);
+                Workflow.WorkflowXmlCache.TryRemove(this.Path, out xmlDocument);
+            }
+            // An error while checking for the file is returned as-is. A missing file is not an
+            // error.
+            IWorkflowResponse<bool> response1 = WorkflowEngine.PlatformSpecific.FileExists(this.CompiledPath, workflowContext);
+            if (!response1.Succeeded)
+                return (IWorkflowResponse)response1;
+            if (response1.Data)
+            {
+                IWorkflowResponse response2 = WorkflowEngine.PlatformSpecific.DeleteLocalFile(this.CompiledPath, workflowContext);
+                if (!response2.Succeeded)
+                    return response2;
+            }
+            return (IWorkflowResponse)new WorkflowResponse()
+            {
+                Succeeded = true
+            };
+        }
+
+        /// <summary>
+        /// Any failure, returned or thrown, shows a message, schedules a restart with the argument
+        /// 5 and exits the application.
+        /// </summary>
+        internal static void LoadOrRestart(string path, string id, bool isDownloaded, WorkflowContext workflowContext)
+        {
+            try
+            {
+                WorkflowResponse<Workflow> workflowResponse = Workflow.LoadFromXmlText(path, id, workflowContext);
+                if (!workflowResponse.Succeeded || workflowResponse.Data == null)
+                {
+                    WorkflowEngine.PlatformSpecific.ModalInfoMessageBox(EmbeddedLocalization.GetTranslation("WorkflowFileCannotBeLoaded", (IWorkflowContext)workflowContext), WorkflowEngine.ApplicationName, workflowContext);
+                    WorkflowEngine.PlatformSpecific.RestartApplication(5U, workflowContext);
+                    WorkflowEngine.PlatformSpecific.ApplicationExit(true);
+                }
+                else
+                {
+                    Workflow workflow = workflowResponse.Data;
+                    int num = isDownloaded ? 1 : 0;
+                    WorkflowContext workflowContext1 = workflowContext;
+                    Workflow.ApplyWorkflow(workflow, num != 0, workflowContext1);
+                }
+            }
+            catch (Exception ex)
+            {
+                LoggingTools.LogWarn("Impossible de charger le workflow frais téléchargé", ex, (IWorkflowContext)workflowContext);
+                WorkflowEngine.PlatformSpecific.ModalInfoMessageBox(EmbeddedLocalization.GetTranslation("WorkflowFileCannotBeLoaded", (IWorkflowContext)workflowContext), WorkflowEngine.ApplicationName, workflowContext);
+                WorkflowEngine.PlatformSpecific.RestartApplication(5U, workflowContext);
+                WorkflowEngine.PlatformSpecific.ApplicationExit(true);
+            }
+        }
+
+        /// <summary>
+        /// The engine's current path is kept, so a reloaded definition still saves to the same
+        /// file.
+        /// </summary>
+        internal static void ApplyWorkflow(Workflow workflow, bool isDownloaded, WorkflowContext workflowContext)
+        {
+            if (workflowContext.Engine.Workflow != null)
+                workflow.Path = workflowContext.Engine.Workflow.Path;
+            workflowContext.Engine.SetWorkflow(workflow);
+            workflowContext.Screen.MainMenuController.NotifyWorkflowChanged();
+            // Stops here if the compile cycle updated something or the wallet is in use.
+            // Otherwise, with no licence code the first-launch screen is shown instead of running.
+            if (workflowContext.Engine.RunCompileCycle(false, isDownloaded).SomethingUpdated || WorkflowWalletManager.UseWallet)
+                return;
+            if (!workflowContext.Engine.Options.CodeLicence.IsNullOrWhiteSpace())
+            {
+                Workflow.RunEngine(workflowContext);
+            } else
+            {
+                WorkflowEngine.PlatformSpecific.SwitchToFirstLaunch(workflowContext);
+            }
+        }
+
+        /// <summary>
+        /// Standard authentication is shown only when state was not restored and the option is
+        /// enabled. Otherwise the first form is run. Any result that neither succeeded nor was
+        /// handled leads to a restart.
+        /// </summary>
+        internal static void RunEngine(WorkflowContext workflowContext)
+        {
+            WorkflowEngine.RunEngineResponse runEngineResponse = workflowContext.Engine.Run();
+            IWorkflowResponse workflowResponse = !runEngineResponse.IsStateRestored && workflowContext.Engine.Options.ActiverAuthentificationStandard ? WorkflowEngine.PlatformSpecific.SwitchToStandardAuthState(workflowContext) : WorkflowEngine.Exec(runEngineResponse.FirstForm.Name, workflowContext, (object)null);
+            if (workflowResponse.Succeeded || workflowResponse.Handled)
+                return;
+            WorkflowEngine.PlatformSpecific.ModalInfoMessageBox(EmbeddedLocalization.GetTranslation("WorkflowFileCannotBeLoaded", EmbeddedLocalization.GetCurrentLanguage(workflowContext), (IWorkflowContext)workflowContext), WorkflowEngine.ApplicationName, workflowContext);
+            WorkflowEngine.PlatformSpecific.RestartApplication(5U, workflowContext);
+            WorkflowEngine.PlatformSpecific.ApplicationExit(true);
+        }
+
+        #endregion
+
+        #region Propriétés publiques
+
+        /// <summary>
+        ///     Obtient ou défini l'Id du Workflow.
+        /// </summary>
+        [XmlAttribute] public string Id
+        {
+            get { return m_Id; }
+            set { m_Id = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini la révision du Workflow.
+        /// </summary>
+        [XmlAttribute]
+        [DefaultValue(0)]
+        public int IdRevision
+        {
+            get { return m_IdRevision; }
+            set { m_IdRevision = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini le nom du Workflow.
+        /// </summary>
+        [XmlAttribute] public string Nom
+        {
+            get { return m_Nom; }
+            set { m_Nom = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la première forme du Workflow.
+        /// </summary>
+        [XmlAttribute] public string FirstForm
+        {
+            get { return m_FirstForm; }
+            set { m_FirstForm = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite après l'authentification de l'utilisateur.
+        /// </summary>
+        [XmlAttribute] public string OnAfterAuthentication
+        {
+            get { return m_OnAfterAuthentification; }
+            set { m_OnAfterAuthentification = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite à l'affichage de toute form.
+        /// </summary>
+        [XmlAttribute] public string OnFormChanged
+        {
+            get { return m_OnFormChanged; }
+            set { m_OnFormChanged = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite avant l'affichage de toute form.
+        /// </summary>
+        [XmlAttribute] public string OnFormChanging
+        {
+            get { return m_OnFormChanging; }
+            set { m_OnFormChanging = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les évènements web déclarables.
+        /// </summary>
+        public Evenements Evenements
+        {
+            get { return m_Evenements; }
+            set { m_Evenements = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les options de démarrage du workflow.
+        /// </summary>
+        public Options Options
+        {
+            get { return m_Options; }
+            set { m_Options = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini le thème du Workflow.
+        /// </summary>
+        public WorkflowTheme Theme
+        {
+            get { return m_Theme; }
+            set { m_Theme = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les User controls du Workflow.
+        /// </summary>
+        [XmlElement] public List<UserControl> UserControl
+        {
+            get { return m_UserControl; }
+            set { m_UserControl = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les extensions de modèle de vue du Workflow.
+        /// </summary>
+        [XmlElement] public List<ViewModelExtension> ViewModelExtension
+        {
+            get { return m_ViewModelExtension; }
+            set { m_ViewModelExtension = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome des forms du Workflow.
+        /// </summary>
+        [XmlElement] public List<FormBaseAbstract> Form
+        {
+            get { return m_Form; }
+            set { m_Form = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les fonctions du Workflow.
+        /// </summary>
+        [XmlElement] public List<Function> Function
+        {
+            get { return m_Function; }
+            set { m_Function = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les définitions des templates locaux du Workflow.
+        /// </summary>
+        [XmlElement] public List<LocalTemplate> LocalTemplate
+        {
+            get { return m_LocalTemplate; }
+            set { m_LocalTemplate = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les instances des templates locaux du Workflow.
+        /// </summary>
+        [XmlElement] public List<LocalTemplateInstance> LocalTemplateInstance
+        {
+            get { return m_LocalTemplateInstance; }
+            set { m_LocalTemplateInstance = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les formulaires pouvant s'exécuter en arrière-plan du Workflow.
+        /// </summary>
+        [XmlElement] public List<BackgroundWorker> BackgroundWorker
+        {
+            get { return m_BackgroundWorker; }
+            set { m_BackgroundWorker = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les dépendances en ligne du Workflow.
+        /// </summary>
+        [XmlElement] public List<Include> Includes
+        {
+            get { return m_Includes; }
+            set { m_Includes = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les classs de style du Workflow.
+        /// </summary>
+        [XmlElement] public List<StyleClass> StyleClass
+        {
+            get { return m_StyleClasses; }
+            set { m_StyleClasses = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini les modèles du Workflow.
+        /// </summary>
+        [XmlElement] public List<WorkflowTemplateAbstract> Templates
+        {
+            get { return m_Templates; }
+            set { m_Templates = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite pour la commande vocale.
+        /// </summary>
+        [XmlAttribute] public string OnVocalCommand
+        {
+            get { return m_OnReconnaissanceVocale; }
+            set { m_OnReconnaissanceVocale = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite en cas d'utilisation
+        ///     des jetons d'auto-connexion.
+        /// </summary>
+        [XmlAttribute] public string OnAutoLoginThroughUrlTokens
+        {
+            get { return m_OnAutologintokens; }
+            set { m_OnAutologintokens = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite en cas de forcer le reset des transactions.
+        /// </summary>
+        [XmlAttribute] public string OnResetTransactions
+        {
+            get { return m_OnResetTransactions; }
+            set { m_OnResetTransactions = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini le titre exposé du Workflow.
+        /// </summary>
+        [XmlAttribute] public string Title
+        {
+            get { return m_Title; }
+            set { m_Title = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini la version requise du WorkflowEngine pour que ce Workflow fonctionne.
+        /// </summary>
+        [XmlAttribute] public string RequiredAppVersion
+        {
+            get { return m_RequiredAppVersion; }
+            set { m_RequiredAppVersion = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini l'atome de la fonction pour l'invite lors d'un appel externe par un TorreRix Handler.
+        /// </summary>
+        [XmlAttribute] public string OnExternalCall
+        {
+            get { return m_OnExternalCall; }
+            set { m_OnExternalCall = value; }
+        }
+
+        /// <summary>
+        ///     Atome de la fonction à exécuter à la fin de la génération de rapport
+        /// </summary>
+        [XmlAttribute]
+        public string OnReportReady
+        {
+            get { return m_OnReportReady; }
+            set { m_OnReportReady = value; }
+        }
+
+        /// <summary>
+        ///     Atome de la fonction à exécuter en cas d'echec de la génération du rapport.
+        /// </summary>
+        [XmlAttribute]
+        public string OnReportGenerationFailed
+        {
+            get { return m_OnReportGenerationFailed; }
+            set { m_OnReportGenerationFailed = value; }
+        }
+
+        /// <summary>
+        /// Greater than zero means loading seeds the test scenario's control auto-ids from this
+        /// value. Zero is the default and is not written.
+        /// </summary>
+        [XmlAttribute]
+        [DefaultValue(0)]
+        public int AutogeneratedControlIdBaseValue
+        {
+            get { return m_AutogeneratedControlIdBaseValue; }
+            set { m_AutogeneratedControlIdBaseValue = value; }
+        }
+
+        /// <summary>
+        /// Tells the loaders whether to run the optimization step. The default, false, is not
+        /// written.
+        /// </summary>
+        [XmlAttribute]
+        [DefaultValue(false)]
+        public bool IsCompiled
+        {
+            get { return m_IsWorkflowCompiled; }
+            set { m_IsWorkflowCompiled = value; }
+        }
+
+        [XmlAttribute]
+        public string CompiledWorkflowVersion
+        {
+            get { return m_CompiledWorkflowVersion; }
+            set { m_CompiledWorkflowVersion = value; }
+        }
+
+        /// <summary>
+        /// Atome du menu principal du workflow
+        /// </summary>
+        [XmlAttribute]
+        public string MenuForm
+        {
+            get { return m_MenuForm; }
+            set { m_MenuForm = value; }
+        }
+
+        [XmlAttribute]
+        public string NewScreenForm
+        {
+            get { return m_NewScreenForm; }
+            set { m_NewScreenForm = value; }
+        }
+
+        [XmlAttribute]
+        [DefaultValue(OptimizationLevel.Disabled)]
+        public OptimizationLevel InstructionOptimizationLevel
+        {
+            get { return m_InstructionOptimizationLevel; }
+            set { m_InstructionOptimizationLevel = value; }
+        }
+
+        [XmlAttribute]
+        [DefaultValue(OptimizationLevel.Disabled)]
+        public OptimizationLevel UIOptimizationLevel
+        {
+            get { return m_UIOptimizationLevel; }
+            set { m_UIOptimizationLevel = value; }
+        }
+
+        /// <summary>
+        ///     Obtient ou défini le nom interne du Workflow.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public string StateName
+        {
+            // A workflow with no Id gets the state name "Menu".
+            get { return Id ?? "Menu"; }
+        }
+
+        [JsonIgnore]
+        [XmlIgnore]
+        public string Path
+        {
+            get => m_Path;
+            internal set => m_Path = value;
+        }
+
+        /// <summary>
+        /// For example, "Workflow.xml" gives "Workflow.xml.comp". A null path gives ".xml.comp"
+        /// alone.
+        /// </summary>
+        [JsonIgnore]
+        [XmlIgnore]
+        internal string CompiledPath => Path + CompiledWorkflowFileExt;
+
+        #endregion
+
+        private sealed partial class SerializeState
+        {
+            public Workflow workflow;
+            public TextWriter writer;
+            public bool forceWrite;
+        }
+
+        private sealed class CachedDocument
+        {
+            public XmlDocument document;
+        }
+
+        private sealed partial class LoadRequest
+        {
+            public bool useFallback;
+            public string path;
+            public WorkflowContext context;
+        }
+
+        private sealed partial class DeserializeState
+        {
+            public WorkflowResponse<Workflow> result;
+        }
+
+        private sealed partial class SaveState
+        {
+            public Workflow workflow;
+        }
+
+        private sealed partial class ParseState
+        {
+            public WorkflowResponse<Workflow> response;
+        }
+
+        private sealed partial class CacheEntry
+        {
+            public XmlDocument document;
+        }
+
+        /// <summary>
+        /// Called once with the loaded workflow, before it is saved, so that it can change the
+        /// options in place.
+        /// </summary>
+        public delegate void UpdateWorkflowOptionsDelegate(Workflow workflow);
+    }
+}

@@ -1,0 +1,13 @@
+namespace TorreRix.Engine.Core.Enums.SessionPreservation
+{
+    /// <summary>
+    /// Expected size of preserved data.
+    /// </summary>
+    public enum DataSize
+    {
+        Small,
+        Normal,
+        Large,
+        Variable
+    }
+}
