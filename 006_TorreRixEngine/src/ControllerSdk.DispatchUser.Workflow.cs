@@ -1,6 +1,6 @@
 /// <summary>
 /// Static container declaring no members in this file.
 /// </summary>
-internal static class XmlAttributeFilters
+internal static partial class XmlAttributeFilters
 {
 }

@@ -1,4 +1,4 @@
-internal static class ViewModelFactories
+internal static partial class ViewModelFactories
 {
     /// <summary>
     /// Action given the data source proxy.

@@ -1,7 +1,7 @@
 using TorreRix.Engine;
 
-internal static class DelegateStore {
-	internal sealed class FlaggedWorkflowContext : WorkflowContext {
+internal static partial class DelegateStore {
+	internal sealed partial class FlaggedWorkflowContext : WorkflowContext {
 		/// <summary>
 		/// These flags sit beside the base context's data without changing how it is built.
 		/// </summary>

@@ -35,7 +35,7 @@ namespace TorreRix.Engine
             return result;
         }
 
-        internal static string DecryptString(string exp)
+        internal static string Decrypt(string exp)
         {
             if (!HasEncryptionPrefix(exp))  return exp;
 

@@ -194,7 +194,7 @@ internal static class ProcessActionFilters
 }
 
 #region RequestApiRegistry
-internal static class RequestApiRegistry
+internal static partial class RequestApiRegistry
 {
     /// <summary>
     /// The mobile, web, quai and orderer destinations each map to their own response provider; a

@@ -12,5 +12,5 @@ using TorreRix.Engine.Core.Attributes;
 internal interface IApiDestinationHolder
 {
     [XmlAttribute]
-    RequestApiDestinationEnum ApiDestination { get; set; }
+    RequestApiDestinationEnum Api { get; set; }
 }

@@ -11,14 +11,14 @@ using TorreRix.Engine.Core.Attributes;
 internal interface IAttributeBag
 {
     [XmlAttribute]
-    string FirstAttribute { get; set; }
+    string PageIndex { get; set; }
 
     [XmlAttribute]
-    string SecondAttribute { get; set; }
+    string MaxResultsPerPage { get; set; }
 
     [XmlAttribute]
-    string ThirdAttribute { get; set; }
+    string Sort { get; set; }
 
     [XmlAttribute]
-    string FourthAttribute { get; set; }
+    string FieldsWithDescendingSort { get; set; }
 }

@@ -11,5 +11,5 @@ using TorreRix.Engine.Core.Attributes;
 internal interface IAttributeValue
 {
     [XmlAttribute]
-    string AttributeValue { get; set; }
+    string Fields { get; set; }
 }

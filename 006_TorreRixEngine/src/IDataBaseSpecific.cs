@@ -5,6 +5,7 @@ using TorreRix.Engine.API.DispatchWeb;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Controllers;
 using TorreRix.Engine.RequestAndOperation;
+using OrderingParty = TorreRix.Engine.API.DispatchWeb.OrderingParty;
 
 namespace TorreRix.Engine
 {

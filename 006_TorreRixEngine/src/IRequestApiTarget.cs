@@ -11,5 +11,5 @@ using TorreRix.Engine.Core.Attributes;
 internal interface IRequestApiTarget
 {
     [XmlAttribute]
-    RequestApiDestinationEnum ApiDestinationValue { get; set; }
+    RequestApiDestinationEnum Api { get; set; }
 }

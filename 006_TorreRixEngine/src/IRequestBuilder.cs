@@ -17,5 +17,5 @@ internal interface IRequestBuilder<T>
 
     T Build(WorkflowContext workflowContext);
 
-    FieldMapper.FieldResolver GetFieldResolver();
+    FieldMapper.FieldResolver ToFieldResolver();
 }

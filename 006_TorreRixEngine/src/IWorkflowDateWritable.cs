@@ -14,5 +14,5 @@ internal interface IWorkflowDateWritable
     [WorkflowControlPropertyWriteAccess(true)]
     [XmlIgnore]
     [Newtonsoft.Json.JsonIgnore]
-    DateTime? ControlledDate { set; }
+    DateTime? CurrentDate { set; }
 }

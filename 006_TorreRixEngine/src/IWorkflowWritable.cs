@@ -13,5 +13,5 @@ internal interface IWorkflowWritable
     [XmlIgnore]
     [Newtonsoft.Json.JsonIgnore]
     [WorkflowControlPropertyWriteAccess(true)]
-    bool WriteAccessFlag { set; }
+    bool CheckedState { set; }
 }

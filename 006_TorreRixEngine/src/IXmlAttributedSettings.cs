@@ -7,18 +7,18 @@ using System.Xml.Serialization;
 internal interface IXmlAttributedSettings
 {
     [XmlAttribute]
-    string Code { get; set; }
+    string BusinessObjectValue { get; set; }
 
     [XmlAttribute]
-    string Label2 { get; set; }
+    string OnControlValueValidated { get; set; }
 
     [XmlAttribute]
-    string Reference { get; set; }
+    string OnControlValueFormatError { get; set; }
 
     /// <summary>
     /// A false value matches the declared default.
     /// </summary>
     [XmlAttribute]
     [DefaultValue(false)]
-    bool IsEnabled { get; set; }
+    bool AppendBusinessObjectValues { get; set; }
 }

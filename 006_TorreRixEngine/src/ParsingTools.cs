@@ -121,7 +121,7 @@ namespace TorreRix.Engine
         /// <summary>
         /// Whitespace-only strings are skipped as well as nulls, so " " is never returned.
         /// </summary>
-        internal static string FirstNonBlank(string[] ary)
+        internal static string FirstNonBlank(params string[] ary)
         {
             if (ary.IsCollectionNullOrEmpty())
             {

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace TorreRix.Engine
 {
     [XmlType(Namespace = "")]
-    public abstract class ProcessAction : Instruction
+    public abstract partial class ProcessAction : Instruction
     {
 
         /// <summary>

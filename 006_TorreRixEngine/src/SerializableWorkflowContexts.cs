@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using TorreRix.Engine.Actions;
 using TorreRix.Engine.Core.Attributes.SessionPreservation;
-using TorreRix.Engine.Forms.FormBaseAbstract;
+using static TorreRix.Engine.Forms.FormBaseAbstract;
 using FormDictionary = TorreRix.Engine.Core.FlowDictionary<string, TorreRix.Engine.Forms.FormBaseAbstract.FormContextClass>;
 namespace TorreRix.Engine
 {

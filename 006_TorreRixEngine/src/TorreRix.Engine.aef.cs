@@ -113,7 +113,7 @@ internal static partial class MessageHandlerRegistry
         public static TorreRix.Engine.MiscTools.CallInSilentDelegate<string> SilentCallback;
     }
 }
-internal static class MissionHistoryQueries
+internal static partial class MissionHistoryQueries
 {
 }
 internal static partial class OrderQueries
@@ -159,7 +159,7 @@ internal static partial class OrderQueries
         }
     }
 }
-internal static class OrderStateLabels
+internal static partial class OrderStateLabels
 {
     /// <summary>
     /// Icon name per order state. Undefined maps to an empty string, so a caller gets "" rather

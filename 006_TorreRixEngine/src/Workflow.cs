@@ -27,7 +27,7 @@ namespace TorreRix.Engine
     using global::TorreRix.Engine.Stores;
     using global::TorreRix.Engine.Tools;
     using global::TorreRix.Engine.WorkflowDefinition;
-    using global::TorreRix.Engine.Actions.Switch;
+    using static global::TorreRix.Engine.Actions.Switch;
     using Newtonsoft.Json;
     using StringBuilderPool = global::TorreRix.Engine.Tools.StringBuilderPool;
 

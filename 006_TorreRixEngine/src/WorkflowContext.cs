@@ -15,7 +15,6 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.Resources;
 using TorreRix.Engine.Controls.Core.Constants.Enumerations;
 using Newtonsoft.Json;
-using xEnv = TorreRix.Engine.Core.CrossExtensionMethods.CrossExtensionMethodsContainer.XEnv<TorreRix.Engine.Controls.Core.Constants.Enumerations.DrarenoExecutionContextEnum>;
 using TorreRix.Engine.Interfaces;
 
 namespace TorreRix.Engine

@@ -3,7 +3,7 @@ using System;
 
 namespace TorreRix.Engine
 {
-    public class WorkflowResponse<T> : WorkflowResponse, IWorkflowResponse<T> 
+    public partial class WorkflowResponse<T> : WorkflowResponse, IWorkflowResponse<T> 
     {
         public WorkflowResponse(IWorkflowResponse workflowResponse) : base(workflowResponse)
         {

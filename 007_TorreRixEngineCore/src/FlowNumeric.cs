@@ -17,6 +17,8 @@ namespace TorreRix.Engine.Core
         public static readonly FlowNumeric Zero = 0;
         public static readonly FlowNumeric MinValue = decimal.MinValue;
         public static readonly FlowNumeric MaxValue = decimal.MaxValue;
+        // A decimal has no NaN: a double NaN converts to a null reference.
+        public static readonly FlowNumeric NaN = double.NaN;
         public XmlSchema GetSchema()
         {
             return null;
@@ -205,6 +207,13 @@ namespace TorreRix.Engine.Core
         public static bool operator ==(FlowNumeric a, float b) { return DoubleExtensions.NearlyEqual(b, a); }
         [DebuggerHidden]
         public static bool operator !=(FlowNumeric a, float b) { return !DoubleExtensions.NearlyEqual(b, a); }
+
+        // An int literal matches the float, double and FlowNumeric operators alike; this one
+        // takes it, treating null as 0 like the double and float ones.
+        [DebuggerHidden]
+        public static bool operator ==(FlowNumeric a, int b) { return a.GetDecimal() == b; }
+        [DebuggerHidden]
+        public static bool operator !=(FlowNumeric a, int b) { return a.GetDecimal() != b; }
 
         [DebuggerHidden]
         public static bool operator ==(FlowNumeric a, FlowNumeric b)

@@ -44,6 +44,14 @@ namespace TorreRix.Engine.API
             Headers = headers ?? new FlowDictionary<string, List<string>>();
         }
 
+        /// <summary>
+        /// Copies status code, reason phrase and headers of another response.
+        /// </summary>
+        /// <param name="httpResponseWrapper">Response to copy</param>
+        public HttpResponseWrapper(IHttpResponseWrapper httpResponseWrapper) : this(httpResponseWrapper.StatusCode, httpResponseWrapper.ReasonPhrase, httpResponseWrapper.Headers)
+        {
+        }
+
         #endregion
 
         #region Public Properties

@@ -1,4 +1,4 @@
-namespace TorreRix.Engine.API
+namespace TorreRix.Engine.Core.API
 {
     /// <summary>
     /// Key value pair with <see cref="string"/> key/<see cref="string"/> value type, mainly used in HTTP requests and responses serializing from/to JSON.

@@ -104,7 +104,7 @@ namespace TorreRix.Engine.Actions
 
 			try
 			{
-				RequestApiDestinationEnum api = ApiDestinationResolver.gbq(this, context);
+				RequestApiDestinationEnum api = ApiDestinationResolver.GetApiDestination(this, context);
 				if (!mapDispatchType.ContainsKey(api))
 				{
 					throw new System.NotSupportedException(api.ToString());
@@ -154,7 +154,7 @@ namespace TorreRix.Engine.Actions
 			return this.BusinessObjectsToChange.SplitStrings().Any(a => a == element.ToString());
 		}
 
-		internal override IWorkflowResponse CheckIfAllWorkflowPropertiesAreValid(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			// An empty or whitespace list skips the checks entirely and defers to the base
 			// validation.
@@ -194,7 +194,7 @@ namespace TorreRix.Engine.Actions
 				}
 			}
 
-			return base.CheckIfAllWorkflowPropertiesAreValid(context);
+			return base.Validate(context);
 		}
 	}
 }

@@ -94,7 +94,7 @@ namespace TorreRix.Engine.Actions
 
 			try
 			{
-				RequestApiDestinationEnum api = ApiDestinationResolver.gbq(this, context);
+				RequestApiDestinationEnum api = ApiDestinationResolver.GetApiDestination(this, context);
 				if (!mapDispatchType.ContainsKey(api))
 				{
 					throw new System.NotSupportedException(api.ToString());
@@ -140,7 +140,7 @@ namespace TorreRix.Engine.Actions
 			return this.BusinessObjectsToChange.SplitStrings().Any(a => a == element.ToString());
 		}
 
-		internal override IWorkflowResponse CheckIfAllWorkflowPropertiesAreValid(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			if (!this.BusinessObjectsToChange.IsNullOrWhiteSpace())
 			{
@@ -173,7 +173,7 @@ namespace TorreRix.Engine.Actions
 				}
 			}
 
-			return base.CheckIfAllWorkflowPropertiesAreValid(context);
+			return base.Validate(context);
 		}
 	}
 }

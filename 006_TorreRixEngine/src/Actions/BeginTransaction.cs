@@ -37,7 +37,7 @@ namespace TorreRix.Engine.Actions
     /// Every guard runs before base.InternalDo, so a rejected configuration returns a failed
     /// response and RunCore is never reached.
     /// </summary>
-    internal override IWorkflowResponse InternalDo(WorkflowContext workflowContext)
+    internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
     {
       if (DoNotChangeLocalData)
       {
@@ -68,7 +68,7 @@ namespace TorreRix.Engine.Actions
       
       // Reached only when the action may change local data, runs outside a background job, and has
       // a valid Action/ApplyOn pairing.
-      return base.InternalDo(workflowContext);
+      return base.Validate(workflowContext);
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ namespace TorreRix.Engine.Actions
     /// Same guards as BeginTransaction: the action is refused when local data must not change or
     /// when it runs as a background job.
     /// </summary>
-    internal override IWorkflowResponse InternalDo(WorkflowContext workflowContext)
+    internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
     {
       if (DoNotChangeLocalData)
       {
@@ -33,7 +33,7 @@ namespace TorreRix.Engine.Actions
         return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = $"Cette action est interdit dans les Background Jobs, " + "il faut voir avec l'éditeur d'TorreRix." };
       }
 
-      return base.InternalDo(workflowContext);
+      return base.Validate(workflowContext);
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace TorreRix.Engine.Actions
   {
     #region Internal logic
 
-    internal override IWorkflowResponse InternalDo(WorkflowContext workflowContext)
+    internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
     {
       if (DoNotChangeLocalData)
       {
@@ -25,7 +25,7 @@ namespace TorreRix.Engine.Actions
         return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = $"Cette action est interdit dans les Background Jobs, " + "il faut voir avec l'éditeur d'TorreRix." };
       }
 
-      return base.InternalDo(workflowContext);
+      return base.Validate(workflowContext);
     }
 
     internal override IWorkflowResponse RunCore(WorkflowContext workflowContext)

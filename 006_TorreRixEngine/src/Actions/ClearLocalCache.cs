@@ -68,7 +68,7 @@ namespace TorreRix.Engine.Actions
 		/// Validation runs before the base step logic: an unset cache type or a background run
 		/// returns a failed response with a user message instead of proceeding.
 		/// </summary>
-		internal override IWorkflowResponse DoActionNext(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			if (this.Type == TorreRix.Engine.Enums.LocalCacheTypeEnum.NonDefini)
 			{
@@ -88,7 +88,7 @@ namespace TorreRix.Engine.Actions
 				};
 			}
 
-			return base.DoActionNext(context);
+			return base.Validate(context);
 		}
 		#endregion // Other internal methods
 		

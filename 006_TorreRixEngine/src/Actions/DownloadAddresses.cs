@@ -48,7 +48,7 @@ namespace TorreRix.Engine.Actions
         {
             // The resolved value may differ from Api, so the lookup has to use it and not the
             // attribute.
-            var api = ApiDestinationResolver.Resolve(this, context);
+            var api = ApiDestinationResolver.GetApiDestination(this, context);
             if (!Executes.ContainsKey(api))
             {
                 // Any destination without a handler, NotSet included if the resolver returns it,

@@ -47,7 +47,7 @@ namespace TorreRix.Engine.Actions
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
             // Dispatch is keyed on the resolved destination, not directly on the Api attribute.
-            var api = ApiDestinationResolver.Resolve(this, context);
+            var api = ApiDestinationResolver.GetApiDestination(this, context);
             if (!Executes.ContainsKey(api))
             {
                 // The message is only the enum name, so an unregistered service shows up as

@@ -42,7 +42,7 @@ namespace TorreRix.Engine.Actions
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
             // Use the resolved value; Api may be NotSet here.
-            var api = ApiDestinationResolver.Resolve(this, context);
+            var api = ApiDestinationResolver.GetApiDestination(this, context);
             if (!Executes.ContainsKey(api))
             {
                 // Thrown on every run of such a step, since the map never changes after type

@@ -37,7 +37,7 @@ namespace TorreRix.Engine.Actions
 
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            var destination = ApiDestinationResolver.GetNotNullApiDestination(this, context);
+            var destination = ApiDestinationResolver.GetApiDestination(this, context);
             WaitableTransportHandler methodToExecute;
 
             // Only DispatchWeb and DispatchMobile are mapped. Any other resolved destination, such
@@ -83,7 +83,7 @@ namespace TorreRix.Engine.Actions
             // stays false for any later run of the same configured action.
             this.AutoWaitScreen = false;
 
-            var destination = ApiDestinationResolver.GetNotNullApiDestination(this, context);
+            var destination = ApiDestinationResolver.GetApiDestination(this, context);
 
             // Unlike RunCore, a destination with no entry is not an error here. The cached path
             // just falls through to the base treatment.
@@ -102,7 +102,7 @@ namespace TorreRix.Engine.Actions
             return base.DoTreatmentOfSkipDownloadIfCached(context);
         }
 
-        internal override IWorkflowResponse DoExtraction(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // This tests the raw attribute before tag replacement. A Code whose tags resolve to
             // empty at run time still passes this check.
@@ -111,7 +111,7 @@ namespace TorreRix.Engine.Actions
                 return new WorkflowResponse {Succeeded = FlowBoolean.False, UserFriendlyErrorMessage = "greg"};
             }
 
-            return base.DoExtraction(context);
+            return base.Validate(context);
         }
 
         /// <summary>

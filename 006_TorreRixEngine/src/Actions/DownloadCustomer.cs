@@ -118,7 +118,7 @@ namespace TorreRix.Engine.Actions
             // registry fallback here.
             if (!customerCode.IsNullOrWhiteSpace())
             {
-                var destination = ApiDestinationResolver.GetNotNullApiDestination(this, context);
+                var destination = ApiDestinationResolver.GetApiDestination(this, context);
 
                 if (s_treatmentsOfSkipDownloadIfCached.ContainsKey(destination))
                 {
@@ -181,7 +181,7 @@ namespace TorreRix.Engine.Actions
 
             // The destination is resolved after the code checks. A missing code is therefore
             // reported before an unsupported destination can throw.
-            var destination = ApiDestinationResolver.GetNotNullApiDestination(this, context);
+            var destination = ApiDestinationResolver.GetApiDestination(this, context);
             CustomerHandler methodToExecute;
             // All four destinations are mapped. Only a value outside them, such as one the
             // resolver might return beyond these, throws here.

@@ -120,7 +120,7 @@ namespace TorreRix.Engine.Actions
         {
             // The destination is checked before any tag replacement, so an unsupported destination
             // fails without resolving tags.
-            var destination = ApiDestinationResolver.GetNotNullApiDestination(this, context);
+            var destination = ApiDestinationResolver.GetApiDestination(this, context);
 
             FavoriteAddressesHandler methodToExecute;
             if (!s_treatments.TryGetValue(destination, out methodToExecute))

@@ -95,7 +95,7 @@ namespace TorreRix.Engine.Actions
         {
             // The resolver can turn NotSet into a concrete destination from the context, so the
             // lookup uses its result and not the Api property.
-            var api = ApiDestinationResolver.GetApi(this, context);
+            var api = ApiDestinationResolver.GetApiDestination(this, context);
             if (!Actions.DownloadCustomers.Apis.ContainsKey(api))
             {
                 // A destination with no handler is a setup error and is thrown, not returned as a

@@ -90,7 +90,7 @@ namespace TorreRix.Engine.Actions
         {
             if (this.DownloadTransportFiles)
             {
-                RequestApiDestinationEnum api = ApiDestinationResolver.GetApi(this, context);
+                RequestApiDestinationEnum api = ApiDestinationResolver.GetApiDestination(this, context);
                 if (!Actions.DownloadFile.Apis.ContainsKey(api))
                 {
                     throw new NotSupportedException(api.ToString());

@@ -51,7 +51,7 @@ namespace TorreRix.Engine.Actions
 		{
 			// The resolver decides the destination; Api may still be NotSet here, so the result is
 			// not necessarily the Api property.
-			RequestApiDestinationEnum destination = ApiDestinationResolver.GetRequestApiDestination(this, context);
+			RequestApiDestinationEnum destination = ApiDestinationResolver.GetApiDestination(this, context);
 			// Only DispatchOrderer and DispatchWeb are mapped; any other resolved destination,
 			// NotSet included, fails here rather than silently doing nothing.
 			if (!_realisers.ContainsKey(destination))

@@ -34,7 +34,7 @@ namespace TorreRix.Engine.Actions
 		
 		internal override IWorkflowResponse RunCore(WorkflowContext context)
 		{
-			RequestApiDestinationEnum destination = ApiDestinationResolver.GetRequestApiDestination(this, context);
+			RequestApiDestinationEnum destination = ApiDestinationResolver.GetApiDestination(this, context);
 			// Destinations missing from the table throw NotSupportedException naming the
 			// destination.
 			if (!_realisers.ContainsKey(destination))

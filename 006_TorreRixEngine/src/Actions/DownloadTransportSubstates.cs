@@ -34,7 +34,7 @@ namespace TorreRix.Engine.Actions
 		
 		internal override IWorkflowResponse RunCore(WorkflowContext context)
 		{
-			RequestApiDestinationEnum destination = ApiDestinationResolver.GetRequestApiDestination(this, context);
+			RequestApiDestinationEnum destination = ApiDestinationResolver.GetApiDestination(this, context);
 			// Any destination not in the table, including NotSet if the resolver returns it,
 			// throws NotSupportedException.
 			if (!_realisers.ContainsKey(destination))

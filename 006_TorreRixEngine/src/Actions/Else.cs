@@ -44,7 +44,7 @@ namespace TorreRix.Engine.Actions
 		/// Refused as a background job. Inner actions run in order, stopping at the first failure,
 		/// which is returned instead of running this action itself.
 		/// </summary>
-		internal override IWorkflowResponse PerformUnderResponsibility(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			if (BackgroundJob) {
 				return new WorkflowResponse
@@ -58,7 +58,7 @@ namespace TorreRix.Engine.Actions
 			IWorkflowResponse badResponse = null;
 			foreach (ProcessAction innerAction in Actions)
 			{
-				IWorkflowResponse response = innerAction.PerformUnderResponsibility(context);
+				IWorkflowResponse response = innerAction.Validate(context);
 				lastResponse = response;
 				// An empty Actions list leaves badResponse null, so control falls through to the
 				// base run.
@@ -73,7 +73,7 @@ namespace TorreRix.Engine.Actions
 			if (badResponse != null)
 				return badResponse;
 			
-			return base.PerformUnderResponsibility(context);
+			return base.Validate(context);
 		}
 		internal override IWorkflowResponse RunCore(WorkflowContext context)
 		{

@@ -74,7 +74,7 @@ namespace TorreRix.Engine.Actions
 		/// Refused when local data must not change or when running as a background job, each with
 		/// its own error code.
 		/// </summary>
-		internal override IWorkflowResponse PerformUnderResponsibility(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			if (DoNotChangeLocalData)
 				return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "ERR_AAS" };
@@ -87,7 +87,7 @@ namespace TorreRix.Engine.Actions
 				};
 			}
 			
-			return base.PerformUnderResponsibility(context);
+			return base.Validate(context);
 		}
 
 		/// <summary>

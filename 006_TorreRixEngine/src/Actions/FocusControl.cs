@@ -65,7 +65,7 @@ namespace TorreRix.Engine.Actions
 			return new WorkflowResponse { Succeeded = true };
 		}
 
-		internal override IWorkflowResponse PerformUnderResponsibility(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			// An empty or whitespace Id fails before the base run, so RunCore never looks up a
 			// blank control.
@@ -76,7 +76,7 @@ namespace TorreRix.Engine.Actions
 					UserFriendlyErrorMessage = "ERR_AAF",
 				};
 
-			return base.PerformUnderResponsibility(context);
+			return base.Validate(context);
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace TorreRix.Engine.Actions
 	[XmlInclude(typeof(SortDirectionEnum))]
 	[XmlInclude(typeof(SortTypeEnum))]
 	[XmlInclude(typeof(IterateurSourceEnum))]
-	public partial class Foreach : ProcessAction, IActionContainer, IPagedDataSource, IPaginationSettings, IIterationSettings, IDataSourceSettings, IIteratorSettings,
+	public partial class Foreach : ProcessAction, IActionsHolder, IPagedDataSource, IPaginationSettings, IIterationSettings, IDataSourceSettings, IIteratorSettings,
 		IDataSourceProxy, IAggregationSettings, IConditionEvaluator, IAuthenticationAction, IScreenAction, IEntitySearchAction
 	{
 		[JsonIgnore]
@@ -410,7 +410,7 @@ namespace TorreRix.Engine.Actions
 			return new WorkflowResponse() { Succeeded = true };
 		}
 
-		internal override IWorkflowResponse ProcessCSharpSourceGeneratorInstructions(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			IWorkflowResponse response = ValidateSource(this);
 			if (!response.Succeeded)
@@ -419,14 +419,14 @@ namespace TorreRix.Engine.Actions
 
 			foreach (var item in Actions)
 			{
-				var childrenResponse = item.ProcessCSharpSourceGeneratorInstructions(context);
+				var childrenResponse = item.Validate(context);
 				if (!childrenResponse.Succeeded)
 				{
 					return childrenResponse;
 				}
 			}
 
-			return base.ProcessCSharpSourceGeneratorInstructions(context);
+			return base.Validate(context);
 		}
 
 		#endregion Main process

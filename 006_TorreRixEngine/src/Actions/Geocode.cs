@@ -137,7 +137,7 @@ namespace TorreRix.Engine.Actions
 		/// from NonDefini, and the action may not run as a background job, since it may need to
 		/// show a busy screen.
 		/// </summary>
-		internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             if (GeocodingSource == SourceGeocodageEnum.NonDefini)
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = WorkflowResources.SourceGeocodageIndefiniePourAction };
@@ -148,7 +148,7 @@ namespace TorreRix.Engine.Actions
             if (BackgroundJob)
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = WorkflowResources.ProprieteIneligibleSoumissionArriereplan };
 
-            return base.__n974045e75ea2e0cadd3093a6(context);
+            return base.Validate(context);
         }
         
         /// <summary>

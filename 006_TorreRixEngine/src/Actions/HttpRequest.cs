@@ -558,7 +558,7 @@ namespace TorreRix.Engine.Actions
             return _PrepareResult(d, context);
         }
 
-        internal override IWorkflowResponse Invoke_Validate(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // A download needs a target name. FileName is checked here before tag replacement, so
             // a value made up only of tags passes validation.
@@ -597,7 +597,7 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            return base.Invoke_Validate(context);
+            return base.Validate(context);
         }
         #endregion
 

@@ -14,7 +14,7 @@ namespace TorreRix.Engine.Actions
 
     /// <summary>Une action locale est un ensemble action qui sont effectué sur le logiciel Workflow</summary>
     [XmlRoot(Namespace = "", IsNullable = false)]
-    public sealed partial class LocalTransaction : ProcessAction, IActionContainer
+    public sealed partial class LocalTransaction : ProcessAction, IActionsHolder
     {
         /// <summary>
         /// Initialise une nouvelle instance de la classe <see cref="LocalTransaction"/>.

@@ -16,7 +16,7 @@ namespace TorreRix.Engine.Actions
     ///     Crée un nouveau colis dans Dispatch
     /// </summary>
     [XmlRoot(Namespace = "", IsNullable = false)]
-    public sealed class NewPackageEntity : ProcessAction, IEntitySearchAction
+    public sealed class NewPackageEntity : ProcessAction, IEntitySearchAction, IApiDestinationHolder
     {
         /// <summary>
         ///     Initialise une nouvelle instance de la classe <see cref="NewPackageEntity" />.
@@ -78,7 +78,7 @@ namespace TorreRix.Engine.Actions
         /// </summary>
         internal override IWorkflowResponse RunCore(WorkflowContext c)
         {
-            var xxApi = ApiDestinationResolver.GetApi(this, c);
+            var xxApi = ApiDestinationResolver.GetApiDestination(this, c);
             var xxForcedTemporaryPackageId = WorkflowEngine.ReplaceTagsInternal(c, ForcedTemporaryPackageId, DataSource);
             return DispatchToApi(c, CreatePackingLineForeachQuantity, xxApi, xxForcedTemporaryPackageId, SearchPackageEntityAccrossAllOperations);
         }

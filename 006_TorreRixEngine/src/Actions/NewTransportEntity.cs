@@ -13,7 +13,7 @@ namespace TorreRix.Engine.Actions
     /// Initialise un nouvelle entité en fonction de celle stockée dans le contexte
     /// </summary>
     [XmlRoot("NewTransportEntity", Namespace = "", IsNullable = false)]
-    public sealed class NewTransportEntity : ProcessAction, IEntitySearchAction, IWaitScreenAction
+    public sealed class NewTransportEntity : ProcessAction, IEntitySearchAction, IWaitScreenAction, IApiDestinationHolder
     {
         /// <summary>
         /// The constructor sets FillContextIds to true and Api to NotSet, matching the DefaultValue
@@ -40,7 +40,7 @@ namespace TorreRix.Engine.Actions
         {
             // The destination is resolved from this action and the context, not read from Api
             // alone.
-            var cibleProvider = ApiDestinationResolver.Resolve(this, context);
+            var cibleProvider = ApiDestinationResolver.GetApiDestination(this, context);
             // Tags in the forced transport id are replaced before it reaches the factory.
             string idTourneeForcee = WorkflowEngine.ReplaceTagsInternal(context, ForcedTemporaryTransportId, DataSource);
 
@@ -61,14 +61,14 @@ namespace TorreRix.Engine.Actions
             return new WorkflowResponse { Succeeded = true };
         }
 
-        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // This action is refused when it runs as a background job.
             if (this.BackgroundJob)
             {
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037958870) };
             }
-            return base.__n974045e75ea2e0cadd3093a6(context);
+            return base.Validate(context);
         }
 
         /// <summary>

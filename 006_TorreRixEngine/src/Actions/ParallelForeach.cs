@@ -102,7 +102,7 @@ namespace TorreRix.Engine.Actions
         [XmlIgnore]
         public bool Virtualize { get; set; }
 
-        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Values below 2 are refused during validation, which keeps the default of 2 as the
             // floor.
@@ -117,10 +117,10 @@ namespace TorreRix.Engine.Actions
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037960654) };
             }
 
-            return base.__n974045e75ea2e0cadd3093a6(context);
+            return base.Validate(context);
         }
 
-        private sealed class ForeachActionsHolder : IActionContainer
+        private sealed class ForeachActionsHolder : IActionsHolder
         {
             /// <summary>
             /// Actions à exécuter

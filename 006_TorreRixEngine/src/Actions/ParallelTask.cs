@@ -14,7 +14,7 @@ namespace TorreRix.Engine.Actions
     /// Exécute des actions en parallèle en prenant garde aux accès concurrents
     /// </summary>
     [XmlRoot("ParallelTask", Namespace = "", IsNullable = false)]
-    public sealed partial class ParallelTask : ProcessAction, IActionContainer, IScreenAction
+    public sealed partial class ParallelTask : ProcessAction, IActionsHolder, IScreenAction
     {
         public ParallelTask()
         {
@@ -63,7 +63,7 @@ namespace TorreRix.Engine.Actions
         /// </summary>
         public List<ProcessAction> Actions { get; set; }
 
-        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             foreach (var action in this.Actions)
             {
@@ -86,7 +86,7 @@ namespace TorreRix.Engine.Actions
                 }
             }
 
-            return base.__n974045e75ea2e0cadd3093a6(context);
+            return base.Validate(context);
         }
 
         private sealed partial class ActionTaskState

@@ -159,7 +159,7 @@ namespace TorreRix.Engine.Actions
         /// <summary>
         /// Rejects the action before running when neither Id nor Group is set.
         /// </summary>
-        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             if (Id.IsNullOrWhiteSpace() && Group.IsNullOrWhiteSpace())
             {
@@ -170,7 +170,7 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            return base.__n974045e75ea2e0cadd3093a6(context);
+            return base.Validate(context);
         }
 
         #endregion

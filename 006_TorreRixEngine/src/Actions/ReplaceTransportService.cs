@@ -55,7 +55,7 @@ namespace TorreRix.Engine.Actions
                 {RequestApiDestinationEnum.DispatchMobile, SetMobileDispatchDataProvider.ProcessDispatchMobile}
            };
 
-        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // The swap is refused inside background jobs with a user-facing error.
             if (BackgroundJob)
@@ -69,7 +69,7 @@ namespace TorreRix.Engine.Actions
 
             // The base run gets a new context bound to this action, keeping the engine, components
             // and reference data source.
-            return base.__n974045e75ea2e0cadd3093a6(new WorkflowContext(context.Engine, this, context.Components, context.ReferenceDataSource));
+            return base.Validate(new WorkflowContext(context.Engine, this, context.Components, context.ReferenceDataSource));
         }
         #endregion
     }

@@ -32,13 +32,13 @@ namespace TorreRix.Engine.Actions
 		/// Refuses to run as a background job, failing with a user-facing message instead of
 		/// resetting anything.
 		/// </summary>
-		internal override IWorkflowResponse _ExecuteImpl(WorkflowContext workflowContext)
+		internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
 		{
 			if (BackgroundJob)
 			{
 				return new WorkflowResponse { Succeeded = (FlowBoolean)false, UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037959873) };
 			}
-			return base._ExecuteImpl(workflowContext);
+			return base.Validate(workflowContext);
 		}
 
 

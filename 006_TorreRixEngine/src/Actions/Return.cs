@@ -102,7 +102,7 @@ namespace TorreRix.Engine.Actions
 		/// Value counts 2 and fails before RunCore runs. An empty-string Value still counts,
 		/// because only null is excluded.
 		/// </summary>
-		internal override IWorkflowResponse _ExecuteImpl(WorkflowContext workflowContext)
+		internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
 		{
 			var numberOfTruefulValues = 0;
 			if (ReturnNull)
@@ -117,7 +117,7 @@ namespace TorreRix.Engine.Actions
 			if (numberOfTruefulValues > 1)
 				return new WorkflowResponse { Succeeded = (FlowBoolean)false, UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037957455) };
 
-			return base._ExecuteImpl(workflowContext);
+			return base.Validate(workflowContext);
 		}
 	}
 }

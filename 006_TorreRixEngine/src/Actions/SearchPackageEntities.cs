@@ -7,7 +7,7 @@ using System.ComponentModel;
 namespace TorreRix.Engine.Actions
 {
 	[XmlRoot(Namespace = "", IsNullable = false)]
-	public sealed class SearchPackageEntities : ProcessAction, IEntitySearchAction
+	public sealed class SearchPackageEntities : ProcessAction, IEntitySearchAction, IApiDestinationHolder
 	{
 		/// <summary>
 		/// Sets Api explicitly so it starts at NotSet regardless of the field initializer;
@@ -95,7 +95,7 @@ namespace TorreRix.Engine.Actions
 		{
 			// Api may still be NotSet at this point; the resolver decides the effective
 			// destination.
-			var resolvedApi = ApiDestinationResolver.GetResolvedApi(this, workflowContext);
+			var resolvedApi = ApiDestinationResolver.GetApiDestination(this, workflowContext);
 
 			return DispatchSearch(resolvedApi, workflowContext.GetCurrentFrame().GetEntities(), workflowContext);
 		}

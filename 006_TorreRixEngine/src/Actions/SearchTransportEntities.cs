@@ -7,7 +7,7 @@ using System.ComponentModel;
 namespace TorreRix.Engine.Actions
 {
 	[XmlRoot(Namespace = "", IsNullable = false)]
-	public sealed class SearchTransportEntities : ProcessAction, IEntitySearchAction
+	public sealed class SearchTransportEntities : ProcessAction, IEntitySearchAction, IApiDestinationHolder
 	{
 		private RequestApiDestinationEnum _Api = RequestApiDestinationEnum.NotSet;
 		[XmlAttribute(), DefaultValue(RequestApiDestinationEnum.NotSet)]
@@ -88,7 +88,7 @@ namespace TorreRix.Engine.Actions
 		/// </summary>
 		internal override IWorkflowResponse RunCore(WorkflowContext workflowContext)
 		{
-			var resolvedApi = ApiDestinationResolver.GetResolvedApi(this, workflowContext);
+			var resolvedApi = ApiDestinationResolver.GetApiDestination(this, workflowContext);
 
 			return DispatchSearch(resolvedApi, workflowContext.GetCurrentFrame().GetEntities(), workflowContext);
 		}

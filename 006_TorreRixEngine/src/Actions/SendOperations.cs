@@ -180,7 +180,7 @@ namespace TorreRix.Engine.Actions
 			return new WorkflowResponse { Succeeded = true };
 		}
 
-		internal override IWorkflowResponse Execute(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			// Refused when run as a background job, and a failure response with a message is
 			// returned instead.
@@ -193,7 +193,7 @@ namespace TorreRix.Engine.Actions
 				};
 			}
 
-			return base.Execute(context);
+			return base.Validate(context);
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ using TorreRix.Engine.RequestAndOperation;
 namespace TorreRix.Engine.Actions
 {
 	[XmlRoot(Namespace = "", IsNullable = false)]
-	public class Set : ProcessAction, IEntitySearchAction, IAuthenticationAction, IWaitScreenAction
+	public class Set : ProcessAction, IEntitySearchAction, IAuthenticationAction, IWaitScreenAction, IApiDestinationHolder
 	{
 		/// <summary>
 		/// Tags are replaced by default, and the API is resolved later unless one is set.
@@ -60,7 +60,7 @@ namespace TorreRix.Engine.Actions
 				IWorkflowResponse response;
 				if (BusinessObject == ElementMetierEnum.ReferencesColis)
 				{
-					var apiToUse = ApiDestinationResolver.GetRequestApiDestination(this, context);
+					var apiToUse = ApiDestinationResolver.GetApiDestination(this, context);
 
 					if (!mDico.ContainsKey(apiToUse))
 						throw new NotSupportedException(apiToUse.ToString());

@@ -201,7 +201,7 @@ namespace TorreRix.Engine.Actions
         /// Checks the XML attributes before running: at least one of Id or Group, and Field, must
         /// be present.
         /// </summary>
-        internal override IWorkflowResponse PreProcess(WorkflowContext workflowContext)
+        internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
         {
             if (Id.IsNullOrWhiteSpace())
             {
@@ -224,7 +224,7 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            return base.PreProcess(workflowContext);
+            return base.Validate(workflowContext);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace TorreRix.Engine.Actions
             // strings.
             var value = WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource);
             var code = WorkflowEngine.ReplaceTagsInternal(workflowContext, Code, DataSource);
-            var requestApiDestinationEnum = ApiDestinationResolver.GetApi(this, workflowContext);
+            var requestApiDestinationEnum = ApiDestinationResolver.GetApiDestination(this, workflowContext);
             if (!_fonctionsByApi.ContainsKey(requestApiDestinationEnum))
             {
                 throw new NotSupportedException(requestApiDestinationEnum.ToString());
@@ -87,7 +87,7 @@ namespace TorreRix.Engine.Actions
         /// Code is required; Value may be omitted and then reaches the handlers as whatever tag
         /// replacement gives for null.
         /// </summary>
-        internal override IWorkflowResponse PreProcess(WorkflowContext workflowContext)
+        internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
         {
             if (Code.IsNullOrWhiteSpace())
             {
@@ -98,7 +98,7 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            return base.PreProcess(workflowContext);
+            return base.Validate(workflowContext);
         }
 
         [XmlAttribute]

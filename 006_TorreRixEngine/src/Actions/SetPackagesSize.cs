@@ -58,7 +58,7 @@ namespace TorreRix.Engine.Actions
         internal override IWorkflowResponse RunCore(WorkflowContext workflowContext)
         {
             // The whole action is handed to the handler, which reads the size settings from it.
-            var requestApiDestinationEnum = ApiDestinationResolver.GetApi(this, workflowContext);
+            var requestApiDestinationEnum = ApiDestinationResolver.GetApiDestination(this, workflowContext);
             if (!_fonctionsByApi.ContainsKey(requestApiDestinationEnum))
             {
                 throw new NotSupportedException(requestApiDestinationEnum.ToString());

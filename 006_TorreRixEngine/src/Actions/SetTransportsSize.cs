@@ -69,7 +69,7 @@ namespace TorreRix.Engine.Actions
         internal override IWorkflowResponse RunCore(WorkflowContext workflowContext)
         {
             // The resolved API, not the Api attribute alone, picks the handler.
-            var requestApiDestinationEnum = ApiDestinationResolver.GetApi(this, workflowContext);
+            var requestApiDestinationEnum = ApiDestinationResolver.GetApiDestination(this, workflowContext);
             if (!_fonctionsByApi.ContainsKey(requestApiDestinationEnum))
             {
                 throw new NotSupportedException(requestApiDestinationEnum.ToString());

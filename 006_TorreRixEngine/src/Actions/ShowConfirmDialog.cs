@@ -13,7 +13,7 @@ namespace TorreRix.Engine.Actions
     using Newtonsoft.Json;
 
     [XmlRoot(Namespace = "", IsNullable = false)]
-    public sealed partial class ShowConfirmDialog : ProcessAction, IActionContainer, IConditionEvaluator, IAuthenticationAction, IScreenAction
+    public sealed partial class ShowConfirmDialog : ProcessAction, IActionsHolder, IConditionEvaluator, IAuthenticationAction, IScreenAction
     {
         public ShowConfirmDialog()
         {

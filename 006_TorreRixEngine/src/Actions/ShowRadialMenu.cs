@@ -196,7 +196,7 @@ namespace TorreRix.Engine.Actions
 		/// classe qui hérite puis on appelle la méthode au-dessus ce celle-ci.
 		/// </summary>
 		/// <param name="workflowContext">Contexte de workflow.</param>
-		internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext workflowContext)
+		internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
 		{
 			// Stops at the first invalid item and returns its response, so later items are not
 			// checked and the base step never runs.
@@ -210,7 +210,7 @@ namespace TorreRix.Engine.Actions
 				}
 			}
 
-			return base.__n974045e75ea2e0cadd3093a6(workflowContext);
+			return base.Validate(workflowContext);
 		}
 
 		public string GetPngFileName(WorkflowContext workflowContext)

@@ -22,7 +22,7 @@ namespace TorreRix.Engine.Actions
         /// Validates the configuration: the name must be set and must match a background worker
         /// declared on the screen.
         /// </summary>
-        internal override Core.Interfaces.IWorkflowResponse ExceptionHandlerAction(WorkflowContext context)
+        internal override Core.Interfaces.IWorkflowResponse Validate(WorkflowContext context)
         {
             if (string.IsNullOrEmpty(Name))
             {
@@ -42,7 +42,7 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            return base.ExceptionHandlerAction(context);
+            return base.Validate(context);
         }
 
         internal override Core.Interfaces.IWorkflowResponse RunCore(WorkflowContext context)

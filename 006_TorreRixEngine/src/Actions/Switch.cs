@@ -146,7 +146,7 @@ namespace TorreRix.Engine.Actions
         /// Validation fails on a blank key, then runs each case's action validation and returns the
         /// first failure.
         /// </summary>
-        internal override IWorkflowResponse ExceptionHandlerAction(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             if (this.Key.IsNullOrWhiteSpace())
             {
@@ -169,10 +169,10 @@ namespace TorreRix.Engine.Actions
                 }
             }
 
-            return base.ExceptionHandlerAction(context);
+            return base.Validate(context);
         }
 
-        public sealed class SwitchCase : IActionContainer
+        public sealed class SwitchCase : IActionsHolder
         {
 
             [XmlAttribute]
@@ -224,7 +224,7 @@ namespace TorreRix.Engine.Actions
                 {
                     foreach (var action in this.Actions)
                     {
-                        var act = action.ExceptionHandlerAction(context);
+                        var act = action.Validate(context);
                         if (!act.Succeeded)
                         {
                             return act;

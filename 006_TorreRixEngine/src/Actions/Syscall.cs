@@ -114,7 +114,7 @@ namespace TorreRix.Engine.Actions
 
         }
 
-        internal override IWorkflowResponse ValidateEnvironment(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Each function that chains into a follow-up step must name that step. The check
             // happens here, so a missing name fails before any device call is made.
@@ -147,7 +147,7 @@ namespace TorreRix.Engine.Actions
             {
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "SyscallAction : Invalid function." };
             }
-            return base.ValidateEnvironment(context);
+            return base.Validate(context);
         }
 
         IWorkflowResponse ConvertImageToPdf(WorkflowContext context)

@@ -16,7 +16,7 @@ namespace TorreRix.Engine.Actions
 {
     [XmlRoot("If", Namespace = "", IsNullable = false)]
     [XmlInclude(typeof(CompareMode))]
-    public class TextMatcher : ProcessAction, IActionContainer, IConditionEvaluator, IAuthenticationAction, IScreenAction, IOperandComparison
+    public class TextMatcher : ProcessAction, IActionsHolder, IConditionEvaluator, IAuthenticationAction, IScreenAction, IOperandComparison
     {
 
         internal static readonly char[] OperatorChars = new[] { '<', '>', '=', '!', '@', '§', '~', '%' };
@@ -364,7 +364,7 @@ namespace TorreRix.Engine.Actions
                 { Succeeded = true };
         }
 
-        internal override IWorkflowResponse InternalValidate(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // This step cannot run as a background job.
             if (BackgroundJob)
@@ -376,14 +376,14 @@ namespace TorreRix.Engine.Actions
                 {
                     // The first nested action that fails validation stops the check and its
                     // response is returned as is.
-                    IWorkflowResponse actionResponse = action.InternalValidate(context);
+                    IWorkflowResponse actionResponse = action.Validate(context);
                     if (actionResponse.Succeeded)
                         continue;
                     else
                         return actionResponse;
                 }
 
-            return base.InternalValidate(context);
+            return base.Validate(context);
         }
 
         /// <summary>Gets or sets the value to evaluate.</summary>

@@ -29,7 +29,7 @@ namespace TorreRix.Engine.Actions
     /// <code language="cs" source="TorreRix.Engine.Examples/Actions/TransactionsSamples.cs" simplify="true" regionName="TestRequestSending" title="Request sending with checkpoint" span="0" />
     /// </example>
     [XmlRoot("Transaction", Namespace = "", IsNullable = false)]
-    public sealed class Transaction : ProcessAction, IActionContainer, ITransactionHolder, IAuthenticationAction, IResponseTracked
+    public sealed class Transaction : ProcessAction, IActionsHolder, ITransactionHolder, IAuthenticationAction, IResponseTracked
     {
 		/// <summary>
 		/// List of process action inside transaction
@@ -219,7 +219,7 @@ namespace TorreRix.Engine.Actions
         /// Runs the contained actions in order and stops at the first failure, returning that
         /// failure. Control reaches the base execution only when every action succeeded.
         /// </summary>
-        internal override IWorkflowResponse Execute(WorkflowContext workflowContext)
+        internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
         {
             // A transaction changes local data, so it is refused in a context that forbids local
             // changes.
@@ -236,22 +236,22 @@ namespace TorreRix.Engine.Actions
             // execution.
             if (WorkflowConfiguration.DeveloperMode)
             {
-                result = BeginTransition(workflowContext).Execute(workflowContext);
+                result = BeginTransition(workflowContext).Validate(workflowContext);
                 if (!result.Succeeded)
                     return result;
 
-                result = CloseTransaction(workflowContext).Execute(workflowContext);
+                result = CloseTransaction(workflowContext).Validate(workflowContext);
                 if (!result.Succeeded)
                     return result;
             }
 
             foreach (var item in Actions)
             {
-                result = item.Execute(workflowContext);
+                result = item.Validate(workflowContext);
                 if (!result.Succeeded)
                     return result;
             }
-			return base.Execute(workflowContext);
+			return base.Validate(workflowContext);
         }
 
         /// <summary>

@@ -39,13 +39,13 @@ namespace TorreRix.Engine.Actions
 		/// <summary>
 		/// This step refuses to run as a background job and fails with a user message instead.
 		/// </summary>
-		internal override IWorkflowResponse ExecuteOnThread(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			if (this.BackgroundJob)
 			{
 				return new WorkflowResponse {Succeeded = false,UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037971146)};
 			}
-			return base.ExecuteOnThread(context);
+			return base.Validate(context);
 		}
 	}
 }

@@ -53,13 +53,13 @@ namespace TorreRix.Engine.Actions
 		}
 
 
-		internal override IWorkflowResponse ExecuteOnThread(WorkflowContext context)
+		internal override IWorkflowResponse Validate(WorkflowContext context)
 		{
 			// A blank token fails before any lookup.
 			if (Token.IsNullOrWhiteSpace())
 				return new WorkflowResponse(){Succeeded = false,UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037972834)};
 
-			return  base.ExecuteOnThread(context);
+			return  base.Validate(context);
 		}
 
 	}

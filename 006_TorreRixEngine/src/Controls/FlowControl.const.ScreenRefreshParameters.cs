@@ -12,6 +12,8 @@ namespace TorreRix.Engine.Controls
         /// </summary>
         public sealed class AttachParameters : UpdateAndRefreshParameters
         {
+            internal AttachParameters(WorkflowContext from) : base(from) { }
+
             /// <summary>
             /// Set by the engine for controls generated from virtual content; left null otherwise.
             /// </summary>
@@ -63,6 +65,8 @@ namespace TorreRix.Engine.Controls
         /// </summary>
         public sealed class DettachParameters : WorkflowContext
         {
+            internal DettachParameters(WorkflowContext from) : base(from) { }
+
             /// <summary>
             /// Force remove
             /// </summary>
@@ -78,6 +82,8 @@ namespace TorreRix.Engine.Controls
         /// </summary>
         internal class FillDataContext : WorkflowContext
         {
+            internal FillDataContext(WorkflowContext from) : base(from) { }
+
             /// <summary>
             /// Disable input validity
             /// </summary>

@@ -1586,7 +1586,7 @@ namespace TorreRix.Engine.Controls
             {
                 ElementMetierEnum type = BusinessObjectHelper.GetDefaultProxiedElementType(proxy, DataSource, workflowContext);
                 // An unknown element type gives no name, so the fallback is returned.
-                if (type != ElementMetierEnum.Inconnu)
+                if (type != ElementMetierEnum.NonDefini)
                 {
                     return EmbeddedLocalization.LocalizeElementType(type, workflowContext);
                 }

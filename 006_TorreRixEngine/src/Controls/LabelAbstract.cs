@@ -103,7 +103,7 @@ namespace TorreRix.Engine.Controls
           return new WorkflowStateChangeResult((FlowControl.FillDataContext) workflowContext);
         }
       }
-      this.FillAndExecuteFromUserInterface(false, this.OnClick, (IWorkflowContext) workflowContext, this.GetDataSourceOnClick((WorkflowContext) workflowContext));
+      this.FillAndExecuteFromUserInterface(false, this.OnClick, workflowContext, this.GetDataSourceOnClick((WorkflowContext) workflowContext));
       return new WorkflowStateChangeResult((FlowControl.FillDataContext) workflowContext);
     }
 
@@ -115,7 +115,7 @@ namespace TorreRix.Engine.Controls
       FlowControl.FillDataContext workflowContext = new FlowControl.FillDataContext(this.CreateWorkflowContext());
       if (!this.OnDoubleClick.IsNullOrWhiteSpace())
       {
-        this.FillAndExecuteFromUserInterface(false, this.OnDoubleClick, (IWorkflowContext) workflowContext, this.GetDataSourceOnClick((WorkflowContext) workflowContext));
+        this.FillAndExecuteFromUserInterface(false, this.OnDoubleClick, workflowContext, this.GetDataSourceOnClick((WorkflowContext) workflowContext));
       }
       else if (this.Engine.Options.Diagnostic.Debug)
       {

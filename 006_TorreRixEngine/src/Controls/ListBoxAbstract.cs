@@ -164,7 +164,7 @@ namespace TorreRix.Engine.Controls
             // Data-bound rows are appended after the fixed Items, so fixed entries always come
             // first. A failed iteration is only logged, and the rows added before the failure are
             // kept.
-            if (IteratorSource != IteratorSourceTypeEnum.None || !Source.IsNullOrWhiteSpace())
+            if (IteratorSource != IterateurSourceEnum.NonDefini || !Source.IsNullOrWhiteSpace())
             {
                 var doIterationResponse = Foreach.IterateSourceItems(workflowContext, this, DataSource, (item, totalItems) =>
                 {
@@ -330,7 +330,7 @@ namespace TorreRix.Engine.Controls
             }
             // Bound rows need a value path. Without it every row would resolve to the same
             // tag-replaced value, and the selection could not be told apart.
-            if (IteratorSource != IteratorSourceTypeEnum.None && ItemValuePath.IsNullOrWhiteSpace())
+            if (IteratorSource != IterateurSourceEnum.NonDefini && ItemValuePath.IsNullOrWhiteSpace())
             {
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "ItemValuePath is mandatory when IteratorSource is defined" };
             }

@@ -159,7 +159,7 @@ namespace TorreRix.Engine.Templates
 		/// value falls back to a fixed default when the template leaves the attribute blank, so the
 		/// client always receives every key.
 		/// </summary>
-		internal override FlowDictionary<string, string> HomemadeObjectTemplateAsFlowDictionary(string homemadeObjectId, WorkflowContext context)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string homemadeObjectId, WorkflowContext context)
 		{
 			// Padding and margin share the same default string, so leaving either blank gives the
 			// same spacing as the other.
@@ -176,12 +176,12 @@ namespace TorreRix.Engine.Templates
 			};
 		}
 
-		internal override IWorkflowResponse HomemadeObjectTemplate(WorkflowContext context)
+		internal override IWorkflowResponse GetSetupError(WorkflowContext context)
 		{
 			// None is rejected because the calendar needs a business element to hold its selected
 			// date; the check runs before the base template processing so nothing is built with no
 			// date target.
-			if (ElementMetierDateCalendrier == ElementMetierEnum.None)
+			if (ElementMetierDateCalendrier == ElementMetierEnum.NonDefini)
 				return new WorkflowResponse
 				{
 					Succeeded = false,
@@ -189,7 +189,7 @@ namespace TorreRix.Engine.Templates
 				};
 			// Only reached once the date element is set; further checks and output come from the
 			// base template.
-			return base.HomemadeObjectTemplate(context);
+			return base.GetSetupError(context);
 		}
 	}
 }

@@ -145,7 +145,7 @@ namespace TorreRix.Engine.Templates
         /// Méthode pour la fabrication de données par l'environnement pour le ContexteExpert.XML
         /// Elle permettra de faire une substitution lors de l'exécution du Workflow
         /// </summary>
-        internal override FlowDictionary<string, string> CreateSubstitutionDictionary(string guidWF, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string guidWF, WorkflowContext context)
         {
             // Each entry takes the configured value if it is not blank, or else a fallback. The
             // key is fixed even when the value is blank.
@@ -165,7 +165,7 @@ namespace TorreRix.Engine.Templates
         /// <summary>
         /// Contrat de sérialisation
         /// </summary>
-        internal override IWorkflowResponse Serialize(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // A blank or whitespace-only action is rejected as well as null, so a successful login
             // always has an action to run.
@@ -200,7 +200,7 @@ namespace TorreRix.Engine.Templates
             }
             // Only reached once all three checks pass. The first failure returns at once, so only
             // one error is reported at a time.
-            return base.Serialize(context);
+            return base.GetSetupError(context);
         }
 
         #endregion

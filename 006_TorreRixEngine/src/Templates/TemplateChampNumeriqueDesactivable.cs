@@ -127,7 +127,7 @@ namespace TorreRix.Engine.Templates
         /// Méthode pour la fabrication de données par l'environnement pour le ContexteExpert.XML
         /// Elle permettra de faire une substitution lors de l'exécution du Workflow
         /// </summary>
-        internal override FlowDictionary<string, string> CreateSubstitutionDictionary(string guidWF, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string guidWF, WorkflowContext context)
         {
             // A blank bound is replaced by its own key name ("Minimum" or "Maximum") rather than a
             // number.
@@ -142,12 +142,12 @@ namespace TorreRix.Engine.Templates
         /// <summary>
         /// Contrat de sérialisation
         /// </summary>
-        internal override IWorkflowResponse Serialize(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // Règles lors de sérialisation partielle : aucune
 
             // Règles lors de sérialisation complète
-            if (this.ElementMetier == ElementMetierEnum.ObjetVide)
+            if (this.ElementMetier == ElementMetierEnum.NonDefini)
             {
                 // ObjetVide counts as unset. A field with no business element is rejected, so
                 // every saved field is bound to one.
@@ -155,7 +155,7 @@ namespace TorreRix.Engine.Templates
             }
             // This is the only rule on full serialization; the remaining properties are left to
             // the base class.
-            return base.Serialize(context);
+            return base.GetSetupError(context);
         }
 
         #endregion

@@ -42,7 +42,7 @@ namespace TorreRix.Engine.Templates
 
             // Libre matches the DefaultValue on TypeInitialisationLibelleChips, so a template
             // using it omits the attribute.
-            this.TypeInitialisationLibelleChips = Templates.TypeInitialisationEnum.Libre;
+            this.TypeInitialisationLibelleChips = TypeInitialisationEnum.Libre;
 
             this.TailleTexteChips = 9;
 
@@ -55,7 +55,7 @@ namespace TorreRix.Engine.Templates
         /// <param name="pTemplateName">Nom du template.</param>
         /// <param name="pContext">Objet WorkflowContext qui permet de transmettre les propriétés.</param>
         /// <returns>Le dictionnaire.</returns>
-        internal override FlowDictionary<string, string> GetCurrentProperties(string pTemplateName, WorkflowContext pContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string pTemplateName, WorkflowContext pContext)
         {
             // Only these seven chip style values go into the dictionary. Container settings and
             // the other chip settings are not part of it.
@@ -77,7 +77,7 @@ namespace TorreRix.Engine.Templates
         /// <summary>
         /// Récupération du TemplateEngine
         /// </summary>
-        internal override IWorkflowResponse GetTemplateEngine(WorkflowContext pContext)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext pContext)
         {
             IWorkflowResponse vResponse;
            
@@ -102,7 +102,7 @@ namespace TorreRix.Engine.Templates
 
             // Both checks return before this call, so the base engine never runs on a template
             // that fails them.
-            vResponse = base.GetTemplateEngine(pContext);
+            vResponse = base.GetSetupError(pContext);
 
             return vResponse;
         }

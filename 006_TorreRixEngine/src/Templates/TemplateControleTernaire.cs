@@ -25,7 +25,7 @@ namespace TorreRix.Engine.Templates
         /// a fixed key, so the model always holds all three entries, one per state: true, false and
         /// empty.
         /// </summary>
-        internal override FlowDictionary<string, string> GetVariableModel(string templateName, WorkflowContext ctx)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string templateName, WorkflowContext ctx)
         {
             FlowDictionary<string, string> modele = new FlowDictionary<string, string>();
             modele.Add("LibelleValeurVraieEvalue", ParsingTools.FirstNonBlank(new string[] { LibelleValeurVraie, "LibelleValeurVraieDefaut" }));
@@ -72,11 +72,11 @@ namespace TorreRix.Engine.Templates
             set { this.elementMetier = value; }
         }
 
-        internal override IWorkflowResponse GetResponse(WorkflowContext ctx)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext ctx)
         {
             // Aucun means no business field was chosen. The template fails with a user-facing
             // message and the base response is never built.
-            if (ElementMetier == ElementMetierEnum.Aucun)
+            if (ElementMetier == ElementMetierEnum.NonDefini)
             {
                 return new WorkflowResponse()
                 {
@@ -84,7 +84,7 @@ namespace TorreRix.Engine.Templates
                     UserFriendlyErrorMessage = "L'élément métier à mettre à jour doit être renseigné."
                 };
             }
-            return base.GetResponse(ctx);
+            return base.GetSetupError(ctx);
         }
     }
 }

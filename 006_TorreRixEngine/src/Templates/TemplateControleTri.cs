@@ -33,7 +33,7 @@ namespace TorreRix.Engine.Templates
         /// Each symbol and the colour fall back to a fixed key when null or blank, so the model
         /// always holds four entries. The size is not part of this model.
         /// </summary>
-        internal override FlowDictionary<string, string> GetVariableModel(string templateName, WorkflowContext ctx)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string templateName, WorkflowContext ctx)
         {
             FlowDictionary<string, string> modele = new FlowDictionary<string, string>();
             modele.Add("SymboleAscendantEvalue", ParsingTools.FirstNonBlank(new string[] { SymboleAscendant, "SymboleAscendantDefaut" }));
@@ -86,11 +86,11 @@ namespace TorreRix.Engine.Templates
             set { this.taillePictogramme = value; }
         }
 
-        internal override IWorkflowResponse GetResponse(WorkflowContext ctx)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext ctx)
         {
             // The template refuses to render until a business field is chosen. With Aucun it
             // returns a failed response with a user-facing message and skips the base response.
-            if (ElementMetier == ElementMetierEnum.Aucun)
+            if (ElementMetier == ElementMetierEnum.NonDefini)
             {
                 return new WorkflowResponse()
                 {
@@ -98,7 +98,7 @@ namespace TorreRix.Engine.Templates
                     UserFriendlyErrorMessage = "L'élément métier à mettre à jour doit être renseigné."
                 };
             }
-            return base.GetResponse(ctx);
+            return base.GetSetupError(ctx);
         }
     }
 }

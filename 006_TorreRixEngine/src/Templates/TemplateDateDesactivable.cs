@@ -149,9 +149,9 @@ namespace TorreRix.Engine.Templates
         /// field is chosen. With Aucun it returns a failed response with a user-facing message and
         /// never calls the base response.
         /// </summary>
-        internal override IWorkflowResponse GetResponse(WorkflowContext ctx)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext ctx)
         {
-            if (ElementMetier == ElementMetierEnum.Aucun)
+            if (ElementMetier == ElementMetierEnum.NonDefini)
             {
                 return new WorkflowResponse()
                 {
@@ -159,7 +159,7 @@ namespace TorreRix.Engine.Templates
                     UserFriendlyErrorMessage = "L'élément métier à mettre à jour doit être renseigné."
                 };
             }
-            return base.GetResponse(ctx);
+            return base.GetSetupError(ctx);
         }
     }
 }

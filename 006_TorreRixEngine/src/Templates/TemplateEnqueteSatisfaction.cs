@@ -18,7 +18,7 @@ namespace TorreRix.Engine.Templates
 		/// Builds the variables this template exposes: nineteen numeric keys, each mapped to a
 		/// configured text or a default resource string, so no key is ever left without a value.
 		/// </summary>
-		internal override FlowDictionary<string, string> AllowedVariables(string schoolReference, WorkflowContext workflowContext)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string schoolReference, WorkflowContext workflowContext)
 		{
 			// Keys are added once each; adding the same key twice would depend on how
 			// FlowDictionary treats duplicates, so keep every key unique when editing this list.

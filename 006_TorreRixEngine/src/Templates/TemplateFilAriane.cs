@@ -21,7 +21,7 @@ namespace TorreRix.Engine.Templates
 			this.ArrondiIcones = 30;
 		}
 
-		internal override FlowDictionary<string, string> AllowedVariables(string schoolReference, WorkflowContext workflowContext)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string schoolReference, WorkflowContext workflowContext)
 		{
 			var result = new FlowDictionary<string, string>();
 
@@ -44,7 +44,7 @@ namespace TorreRix.Engine.Templates
 			return result;
 		}
 
-		internal override IWorkflowResponse CheckSpecificParameters(WorkflowContext workflowContext)
+		internal override IWorkflowResponse GetSetupError(WorkflowContext workflowContext)
 		{
 			// Checks run in order and stop at the first failure, so only one error message is
 			// returned at a time.
@@ -91,7 +91,7 @@ namespace TorreRix.Engine.Templates
 				};
 
 			// The base checks run only after all checks specific to this template have passed.
-			return base.CheckSpecificParameters(workflowContext);
+			return base.GetSetupError(workflowContext);
 		}
 
 		/// <summary>

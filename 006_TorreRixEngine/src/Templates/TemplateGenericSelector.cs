@@ -52,7 +52,7 @@ namespace TorreRix.Engine.Templates
         /// and flags, are not placed in this dictionary and reach the template through their own
         /// properties.
         /// </summary>
-        internal override FlowDictionary<string, string> GetParsingDictionary(string name, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string name, WorkflowContext context)
         {
             // A new dictionary is built on each call, and none of the arguments are read, so the
             // result depends only on this template's properties and the fallback strings.
@@ -371,7 +371,7 @@ namespace TorreRix.Engine.Templates
         /// exactly one missing setting. Fixing it may expose the next one on the following run.
         /// Only when every local check passes is the base validation reached.
         /// </summary>
-        internal override IWorkflowResponse Validate(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // The chips text is required only when ModeChips is on. With ModeChips off, an empty
             // or missing TexteChips passes this check.
@@ -464,7 +464,7 @@ namespace TorreRix.Engine.Templates
 
             // Base validation runs last, so its messages appear only for a template whose own
             // required settings are all present.
-            return base.Validate(context);
+            return base.GetSetupError(context);
         }
         
     }

@@ -18,7 +18,7 @@ namespace TorreRix.Engine.Templates
         /// Fills the picker tag values (bounds and increments) that the workflow substitutes into
         /// the step; fonctionnalite and workflowContext are not used here.
         /// </summary>
-        internal override FlowDictionary<string, string> Remplir10DernieresVariablesInternal(string fonctionnalite, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string fonctionnalite, WorkflowContext workflowContext)
         {
             // Each picker value uses the configured attribute when it is not blank, otherwise a
             // fallback read from StreamStateHolder. HeureMinimum and MinuteMinimum share the same
@@ -65,7 +65,7 @@ namespace TorreRix.Engine.Templates
         [XmlAttribute]
         public string DescriptionChampMinute { get; set; }
 
-        internal override IWorkflowResponse ExecuteActionInternal(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // The picker cannot run without a target business element, so an unset ElementMetier
             // stops the step before the base action runs.
@@ -78,7 +78,7 @@ namespace TorreRix.Engine.Templates
                 };
             }
 
-            return base.ExecuteActionInternal(context);
+            return base.GetSetupError(context);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace TorreRix.Engine.Templates
             this.NumberOfAlertingAttempts = DefaultNumberOfAlertingAttempts;
         }
 
-        internal override FlowDictionary<string, string> Remplir10DernieresVariablesInternal(string fonctionnalite, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string fonctionnalite, WorkflowContext workflowContext)
         {
             // When no InformationsUserControl is configured, the module value becomes the feature
             // name followed by a dot.
@@ -39,7 +39,7 @@ namespace TorreRix.Engine.Templates
             };
         }
 
-        internal override IWorkflowResponse ExecuteActionInternal(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // Creation mode alone requires customer code, service code and both address ids; other
             // modes skip these checks.
@@ -94,7 +94,7 @@ namespace TorreRix.Engine.Templates
                 }
             }
 
-            return base.ExecuteActionInternal(context);
+            return base.GetSetupError(context);
         }
 
         [XmlAttribute]

@@ -11,20 +11,20 @@ namespace TorreRix.Engine.Templates
 
         [XmlAttribute] public string Titre { get; set; }
 
-        internal override IWorkflowResponse ___NV___startExecuting___NV___(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // Rejecting a blank or whitespace-only Url here stops the step before the base start
             // logic runs.
             if (Url.IsNullOrWhiteSpace()) return new WorkflowResponse()
             {
                 Succeeded = false,
-                UserFriendlyErrorMessage = $"[{Name}] Étape de type Page Web configuré incorrectement. Aucune URL spécifiée."
+                UserFriendlyErrorMessage = $"[{Nom}] Étape de type Page Web configuré incorrectement. Aucune URL spécifiée."
             };
 
-            return base.___NV___startExecuting___NV___(context);
+            return base.GetSetupError(context);
         }
 
-        internal override FlowDictionary<string, string> ___NV___customTemplateDefaultValue___NV___(string objectType, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string objectType, WorkflowContext context)
         {
             var hashSet = new FlowDictionary<string, string>();
             // The key is "[" + enum name + "].Url", for example "[TemplatePageWeb].Url".

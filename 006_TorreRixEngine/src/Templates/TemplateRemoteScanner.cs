@@ -31,7 +31,7 @@ namespace TorreRix.Engine.Templates
         [XmlAttribute]
         public string OnDocumentScanned { get; set; }
 
-        internal override IWorkflowResponse ExecuteActionInternal(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // Only the image path target is required; PdfPathBusinessObject may stay NonDefini and
             // still pass.
@@ -44,7 +44,7 @@ namespace TorreRix.Engine.Templates
                 };
             }
 
-            return base.ExecuteActionInternal(context);
+            return base.GetSetupError(context);
         }
     }
 }

@@ -56,7 +56,7 @@ namespace TorreRix.Engine.Templates
       /// Neither pName nor pContext is read here; the result depends only on the five colour and
       /// width settings.
       /// </summary>
-      internal override FlowDictionary<string, string> InternalGetProperties(string pName, WorkflowContext pContext)
+      internal override FlowDictionary<string, string> GetDynamicProperties(string pName, WorkflowContext pContext)
       {
          // The key prefix is spelled "VertitaleNavigationPanel"; readers look these keys up by
          // that exact text, so it must stay as written.
@@ -137,7 +137,7 @@ namespace TorreRix.Engine.Templates
       /// The icon is checked before the business element, so when both are missing only the icon
       /// error is reported and the base execution never runs.
       /// </summary>
-      internal override IWorkflowResponse InternalExecute(WorkflowContext pContext)
+      internal override IWorkflowResponse GetSetupError(WorkflowContext pContext)
       {
          // Only the first entry needs an icon; entries two to five may be left empty without
          // failing execution.
@@ -160,7 +160,7 @@ namespace TorreRix.Engine.Templates
             };
          }
 
-         return base.InternalExecute(pContext);
+         return base.GetSetupError(pContext);
       }
    }
 }

@@ -82,6 +82,10 @@ namespace TorreRix.Engine.ViewModels
             set { _sortable = value; }
         }
 
+        public DataTableColumnDescriptionViewModel()
+        {
+        }
+
         /// <summary>
         /// Construct a new <see cref="DataTableColumnDescriptionViewModel"/>.
         /// </summary>

@@ -89,6 +89,13 @@ namespace TorreRix.Engine.ViewModels
 		[JsonIgnore]
 		private string ScreenId { get; set; }
 	
+		/// <summary>
+		/// Leaves the item detached (IsDirty) until SetViewModelsFlags attaches it.
+		/// </summary>
+		protected ViewModelBase()
+		{
+		}
+
 		protected ViewModelBase(WorkflowContext workflowContext)
 		{
 			Engine = workflowContext.Engine;

@@ -5,7 +5,7 @@ namespace TorreRix.Engine.Core.Enums
     /// </summary>
     public enum OptimizationLevel
     {
-        NoOptimization = 0,
+        Disabled = 0,
         Level1 = 1,
         Level2 = 2,
         Level3 = 3,

@@ -13,7 +13,6 @@ namespace Com.Rendatix.Sdk.Common {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/rendatix/sdk/common/ContentType", typeof (ContentType));
 
 		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
-			[global::System.Diagnostics.DebuggerBrowsableAttribute (global::System.Diagnostics.DebuggerBrowsableState.Never)]
 			[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Advanced)]
 			get { return _members; }
 		}

@@ -13,7 +13,7 @@ namespace TorreRix.Database
 	/// as a fixed info block followed by its reserved data bytes. Rows are never moved, so a row's
 	/// file offset is derived by summing the slots before it.
 	/// </summary>
-	public sealed class FlowDatabaseTable: ILockable
+	public sealed partial class FlowDatabaseTable: ILockable
 	{
 		/// <summary>
 		/// Byte length of the serialized table header at offset 0.

@@ -134,12 +134,12 @@ namespace TorreRix.Engine.API.DispatchWeb
         /// Gets or sets the orderers with delegations.
         /// </summary>
         /// <value>The orderers with delegations.</value>
-        public List<DelegatorOrderer> BeingTheDelegateOf { get; set; }
+        public List<DelegationOrderer> BeingTheDelegateOf { get; set; }
         /// <summary>
         /// Gets or sets the orderers with delegations.
         /// </summary>
         /// <value>The orderers with delegations.</value>
-        public List<DelegateOrderer> GiveTheDelegationTo { get; set; }
+        public List<DelegationOrderer> GiveTheDelegationTo { get; set; }
         /// <summary>
         /// Gets or sets a value indicating whether this instance is public.
         /// </summary>

@@ -1,6 +1,7 @@
 using TorreRix.Engine.Core.API;
 using System;
 using System.Collections.Generic;
+using SubService = TorreRix.Engine.API.DispatchMobile.SubService;
 
 namespace TorreRix.Engine.API.DispatchWeb
 {

@@ -9,6 +9,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 	using TorreRix.Engine.Hooks;
 	using System.ComponentModel;
 	using System.Xml.Serialization;
+	using TorreRix.Engine.API.DispatchMobile.Request;
+	using TorreRix.Engine.Core.ExtensionMethods;
 	
 	/// <summary>
 	/// Step definition holding the linehaul and transport identifiers to add. Unlike
@@ -66,5 +68,34 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			}
 		}
 		#endregion // Properties
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			var res = MissionLoader.GetMissions(this, this.TransportIds, context);
+			// An empty selection is returned as is, so no request is sent when there is nothing to add.
+			if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty())
+			{
+				return res;
+			}
+
+			var request = new AddTransportsToLinehaulRequest
+			{
+				LinehaulId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.LinehaulId, this.DataSource), true, context),
+				TransportIds = res.Data.SafeConvertAll(x => x.Id)
+			};
+			var wfr = MobileDispatchHelpers.SendRequest(request, this.AutoWaitScreen, context);
+			if (!wfr.Succeeded)
+			{
+				return wfr;
+			}
+
+			// Local transports change only after the server accepted them into the linehaul.
+			foreach (var trsp in res.Data)
+			{
+				trsp.Linehaul = new Linehaul { Id = request.LinehaulId, Status = LinehaulTransportStatus.InsideLinehaul };
+			}
+
+			return new WorkflowResponse { Succeeded = true };
+		}
 	}
 }

@@ -8,6 +8,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 	using TorreRix.Engine.Hooks;
 	using System.ComponentModel;
 	using System.Xml.Serialization;
+	using TorreRix.Engine.API.DispatchMobile.Request;
+	using TorreRix.Engine.Core.ExtensionMethods;
 	
 	/// <summary>
 	/// Step definition holding the agency code and transport identifiers for the linehaul waiting
@@ -65,5 +67,33 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			}
 		}
 		#endregion // Properties
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			var res = MissionLoader.GetMissions(this, this.TransportIds, context);
+			if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty())
+			{
+				return res;
+			}
+
+			var request = new AddTransportsToLinehaulWaitingListRequest
+			{
+				AgencyCode = WorkflowEngine.ReplaceTagsInternal(context, this.AgencyCode, this.DataSource),
+				TransportIds = res.Data.SafeConvertAll(x => x.Id)
+			};
+			var wfr = MobileDispatchHelpers.SendRequest(request, this.AutoWaitScreen, context);
+			if (!wfr.Succeeded)
+			{
+				return wfr;
+			}
+
+			// Waiting transports keep a linehaul with id 0, as RemoveTransportsFromLinehaul leaves them.
+			foreach (var trsp in res.Data)
+			{
+				trsp.Linehaul = new Linehaul { Id = 0, Status = LinehaulTransportStatus.WaitingForLinehaul };
+			}
+
+			return new WorkflowResponse { Succeeded = true };
+		}
 	}
 }

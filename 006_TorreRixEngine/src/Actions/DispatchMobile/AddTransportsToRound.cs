@@ -9,6 +9,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 	using TorreRix.Engine.Hooks;
 	using System.ComponentModel;
 	using System.Xml.Serialization;
+	using TorreRix.Engine.API.DispatchMobile.Request;
+	using TorreRix.Engine.Core.ExtensionMethods;
 	
 	/// <summary>
 	/// Step definition holding the round and transport identifiers to add. The wait screen is off
@@ -66,5 +68,32 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			}
 		}
 		#endregion // Properties
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			var res = MissionLoader.GetMissions(this, this.TransportIds, context);
+			if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty())
+			{
+				return res;
+			}
+
+			var request = new AddTransportsToRoundRequest
+			{
+				RoundId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.RoundId, this.DataSource), true, context),
+				TransportIds = res.Data.SafeConvertAll(x => x.Id)
+			};
+			var wfr = MobileDispatchHelpers.SendRequest(request, this.AutoWaitScreen, context);
+			if (!wfr.Succeeded)
+			{
+				return wfr;
+			}
+
+			foreach (var trsp in res.Data)
+			{
+				trsp.RoundId = request.RoundId;
+			}
+
+			return new WorkflowResponse { Succeeded = true };
+		}
 	}
 }

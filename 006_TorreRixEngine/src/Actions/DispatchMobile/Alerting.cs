@@ -833,7 +833,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
             /// Rejects a configuration that sets DoNotChangeLocalData, since this action rewrites
             /// local caches. It also rejects one that enables none of the three alerting kinds.
             /// </summary>
-            internal override IWorkflowResponse ConfigError(WorkflowContext context)
+            internal override IWorkflowResponse Validate(WorkflowContext context)
             {
                 if (DoNotChangeLocalData)
                 {
@@ -855,7 +855,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                     };
 
                 }
-                return base.ConfigError(context);
+                return base.Validate(context);
             }
 
             #region Thread-Safe

@@ -204,7 +204,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// </summary>
         /// <param name="context">The workflow context.</param>
         /// <returns>The workflow response.</returns>
-        internal override IWorkflowResponse Do(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Processing mutates the current frame and may show dialogs, so it must run in the
             // foreground; a background request fails without touching the context.
@@ -214,7 +214,12 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                     Succeeded = false,
                     UserFriendlyErrorMessage = "This action does not support background jobs."
                 };
-            return base.Do(context);
+            return base.Validate(context);
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            return this.Process(context);
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             // Mission selection is delegated to MissionLoader using this action; failures are
             // passed through unchanged.
-            WorkflowResponse<List<Mission>> workflowResponse = MissionLoader.GetMissions(this, workflowContext);
+            WorkflowResponse<List<Mission>> workflowResponse = MissionLoader.GetMissions(this, TransportIds, workflowContext);
             // A successful load that finds no missions is returned as is, so nothing is changed
             // and no error is raised.
             if (!workflowResponse.Succeeded || workflowResponse.Data.IsCollectionNullOrEmpty())

@@ -98,7 +98,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// This step drives sounds, vibration and scan cancellation, so it refuses to run as a
         /// background job.
         /// </summary>
-        internal override IWorkflowResponse Execute(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             if (base.BackgroundJob)
             {
@@ -109,7 +109,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 };
             }
 
-            return base.Execute(context);
+            return base.Validate(context);
         }
 
         #region Processing methods

@@ -95,7 +95,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
             // A loading failure is returned unchanged and no mission is processed.
-            var response = MissionLoader.LoadMissions<ComputeTransportDistanceAndDuration>(this, context);
+            var response = MissionLoader.GetMissions(this, TransportIds, context);
             if (response.Succeeded == false)
                 return response;
             
@@ -570,7 +570,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
 #region ProcessAction
 
-        internal override IWorkflowResponse ValidateWorkflowAction(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Timeouts under 30 s are rejected. The timeout is both the recompute throttle and the
             // minimum rescheduling delay.
@@ -585,7 +585,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             if (!addressResponse.Succeeded)
                 return addressResponse;
 
-            return base.ValidateWorkflowAction(context);
+            return base.Validate(context);
 
         }
 

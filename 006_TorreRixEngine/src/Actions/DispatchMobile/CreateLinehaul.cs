@@ -51,5 +51,50 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         public string Label { get; set; }
 
         #endregion Properties
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            var res = MissionLoader.GetMissions(this, this.TransportIds, context);
+            if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty())
+            {
+                return res;
+            }
+
+            var request = new CreateLinehaulRequest
+            {
+                Label = WorkflowEngine.ReplaceTagsInternal(context, this.Label, this.DataSource),
+                TransportIds = res.Data.SafeConvertAll(x => x.Id)
+            };
+            WorkflowResponse<CreateLinehaulResponse> wfr = MobileDispatchHelpers.SendRequest<CreateLinehaulResponse>(request, this.AutoWaitScreen, context);
+            if (!wfr.Succeeded)
+            {
+                return wfr;
+            }
+
+            // The selected transports are now inside the new linehaul; its id, label and representing
+            // transport go into the current frame when asked.
+            foreach (var trsp in res.Data)
+            {
+                trsp.Linehaul = new Linehaul { Id = wfr.Data.LinehaulId, Status = trsp.Id == wfr.Data.TransportId ? LinehaulTransportStatus.LinehaulReferent : LinehaulTransportStatus.InsideLinehaul };
+            }
+
+            Frame frame = context.GetCurrentFrame();
+            if (this.SetLinehaulIdInContext)
+            {
+                frame.SetNumeric(ElementMetierEnum.AttributIdTraction, wfr.Data.LinehaulId);
+            }
+
+            if (this.SetLinehaulLabelInContext)
+            {
+                frame.SetText(ElementMetierEnum.AttributLibelleTraction, wfr.Data.LinehaulLabel);
+            }
+
+            if (this.SetLinehaulTransportIdInContext)
+            {
+                frame.SetNumeric(ElementMetierEnum.AttributIdOtRepresentantTraction, wfr.Data.TransportId);
+            }
+
+            return new WorkflowResponse { Succeeded = true };
+        }
     }
 }

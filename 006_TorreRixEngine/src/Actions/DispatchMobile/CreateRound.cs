@@ -92,10 +92,10 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             // The single round response is wrapped in an array so the shared view-model update
             // path can be reused.
-            return ViewModelFactories.UpdateRelatedData<CreateRoundResponse, RoundViewModel>(this, new[] { createRoundResponse.Data }, ctx);
+            return ViewModelFactories.OnDownloadSucceeded<CreateRoundResponse, RoundViewModel>(this, new[] { createRoundResponse.Data }, ctx);
         }
 
-        internal override IWorkflowResponse ValidateActionBeforePerform(WorkflowContext ctx)
+        internal override IWorkflowResponse Validate(WorkflowContext ctx)
         {
             // The raw attribute is checked before tag replacement, so a tag that resolves to empty
             // passes this check.
@@ -104,7 +104,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "CreateRoundActionMissingAddTransportIdsLabel" };
             }
 
-            return base.ValidateActionBeforePerform(ctx);
+            return base.Validate(ctx);
         }
 
         #endregion Methods

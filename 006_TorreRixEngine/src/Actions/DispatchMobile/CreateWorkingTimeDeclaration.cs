@@ -121,7 +121,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
         #region Validation
 
-        internal override IWorkflowResponse ValidateActionBeforePerform(WorkflowContext ctx)
+        internal override IWorkflowResponse Validate(WorkflowContext ctx)
         {
             if (WorkingTimeEventCode.IsNullOrWhiteSpace())
             {
@@ -131,7 +131,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                     UserFriendlyErrorMessage = "CreateWorkingTimeDeclaration no WorkingTimeEventCode"
                 };
             }
-            return base.ValidateActionBeforePerform(ctx);
+            return base.Validate(ctx);
         }
 
         #endregion

@@ -8,6 +8,7 @@ using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.ViewModels;
 using TorreRix.Engine.ViewModels.DispatchMobile;
+using System;
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
     /// <summary>
@@ -23,5 +24,15 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         public bool AutoWaitScreen { get; set; }
         #endregion
 
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The driver's absence declarations replace the cached list.
+            return MobileDispatchHelpers.DownloadToCache<GetCurrentDriverAbsenceDeclarationResponseType>(new RequestType(), this.AutoWaitScreen, context, (cache, data) =>
+            {
+                cache.AbsenceList = data.AbsenceList;
+                cache.AbsenceListLastUpdateUtc = DateTime.UtcNow;
+            });
+        }
     }
 }

@@ -7,6 +7,8 @@ using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.ViewModels;
 using TorreRix.Engine.ViewModels.DispatchMobile;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
     /// <summary>
@@ -20,5 +22,15 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         [XmlAttribute]
         public bool AutoWaitScreen { get; set; }
         #endregion
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The absence reasons (code and label) replace the cached list.
+            return MobileDispatchHelpers.DownloadToCache<GetAbsenceReasonResponseType>(new RequestType(), this.AutoWaitScreen, context, (cache, data) =>
+            {
+                cache.AbsenceReasonList = data.AbsenceReasonCode;
+                cache.AbsenceReasonListLastUpdateUtc = DateTime.UtcNow;
+            });
+        }
     }
 }

@@ -8,6 +8,8 @@ using TorreRix.Engine.Core.Extensions;
 using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.API.DispatchMobile.Response;
 using TorreRix.Engine.ViewModels;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
     /// <summary>
@@ -22,5 +24,15 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         [System.ComponentModel.DefaultValue(false)]
         public bool AutoWaitScreen { get; set; }
         #endregion
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The anomaly types replace the cached list that the anomaly controls read.
+            return MobileDispatchHelpers.DownloadToCache<GetAnomaliesTypesResponse>(new RequestType(), this.AutoWaitScreen, context, (cache, data) =>
+            {
+                cache.AnomalyList = data.Anomalies;
+                cache.AnomalyListLastUpdateUtc = DateTime.UtcNow;
+            });
+        }
     }
 }

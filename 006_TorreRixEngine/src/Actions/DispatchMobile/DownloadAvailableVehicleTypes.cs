@@ -6,6 +6,8 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.ViewModels;
 using TorreRix.Engine.ViewModels.DispatchMobile;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
     /// <summary>
@@ -22,5 +24,11 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         public bool AutoWaitScreen { get; set; }
 
         #endregion
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The vehicle types the driver may use replace the cached list.
+            return MobileDispatchHelpers.DownloadToCache<GetUserAvailableVehicleTypesResponse>(new RequestType(), this.AutoWaitScreen, context, (cache, data) => cache.TypesDeVehiculeDisponibles = data.Resources);
+        }
     }
 }

@@ -7,6 +7,7 @@ using TorreRix.Engine.API.DispatchMobile.Request;
 using TorreRix.Engine.API.DispatchMobile.Response;
 using TorreRix.Engine.Core.Extensions;
 using TorreRix.Engine.ViewModels;
+using System;
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
     /// <summary>
@@ -21,5 +22,15 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         [System.ComponentModel.DefaultValue(false)]
         public bool AutoWaitScreen { get; set; }
 
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The barcode formats the scan actions decode with replace the cached list.
+            return MobileDispatchHelpers.DownloadToCache<GetBarcodeConfigurationsResponseType>(new RequestType(), this.AutoWaitScreen, context, (cache, data) =>
+            {
+                cache.ConfBarcodes = data.BarcodeConfigurations;
+                cache.ConfBarcodesLastUpdateUtc = DateTime.UtcNow;
+            });
+        }
     }
 }

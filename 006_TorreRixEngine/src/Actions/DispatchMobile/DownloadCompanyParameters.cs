@@ -4,6 +4,10 @@ using System.Xml;
 using System.Xml.Serialization;
 using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.Core;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -28,6 +32,11 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             get { return _autoWaitScreen; }
             set { _autoWaitScreen = value; }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            return MobileDispatchHelpers.DownloadToCache<GetCompanyParametersResponseType>(new RequestType(), this.AutoWaitScreen, context, (cache, data) => cache.CompanyConfig = data.CompanyParameters);
         }
     }
 }

@@ -10,6 +10,11 @@ using TorreRix.Engine.Extensions;
 using TorreRix.Engine.Interfaces.Offline;
 using TorreRix.Engine.Resources;
 using TorreRix.Engine.ViewModels.DispatchMobile;
+using System;
+using System.Linq;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -70,11 +75,21 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// Initialization always resets AutoWaitScreen to false, overriding any value read from the
         /// workflow, because this process manages the wait screen itself.
         /// </summary>
-        internal override IWorkflowResponse OnInitialize(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Wait screen management only by this process
             this.AutoWaitScreen = false;
-            return base.OnInitialize(context);
+            return base.Validate(context);
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The deposit balances of the given addresses (tags replaced) replace the cached ones.
+            GetAddressDepositBalanceRequest request = new GetAddressDepositBalanceRequest
+            {
+                AddressIds = WorkflowEngine.ReplaceTagsInternal(context, this.AddressIds, this.DataSource).SplitIntegers(context)
+            };
+            return MobileDispatchHelpers.DownloadToCache<GetAddressDepositBalanceResponse>(request, this.AutoWaitScreen, context, (cache, data) => cache.SynthesesConsignes = data.DepositBalances);
         }
     }
 }

@@ -4,6 +4,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.Core.Interfaces;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -37,6 +40,15 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 this._autoWaitScreen = value;
             }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            return MobileDispatchHelpers.DownloadToCache<GetDisputesTypesResponse>(new RequestType(), this.AutoWaitScreen, context, (cache, data) =>
+            {
+                cache.DisputeList = data.Disputes;
+                cache.DisputeListLastUpdateUtc = DateTime.UtcNow;
+            });
         }
     }
 }

@@ -9,6 +9,12 @@ using TorreRix.Engine.Extensions;
 using TorreRix.Engine.Interfaces.Actions;
 using TorreRix.Engine.Resources;
 using TorreRix.Engine.ViewModels.DispatchMobile;
+using System.Linq;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.ViewModels.DispatchMobileWeb;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -46,5 +52,21 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         public string OnNoResult { get; set; }
 
         public bool AppendResultsOnIterator { get; set; }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // Blank Ids (tags replaced) asks for every package type of the driver's customers.
+            GetPackageNaturesRequest request = new GetPackageNaturesRequest
+            {
+                PackageNatureIds = WorkflowEngine.ReplaceTagsInternal(context, this.Ids, this.DataSource).SplitIntegers(context)
+            };
+            WorkflowResponse<GetPackageNaturesResponse> response = MobileDispatchHelpers.SendRequest<GetPackageNaturesResponse>(request, false, context);
+            if (!response.Succeeded)
+            {
+                return response;
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<PackageNature, PackageTypeViewModel>(this, response.Data?.PackageNatures, context);
+        }
     }
 }

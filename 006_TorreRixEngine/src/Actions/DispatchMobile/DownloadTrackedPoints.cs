@@ -8,6 +8,11 @@ namespace TorreRix.Engine.Actions.DispatchMobile
     using TorreRix.Engine.Core.ExtensionMethods;
     using TorreRix.Engine.Core.Interfaces;
     using TorreRix.Engine.Core.Utilities;
+    using System;
+    using TorreRix.Engine.API.DispatchMobile.Request;
+    using TorreRix.Engine.API.DispatchMobile.Response;
+    using TorreRix.Engine.Core;
+    using TorreRix.Engine.Interfaces.DispatchMobile;
     using WorkflowEngine = TorreRix.Engine.WorkflowEngine;
 
     /// <summary>
@@ -159,6 +164,52 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             // Success.
             return new WorkflowResponse { Succeeded = true };
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The driver's tracked points are merged into the cached ones (Process), so the cache and the
+            // current frame follow the server.
+            DriverContext driver = MobileDispatchHelpers.GetDriverContext(context);
+            if (driver == null)
+            {
+                return new WorkflowResponse { Succeeded = false, IsBadCredentialError = true, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("NoDriverSignedIn", context) };
+            }
+
+            WorkflowResponse<GetTrackedPointsResponse> response = MobileDispatchHelpers.SendRequest<GetTrackedPointsResponse>(new GetTrackedPointsRequest(), this.AutoWaitScreen, context);
+            if (!response.Succeeded)
+            {
+                return response;
+            }
+
+            return Process(response.Data?.TrackedPoints ?? new List<WayPoint>(), driver.Cache.PointDePassages, context);
+        }
+
+        /// <summary>
+        /// Stores the points in the current frame's tracked points: a point replaces the one with the same
+        /// id, a deleted point is taken out.
+        /// </summary>
+        private static void UpdatePushedTrackedPoints(WorkflowContext context, List<WayPoint> points)
+        {
+            IDispatchMobileEntities entities = context.GetCurrentFrame().GetEntities() as IDispatchMobileEntities;
+            if (entities == null)
+            {
+                return;
+            }
+
+            if (entities.WayPoints == null)
+            {
+                entities.WayPoints = new List<WayPoint>();
+            }
+
+            foreach (WayPoint point in points)
+            {
+                entities.WayPoints.RemoveAll(p => p.WayPointId == point.WayPointId);
+                if (!point.Deleted)
+                {
+                    entities.WayPoints.Add(point);
+                }
+            }
         }
     }
 }

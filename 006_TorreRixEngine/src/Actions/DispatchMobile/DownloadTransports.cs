@@ -921,7 +921,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             return TypeHolder.Execute(new DownloadDeposits { AutoWaitScreen = AutoWaitScreen, AddressIds = CollectionExtensions.JoinValues(addressIds) }, depositContext.Context);
         }
 
-        internal override IWorkflowResponse ValidateCore(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // These option pairs conflict: both update-limiting modes cannot be set together, and
             // loading all fragments needs the assigned driver loaded and the agency and driver
@@ -941,7 +941,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = StreamStateHolder.GetString(-2037954402) };
             }
 
-            return base.ValidateCore(context);
+            return base.Validate(context);
         }
 
         /// <summary>

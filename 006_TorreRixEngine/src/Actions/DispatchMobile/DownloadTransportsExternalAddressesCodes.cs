@@ -93,7 +93,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
             else
             {
-                workflowResponse = MissionLoader.Download(this, ctx);
+                workflowResponse = MissionLoader.GetMissions(this, TransportIds, ctx);
             }
 
             WorkflowResponse<List<API.DispatchMobile.Mission>> downloadResponse = workflowResponse;

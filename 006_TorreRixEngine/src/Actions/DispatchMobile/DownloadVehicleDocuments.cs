@@ -1,4 +1,13 @@
 using System.Xml.Serialization;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TorreRix.Engine.API.DispatchMobile;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -73,6 +82,19 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 autoWaitScreen = value;
             }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The documents of one vehicle are kept in the cache under its code, replacing earlier ones.
+            string vehicleCode = WorkflowEngine.ReplaceTagsInternal(context, this.VehicleCode, this.DataSource);
+            GetVehicleDocumentsRequest request = new GetVehicleDocumentsRequest
+            {
+                VehicleCode = vehicleCode,
+                DocumentsCodes = WorkflowEngine.ReplaceTagsInternal(context, this.DocumentCodes, this.DataSource).SplitStrings('¤', true, true)
+            };
+            return MobileDispatchHelpers.DownloadToCache<GetVehicleDocumentsResponse>(request, this.AutoWaitScreen, context, (cache, data) =>
+                cache.VehiclesDocuments.Set(vehicleCode, new FlowList<VehicleDocument>(data.Documents ?? new List<VehicleDocument>())));
         }
     }
 }

@@ -1,4 +1,13 @@
 using System.Xml.Serialization;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TorreRix.Engine.API.DispatchMobile;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -49,6 +58,16 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 autoWaitScreen = value;
             }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // With VehicleCodes set (tags replaced), only the vehicles of those codes are asked for.
+            GetVehiclesRequest request = new GetVehiclesRequest
+            {
+                VehiclesCodes = WorkflowEngine.ReplaceTagsInternal(context, this.VehicleCodes, this.DataSource).SplitStrings('¤', true, true)
+            };
+            return MobileDispatchHelpers.DownloadToCache<GetVehiclesResponse>(request, this.AutoWaitScreen, context, (cache, data) => cache.Vehicles = data.Vehicles);
         }
     }
 }

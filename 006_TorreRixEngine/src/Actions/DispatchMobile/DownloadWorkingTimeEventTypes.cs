@@ -1,4 +1,8 @@
 using System.Xml.Serialization;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -27,6 +31,16 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 autoWaitScreen = value;
             }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The working-time event types (start, break, end ...) replace the cached list.
+            return MobileDispatchHelpers.DownloadToCache<GetTimeManagementTypesResponseType>(new RequestType(), this.AutoWaitScreen, context, (cache, data) =>
+            {
+                cache.TypesDeDeclarationTempsDeService = data.TimeManagementTypes;
+                cache.TypesDeDeclarationTempsDeServiceLastUpdateUtc = DateTime.UtcNow;
+            });
         }
     }
 }

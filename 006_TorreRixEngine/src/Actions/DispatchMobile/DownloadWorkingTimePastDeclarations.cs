@@ -1,6 +1,16 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
 using TorreRix.Engine.Interfaces.Actions;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TorreRix.Engine.API.DispatchMobile;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.ViewModels.DispatchMobile;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -178,6 +188,38 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 autoWaitScreen = value;
             }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // Either bound may be blank (tags replaced), which leaves that end of the period open.
+            RequestGetDriverDeclaration request = new RequestGetDriverDeclaration
+            {
+                DateUTCFrom = WorkflowEngine.ReplaceTagsInternal(context, this.FromUtc, this.DataSource).ToDateTime(context) ?? DateTime.MinValue,
+                DateUTCTo = WorkflowEngine.ReplaceTagsInternal(context, this.ToUtc, this.DataSource).ToDateTime(context) ?? DateTime.MaxValue
+            };
+            WorkflowResponse<DriverGetDeclarationResponseType> response = MobileDispatchHelpers.SendRequest<DriverGetDeclarationResponseType>(request, this.AutoWaitScreen, context);
+            if (!response.Succeeded)
+            {
+                return response;
+            }
+
+            // The past declarations are kept in the driver's cache; the latest one sets the driver's
+            // current declaration, whose type decides whether the position may be tracked.
+            List<Declaration> declarations = response.Data?.Declarations ?? new List<Declaration>();
+            DriverContext driver = MobileDispatchHelpers.GetDriverContext(context);
+            if (driver != null)
+            {
+                driver.Cache.DeclarationsTempsDeService = declarations;
+                Declaration last = declarations.Where(d => d.EventUtcDate.HasValue).OrderBy(d => d.EventUtcDate).LastOrDefault();
+                if (last != null)
+                {
+                    driver.DerniereDeclarationTempsDeService = last;
+                    AnalyzeTimeManagementType(driver, context);
+                }
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<Declaration, DeclarationViewModel>(this, declarations, context);
         }
     }
 }

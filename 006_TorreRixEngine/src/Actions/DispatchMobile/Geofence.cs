@@ -48,14 +48,14 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// </summary>
         /// <param name="ctx">Informations de contexte pour l'exécution de l'action</param>
         /// <returns>Réponse de l'exécution de l'action</returns>
-        internal override IWorkflowResponse LoadInternal(WorkflowContext ctx)
+        internal override IWorkflowResponse Validate(WorkflowContext ctx)
         {
             // The geofence needs the device position, so it refuses to run as a background job and
             // returns a failure before the base load.
             if (BackgroundJob)
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "Geofence not executable in backgound mode" };
 
-            return base.LoadInternal(ctx);
+            return base.Validate(ctx);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 		/// Background jobs get a failed response with an error message; only foreground runs reach
 		/// RunCore through the base class.
 		/// </summary>
-		internal override Core.Interfaces.IWorkflowResponse TriggerActionImpl(WorkflowContext context)
+		internal override Core.Interfaces.IWorkflowResponse Validate(WorkflowContext context)
 		{
 			if (this.BackgroundJob)
 			{
@@ -30,7 +30,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 				};
 			}
 
-			return base.TriggerActionImpl(context);
+			return base.Validate(context);
 		}
 
 		/// <summary>

@@ -367,13 +367,13 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
 		#endregion
 
-		internal override IWorkflowResponse ValidateRules(WorkflowContext workflowContext)
+		internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
 		{
 			// The migration has to run before base validation so the rules check the converted
 			// NavigationType. It only acts while NavigationType still holds its default, because a
 			// step saved with another type already uses the new format.
 			this.MigratePropertiesToNewFormat_OnlyShowAddressPositionOnMap(workflowContext);
-			return base.ValidateRules(workflowContext);
+			return base.Validate(workflowContext);
 		}
 	}
 }

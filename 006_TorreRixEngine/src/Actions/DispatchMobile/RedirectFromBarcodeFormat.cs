@@ -213,7 +213,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
         /// Refused in a background job because the routed actions and error dialogs need an
         /// interactive user.
         /// </summary>
-        internal override IWorkflowResponse __n974045e75ea2e0cadd3093a6(WorkflowContext context) {
+        internal override IWorkflowResponse Validate(WorkflowContext context) {
             if (BackgroundJob) {
                 return new WorkflowResponse {
                     Succeeded = false,
@@ -221,7 +221,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                 }; 
             }
 
-            return base.__n974045e75ea2e0cadd3093a6(context);
+            return base.Validate(context);
         }
     }
 }

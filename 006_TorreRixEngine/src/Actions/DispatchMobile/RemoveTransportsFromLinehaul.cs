@@ -13,7 +13,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
     [XmlRoot("RemoveTransportsFromLinehaul", Namespace = "", IsNullable = false)]
     public sealed class RemoveTransportsFromLinehaul : ProcessAction, ITransportsAddressAction {
         internal override IWorkflowResponse RunCore(WorkflowContext context) {
-            var res = MissionLoader.GetTransports(this, context);
+            var res = MissionLoader.GetMissions(this, TransportIds, context);
             // An empty selection is returned as is, so no request is sent when there is nothing to
             // remove.
             if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty()) {

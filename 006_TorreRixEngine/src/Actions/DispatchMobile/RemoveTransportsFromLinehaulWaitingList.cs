@@ -10,7 +10,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
     [XmlRoot("RemoveTransportsFromLinehaulWaitingList", Namespace = "", IsNullable = false)]
     public sealed class RemoveTransportsFromLinehaulWaitingList : ProcessAction, ITransportsAddressAction {
         internal override IWorkflowResponse RunCore(WorkflowContext context) {
-            var res = MissionLoader.GetTransports(this, context);
+            var res = MissionLoader.GetMissions(this, TransportIds, context);
             // A failed or empty load is returned unchanged and no request is sent.
             if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty()) {
                 return res;

@@ -13,7 +13,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
     [XmlRoot("RemoveTransportsFromRound", Namespace = "", IsNullable = false)]
     public sealed class RemoveTransportsFromRound : ProcessAction, ITransportsAddressAction {
         internal override IWorkflowResponse RunCore(WorkflowContext context) {
-            var res = MissionLoader.GetTransports(this, context);
+            var res = MissionLoader.GetMissions(this, TransportIds, context);
             // The round expression is only evaluated once there are transports to send.
             if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty()) {
                 return res;

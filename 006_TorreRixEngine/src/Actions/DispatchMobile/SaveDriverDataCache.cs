@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -19,6 +20,19 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			/// </summary>
 			public DriverContext Driver;
 			public WorkflowContext Workflow;
+		}
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The signed-in driver's session (credential, cache of transports and reference data) is
+			// written to the local database, from which the next start restores it.
+			DriverWorkflowPair pair = new DriverWorkflowPair { Driver = MobileDispatchHelpers.GetDriverContext(context), Workflow = context };
+			if (pair.Driver == null || !pair.Driver.IsLogged)
+			{
+				return new WorkflowResponse { Succeeded = true };
+			}
+
+			return WorkflowEngine.DataBase.SaveDriverContext(pair.Driver.CurrentDriverId, pair.Driver, pair.Workflow);
 		}
 	}
 }

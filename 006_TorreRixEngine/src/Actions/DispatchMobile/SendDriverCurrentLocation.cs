@@ -1,4 +1,7 @@
 using System.Xml.Serialization;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Controllers;
+using TorreRix.Engine.Controllers.API.DispatchLegacyGeolocation;
 
 using XmlRootAttribute = System.Xml.Serialization.XmlRootAttribute;
 
@@ -25,6 +28,26 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             get => this.m_AllowPushWithoutDriverAuthentication;
             set => this.m_AllowPushWithoutDriverAuthentication = value;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // Without a signed-in driver the position is sent only when the workflow allows it.
+            DriverContext driver = MobileDispatchHelpers.GetDriverContext(context);
+            if ((driver == null || !driver.IsLogged) && !this.AllowPushWithoutDriverAuthentication)
+            {
+                return new WorkflowResponse { Succeeded = false, IsBadCredentialError = true, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("NoDriverSignedIn", context) };
+            }
+
+            // The last good position of the device goes to the geolocation API, as the tracking service
+            // pushes its positions.
+            GlobalPositioningSystemController.Position position = WorkflowManager.GetGpsController(context).GetLastPosition();
+            if (position == null)
+            {
+                return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("NoCurrentPosition", context) };
+            }
+
+            return DispatchLegacyGeolocationController.PushGeoDataList(new[] { position }, context);
         }
     }
 }

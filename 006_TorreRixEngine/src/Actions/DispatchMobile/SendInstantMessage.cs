@@ -1,5 +1,9 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Controllers;
+using TorreRix.Engine.API.DispatchMobile.Request;
 
 using XmlRootAttribute = System.Xml.Serialization.XmlRootAttribute;
 
@@ -44,6 +48,21 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             get => this.m_ReplaceTags;
             set => this.m_ReplaceTags = value;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The message goes to the dispatch at once, dated now and placed at the device's last position.
+            GlobalPositioningSystemController.Position position = WorkflowManager.GetGpsController(context)?.GetLastPosition();
+            RequestSendMessage request = new RequestSendMessage
+            {
+                Content = this.ReplaceTags ? WorkflowEngine.ReplaceTagsInternal(context, this.Message, this.DataSource) : this.Message,
+                Latitude = position == null ? (double?)null : (double)position.Latitude,
+                Longitude = position == null ? (double?)null : (double)position.Longitude,
+                Date = DateTime.Now,
+                DateUtc = DateTime.UtcNow
+            };
+            return MobileDispatchHelpers.SendRequest(request, false, context);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
             // Recherche de la mission
-            var worksheetResult = MissionLoader.GetTransportWorksheet<SetApproachComputationState>(this, context);
+            var worksheetResult = MissionLoader.GetMissions(this, TransportIds, context);
             // A failed lookup, or an empty or null worksheet, is returned unchanged; with no
             // missions no state change is attempted, and an empty success still reports success.
             if (!worksheetResult.Succeeded || worksheetResult.Data.IsCollectionNullOrEmpty())

@@ -208,12 +208,12 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             return new WorkflowResponse { Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = userFriendlyErrorMessage };
         }
 
-        internal override IWorkflowResponse DoCheck(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Background execution is rejected at check time, before base validation runs.
             if (this.BackgroundJob) return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = @"L'action ""SetFromBarcodeData"" n'accepte pas de travail en tâche de fond pour l'instant." };
 
-            return base.DoCheck(context);
+            return base.Validate(context);
         }
 
         [XmlAttribute]

@@ -58,7 +58,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             // The missions are selected through this action, so its properties, TransportIds
             // included, can decide which missions are updated.
-            var missionsResponse = MissionLoader.FindTransportedMissions(this, context);
+            var missionsResponse = MissionLoader.GetMissions(this, TransportIds, context);
             if(!missionsResponse.Succeeded)
             {
                 return missionsResponse;
@@ -80,7 +80,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             };
         }
 
-        internal override Core.Interfaces.IWorkflowResponse DoCheck(WorkflowContext context)
+        internal override Core.Interfaces.IWorkflowResponse Validate(WorkflowContext context)
         {
             // Validation only requires one attribute to be non-blank. A value that resolves to 0
             // at run time is still accepted and makes the run change nothing.
@@ -88,7 +88,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "Veuillez fournir soit PickupAddressId soit DeliveryAddressId" };
             }
-            return base.DoCheck(context);
+            return base.Validate(context);
         }
 
         [XmlAttribute]

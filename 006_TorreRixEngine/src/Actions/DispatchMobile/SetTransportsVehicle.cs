@@ -72,7 +72,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             return localContext;
         }
 
-        internal override IWorkflowResponse InnerExecAfterOffline(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Offline replay needs at least a vehicle code or a vehicle registration. If both are
             // blank, it fails with a user message before the base behaviour runs.
@@ -85,7 +85,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 };
             }
 
-            return base.InnerExecAfterOffline(context);
+            return base.Validate(context);
         }
     }
 }

@@ -126,7 +126,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
 
 
 
-        internal override IWorkflowResponse PreProcess(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // With local download off, OnReportGeneration is the only way to use the result, so
             // leaving both unset is rejected before the action runs.
@@ -141,7 +141,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "Propriété 'ApplyOnMissionBeingCreated' non supportée. Utilisez BeginShipmentReportGeneration." };
             }
 
-            return base.PreProcess(context);
+            return base.Validate(context);
         }
 
         #endregion Processing

@@ -29,7 +29,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
                 return response;
             }
             
-            return ViewModelFactories.ProcessOutput<Address, ViewModels.DispatchWeb.AddressViewModel>(this, response.Data, context);
+            return ViewModelFactories.OnDownloadSucceeded<Address, ViewModels.DispatchWeb.AddressViewModel>(this, response.Data, context);
         }
 
         private WorkflowResponse<Address> GetAddress(WorkflowContext context)
@@ -112,7 +112,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// <summary>
         /// Rejects the action before it runs when neither an id nor an external code is given.
         /// </summary>
-        internal override IWorkflowResponse StringContentCheck(WorkflowContext context)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             if (IdAdresse.IsNullOrWhiteSpace() &&
                 ExternalAddressCode.IsNullOrWhiteSpace())
@@ -123,7 +123,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
                 };
             }
 
-            return base.StringContentCheck(context);
+            return base.Validate(context);
         }
     }
 }

@@ -77,7 +77,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             }
             
             // Only the group list from the response is sent out, not the whole response.
-            return ViewModelFactories.ProcessOutput<RegularOrdersGroup, ViewModels.DispatchWeb.RegularOrdersGroupViewModel>(this, resultOfExecution.Data.RegularOrdersGroups, context);
+            return ViewModelFactories.OnDownloadSucceeded<RegularOrdersGroup, ViewModels.DispatchWeb.RegularOrdersGroupViewModel>(this, resultOfExecution.Data.RegularOrdersGroups, context);
         }
 
         /// <summary>

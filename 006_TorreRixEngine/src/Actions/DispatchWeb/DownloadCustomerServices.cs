@@ -62,12 +62,12 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             
             // Unlike the regular order groups download, a blank code is sent as is, with no
             // registry fallback.
-            var apiRequest = new GetClientServicesRequest
+            var apiRequest = new GetClientServiceRequest
             {
                 CustomerCode = WorkflowEngine.ReplaceTagsInternal(context, CodeClient, DataSource)
             };
 
-            var resultOfExecution = DispatchWebModels.Execute<GetClientServicesResponse>(
+            var resultOfExecution = DispatchWebModels.Execute<GetClientServiceResponse>(
                 apiRequest, 
                 EcranAttente, 
                 context);
@@ -78,7 +78,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             }
 
             // The whole response is mapped, not one list from it.
-            return ViewModelFactories.ProcessOutput<GetClientServicesResponse, ViewModels.DispatchWeb.GetClientServicesResponseViewModel>(this, resultOfExecution.Data, context);
+            return ViewModelFactories.OnDownloadSucceeded<GetClientServiceResponse, ViewModels.DispatchWeb.GetClientServicesResponseViewModel>(this, resultOfExecution.Data, context);
         }
     }
 }

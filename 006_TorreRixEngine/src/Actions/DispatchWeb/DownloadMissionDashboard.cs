@@ -156,7 +156,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             ShipmentReferenceConversion.InjectData(this, injected, state.Response.Data.GetSearchParameters(), context);
             // Each query result row is turned into a row view model by DashboardState.ConvertRow,
             // which can read this action through Owner.
-            return ViewModelFactories.SaveData<Dictionary<string, object>, DataTableRowViewModel>(this, state.Response.Data.GetQueryResults(), context, new ViewModelFactories.ViewModelAction(state.ConvertRow));
+            return ViewModelFactories.OnDownloadSucceeded<Dictionary<string, object>, DataTableRowViewModel>(this, state.Response.Data.GetQueryResults(), context, new ViewModelFactories.ViewModelAction(state.ConvertRow));
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             // Variables are generated from the columns before they are saved, and only when the
             // description request succeeded.
             GenerateVariablesParSelectColumns(context, columns.Data);
-            return ViewModelFactories.SaveColumns<CustomMissionsViewColumnDescription, DataTableColumnDescriptionViewModel>(this, columns.Data, context);
+            return ViewModelFactories.OnDownloadSucceeded<CustomMissionsViewColumnDescription, DataTableColumnDescriptionViewModel>(this, columns.Data, context);
         }
         #endregion
     }

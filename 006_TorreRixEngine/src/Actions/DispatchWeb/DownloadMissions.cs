@@ -182,7 +182,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
 
 			// Each payload becomes one ShipmentViewModel; the execution state supplies the
 			// per-item preparation.
-			return ViewModelFactories.CreateItemViewModelResponse<Shipment, ShipmentViewModel>(this, state.Response.Data.PayloadsBySearchIndex(), context, new ViewModelFactories.ViewModelAction(state.PrepareViewModel));
+			return ViewModelFactories.OnDownloadSucceeded<Shipment, ShipmentViewModel>(this, state.Response.Data.PayloadsBySearchIndex(), context, new ViewModelFactories.ViewModelAction(state.PrepareViewModel));
 		}
 
 		private sealed partial class ExecutionState

@@ -34,14 +34,14 @@ namespace TorreRix.Engine.Controls.DispatchMobile
         /// <summary>
         /// Remplissage des données
         /// </summary>
-        internal override Core.Interfaces.IWorkflowResponse FillData(FlowControl.FillDataContext workflowContext, IList viewModels)
+        internal override TorreRix.Engine.Core.Interfaces.IWorkflowResponse FillData(FlowControl.FillDataContext workflowContext, IList viewModels)
         {
             // This control fills itself through GetListToDisplay; filling it from an external list
             // of view models is not supported.
             throw new NotSupportedException();
         }
 
-        internal override Core.Interfaces.IWorkflowResponse FillData(FlowControl.FillDataContext workflowContext)
+        internal override TorreRix.Engine.Core.Interfaces.IWorkflowResponse FillData(FlowControl.FillDataContext workflowContext)
         {
             // Filling without view models does nothing here and always reports success.
             return new WorkflowResponse

@@ -66,7 +66,7 @@ namespace TorreRix.Engine.RequestAndOperation.DispatchMobile
                 // read this property once and keep the result. It needs Engine to be set, which
                 // after deserialization only happens through RebindDataSource.
                 var context = Extension.CreateWorkflowContext(this.Engine, false, this.Engine.ScreenController.Localizer);
-                var orderViews = this.Missions.SafeConvertAll(new OrderViewModel.OrderViewModelConverter(context));
+                var orderViews = this.Missions.SafeConvertAll<Mission, OrderViewModel>(new OrderViewModel.OrderViewModelConverter(context));
                 ViewModelBase.SetViewModelsFlags(context, orderViews, null);
                 return orderViews;
             }

@@ -33,7 +33,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// Exports a single acceptance action: the multiple-order action when set, otherwise the
 		/// single-order action. Both are blank only if validation has not run.
 		/// </summary>
-		internal override FlowDictionary<string, string> HomemadeObjectTemplateAsFlowDictionary(string homemadeObjectId, WorkflowContext context)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string homemadeObjectId, WorkflowContext context)
 		{
 			return new FlowDictionary<string, string>
 			{
@@ -45,7 +45,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
 		#region Méthodes
 
-		internal override IWorkflowResponse HomemadeObjectTemplate(WorkflowContext context)
+		internal override IWorkflowResponse GetSetupError(WorkflowContext context)
 		{
 			// Both the accept and refuse actions are required, and blank or whitespace values are
 			// rejected. The multiple-order action stays optional because it falls back to the
@@ -54,7 +54,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 				return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "L'action d'acceptation d'un ordre ne peut pas être null" };
 			if (ActionRefusOrdre.IsNullOrWhiteSpace())
 				return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "L'action de refus du prendre en charge ne peut pas être null" };
-			return base.HomemadeObjectTemplate(context);
+			return base.GetSetupError(context);
 		}
 		#endregion
 	}

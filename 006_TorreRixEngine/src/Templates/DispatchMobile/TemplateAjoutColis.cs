@@ -101,7 +101,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Each tag takes the first non-blank value. A configured setting wins, otherwise a
         /// built-in string or inherited value is used, so every tag gets an entry.
         /// </summary>
-        internal override FlowDictionary<string, string> ValueMappingInitialForms(string Route, WorkflowContext Context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string Route, WorkflowContext Context)
         {
             FlowDictionary<string, string> lValueMapping = new FlowDictionary<string, string>();
 
@@ -121,7 +121,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Rejects a quantity that is forced while the quantity entry stays visible. Checks of the
         /// base template run only after this rule passes.
         /// </summary>
-        internal override IWorkflowResponse CheckInputParameters(WorkflowContext Context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext Context)
         {
             // Fails only for this one combination. Hidden entry without forcing stays valid.
             if (!this.HidePackageQuantityUserInput && this.ForcePackageQuantity)
@@ -133,7 +133,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
                 };
             }
 
-            return base.CheckInputParameters(Context);
+            return base.GetSetupError(Context);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         [XmlAttribute]
         public bool PhotoObligatoire { get; set; }
 
-        internal override FlowDictionary<string, string> ValueMappingInitialForms(string Route, WorkflowContext Context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string Route, WorkflowContext Context)
         {
             FlowDictionary<string, string> lValueMapping = new FlowDictionary<string, string>();
 

@@ -39,7 +39,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         [XmlAttribute]
         public string CustomAddressUserControl { get; set; }
 
-        internal override FlowDictionary<string, string> ValueMappingInitialForms(string Route, WorkflowContext Context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string Route, WorkflowContext Context)
         {
             FlowDictionary<string, string> lValueMapping = new FlowDictionary<string, string>();
 

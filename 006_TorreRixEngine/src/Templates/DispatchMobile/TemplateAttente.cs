@@ -210,7 +210,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
             set;
         }
 
-        internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext workflowContext)
         {
             // The rule is one-way: a unit with no code passes, but a code with no unit fails.
             // Whitespace-only values count as blank.
@@ -219,7 +219,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
             // Runs only after the local check passes, so a failing template returns this message
             // and skips the base checks.
-            return base.Validate(workflowContext);
+            return base.GetSetupError(workflowContext);
         }
     }
 }

@@ -169,7 +169,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Only these four settings become command lines. The other attributes here are not written
         /// by this method.
         /// </summary>
-        internal override FlowDictionary<string, string> ToCommandLines(string workflowIdentifier, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string workflowIdentifier, WorkflowContext workflowContext)
         {
             FlowDictionary<string, string> v = new FlowDictionary<string, string>();
             // FirstNonBlank with an empty-string fallback keeps the value non-null when Title is
@@ -184,14 +184,14 @@ namespace TorreRix.Engine.Templates.DispatchMobile
             return v;
         }
 
-        internal override IWorkflowResponse Validate(WorkflowContext workflowContext)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext workflowContext)
         {
             // ActionAnnuler is the only required attribute. Whitespace-only counts as missing, and
             // the error is returned before the base checks run.
             if (ActionAnnuler.IsNullOrWhiteSpace())
                 return new WorkflowResponse() { Succeeded = false, UserFriendlyErrorMessage = "ActionAnnuler doit être renseignée." };
 
-            return base.Validate(workflowContext);
+            return base.GetSetupError(workflowContext);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// <param name="code">Code</param>
         /// <param name="ctx">Context</param>
         /// <returns></returns>
-        internal override FlowDictionary<string, string> ChargerLesActionsParDefaut(string code, WorkflowContext ctx)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string code, WorkflowContext ctx)
         {
             // Builds the key/value map of default actions for this template. The code and ctx
             // parameters are not read here; each entry depends only on this template's properties.
@@ -90,7 +90,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// </summary>
         /// <param name="ctx">Context</param>
         /// <returns></returns>
-        internal override IWorkflowResponse Valider(WorkflowContext ctx)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext ctx)
         {
             // The two quick-scan menus cannot be on together. This test runs first, so a template
             // that breaks both rules reports only this error and never the interval error.
@@ -121,7 +121,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
             // Base validation runs only after both local rules pass. A template that fails here
             // returns early and never reaches the base checks.
-            return base.Valider(ctx);
+            return base.GetSetupError(ctx);
         }
 
         #region ActionAfficherMenuPrincipal

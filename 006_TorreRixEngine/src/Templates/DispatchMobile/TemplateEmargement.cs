@@ -32,7 +32,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// Every key is always added. Each configured label is followed by a descriptive
 		/// placeholder, which serves as the fallback when the label is blank.
 		/// </summary>
-		internal override FlowDictionary<string, string> KeyValuePairs(string appendKeyName, WorkflowContext wfContext)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string appendKeyName, WorkflowContext wfContext)
 		{
 			var result = new FlowDictionary<string, string>();
 			result.Add("titreEnlevementLivraison", ParsingTools.FirstNonBlank(new string[] { this.EnlevementLivraison, "titre du bloc contenant les informations concernant les personne ayant recu/effectué la prestation, il doit aussi preciser si l'on parle d'un enlevement ou d'une livraison" }));
@@ -53,7 +53,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// Checks run in order and the first failure is returned. The base class checks run only
 		/// when all of these pass.
 		/// </summary>
-		internal override IWorkflowResponse CheckCohesionPayload(WorkflowContext wfContext)
+		internal override IWorkflowResponse GetSetupError(WorkflowContext wfContext)
 		{	
 
 			if(AfficherRefusSignature)
@@ -90,7 +90,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 				}
 			}
 
-			return base.CheckCohesionPayload(wfContext);	
+			return base.GetSetupError(wfContext);	
 		}
 
 

@@ -28,7 +28,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 			AfficherCommentaire=true;
 
 		}
-		internal override FlowDictionary<String, String> CreateCorrespondanceActionTransitionStep(string configuration, WorkflowContext context)
+		internal override FlowDictionary<String, String> GetDynamicProperties(string configuration, WorkflowContext context)
 		{
 			FlowDictionary<String, String> sqlActionMobileTransitionStep = new FlowDictionary<string, string>();
 			// When no label is set, PHOTO and EMARGE fall back to "_{stepname}" so the action

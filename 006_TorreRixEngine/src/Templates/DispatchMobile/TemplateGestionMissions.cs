@@ -491,7 +491,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Override of the template entry point. It validates the configuration first, then
         /// delegates.
         /// </summary>
-        internal override IWorkflowResponse Execute(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // The stop-tap action is the one setting the template cannot run without. When the
             // extension check finds ActionClickPassage missing or blank, execution stops here and
@@ -512,7 +512,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
             // The base execution runs only after the required-action check passes, so base logic
             // can count on ActionClickPassage being set.
-            return base.Execute(context);
+            return base.GetSetupError(context);
         }
 
         #endregion

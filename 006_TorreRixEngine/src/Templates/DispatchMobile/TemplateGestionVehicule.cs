@@ -21,11 +21,14 @@ namespace TorreRix.Engine.Templates.DispatchMobile
     [XmlType("TemplateGestionVehicule", Namespace = "")]
     public class TemplateGestionVehicule : WorkflowTemplateAbstract
     {
+        private const string VehicleApiLabel = TorreRix.Engine.Extensions.Navigation.TemplateDispatchMobile.KeyParEtatOrdrePourAssocierVehiculeDansLesOrdres;
+        private const string AssignedOrderFlowData = TorreRix.Engine.Extensions.Navigation.TemplateDispatchMobile.DefaultParEtatOrdrePourAssocierVehiculeDansLesOrdres;
+
         /// <summary>
         /// The name and context arguments are not used here; the posted data holds only the order
         /// state entry.
         /// </summary>
-        internal override FlowDictionary<string, string> BuildFlowDataToPost(string name, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string name, WorkflowContext context)
         {
             var resultat = new FlowDictionary<string, string>();
 
@@ -84,7 +87,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         [XmlAttribute]
         public bool IgnorerErreurSiVehiculeNonGeolocalise { get; set; }
 
-        internal override IWorkflowResponse SetBeforeExecuteEvent(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // An empty or whitespace identifier type is allowed and skips the check, since the
             // setting is optional.
@@ -105,7 +108,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 				}
             }
 			// Base checks run only after the identifier type has been accepted.
-			return base.SetBeforeExecuteEvent(context);
+			return base.GetSetupError(context);
         }
     }
 }

@@ -7,7 +7,6 @@ using TorreRix.Engine.Core.Statics;
 using TorreRix.Engine.Core.Statics.Templates;
 
 using Newtonsoft.Json;
-using static TorreRix.Engine.Core.Statics.ParameterDictionary;
 
 #endregion
 namespace TorreRix.Engine.Templates.DispatchMobile

@@ -622,7 +622,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// "Liste.NoMultiSelect-TopButton1". The keys are literal strings that the screen looks up,
         /// so renaming one silently detaches that control.
         /// </summary>
-        internal override FlowDictionary<string, string> GetAvailableCustomControlsInternal(string controlPrefix, WorkflowContext contexte)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string controlPrefix, WorkflowContext contexte)
         {
             var availableControls = new FlowDictionary<string, string>();
             // The UB1 pair covers the layout without multi-selection: _1 is the control above the
@@ -651,7 +651,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// shared content built by the base class. ActionOrdreMultiple does not satisfy the check,
         /// even though it takes precedence in the control map.
         /// </summary>
-        internal override IWorkflowResponse GenerateAdditionalTemplateContent(WorkflowContext contexte)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext contexte)
         {
             // On vérifie que les commandes sont renseignées lorsque la template est utilisée                
             if (this.ActionOrdre.IsNullOrWhiteSpace())
@@ -659,7 +659,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
             // This is reached only after the order action is known to be set, so the base content
             // never runs for a template that lacks it.
-            return base.GenerateAdditionalTemplateContent(contexte);
+            return base.GetSetupError(contexte);
         }
 
         #endregion

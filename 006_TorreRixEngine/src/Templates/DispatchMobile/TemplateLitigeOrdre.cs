@@ -68,7 +68,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// Maps each outcome key to the next action. Etat and context are not read here, so the map
 		/// is the same for every call on a given instance.
 		/// </summary>
-		internal override FlowDictionary<string, string> __nc96b855319b39fcf2eeabd4d(string etat, WorkflowContext context)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string etat, WorkflowContext context)
 		{
 			FlowDictionary<string, string> actions = new FlowDictionary<string, string>();
 			// On dispute, the first non-blank of ActionApresLitige, ActionMenuParent and

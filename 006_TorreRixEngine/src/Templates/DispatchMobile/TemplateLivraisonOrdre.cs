@@ -134,7 +134,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// Etat and context are not read here. Every call returns the same three keys, so callers
 		/// can look up any of them without first checking that it exists.
 		/// </summary>
-		internal override FlowDictionary<string, string> __nc96b855319b39fcf2eeabd4d(string etat, WorkflowContext context)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string etat, WorkflowContext context)
 		{
 			FlowDictionary<string, string> actions = new FlowDictionary<string, string>();
 			// A blank LibellePhoto falls back to "PRISE_PHOTO". For example, LibellePhoto

@@ -13,6 +13,8 @@ namespace TorreRix.Engine.Templates.DispatchMobile
     [XmlType("TemplateMenuActionOrdre", Namespace = "")]
     public class TemplateMenuActionOrdre : WorkflowTemplateAbstract
     {
+        private const string ActionOrdreArriveeSurSiteEnlevement = "Arrivée sur site";
+
         /// <summary>
         /// XmlSerializer calls this constructor before it applies the attributes. A template whose
         /// XML omits ModePrisePhoto therefore keeps NouvellePhoto instead of the enum's default
@@ -29,7 +31,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// example, if LibelleActionLivraisonOrdre is "  ", the "LivraisonOrdre" entry becomes
         /// "Livrer un colis". The parameters are not read here.
         /// </summary>
-        internal override FlowDictionary<string, string> GetLibellesAsDictionary(string monoDossier, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string monoDossier, WorkflowContext workflowContext)
         {
             // Each key is added once. The keys mix naming styles (upper case, camel case, "MENU"
             // prefixes) and are kept exactly as written, since they are the identifiers the labels
@@ -393,7 +395,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// reported at a time. The base validation runs only once all three checks here have
         /// passed.
         /// </summary>
-        internal override IWorkflowResponse GetValidationResult(WorkflowContext workflowContext)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext workflowContext)
         {
             // The additional button is rejected only when it has an action but no label. A label
             // with no action passes this check.
@@ -418,7 +420,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
             {
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = $"Vous devez renseigner la propriété ActionApresLivraison car cette propriété est obligatoire." };
             }
-            return base.GetValidationResult(workflowContext);
+            return base.GetSetupError(workflowContext);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Gives the screen one title per mode, and each key falls back on its own to the enum
         /// member name.
         /// </summary>
-        internal override FlowDictionary<string, string> ToDictionary(string actionTransverse, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string actionTransverse, WorkflowContext workflowContext)
         {
             var result = new FlowDictionary<string, string>();
             // A missing or blank label becomes the literal text "Enlevement", so the key is always

@@ -30,7 +30,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Only the title is sent to the screen; the extra labels and the action are not part of
         /// this dictionary.
         /// </summary>
-        internal override FlowDictionary<string, string> ToDictionary(string actionTransverse, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string actionTransverse, WorkflowContext workflowContext)
         {
             var result = new FlowDictionary<string, string>();
             // A null, empty or blank Title is replaced by the fixed default "Mise en attente".

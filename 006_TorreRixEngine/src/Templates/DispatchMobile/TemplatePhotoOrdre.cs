@@ -77,7 +77,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Only the title goes to the screen; the mode, the flags and the actions are not in the
         /// dictionary.
         /// </summary>
-        internal override FlowDictionary<string, string> ToDictionary(string actionTransverse, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string actionTransverse, WorkflowContext workflowContext)
         {
             // The title falls back to a default when it is blank, so the screen always gets a
             // non-blank title.

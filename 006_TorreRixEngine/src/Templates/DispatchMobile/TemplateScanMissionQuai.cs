@@ -30,7 +30,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Neither the execution sub-mode nor the context changes the result, so every call returns
         /// the same single entry.
         /// </summary>
-        internal override FlowDictionary<string, string> GetAdditionalVariables(string sousModeExecution, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string sousModeExecution, WorkflowContext context)
         {
             var ret = new FlowDictionary<string, string>();
 
@@ -215,7 +215,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Checks run in order and stop at the first failure, so only one error message reaches the
         /// user. The base validation runs only when both checks here pass.
         /// </summary>
-        internal override IWorkflowResponse Validate(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // Only parcel, order or address barcodes are valid in dock-scan mode. Any other
             // ElementMetierEnum value is rejected before the base checks run.
@@ -246,7 +246,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
             // Runs the checks shared by all workflow templates, and only once the dock-scan rules
             // above have been met.
-            return base.Validate(context);
+            return base.GetSetupError(context);
         }
     }
 }

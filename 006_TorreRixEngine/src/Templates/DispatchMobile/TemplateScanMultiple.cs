@@ -81,7 +81,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// time rather than when the object is deserialized. The workingDirectory and context
         /// parameters are not read here.
         /// </summary>
-        internal override FlowDictionary<string, string> GetTranslatableProperties(string workingDirectory, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string workingDirectory, WorkflowContext context)
         {
             // Each entry keeps the configured value when it is non-blank and otherwise falls back
             // to an engine default, so translation always gets a text even for attributes left out
@@ -730,7 +730,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         }
 
         /// <inheritdoc />
-        internal override IWorkflowResponse ConfigureWorkflowDefinition(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // Validation happens before the base configuration runs. A screen with no after-scan
             // action cannot record anything, so it is refused outright, and the base definition is
@@ -745,7 +745,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 
             // Only a configuration that passes both checks reaches the base configuration. Any
             // other rules the base class enforces apply after the two checks above.
-            return base.ConfigureWorkflowDefinition(context);
+            return base.GetSetupError(context);
         }
 
 #pragma warning restore CS1591

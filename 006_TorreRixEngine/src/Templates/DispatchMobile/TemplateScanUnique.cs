@@ -17,7 +17,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// theme colour or the localized default label. So an empty attribute falls back the same
 		/// way an absent one does.
 		/// </summary>
-		protected internal override FlowDictionary<string, string> GetUIResources(string langueServeur, WorkflowContext wfc)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string langueServeur, WorkflowContext wfc)
 		{
 			var resourcesDynamiques = new FlowDictionary<string, string>
 		{
@@ -80,14 +80,14 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// or whitespace ActionApresScan fails here with a user-facing message and skips the base
 		/// execution.
 		/// </summary>
-		protected internal override IWorkflowResponse ExecuteAction(WorkflowContext wfc)
+		internal override IWorkflowResponse GetSetupError(WorkflowContext wfc)
 		{
 			if (ActionApresScan.IsNullOrWhiteSpace())
 			{
 				return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "L'action après scan n'a pas été définie" };
 			}
 
-			return base.ExecuteAction(wfc);
+			return base.GetSetupError(wfc);
 		}
 	}
 }

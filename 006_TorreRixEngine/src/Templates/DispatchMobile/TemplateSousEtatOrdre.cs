@@ -24,7 +24,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
 		/// action, so the screen always gets a return target when either is set. Labels fall back
 		/// to localized defaults.
 		/// </summary>
-		protected internal override FlowDictionary<string, string> GetUIResources(string langueServeur, WorkflowContext wfc)
+		internal override FlowDictionary<string, string> GetDynamicProperties(string langueServeur, WorkflowContext wfc)
 		{
 			var resourcesDynamiques = new FlowDictionary<string, string>
 			{

@@ -159,7 +159,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// <summary>
         /// Obtient les parametres de template dans un dictionnaire
         /// </summary>
-        internal override FlowDictionary<string, string> GetTemplateContextDictionaryInternal(string workflowStepCode, WorkflowContext workflowContext)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string workflowStepCode, WorkflowContext workflowContext)
         {
             // Builds a fresh dictionary on every call, so callers never share or mutate one held
             // by the template. Only these six settings are exposed; the other properties are read

@@ -104,7 +104,7 @@ namespace TorreRix.Engine.Templates.DispatchMobile
         /// Supplies the labels attached to log entries for this template, each falling back to a
         /// built-in resource string when the configured value is blank.
         /// </summary>
-        internal override FlowDictionary<string, string> GetResourceNameForLogAttachement( string ressourceKeyName, WorkflowContext context )
+        internal override FlowDictionary<string, string> GetDynamicProperties( string ressourceKeyName, WorkflowContext context )
         {
             // A fresh dictionary is built on every call, so callers never share or change a stored
             // instance.

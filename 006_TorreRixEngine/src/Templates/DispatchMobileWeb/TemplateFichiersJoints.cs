@@ -24,7 +24,7 @@ namespace TorreRix.Engine.Templates.DispatchMobileWeb
         /// <summary>
         /// Récupère la liste des fichiers à capturer dans l'Attachment
         /// </summary>
-        internal override FlowDictionary<string, string> GetResourceNameForLogAttachement( string ressourceKeyName, WorkflowContext context )
+        internal override FlowDictionary<string, string> GetDynamicProperties( string ressourceKeyName, WorkflowContext context )
         {
             // Third-party applications are only supported on Android and iOS, so elsewhere the
             // setting is forced off before attachments are resolved.
@@ -35,7 +35,7 @@ namespace TorreRix.Engine.Templates.DispatchMobileWeb
                 this.UtiliserApplicationTiers = false;
             }
             // The file list is delegated to the base class, and the check above always runs first.
-            return base.GetResourceNameForLogAttachement( ressourceKeyName, context );
+            return base.GetDynamicProperties( ressourceKeyName, context );
         }
 
         [XmlAttribute]

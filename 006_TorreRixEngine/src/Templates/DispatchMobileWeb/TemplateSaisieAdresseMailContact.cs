@@ -25,7 +25,7 @@ namespace TorreRix.Engine.Templates.DispatchMobileWeb
         /// this template's own action, then the parent menu action, then the main menu action. For
         /// example, with only ActionMenuPrincipal set, the skin gets that action.
         /// </summary>
-        internal override FlowDictionary<string, string> BuildAdditionnalSkinParams(string cssMobile, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string cssMobile, WorkflowContext context)
         {
             var additionnalSkinParams = new FlowDictionary<string, string>();
             additionnalSkinParams.Add("ActionApresMiseAJourEmail", ParsingTools.FirstNonBlank($@"{ActionApresMiseAJourEmail}", $@"{ActionMenuParent}", $@"{ActionMenuPrincipal}"));
@@ -193,7 +193,7 @@ namespace TorreRix.Engine.Templates.DispatchMobileWeb
         /// Only EmailEnlevement and EmailLivraison pass. Any other value stops the check here
         /// before the base checks run.
         /// </summary>
-        internal override IWorkflowResponse RunIntegrityChecks(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             if (!new[] { ElementMetierEnum.EmailEnlevement, ElementMetierEnum.EmailLivraison }.Any(e => e == ElementMetierEmailContact))
             {
@@ -204,7 +204,7 @@ namespace TorreRix.Engine.Templates.DispatchMobileWeb
                 };
             }
 
-            return base.RunIntegrityChecks(context);
+            return base.GetSetupError(context);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace TorreRix.Engine.Templates.DispatchQuai
         /// When the platform forbids exiting the application, no extra skin parameters are returned
         /// and the result is null.
         /// </summary>
-        internal override FlowDictionary<string, string> BuildAdditionnalSkinParams(string cssMobile, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string cssMobile, WorkflowContext context)
         {
             if (!WorkflowEngine.PlatformSpecific.IsUserAllowedToExitApplication())
             {

@@ -15,7 +15,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         /// <summary>
         /// An unset label is sent as an empty string rather than left out.
         /// </summary>
-        internal override FlowDictionary<string, string> BuildAdditionnalSkinParams(string cssMobile, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string cssMobile, WorkflowContext context)
         {
             var additionnalSkinParams = new FlowDictionary<string, string>();
             additionnalSkinParams.Add("LibelleIdentifiant", ParsingTools.FirstNonBlank($@"{LibelleIdentifiant}", $@"{""}"));
@@ -221,7 +221,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         /// The required-action check runs before the base checks. A failure returns a message that
         /// quotes the property name, and the base checks are then skipped.
         /// </summary>
-        internal override IWorkflowResponse RunIntegrityChecks(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             if (ActionAuthentificationReussie.IsNullOrWhiteSpace())
             {
@@ -232,7 +232,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
                 };
             }
 
-            return base.RunIntegrityChecks(context);
+            return base.GetSetupError(context);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         /// and by var(--c-default--on, #ffffff) for the label. The skin therefore always gets a
         /// usable CSS colour.
         /// </summary>
-        internal override FlowDictionary<string, string> BuildAdditionnalSkinParams(string cssMobile, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string cssMobile, WorkflowContext context)
         {
             var additionnalSkinParams = new FlowDictionary<string, string>();
             additionnalSkinParams.Add("CouleurFondEntetePartie", ParsingTools.FirstNonBlank($@"{CouleurFondEntetePartie}", $@"var(--c-default, #f37134)"));

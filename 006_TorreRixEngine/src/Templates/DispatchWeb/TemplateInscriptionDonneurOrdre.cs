@@ -14,7 +14,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         /// A blank button colour falls back to the same default CSS variable and hard-coded colour
         /// as the mission detail header background.
         /// </summary>
-        internal override FlowDictionary<string, string> BuildAdditionnalSkinParams(string cssMobile, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string cssMobile, WorkflowContext context)
         {
             var additionnalSkinParams = new FlowDictionary<string, string>();
             additionnalSkinParams.Add("CouleurBoutonInscription", ParsingTools.FirstNonBlank($@"{CouleurBoutonInscription}", $@"var(--c-default, #f37134)"));

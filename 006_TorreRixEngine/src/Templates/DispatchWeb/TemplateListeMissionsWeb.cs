@@ -66,7 +66,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         #region Internal Overriden Methods
 
         /// <inheritdoc/>
-        internal override FlowDictionary<string, string> GetButtonWorkflowInfos(string locale, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string locale, WorkflowContext context)
         {
             FlowDictionary<string, string> dico = new FlowDictionary<string, string>();
             // The button colour key reads the sort header background; when that attribute is blank

@@ -94,7 +94,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         #region Internal Overriden Methods
 
         /// <inheritdoc/>
-        internal override FlowDictionary<string, string> GetButtonWorkflowInfos(string locale, WorkflowContext context)
+        internal override FlowDictionary<string, string> GetDynamicProperties(string locale, WorkflowContext context)
         {
             FlowDictionary<string, string> dico = new FlowDictionary<string, string>();
             dico.Add("CouleurBoutonWorkflow", ParsingTools.FirstNonBlank(new string[] { this.CouleurBoutonRechercher, "[CouleurBoutonRechercher=\"\"]" }));
@@ -102,7 +102,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
         }
 
         /// <inheritdoc/>
-        internal override IWorkflowResponse GetData(WorkflowContext context)
+        internal override IWorkflowResponse GetSetupError(WorkflowContext context)
         {
             // The checks run in a fixed order and the first failure is returned, so only one error
             // message reaches the user per call.
@@ -181,7 +181,7 @@ namespace TorreRix.Engine.Templates.DispatchWeb
                 }
             }
             // All settings are valid; the actual search is left to the base template.
-            return base.GetData(context);
+            return base.GetSetupError(context);
         }
 
         #endregion Internal Overriden Methods

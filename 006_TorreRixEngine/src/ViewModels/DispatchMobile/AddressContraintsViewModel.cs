@@ -18,6 +18,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         public FlowBoolean SideUnloadingMandatory { get; set; }
         public FlowBoolean CraneUnloadingMandatory { get; set; }
 
+        public AddressContraintsViewModel()
+        {
+        }
+
         public AddressContraintsViewModel(AddressConstraints addressConstraints)
         {
             // Each value goes through an explicit cast into the Flow type, so a change in the

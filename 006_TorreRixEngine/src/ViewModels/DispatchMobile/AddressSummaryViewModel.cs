@@ -49,7 +49,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
                 if (!address.ZipCode.IsNullOrWhiteSpace() || !address.City.IsNullOrWhiteSpace())
                     stringBuilder.AppendFormat(
                         (IFormatProvider)CultureInfo.InvariantCulture,
-                        StringLookup.GetString(-2037973060),
+                        StreamStateHolder.GetString(-2037973060),
                         (object)string.Format((IFormatProvider)CultureInfo.InvariantCulture, "{0} {1}", (object)address.ZipCode, (object)address.City).SafeTrim());
                 this.Header = stringBuilder.ToString();
             }

@@ -50,7 +50,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             this.AddressName =
                 string.Format(
                     (IFormatProvider)CultureInfo.InvariantCulture,
-                    StringLookup.GetString(-2038058840),
+                    StreamStateHolder.GetString(-2038058840),
                     (object)EmbeddedLocalization.GetTranslation("Dispatch:Synthese_Parcours_Adresse_Param_Titre", workflowContext),
                     (object)id,
                     (object)this.SyntheseParAdresse.Address?.Name)

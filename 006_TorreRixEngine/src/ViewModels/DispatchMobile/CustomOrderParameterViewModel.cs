@@ -42,6 +42,32 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         /// Returns the label, so a list or picker bound to these objects shows the label text. It
         /// is null when Libelle was never set.
         /// </summary>
+        /// <summary>
+        /// One parameter of the configuration configCode for a mission: its definition gives the
+        /// type, rules, label and allowed values, the mission's value (if any) the current value.
+        /// </summary>
+        internal CustomOrderParameterViewModel(string configCode, CustomParameter definition, CustomOrderParameter value, Mission mission, WorkflowContext workflowContext)
+            : base(workflowContext)
+        {
+            CustomOrderParameter = value;
+            Mission = mission;
+            Code = definition.Code;
+            Libelle = definition.Label;
+            CodeConfigEDI = configCode;
+            Type = Types.TryGetValue(definition.ParameterType, out var type) ? type : TextType;
+            Modifiable = definition.MobileVisibility == CustomParameterRight.Write;
+            SaisieLibre = definition.FreeInput;
+            SaisieObligatoire = definition.Mandatory;
+            ValeurParDefaut = definition.DefaultValue;
+            Valeur = value != null ? value.Value : definition.DefaultValue;
+            IdOm = mission.MissionNumber;
+            IdOt = mission.InternalMissionID;
+            ValeursPossibles = new List<CustomParameterValueViewModel>();
+            if (definition.ExhaustiveValues != null)
+                foreach (var possibleValue in definition.ExhaustiveValues)
+                    ValeursPossibles.Add(new CustomParameterValueViewModel(this, possibleValue));
+        }
+
         public override string ToString()
         {
             return Libelle;

@@ -22,6 +22,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         private string _notes;
         private int? _billingReminderLevel;
 
+        public CustomerViewModel()
+        {
+        }
+
         /// <summary>
         /// The code comes from the caller and not from the customer. This lets the same customer be
         /// shown under a code the caller chooses.

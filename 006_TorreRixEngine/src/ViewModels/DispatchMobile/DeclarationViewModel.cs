@@ -4,13 +4,12 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
     using Core.Interfaces;
     using ExtensionMethods;
     using Newtonsoft.Json;
-    using Objects;
+    using Core.ExtensionMethods;
     using System.Collections.Generic;
     using System.Globalization;
     using System.Xml.Serialization;
     using Tools;
     using API.DispatchMobile;
-    using static API.DispatchMobile.Distribution;
 
     /// <summary>
     /// Display model for one working-time declaration. Every field may stay at its default when the
@@ -25,6 +24,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         private bool hasDeclaration;
         private string header, declarationDate, fullDeclarationDate, label, valueNames, values;
         private List<WorkingTimeValueDeclarationViewModel> declaredValues;
+
+        public DeclarationViewModel()
+        {
+        }
 
         /// <summary>
         /// A null declaration is accepted and yields a model whose DeclarationDate holds the "break

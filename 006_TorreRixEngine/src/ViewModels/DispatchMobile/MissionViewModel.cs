@@ -122,7 +122,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
                 }
                 // Each package gets its own view model, marked as coming from the mission rather
                 // than from another package source.
-                Packages = Mission.Packages.Select(item => new PackageViewModel(false, SourceColisageEnum.Mission, item, parameters, workflowContext)).ToList();
+                Packages = Mission.Packages.Select(item => new PackageViewModel(false, SourceColisageEnum.Ordre, item, parameters, workflowContext)).ToList();
             }
         }
 

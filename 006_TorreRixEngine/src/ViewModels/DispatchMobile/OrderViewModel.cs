@@ -24,6 +24,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
     {
         #region Methods
 
+        public OrderViewModel()
+        {
+        }
+
         /// <summary>
         /// Rejects a null mission before the base state is used, because every setter reads from
         /// it.

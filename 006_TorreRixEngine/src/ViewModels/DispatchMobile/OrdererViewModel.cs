@@ -10,6 +10,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
     /// </summary>
     public sealed class OrdererViewModel : ViewModelBase, IViewModelConverter<OrdererViewModel>
     {
+        public OrdererViewModel()
+        {
+        }
+
         public OrdererViewModel(OrderingParty orderer, WorkflowContext workflowContext)
             : base(workflowContext)
         {

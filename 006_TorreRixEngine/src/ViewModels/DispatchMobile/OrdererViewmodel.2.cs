@@ -5,6 +5,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
 {
     public sealed class OrdererViewmodel : ViewModelBase, IViewModelConverter<OrdererViewmodel>
     {
+        public OrdererViewmodel()
+        {
+        }
+
         public OrdererViewmodel(OrderingParty orderer, WorkflowContext workflowContext) : base(workflowContext)
         {
             // Fails fast so no view model exists with unset contact fields.

@@ -431,7 +431,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         /// </summary>
         [XmlIgnore]
         [JsonIgnore]
-        internal bool EtatIdentiqueAuCourant => (SubstateResolver.CurrentState(CreateWorkflowContext().GetCurrentFrame()) ?? string.Empty) == (this.Etat ?? string.Empty);
+        internal bool EtatIdentiqueAuCourant => (SubstateResolver.GetPackageStateCode(CreateWorkflowContext().GetCurrentFrame()) ?? string.Empty) == (this.Etat ?? string.Empty);
         /// <summary>
         /// Adresse action enlèvement
         /// </summary>

@@ -108,8 +108,8 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             Notes = parameters.Point.Notes;
             // FullStreet is the number and street joined by a space and trimmed. For example, "12"
             // and "" give "12", and two blank parts give an empty string rather than a lone space.
-            FullStreet = !StringExtensions.IsNullOrWhiteSpace(parameters.Point.StreetNumber) ||
-                         !StringExtensions.IsNullOrWhiteSpace(parameters.Point.Street)
+            FullStreet = !Core.ExtensionMethods.StringExtensions.IsNullOrWhiteSpace(parameters.Point.StreetNumber) ||
+                         !Core.ExtensionMethods.StringExtensions.IsNullOrWhiteSpace(parameters.Point.Street)
                 ? string.Format(CultureInfo.InvariantCulture, "{0} {1}", parameters.Point.StreetNumber,
                     parameters.Point.Street).SafeTrim()
                 : string.Empty;
@@ -214,11 +214,11 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             if (parameters.DisplayGeocodage &&
                 (!Point.Latitude.NearlyEqual(0) || !Point.Longitude.NearlyEqual(0)))
             {
-                Latitude = string.Format(CultureInfo.InvariantCulture, StringLookup.GetString(-2037971075),
-                    EmbeddedLocalization.GetTranslation(StringLookup.GetString(-2038056520), workflowContext),
+                Latitude = string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037971075),
+                    EmbeddedLocalization.GetTranslation(StreamStateHolder.GetString(-2038056520), workflowContext),
                     Point.Latitude);
-                Longitude = string.Format(CultureInfo.InvariantCulture, StringLookup.GetString(-2037971075),
-                    EmbeddedLocalization.GetTranslation(StringLookup.GetString(-2038056618), workflowContext),
+                Longitude = string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037971075),
+                    EmbeddedLocalization.GetTranslation(StreamStateHolder.GetString(-2038056618), workflowContext),
                     Point.Longitude);
             }
         }
@@ -252,7 +252,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
                 // A label is applied only when the mission defines one at this index. A null or
                 // shorter label list leaves the complement unlabelled.
                 AddressComplements.Add(CollectionExtensions.SafeListCount(Mission.CustomAddressComplement) > index
-                    ? string.Format(CultureInfo.InvariantCulture, StringLookup.GetString(-2037971075),
+                    ? string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037971075),
                         Mission.CustomAddressComplement[index], complement)
                     : complement);
             }
@@ -301,13 +301,13 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
                 if (label.IsNullOrWhiteSpace())
                 {
                     label = string.Format(CultureInfo.InvariantCulture, "{0} {1}",
-                        EmbeddedLocalization.GetTranslation(StringLookup.GetString(-2037929379), workflowContext),
+                        EmbeddedLocalization.GetTranslation(StreamStateHolder.GetString(-2037929379), workflowContext),
                         index + 1);
                 }
 
                 // The label/value pair is trimmed, so an empty value does not leave trailing
                 // spaces.
-                Comments.Add(string.Format(CultureInfo.InvariantCulture, StringLookup.GetString(-2037971075),
+                Comments.Add(string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037971075),
                     label, field.value).SafeTrim());
             }
         }

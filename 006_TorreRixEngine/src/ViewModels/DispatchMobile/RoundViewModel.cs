@@ -4,6 +4,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
 
     public class RoundViewModel : ViewModelBase, IViewModelConverter<RoundViewModel>
     {
+        public RoundViewModel()
+        {
+        }
+
         /// <summary>
         /// Copies only the id and label from the response.
         /// </summary>

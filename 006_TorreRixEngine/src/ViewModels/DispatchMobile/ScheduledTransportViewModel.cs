@@ -5,6 +5,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
 
     public sealed class ScheduledTransportViewModel : ViewModelBase, IViewModelConverter<ScheduledTransportViewModel>
     {
+        public ScheduledTransportViewModel()
+        {
+        }
+
         internal ScheduledTransportViewModel(ScheduledTransport scheduledTransport)
         {
             // Rejects a null source here instead of failing later on the first property read.

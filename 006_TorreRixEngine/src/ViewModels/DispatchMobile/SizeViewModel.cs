@@ -5,6 +5,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
 
     public class SizeViewModel : ViewModelBase
     {
+        public SizeViewModel()
+        {
+        }
+
         /// <summary>
         /// Create view model from a size.
         /// </summary>

@@ -157,7 +157,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile {
             }
             // After and Exactly map to their label keys, and any other condition yields an empty
             // prefix.
-            var label = WayPoint.ScheduledDateCondition == RelDate.After ? ".dateTime" : WayPoint.ScheduledDateCondition == RelDate.Exactly ? ".preciseDateTime" : "";
+            var label = WayPoint.ScheduledDateCondition == RelDate.After ? ".dateTime" : WayPoint.ScheduledDateCondition == RelDate.At ? ".preciseDateTime" : "";
             this.ScheduledDateLabel = label;
             this.FormattedScheduledDateTime =
                 WayPoint.ScheduledUtcDate.UtcToLocal(workflowContext).ToString(DateTimeTools.FullDateAndTimeFormat,

@@ -277,6 +277,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
 
 		#region Constructor
 
+		public WorkingTimeValueDeclarationViewModel()
+		{
+		}
+
 		internal WorkingTimeValueDeclarationViewModel(SocialValueDeclaration valueDeclaration)
 		{
 			Code = valueDeclaration.Code;

@@ -5,6 +5,8 @@ using TorreRix.Engine.Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Package = TorreRix.Engine.API.DispatchWeb.Package;
+using PackageReference = TorreRix.Engine.API.DispatchWeb.PackageReference;
 
 namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
 {
@@ -30,7 +32,11 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
     private bool _reference1Existe;
     private List<PackageUnitSizesViewModel> _unitSizes;
 
-    internal PackageTypeViewModel(Package type, string customerCode, Engine.Core.WorkflowContext workflowContext)
+    public PackageTypeViewModel()
+    {
+    }
+
+    internal PackageTypeViewModel(Package type, string customerCode, WorkflowContext workflowContext)
     {
       this.Libelle = type.Name;
       this.Hauteur = (FlowNumeric) type.Height;
@@ -67,7 +73,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
       this.UnitSizes = !type.PackageUnitsByQuantity.IsCollectionNullOrEmpty<TorreRix.Engine.API.DispatchWeb.UnitQuantity>() ? TorreRix.Engine.CollectionExtensions.SafeConvertAll<TorreRix.Engine.API.DispatchWeb.UnitQuantity, PackageUnitSizesViewModel>((IEnumerable<TorreRix.Engine.API.DispatchWeb.UnitQuantity>) type.PackageUnitsByQuantity, unit => new PackageUnitSizesViewModel(unit, workflowContext)) : new List<PackageUnitSizesViewModel>();
       // Flags are applied to the reference view models only after the list is built; the mobile
       // constructor never makes this call.
-      TorreRix.Engine.Core.ViewModelBase.SetViewModelsFlags(workflowContext, (IList) this.References, (object) null);
+      ViewModelBase.SetViewModelsFlags(workflowContext, (IList) this.References, (object) null);
     }
 
     /// <summary>
@@ -110,7 +116,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
     /// Only PackageNature and Package are supported. A Package gets no customer code. A null input
     /// throws NullReferenceException from GetType rather than NotSupportedException.
     /// </summary>
-    public PackageTypeViewModel ConvertToViewModel(object toConvert, Engine.Core.WorkflowContext workflowContext)
+    public PackageTypeViewModel ConvertToViewModel(object toConvert, WorkflowContext workflowContext)
     {
       if (toConvert is PackageNature)
         return new PackageTypeViewModel((PackageNature) toConvert);

@@ -29,6 +29,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
         /// </value>
         public FlowNumeric Quantity { get; set; }
 
+        public PackageUnitSizesViewModel()
+        {
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="PackageUnitSizesViewModel"/> class.
         /// </summary>

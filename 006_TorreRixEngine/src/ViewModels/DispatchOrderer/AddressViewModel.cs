@@ -8,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
     /// </summary>
     public class AddressViewModel : ViewModelBase, IViewModelConverter<AddressViewModel>
     {
+        public AddressViewModel()
+        {
+        }
+
         /// <summary>
         /// Builds a flat view of the address: city and country fields are copied onto this object
         /// instead of being kept as nested objects. The address argument must not be null, since it

@@ -8,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
     public sealed class AddressWithOrdererFavoriteFlagViewModel :
         AddressViewModel, IViewModelConverter<AddressWithOrdererFavoriteFlagViewModel>
     {
+        public AddressWithOrdererFavoriteFlagViewModel()
+        {
+        }
+
         /// <summary>
         /// The base constructor copies the common address fields first. Only the favourite flag is
         /// added here.

@@ -1,4 +1,5 @@
 using TorreRix.Engine.API.DispatchOrderer.Addresses.Cities;
+using TorreRix.Engine.API.DispatchOrderer.Addresses.Countries;
 
 namespace TorreRix.Engine.ViewModels.DispatchOrderer
 {
@@ -7,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
     /// </summary>
     public sealed class CityViewModel : ViewModelBase, IViewModelConverter<CityViewModel>
     {
+        public CityViewModel()
+        {
+        }
+
         /// <summary>
         /// Unlike AddressViewModel, the country is kept as a nested view model here. The city
         /// argument must not be null.

@@ -7,6 +7,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
     /// </summary>
     public sealed class CountryViewModel : ViewModelBase, IViewModelConverter<CountryViewModel>
     {
+        public CountryViewModel()
+        {
+        }
+
         /// <summary>
         /// A CountryV1Dto created without values, as CityViewModel does for a missing country,
         /// gives null Code and Label. ToString then returns an empty string.

@@ -8,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
     public sealed class CustomerViewModel : ViewModelBase,
         IViewModelConverter<CustomerViewModel>
     {
+        public CustomerViewModel()
+        {
+        }
+
         /// <summary>
         /// Only this view model passes the workflow context to the base constructor; the others
         /// shown here use the parameterless one. The customer argument must not be null.

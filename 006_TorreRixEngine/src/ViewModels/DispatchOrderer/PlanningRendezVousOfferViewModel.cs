@@ -10,6 +10,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
     /// </summary>
     public sealed partial class PlanningRendezVousOfferViewModel : ViewModelBase, IViewModelConverter<PlanningRendezVousOfferViewModel>
     {
+        public PlanningRendezVousOfferViewModel()
+        {
+        }
+
         /// <summary>
         /// This calls the parameterless constructor declared in the other part of this partial
         /// class before copying the fields.

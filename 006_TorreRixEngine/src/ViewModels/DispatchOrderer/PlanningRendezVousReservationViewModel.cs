@@ -27,6 +27,10 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
         #endregion
         #region Constructors
 
+        public PlanningRendezVousReservationViewModel()
+        {
+        }
+
         public PlanningRendezVousReservationViewModel(PlanningOfferReservationV1Dto reservation, WorkflowContext workflowContext) : this()
         {
             // The context is taken for the IViewModelConverter signature; this constructor reads

@@ -10,6 +10,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
     /// </summary>
     public sealed class AddressViewModel : ViewModelBase, IViewModelConverter<AddressViewModel>
     {
+        public AddressViewModel()
+        {
+        }
+
         /// <summary>
         /// The address itself must not be null; its city and the city's country may be, and then
         /// the fields copied from them keep their defaults.

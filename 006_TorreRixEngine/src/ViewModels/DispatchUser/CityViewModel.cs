@@ -7,6 +7,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
     /// </summary>
     public sealed class CityViewModel : ViewModelBase, IViewModelConverter<CityViewModel>
     {
+        public CityViewModel()
+        {
+        }
+
         public CityViewModel(API.DispatchUser.Addresses.Cities.CityV1Dto city, WorkflowContext workflowContext)
         {
             this.Id = city.Id;

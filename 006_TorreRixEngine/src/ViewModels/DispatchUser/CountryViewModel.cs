@@ -8,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
     /// </summary>
     public sealed class CountryViewModel : ViewModelBase, IViewModelConverter<CountryViewModel>
     {
+        public CountryViewModel()
+        {
+        }
+
         public CountryViewModel(CountryV1Dto country)
         {
             this.Code = country.Code;

@@ -8,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
     /// </summary>
     public sealed class CustomerViewModel : ViewModelBase, IViewModelConverter<CustomerViewModel>
     {
+        public CustomerViewModel()
+        {
+        }
+
         public CustomerViewModel(API.DispatchUser.Customers.CustomerV1Dto customer, WorkflowContext workflowContext) : base(workflowContext)
         {
             this.Id = customer.Id;

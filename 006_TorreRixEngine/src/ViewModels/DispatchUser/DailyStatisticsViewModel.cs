@@ -10,6 +10,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
     /// </summary>
     public sealed class DailyStatisticsViewModel : ViewModelBase, IViewModelConverter<DailyStatisticsViewModel>
     {
+        public DailyStatisticsViewModel()
+        {
+        }
+
         public DailyStatisticsViewModel(DailyStatisticsDto dto, WorkflowContext workflowContext) : base(workflowContext)
         {
             this.Date = dto.Date;

@@ -12,6 +12,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
         public int CustomerFavoriteAddressId { get; set; }
         public AddressViewModel Address { get; set; }
 
+        public DispatchCustomerFavoriteAddressViewModel()
+        {
+        }
+
         public DispatchCustomerFavoriteAddressViewModel(CustomerFavoriteAddressV1Dto customerFavoriteAddressV1Dto, WorkflowContext workflowContext)
         {
             CustomerFavoriteAddressId = customerFavoriteAddressV1Dto.CustomerFavoriteAddressId;

@@ -15,6 +15,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
         private string _customerId;
         private bool _isMain;
 
+        public PlanningRendezVousEntityViewModel()
+        {
+        }
+
         public PlanningRendezVousEntityViewModel(PlanningEntityV1Dto planningEntity, WorkflowContext workflowContext) : base(workflowContext)
         {
             // Any entity type other than Customer throws NotSupportedException, so a new type
@@ -22,7 +26,7 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
             // unset.
             switch (planningEntity.EntityType)
             {
-                case PlanningEntityV1DtoTypeEnum.Customer:
+                case EntityTypeV1Dto.Customer:
                     CustomerId = planningEntity.EntityId;
                     break;
                 default:

@@ -16,6 +16,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
         private FlowNumeric _usedServiceCapacity;
         private PlanningOfferReservationStatusEnum _status;
 
+        public PlanningRendezVousReservationViewModel()
+        {
+        }
+
         /// <summary>
         /// Maps the DTO status onto the engine enum; statuses other than Prereserved and Reserved
         /// throw NotSupportedException, which keeps the offer's per-status totals covering all

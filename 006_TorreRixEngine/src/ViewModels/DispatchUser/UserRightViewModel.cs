@@ -7,6 +7,10 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
 {
     public sealed class UserRightViewModel : ViewModelBase, IViewModelConverter<UserRightViewModel>
     {
+        public UserRightViewModel()
+        {
+        }
+
         /// <summary>
         /// Constructor d'une instance <see cref="UserRightViewModel"/>
         /// </summary>

@@ -9,6 +9,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
     /// </summary>
     public sealed class CityViewModel : ViewModelBase, IViewModelConverter<CityViewModel>
     {
+        public CityViewModel()
+        {
+        }
+
         /// <summary>
         /// Constructeur 
         /// </summary>

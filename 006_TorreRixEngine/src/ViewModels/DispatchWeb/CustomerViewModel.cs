@@ -9,6 +9,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
     /// </summary>
     public sealed class CustomerViewModel : ViewModelBase, IViewModelConverter<CustomerViewModel>
     {
+        public CustomerViewModel()
+        {
+        }
+
         /// <summary>
         /// Constructeur 
         /// </summary>

@@ -13,6 +13,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 
     public class DispatchWebAddressViewModel : ViewModelBase, IViewModelConverter<DispatchWebAddressViewModel>
     {
+        public DispatchWebAddressViewModel()
+        {
+        }
+
         internal DispatchWebAddressViewModel(DispatchWebAddressViewModelParameters parameters, WorkflowContext workflowContext)
         {
             this.Address = parameters.Address;

@@ -13,6 +13,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 		: ViewModelBase
 		, IViewModelConverter<DriverViewModel>
 	{
+		public DriverViewModel()
+		{
+		}
+
 		/// <summary>
 		/// Copies each field once when the model is built, so later changes to the cache entry do
 		/// not show up in this view model.

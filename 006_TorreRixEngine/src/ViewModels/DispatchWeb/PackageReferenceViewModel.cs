@@ -9,6 +9,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 		: ViewModelBase
 		, IViewModelConverter<PackageReferenceViewModel>
 	{
+		public PackageReferenceViewModel()
+		{
+		}
+
 		public PackageReferenceViewModel(PackageReference reference, WorkflowContext parameters)
 			: base(parameters)
 		{

@@ -8,6 +8,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 		: ViewModelBase
 		, IViewModelConverter<RegularOrdersGroupViewModel>
 	{
+		public RegularOrdersGroupViewModel()
+		{
+		}
+
 		/// <summary>
 		/// The constructor is internal, so callers outside this assembly create instances through
 		/// ConvertToViewModel.

@@ -9,6 +9,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 		: ViewModelBase
 		, IViewModelConverter<ServiceViewModel>
 	{
+		public ServiceViewModel()
+		{
+		}
+
 		internal ServiceViewModel(Service service, WorkflowContext parameters)
 			: base(parameters)
 		{

@@ -110,7 +110,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 
             // Fallback only for the first event of the list with the default status and no comment
             // or mapped text; any other event keeps what SetUserFriendlyComment produced.
-            if (StringExtensions.IsNullOrWhiteSpace(this.UserFriendlyComment) && this.ShipmentEvent.Status == default(Entity.Status) && this.Shipment.ShipmentEventList.IndexOf(this.ShipmentEvent) == 0)
+            if (Core.ExtensionMethods.StringExtensions.IsNullOrWhiteSpace(this.UserFriendlyComment) && this.ShipmentEvent.Status == default(Entity.Status) && this.Shipment.ShipmentEventList.IndexOf(this.ShipmentEvent) == 0)
             {
                 this.UserFriendlyComment = EmbeddedLocalization.GetTranslation("From Telma", workflowContext);
             }
@@ -124,7 +124,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
         {
             // An explicit, non-blank comment always wins; codes are translated only when the
             // comment is empty or whitespace.
-            if (StringExtensions.IsNullOrWhiteSpace(this.Commentaire) && this.CodeEtatOrdre != null)
+            if (Core.ExtensionMethods.StringExtensions.IsNullOrWhiteSpace(this.Commentaire) && this.CodeEtatOrdre != null)
             {
                 switch (this.CodeEtatOrdre)
                 {

@@ -202,6 +202,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 
         #region Construction
 
+        public ShipmentViewModel()
+        {
+        }
+
         /// <summary>
         /// Initialise une nouvelle instance
         /// </summary>

@@ -157,6 +157,10 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 
         #region Constructor - Constructeur
 
+        public ShuttleScheduleViewModel()
+        {
+        }
+
         internal ShuttleScheduleViewModel(ShuttleScheduleCache shuttleSchedule, WorkflowContext workflowContext) : base(workflowContext)
         {
             PickupAddressId = shuttleSchedule.PickupAddressId;

@@ -8,8 +8,6 @@ using TorreRix.Engine.Core.Interfaces;
 
 using Newtonsoft.Json;
 
-using WorkflowEngine;
-
 namespace TorreRix.Engine.ViewModels.Map
 {
     /// <summary>

@@ -14,6 +14,10 @@ namespace TorreRix.Engine.ViewModels.Mutualized
     /// </summary>
     public class MutualizedAddressViewModel : ViewModelBase, IViewModelConverter<MutualizedAddressViewModel>
     {
+        public MutualizedAddressViewModel()
+        {
+        }
+
         public MutualizedAddressViewModel(MobileAddress dispatchMobileAddress, WorkflowContext workflowContext)
             : base(workflowContext)
         {

@@ -9,6 +9,10 @@ namespace TorreRix.Engine.ViewModels.Mutualized
 {
     public partial class MutualizedCommentViewModel : ViewModelBase, IViewModelConverter<MutualizedCommentViewModel>
     {
+        public MutualizedCommentViewModel()
+        {
+        }
+
         /// <summary>
         /// Builds comment number index + 1, so the comment at index 0 is shown as number 1.
         /// </summary>

@@ -2,7 +2,6 @@ using Android.Runtime;
 using Java.IO;
 using Java.Interop;
 using Java.Lang;
-using Java.Nio;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

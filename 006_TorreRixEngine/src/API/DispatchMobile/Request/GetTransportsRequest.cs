@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using TorreRix.Engine.Core.Mds;
-using MdsGetTransportsRequest = TorreRix.Engine.Core.Mds.GetTransportsRequest;
 
 namespace TorreRix.Engine.API.DispatchMobile.Request
 {

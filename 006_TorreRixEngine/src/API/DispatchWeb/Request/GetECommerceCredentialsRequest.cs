@@ -1,4 +1,3 @@
-using TorreRix.Engine.Customer.ECommerce;
 
 
 namespace TorreRix.Engine.API.DispatchWeb.Request

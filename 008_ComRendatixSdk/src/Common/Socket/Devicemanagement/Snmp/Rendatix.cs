@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp {
 /// <summary>
@@ -59,7 +60,7 @@ public class SnmpClient : global::Com.Rendatix.Sdk.Common.Socket.SocketClient {
 	/// Creates a new Java SnmpClient through its no-argument constructor.
 	/// </summary>
 	[global::Android.Runtime.RegisterAttribute (".ctor", "()V", "")]
-	public SnmpClient () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+	public unsafe SnmpClient () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 	{
 		// A handle is already present when Java created the object first and the runtime is only
 		// building the managed peer; creating a second Java object here would leave this wrapper
@@ -98,7 +99,6 @@ public class SnmpClient : global::Com.Rendatix.Sdk.Common.Socket.SocketClient {
 		return cb_getType;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PP_L))]
 	static IntPtr n_GetType (IntPtr jnienv, IntPtr native__this)
 	{
 		// Java still owns the reference passed in, so DoNotTransfer is used and the managed peer
@@ -130,7 +130,6 @@ public class SnmpClient : global::Com.Rendatix.Sdk.Common.Socket.SocketClient {
 		return cb_bind_Lcom_rendatix_sdk_common_socket_ISocket_;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PPL_Z))]
 	static bool n_Bind_Lcom_rendatix_sdk_common_socket_ISocket_ (IntPtr jnienv, IntPtr native__this, IntPtr native_socket)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -174,7 +173,6 @@ public class SnmpClient : global::Com.Rendatix.Sdk.Common.Socket.SocketClient {
 		return cb_cancel;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PP_V))]
 	static void n_Cancel (IntPtr jnienv, IntPtr native__this)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -203,7 +201,6 @@ public class SnmpClient : global::Com.Rendatix.Sdk.Common.Socket.SocketClient {
 		return cb_close;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PP_V))]
 	static void n_Close (IntPtr jnienv, IntPtr native__this)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -232,7 +229,6 @@ public class SnmpClient : global::Com.Rendatix.Sdk.Common.Socket.SocketClient {
 		return cb_requestGet_Lcom_rendatix_sdk_common_socket_devicemanagement_snmp_SnmpRequest_II;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PPLII_L))]
 	static IntPtr n_RequestGet_Lcom_rendatix_sdk_common_socket_devicemanagement_snmp_SnmpRequest_II (IntPtr jnienv, IntPtr native__this, IntPtr native_request, int timeout, int tryCount)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -316,7 +312,7 @@ public class SnmpRequest : global::Java.Lang.Object {
 	/// Creates an empty Java SnmpRequest through its no-argument constructor.
 	/// </summary>
 	[global::Android.Runtime.RegisterAttribute (".ctor", "()V", "")]
-	public SnmpRequest () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+	public unsafe SnmpRequest () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 	{
 		if (Handle != IntPtr.Zero)
 			return;
@@ -367,7 +363,6 @@ public class SnmpRequest : global::Java.Lang.Object {
 		return cb_getCommunity;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PP_L))]
 	static IntPtr n_GetCommunity (IntPtr jnienv, IntPtr native__this)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -393,7 +388,6 @@ public class SnmpRequest : global::Java.Lang.Object {
 		return cb_addVarbind_Ljava_lang_String_;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PPL_V))]
 	static void n_AddVarbind_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_e)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -430,7 +424,6 @@ public class SnmpRequest : global::Java.Lang.Object {
 		return cb_addVarbind_Ljava_util_List_;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PPL_V))]
 	static void n_AddVarbind_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_elements)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -470,7 +463,6 @@ public class SnmpRequest : global::Java.Lang.Object {
 		return cb_makePacket;
 	}
 
-	[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (typeof (_JniMarshal_PP_L))]
 	static IntPtr n_MakePacket (IntPtr jnienv, IntPtr native__this)
 	{
 		global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest __this = global::Java.Lang.Object.GetObject<global::Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.SnmpRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -599,7 +591,7 @@ public class SnmpResult : global::Java.Lang.Object {
 	}
 
 	[global::Android.Runtime.RegisterAttribute (".ctor", "()V", "")]
-	public SnmpResult () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+	public unsafe SnmpResult () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 	{
 		if (Handle != IntPtr.Zero)
 			return;

@@ -203,7 +203,7 @@ namespace Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.Westhawk {
 		[Register (".ctor", "()V", "")]
 		public unsafe DecodingException () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Throwable) this).Handle != IntPtr.Zero)
 				return;
 
 			var __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
@@ -215,7 +215,7 @@ namespace Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.Westhawk {
 		[Register (".ctor", "(Ljava/lang/String;)V", "")]
 		public unsafe DecodingException (string? str) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Throwable) this).Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_str = JNIEnv.NewString (str);
@@ -265,7 +265,7 @@ namespace Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.Westhawk {
 		[Register (".ctor", "()V", "")]
 		public unsafe EncodingException () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Throwable) this).Handle != IntPtr.Zero)
 				return;
 
 			var __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
@@ -277,7 +277,7 @@ namespace Com.Rendatix.Sdk.Common.Socket.Devicemanagement.Snmp.Westhawk {
 		[Register (".ctor", "(Ljava/lang/String;)V", "")]
 		public unsafe EncodingException (string? str) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Throwable) this).Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_str = JNIEnv.NewString (str);

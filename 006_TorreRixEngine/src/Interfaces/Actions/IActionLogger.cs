@@ -1,0 +1,9 @@
+namespace TorreRix.Engine.Actions
+{
+    /// <summary>
+    /// Marks an action that writes to the log.
+    /// </summary>
+    public interface IActionLogger
+    {
+    }
+}

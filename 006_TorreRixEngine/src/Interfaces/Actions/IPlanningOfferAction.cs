@@ -1,0 +1,9 @@
+namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
+{
+    /// <summary>
+    /// Marks an action on planning offers.
+    /// </summary>
+    public interface IPlanningOfferAction
+    {
+    }
+}

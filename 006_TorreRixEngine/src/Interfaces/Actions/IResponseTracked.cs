@@ -1,0 +1,9 @@
+namespace TorreRix.Engine.Actions
+{
+    /// <summary>
+    /// Marks an action whose server response is tracked.
+    /// </summary>
+    public interface IResponseTracked
+    {
+    }
+}

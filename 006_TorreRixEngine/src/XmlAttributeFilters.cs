@@ -1,0 +1,36 @@
+using System.Globalization;
+using System.Linq;
+using System.Xml;
+using TorreRix.Engine;
+
+internal static partial class XmlAttributeFilters
+{
+    /// <summary>
+    /// Elements and attributes of a definition that this version no longer reads are kept by the
+    /// serializer; each is named in a warning and the definition still loads.
+    /// </summary>
+    internal static IWorkflowResponse CheckUnsupportedMembers(object[] fields, XmlAttribute[] attributes)
+    {
+        if (fields != null)
+        {
+            foreach (var field in fields.OfType<XmlNode>())
+                LoggingTools.LogWarn(string.Format(CultureInfo.InvariantCulture, "Unsupported element \"{0}\" ignored.", field.Name), null);
+        }
+
+        if (attributes != null)
+        {
+            foreach (var attribute in attributes)
+                LoggingTools.LogWarn(string.Format(CultureInfo.InvariantCulture, "Unsupported attribute \"{0}\" ignored.", attribute.Name), null);
+        }
+
+        return new WorkflowResponse(true);
+    }
+
+    /// <summary>
+    /// CheckUnsupportedMembers as an extension of the unread elements.
+    /// </summary>
+    internal static IWorkflowResponse Error(this object[] fields, XmlAttribute[] attributes)
+    {
+        return CheckUnsupportedMembers(fields, attributes);
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Rendatix.Sdk.Network.Wifidirect {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.rendatix.sdk.network.wifidirect']/class[@name='WifiDirectInfo']"
+	[global::Android.Runtime.Register ("com/rendatix/sdk/network/wifidirect/WifiDirectInfo", DoNotGenerateAcw=true)]
+	public partial class WifiDirectInfo : global::Java.Lang.Object {
+
+		internal static new IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		/// <summary>
+		/// Wraps the Java description of a Wi-Fi Direct device that a discovery found.
+		/// </summary>
+		protected WifiDirectInfo (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/rendatix/sdk/network/wifidirect/WifiDirectInfo", typeof (WifiDirectInfo));
+	}
+}

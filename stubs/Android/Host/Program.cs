@@ -1,0 +1,102 @@
+// Host program of the Android stand-in: does Android's part for the app and no more. It loads the app assembly,
+// registers its resources (the aapt-made Resource class and Resources/), creates the activity marked MainLauncher and drives
+// OnCreate/OnStart/OnResume, then prints the current screen as text after each typed command:
+//   tap ID        tap the shown view of that id name (or text)
+//   type ID TEXT  type TEXT into that view
+//   back          the back key
+//   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   quit
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+
+namespace AndroidHost
+{
+	static class Program
+	{
+		static int Main(string[] args)
+		{
+			string appPath = Option(args, "--app") ?? Path.Combine(AppContext.BaseDirectory, "TorreRix.AndroidMobile.dll");
+			Assembly app = Assembly.LoadFrom(appPath);
+			string resources = Option(args, "--res") ?? Path.Combine(Path.GetDirectoryName(appPath), "Resources");
+			if (Option(args, "--data") is string data)
+			{
+				Android.App.AndroidHost.DataDirectory = Path.Combine(data, "data");
+				Android.App.AndroidHost.ExternalStorageDirectory = Path.Combine(data, "sdcard");
+			}
+
+			Type resourceClass = app.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.DeclaringType == null && t.GetNestedType("Layout") != null);
+			if (resourceClass == null)
+			{
+				Console.Error.WriteLine("No Resource class in " + appPath);
+				return 1;
+			}
+			Android.App.AndroidHost.RegisterResources(resourceClass, resources);
+
+			Type launcher = Android.App.AndroidHost.FindMainLauncher(app);
+			if (launcher == null)
+			{
+				Console.Error.WriteLine("No [Activity(MainLauncher = true)] in " + appPath);
+				return 1;
+			}
+
+			int seen = 0;
+			Android.App.AndroidHost.Launch(launcher);
+			Show(ref seen);
+
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0)
+					continue;
+				switch (words[0])
+				{
+					case "quit":
+						return 0;
+					case "back":
+						Android.App.AndroidHost.Back();
+						break;
+					case "tap" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
+						break;
+					case "type" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
+						break;
+					case "key" when words.Length >= 2:
+						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						break;
+					default:
+						Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | quit");
+						continue;
+				}
+				if (Android.App.AndroidHost.Killed || Android.App.AndroidHost.CurrentActivity == null)
+				{
+					Show(ref seen);
+					return 0;
+				}
+				Show(ref seen);
+			}
+			return 0;
+		}
+
+		// Waits until the UI thread is idle, prints what the app asked of the system since last time, then the screen.
+		static void Show(ref int seen)
+		{
+			Android.App.AndroidHost.WaitForIdle(500);
+			var records = Android.App.AndroidHost.Records;
+			foreach (string record in records.Skip(seen))
+				Console.WriteLine("> " + record);
+			seen = records.Count;
+			Console.Write(Android.App.AndroidHost.DescribeScreen());
+		}
+
+		static string Option(string[] args, string name)
+		{
+			int i = Array.IndexOf(args, name);
+			return i >= 0 && i + 1 < args.Length ? args[i + 1] : null;
+		}
+	}
+}
