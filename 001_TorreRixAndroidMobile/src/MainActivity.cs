@@ -23,7 +23,7 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Webkit;
 using Android.Widget;
-using TorreRix.Android.BindingLibrary.Rendatix.Scan;
+using Com.Rendatix.Sdk.Common.Socket.Scan;
 using TorreRix.AndroidMobile.Controls;
 using TorreRix.AndroidMobile.Tools;
 using TorreRix.CommonModern;
@@ -40,6 +40,7 @@ using Exception = System.Exception;
 using FlowManifest = Android.Manifest;
 using Path = System.IO.Path;
 using String = System.String;
+using Tag = Android.Nfc.Tag;
 
 namespace TorreRix.AndroidMobile
 {
@@ -666,7 +667,7 @@ namespace TorreRix.AndroidMobile
                 // in an AggregateException.
                 if (e.Exception.InnerException is ObjectDisposedException
                     || e.Exception.InnerException is AggregateException
-                    || e.Exception.InnerException is OperationCanceledException
+                    || e.Exception.InnerException is System.OperationCanceledException
                     || e.Exception.InnerException is Android.OS.OperationCanceledException
                     || e.Exception.InnerException is WebException
                     || e.Exception.InnerException is OutOfMemoryException)

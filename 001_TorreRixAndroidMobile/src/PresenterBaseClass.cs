@@ -7,7 +7,7 @@ using Android.Widget;
 using TorreRix.Engine;
 using TorreRix.Engine.Core.ExtensionMethods;
 
-namespace TorreRix.AndroidMobile
+namespace TorreRix.AndroidMobile.Tools
 {
     using System.Diagnostics.CodeAnalysis;
 

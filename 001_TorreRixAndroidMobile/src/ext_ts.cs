@@ -21,7 +21,7 @@ using TorreRix.CommonModern;
 using TorreRix.Engine;
 using TorreRix.Engine.Actions;
 using TorreRix.Engine.Actions.DispatchMobile;
-using TorreRix.Engine.BackgroundWorker;
+using static TorreRix.Engine.BackgroundWorker;
 using TorreRix.Engine.Controllers;
 using TorreRix.Engine.Controllers.API.DispatchStore;
 using TorreRix.Engine.Core.Interfaces;

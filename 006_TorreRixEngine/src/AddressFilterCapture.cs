@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Nested criteria types. Each holds int and string lists named ct and cc.
 /// </summary>
-internal static class AddressFilterCapture
+internal static partial class AddressFilterCapture
 {
     public sealed class SearchCriteria
     {

@@ -26,15 +26,15 @@ namespace TorreRix.Engine
 		/// </summary>
 		private static readonly IDictionary<RuntimeTypeHandle, DefaultValueFactory> TypeLessValueFactories = new Dictionary<RuntimeTypeHandle, DefaultValueFactory>
 		{
-			{ typeof (InclusionEnum).GetTypeHandle(), (() => InclusionEnum.NonDefini) },
-			{ typeof (EnlevementLivraisonEnum).GetTypeHandle(), (() => EnlevementLivraisonEnum.Inconnu) },
-			{ typeof (TypeConditionHoraireEnum).GetTypeHandle(), (() => TypeConditionHoraireEnum.Aucun) },
-			{ typeof (Gender).GetTypeHandle(), (() => Gender.Unknown) },
-			{ typeof (SortDirectionEnum).GetTypeHandle(), (() => SortDirectionEnum.Desc) },
-			{ typeof (TransportSearchFilterEnum).GetTypeHandle(), (() => TransportSearchFilterEnum.Aucun) },
-			{ typeof (TypeOrdreEnum).GetTypeHandle(), (() => TypeOrdreEnum.Indefini) },
-			{ typeof (PlanningOfferReservationStatusEnum).GetTypeHandle(), (() => PlanningOfferReservationStatusEnum.Tous) },
-			{ typeof (RequestApiDestinationEnum).GetTypeHandle(), (() => RequestApiDestinationEnum.UrlFlowApi) }
+			{ typeof (InclusionEnum).GetTypeHandle(), (() => InclusionEnum.Tous) },
+			{ typeof (EnlevementLivraisonEnum).GetTypeHandle(), (() => EnlevementLivraisonEnum.NonDefini) },
+			{ typeof (TypeConditionHoraireEnum).GetTypeHandle(), (() => TypeConditionHoraireEnum.NonDefini) },
+			{ typeof (Gender).GetTypeHandle(), (() => Gender.Undefined) },
+			{ typeof (SortDirectionEnum).GetTypeHandle(), (() => SortDirectionEnum.Descendant) },
+			{ typeof (TransportSearchFilterEnum).GetTypeHandle(), (() => TransportSearchFilterEnum.Undefined) },
+			{ typeof (TypeOrdreEnum).GetTypeHandle(), (() => TypeOrdreEnum.Aucun) },
+			{ typeof (PlanningOfferReservationStatusEnum).GetTypeHandle(), (() => PlanningOfferReservationStatusEnum.NotSet) },
+			{ typeof (RequestApiDestinationEnum).GetTypeHandle(), (() => RequestApiDestinationEnum.NotSet) }
 		};
 
 		internal static readonly IDictionary<RuntimeTypeHandle, ContextConverter> ContextConverters = new Dictionary<RuntimeTypeHandle, ContextConverter>
@@ -254,7 +254,7 @@ namespace TorreRix.Engine
 
 			// GetOrAdd keeps one value holder per element, so a later set replaces the value
 			// inside that holder instead of the holder.
-			values.GetOrAdd(metier, factory: e => new StackFrame.ElementMetierValue()).Value = val;
+			values.GetOrAdd(metier, valueFactory: e => new StackFrame.ElementMetierValue()).Value = val;
 		}
 
 		/// <param name="metier"><see cref="ElementMetierEnum"/> que l'on récupère depuis l'<see cref="Frame"/>.</param>
@@ -298,7 +298,7 @@ namespace TorreRix.Engine
 			var sharpElement = GetSharpTypeAttribute(metier);
 			if (sharpElement == null)
 			{
-				values.GetOrAdd(metier, factory: e => new StackFrame.ElementMetierValue()).Value = val;
+				values.GetOrAdd(metier, valueFactory: e => new StackFrame.ElementMetierValue()).Value = val;
 				return;
 			}
 
@@ -347,7 +347,7 @@ namespace TorreRix.Engine
 					, sharpElement.Type.FullName));
 			}
 
-			values.GetOrAdd(metier, factory: e => new StackFrame.ElementMetierValue()).Value = conversion;
+			values.GetOrAdd(metier, valueFactory: e => new StackFrame.ElementMetierValue()).Value = conversion;
 		}
 
 		private static ElementMetierEnum MapToFilter(ElementMetierEnum metier)

@@ -321,7 +321,7 @@ namespace TorreRix.Engine
         /// <seealso cref="IEnumerable{T}"/>
         /// <seealso cref="string"/>
         public static bool SafeContains(this IEnumerable<string> instance, string val, 
-            bool ignoreCase)
+            bool ignoreCase = false)
         {
             if (instance == null)
                 return false;

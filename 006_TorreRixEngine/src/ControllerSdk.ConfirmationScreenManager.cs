@@ -1,7 +1,7 @@
 /// <summary>
 /// Presents one workflow screen within its parent workflow.
 /// </summary>
-internal sealed class WorkflowScreenPresenter
+internal sealed partial class WorkflowScreenPresenter
 {
     private readonly TorreRix.Engine.WorkflowScreen screen;
 

@@ -35,3 +35,17 @@ internal static partial class ElementCatalog
             return reader.ReadToEnd();
     }
 }
+
+internal static partial class ElementCatalog
+{
+    /// <summary>
+    /// The property a path segment names: the replacement registered for it, else the segment.
+    /// </summary>
+    internal static string ResolvePropertyName(Type type, string segment)
+    {
+        string name;
+        if (replacements != null && segment != null && replacements.TryGetValue(segment, out name))
+            return name;
+        return segment;
+    }
+}

@@ -10,7 +10,7 @@ using TorreRix.Engine.Core.API;
 /// Flow state that holds the busy state, the foreground page, a customer code and the context
 /// together.
 /// </summary>
-internal sealed class FlowControlState
+internal sealed partial class FlowControlState
 {
     private WorkflowStates.BusyState busyState;
     private TorreRix.Engine.Controls.FlowControl foregroundPage;

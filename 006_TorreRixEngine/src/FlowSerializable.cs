@@ -11,7 +11,7 @@ using TorreRix.Engine.Interfaces.Controls;
 
 namespace TorreRix.Engine
 {
-    public static class GenericContainerExtensions
+    public static partial class GenericContainerExtensions
     {
         internal static void DetachChildren(this IGraphicalContainer a, WorkflowContext ctx, bool includeOnlyDirty)
         {

@@ -14,7 +14,7 @@ namespace TorreRix.Engine
     /// <summary>
     /// Représente un enregistrement lors de l'enregistrement du lecteur
     /// </summary>
-    public sealed class Frame : CloneableFrame
+    public sealed partial class Frame : CloneableFrame
     {
 
         /// <summary>

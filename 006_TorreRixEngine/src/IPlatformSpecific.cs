@@ -339,6 +339,20 @@ namespace TorreRix.Engine
     {
         string GetPlatformName();
 
+        /// <summary>
+        /// The application's package, and the package of each role's built-in workflow
+        /// ("Workflows.&lt;package&gt;.Workflow.xml.comp").
+        /// </summary>
+        string PackageName { get; }
+
+        string ChauffeurPackageName { get; }
+
+        string DonneurOrdrePackageName { get; }
+
+        string UtilisateurPackageName { get; }
+
+        string ExploitantPackageName { get; }
+
         string GetSystemVersion();
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace TorreRix.Engine
 	/// <summary>
 	/// Offers some help to log serverside.
 	/// </summary>
-	public static class LoggingTools
+	public static partial class LoggingTools
 	{
 		/// <summary>
 		/// This will cause an error log on the server.

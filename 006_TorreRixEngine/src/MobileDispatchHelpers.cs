@@ -166,7 +166,7 @@ internal static partial class MobileDispatchHelpers
         private List<string> codes;
     }
 
-    internal sealed class NullableDateRange
+    internal sealed partial class NullableDateRange
     {
         /// <summary>
         /// Either bound may be absent, unlike DateRangeMetrics, whose start and end are always

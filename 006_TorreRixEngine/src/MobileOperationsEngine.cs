@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Text;
 using TorreRix.Engine.Tools;
 
-internal static class AssemblyHolder
+internal static partial class AssemblyHolder
 {
     /// <summary>
     /// The assembly that declares this holder, resolved once when the class is first touched.
@@ -30,7 +30,7 @@ internal sealed partial class DispatchSession : TextHolder
     }
 }
 
-internal sealed class SynchronizedCounter
+internal sealed partial class SynchronizedCounter
 {
     private int _count;
     /// <summary>
@@ -45,7 +45,7 @@ internal sealed class SynchronizedCounter
     internal delegate T ResultProvider<T>();
 }
 
-internal static class DateTimeConverterCache
+internal static partial class DateTimeConverterCache
 {
     /// <summary>
     /// Concurrent dictionary, so converters can be looked up and added from several threads without
@@ -55,7 +55,7 @@ internal static class DateTimeConverterCache
         new System.Collections.Concurrent.ConcurrentDictionary<string, DispatchDateTimeConverter>();
 }
 
-internal sealed class LogSender
+internal sealed partial class LogSender
 {
     /// <summary>
     /// Not synchronized; appends from several threads need outside coordination.

@@ -114,7 +114,7 @@ namespace TorreRix.Engine
 				if (entry.Value.IsCollectionNullOrEmpty())
 				{
 					PendingShipmentDocumentGeneration.SafeRemove(entry.Key);
-					WorkflowStates.ResolveResponse(workflowCtx, null);
+					WorkflowStates.ResolveResponse(workflowCtx, (object)null);
 					if (WorkflowEngine.PlatformSpecific.UsePlateformSpecificControlUpdate())
 					{
 						workflowCtx.Screen.UpdateUiAndTranslations(new WorkflowStateChangeResult(workflowCtx));

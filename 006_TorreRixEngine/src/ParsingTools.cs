@@ -562,7 +562,7 @@ namespace TorreRix.Engine
         }
 
         [System.Diagnostics.DebuggerHidden]
-        internal static bool TryParseEnum<T>(string val, out T result) where T : struct
+        internal static bool TryParseEnum<T>(this string val, out T result) where T : struct
         {
             if (val.IsNullOrWhiteSpace())
             {

@@ -9,5 +9,13 @@ namespace TorreRix.Engine
         {
             return TypeHolder.Run(this, context);
         }
+
+        /// <summary>
+        /// Checks the action's settings (see Validate) when the definition holding it is compiled.
+        /// </summary>
+        internal IWorkflowResponse Check(WorkflowContext context)
+        {
+            return Validate(context);
+        }
     }
 }

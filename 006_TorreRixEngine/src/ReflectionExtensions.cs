@@ -2,6 +2,7 @@ namespace TorreRix.Engine
 {
     using TorreRix.Engine.Core;
     using TorreRix.Engine.Core.API;
+    using TorreRix.Engine.API;
     using TorreRix.Engine.Core.ExtensionMethods;
     using TorreRix.Engine.Tools;
     using Newtonsoft.Json.Linq;
@@ -16,7 +17,7 @@ namespace TorreRix.Engine
     using System.Reflection;
     using System.Threading;
 
-    public static class ReflectionExtensions
+    public static partial class ReflectionExtensions
     {
         private static readonly ConcurrentDictionary<RuntimeTypeHandle, Delegate> CachedActivators =
             new ConcurrentDictionary<RuntimeTypeHandle, Delegate>();

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// The lists are readonly, so the references never change after construction. Callers add and
 /// remove items in place.
 /// </summary>
-internal sealed class RouteCollections
+internal sealed partial class RouteCollections
 {
     /// <summary>
     /// Starts empty, never null.

@@ -8,7 +8,7 @@ internal static partial class SerializationHelpers
     /// </summary>
     internal delegate void TextWriterAction(RequestDispatcher.WebServiceCall call, StringBuilder builder);
 
-    internal sealed class ProblemError
+    internal sealed partial class ProblemError
     {
         private string code;
         private string message;

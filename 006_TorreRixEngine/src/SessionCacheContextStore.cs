@@ -4,7 +4,7 @@ using TorreRix.Engine.Controllers;
 using TorreRix.Engine.Core.Attributes.SessionPreservation;
 
 [SessionObject]
-internal sealed class SessionCacheContextStore
+internal sealed partial class SessionCacheContextStore
 {
     /// <summary>
     /// Stores memory object

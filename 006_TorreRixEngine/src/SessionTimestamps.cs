@@ -12,7 +12,7 @@ using TorreRix.Engine.Core.Attributes.SessionPreservation;
 /// Marked SessionObject. Its nullable transport numbers are distinct from zero when unset.
 /// </summary>
 [SessionObject]
-internal sealed class SessionTimestamps
+internal sealed partial class SessionTimestamps
 {
     private Int64? _lastTransportNumberInScreen;
     private Int64? _currentTransportNumberInScreen;

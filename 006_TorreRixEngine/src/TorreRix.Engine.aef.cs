@@ -185,7 +185,7 @@ internal static partial class OrderStateLabels
     /// Holds a current index list next to the one before it, so a change between the two can be
     /// compared.
     /// </summary>
-    internal sealed class IntIndexState
+    internal sealed partial class IntIndexState
     {
         private System.Collections.Generic.List<int> indices;
 

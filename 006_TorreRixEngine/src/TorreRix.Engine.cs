@@ -97,7 +97,7 @@ internal static class RealiserRegistry
     private delegate void FrameHandler(IDispatchRequest p0, CloneableFrame p1);
 }
 
-internal static class DelimiterTables
+internal static partial class DelimiterTables
 {
     private static readonly char[] BraceDelimiters;
     private static readonly char[] BracketDelimiters;

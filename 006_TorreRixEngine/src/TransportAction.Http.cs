@@ -79,7 +79,7 @@ internal sealed partial class RequestDispatcher {
 	/// <summary>
 	/// WebService URL Configuration
 	/// </summary>
-	public sealed class ServiceParameter : IWebServiceParameter {
+	public sealed partial class ServiceParameter : IWebServiceParameter {
 		/// <summary>
 		/// The identifier of the API to consume
 		/// </summary>

@@ -20,6 +20,21 @@ namespace TorreRix.Engine
             if (action.OnlyOnDebug && !WorkflowConfiguration.DebugProcessusCondition)
                 return new WorkflowResponse(true);
 
+            // An action with a wait token runs in the background; a WaitTask action takes its
+            // response later by that token.
+            if (!string.IsNullOrWhiteSpace(action.WaitToken))
+            {
+                var token = WorkflowEngine.ReplaceTagsInternal(context, action.WaitToken, action.DataSource);
+                var ownContext = context.CreateNextContext();
+                context.Engine.GetDispatchService().Start(token, () => RunNow(action, ownContext));
+                return new WorkflowResponse(true);
+            }
+
+            return RunNow(action, context);
+        }
+
+        private static IWorkflowResponse RunNow(ProcessAction action, WorkflowContext context)
+        {
             IWorkflowResponse response;
             try
             {

@@ -10,7 +10,6 @@ using TorreRix.Engine.Resources;
 using TorreRix.Engine.Core.Resources;
 
 using static TorreRix.Engine.Core.Globalization.GlobalizationTools;
-using TorreRix.Engine.Constants.Enumerations;
 using TorreRix.Engine.Core.ExtensionMethods;
 
 namespace TorreRix.Engine

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Xml.Serialization;
-using TorreRix.Engine.Constants.Enumerations;
 using TorreRix.Engine.Controllers;
 using TorreRix.Engine.Controls;
 using TorreRix.Engine.Core;
@@ -23,7 +22,7 @@ namespace TorreRix.Engine
 	/// Holds per-call state for one workflow step. CreateNextContext copies it from one call to the
 	/// next.
 	/// </summary>
-	public class WorkflowContext : IWorkflowContextFactory, IWorkflowContext
+	public partial class WorkflowContext : IWorkflowContextFactory, IWorkflowContext
 	{
 		/// <summary>
 		/// This constant is a typed null, used to pass "no context" explicitly.

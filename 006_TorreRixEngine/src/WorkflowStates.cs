@@ -30,7 +30,7 @@ namespace TorreRix.Engine
             var definitions = context.Screen == null ? null : context.Screen.GetDefinitions();
             var definition = definitions == null ? null : definitions.Get(name);
             if (definition is IActionsHolder holder)
-                return ResolveResponse(holder, context, state);
+                return ResolveResponse((object)holder, context, state);
             if (definition is FormBaseAbstract form)
                 return ShowForm(form, context, state);
 
@@ -41,20 +41,25 @@ namespace TorreRix.Engine
         }
 
         /// <summary>
-        /// Runs the actions of holder in order under state. A response that must go back to the
-        /// caller (failure, stop, break, return, suspend) ends the run; Break and ReturnToParent end
-        /// here, at the level of this list.
+        /// Runs a definition under state: the actions of an actions holder (a function, a branch,
+        /// a loop's body) in order, or a single action (a Transaction built by the caller). A
+        /// response that must go back to the caller (failure, stop, break, return, suspend) ends
+        /// the list; Break and ReturnToParent end here, at the level of a function.
         /// </summary>
-        internal static IWorkflowResponse ResolveResponse(IActionsHolder holder, WorkflowContext context, ViewStateBase state)
+        internal static IWorkflowResponse ResolveResponse(object definition, WorkflowContext context, ViewStateBase state)
         {
-            if (holder == null)
+            if (definition == null)
                 return new WorkflowResponse(true);
             var previousBag = context.GetVariableBag();
             if (state != null)
                 context.SetVariableBag(state);
             try
             {
-                var check = ResolveResponse((object)holder, context);
+                var holder = definition as IActionsHolder;
+                if (holder == null)
+                    return TypeHolder.Run((ProcessAction)definition, context);
+
+                var check = ResolveResponse(definition, context);
                 if (!check.Succeeded)
                     return check;
 
@@ -81,24 +86,6 @@ namespace TorreRix.Engine
                 if (state != null)
                     state.SetState(null);
                 return new WorkflowResponse(true);
-            }
-            finally
-            {
-                context.SetVariableBag(previousBag);
-            }
-        }
-
-        /// <summary>
-        /// Runs one action (a Transaction built by the caller, say) under state.
-        /// </summary>
-        internal static IWorkflowResponse ResolveResponse(ProcessAction action, WorkflowContext context, ViewStateBase state)
-        {
-            var previousBag = context.GetVariableBag();
-            if (state != null)
-                context.SetVariableBag(state);
-            try
-            {
-                return TypeHolder.Run(action, context);
             }
             finally
             {
@@ -231,6 +218,14 @@ namespace TorreRix.Engine
         }
 
         /// <summary>
+        /// Shows the main form again, its tags evaluated anew (a form reload).
+        /// </summary>
+        internal static IWorkflowResponse Core_InterpolateExpressionsAndRefreshMainForm(WorkflowContext context)
+        {
+            return ShowCurrentForm(context);
+        }
+
+        /// <summary>
         /// Shows the current form of the context's screen again.
         /// </summary>
         internal static IWorkflowResponse ShowCurrentForm(WorkflowContext context)
@@ -330,6 +325,10 @@ namespace TorreRix.Engine
             private object writableContracts;
             private readonly List<object> arguments = new List<object>();
 
+            public FlagState()
+            {
+            }
+
             public FlagState(ViewStateBase parent) : base(parent)
             {
             }
@@ -353,6 +352,7 @@ namespace TorreRix.Engine
         public sealed class BusyState : ViewStateBase
         {
             private object customDataSource;
+            private object data;
             private object parameter;
             private FrameState frameState;
             private readonly List<object> viewModels = new List<object>();
@@ -371,6 +371,8 @@ namespace TorreRix.Engine
             }
 
             internal void SetCustomDataSource(object value) => customDataSource = value;
+
+            internal void SetData(object value) => data = value;
 
             internal void SetParameter(object value) => parameter = value;
 
@@ -404,6 +406,17 @@ namespace TorreRix.Engine
                 internal void SetFormContext(FormBaseAbstract.FormContextClass value) => formContext = value;
 
                 internal FormBaseAbstract.FormContextClass GetFormContext() => formContext;
+            }
+        }
+
+        /// <summary>
+        /// The state of an action run on behalf of another one (the vehicle transaction of a
+        /// sign-in).
+        /// </summary>
+        public sealed class ResponseStateBase : ViewStateBase
+        {
+            public ResponseStateBase(ViewStateBase parent) : base(parent)
+            {
             }
         }
 

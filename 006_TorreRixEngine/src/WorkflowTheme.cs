@@ -16,7 +16,7 @@ namespace TorreRix.Engine
 	/// the flags and FontScale are serialized.
 	/// </summary>
 	[XmlRoot("Theme", Namespace = "", IsNullable = false)]
-	public sealed class WorkflowTheme : IButtonColorSettings
+	public sealed partial class WorkflowTheme : IButtonColorSettings
 	{
 		public const string OkColor = "OK";
 		public const string CancelColor = "CANCEL";

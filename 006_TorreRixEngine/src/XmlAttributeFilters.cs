@@ -26,6 +26,14 @@ internal static partial class XmlAttributeFilters
         return new WorkflowResponse(true);
     }
 
+    internal static IWorkflowResponse CreateResponse(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse ValidateObject(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse TryWarnElementAttributesDeprecationInternal(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse VerifyReflectedCollection(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
     /// <summary>
     /// CheckUnsupportedMembers as an extension of the unread elements.
     /// </summary>

@@ -22,9 +22,6 @@ namespace Android.Gms.Common
         public GooglePlayServicesNotAvailableException(int errorCode)
             : base("Google Play services are not available: " + errorCode)
         {
-            ErrorCode = errorCode;
         }
-
-        public int ErrorCode { get; }
     }
 }

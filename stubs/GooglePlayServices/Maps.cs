@@ -267,6 +267,19 @@ namespace Android.Gms.Maps
         }
     }
 
+    /// <summary>
+    /// A map in a view of its own; the app only ends its life: OnDestroy lets go of what it shows.
+    /// </summary>
+    public class MapView : FrameLayout
+    {
+        public MapView(Context context)
+            : base(context)
+        {
+        }
+
+        public void OnDestroy() => RemoveAllViews();
+    }
+
     public class SupportMapFragment : Fragment
     {
         private readonly List<IOnMapReadyCallback> callbacks = new List<IOnMapReadyCallback>();

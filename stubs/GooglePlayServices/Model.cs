@@ -31,9 +31,9 @@ namespace Android.Gms.Maps.Model
             Northeast = northeast;
         }
 
-        public LatLng Southwest { get; }
+        internal LatLng Southwest { get; }
 
-        public LatLng Northeast { get; }
+        internal LatLng Northeast { get; }
 
         public LatLng Center => new LatLng((Southwest.Latitude + Northeast.Latitude) / 2, (Southwest.Longitude + Northeast.Longitude) / 2);
 
@@ -88,13 +88,13 @@ namespace Android.Gms.Maps.Model
     {
         public LatLng Position { get; private set; }
 
-        public string Title { get; private set; }
+        internal string Title { get; private set; }
 
-        public string Snippet { get; private set; }
+        internal string Snippet { get; private set; }
 
-        public float ZIndex { get; private set; }
+        internal float ZIndex { get; private set; }
 
-        public BitmapDescriptor Icon { get; private set; }
+        internal BitmapDescriptor Icon { get; private set; }
 
         public MarkerOptions SetPosition(LatLng position)
         {
@@ -141,9 +141,9 @@ namespace Android.Gms.Maps.Model
 
         public LatLng Position { get; }
 
-        public string Title { get; }
+        internal string Title { get; }
 
-        public string Snippet { get; }
+        internal string Snippet { get; }
 
         public Java.Lang.Object Tag { get; set; }
 
@@ -156,9 +156,9 @@ namespace Android.Gms.Maps.Model
     {
         internal readonly List<LatLng> Points = new List<LatLng>();
 
-        public int Color { get; private set; }
+        internal int Color { get; private set; }
 
-        public float ZIndex { get; private set; }
+        internal float ZIndex { get; private set; }
 
         public PolylineOptions Add(params LatLng[] points)
         {
@@ -186,7 +186,7 @@ namespace Android.Gms.Maps.Model
             Points = new List<LatLng>(options.Points);
         }
 
-        public IList<LatLng> Points { get; }
+        internal IList<LatLng> Points { get; }
     }
 
     /// <summary>
@@ -201,11 +201,11 @@ namespace Android.Gms.Maps.Model
             Data = data;
         }
 
-        public int Width { get; }
+        internal int Width { get; }
 
-        public int Height { get; }
+        internal int Height { get; }
 
-        public byte[] Data { get; }
+        internal byte[] Data { get; }
     }
 
     public interface ITileProvider
@@ -215,7 +215,7 @@ namespace Android.Gms.Maps.Model
 
     public class TileOverlayOptions : Java.Lang.Object
     {
-        public ITileProvider TileProvider { get; private set; }
+        internal ITileProvider TileProvider { get; private set; }
 
         public TileOverlayOptions InvokeTileProvider(ITileProvider tileProvider)
         {

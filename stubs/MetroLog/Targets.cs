@@ -40,7 +40,7 @@ namespace MetroLog.Targets
         /// <summary>
         /// The folder of the log files: MetroLogs under the user's local application data.
         /// </summary>
-        public static string LogsFolder { get; set; } =
+        internal static string LogsFolder { get; set; } =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "MetroLogs");
 
         internal override void Write(LogWriteContext context, LogEventInfo info)

@@ -34,7 +34,7 @@ namespace Com.Syncfusion.Autocomplete
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(string value)
+        internal TextChangedEventArgs(string value)
         {
             Value = value;
         }
@@ -44,12 +44,12 @@ namespace Com.Syncfusion.Autocomplete
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs(object value)
+        internal SelectionChangedEventArgs(object value)
         {
             Value = value;
         }
 
-        public object Value { get; }
+        internal object Value { get; }
     }
 
     public class SfAutoComplete : FrameLayout

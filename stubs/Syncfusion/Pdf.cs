@@ -282,7 +282,7 @@ namespace Syncfusion.Pdf.Graphics
         }
     }
 
-    public class PdfBitmap : PdfImage
+    internal sealed class PdfBitmap : PdfImage
     {
         internal static PdfBitmap FromJpeg(byte[] data)
         {

@@ -36,7 +36,7 @@ namespace ZXing.Mobile
         /// <summary>
         /// The torch of the camera.
         /// </summary>
-        public bool IsTorchOn { get; private set; }
+        internal bool IsTorchOn { get; private set; }
 
         public void Torch(bool on)
         {

@@ -40,7 +40,7 @@ namespace TorreRix.AndroidMobile.Controls
             // Disposal runs on the UI thread; passing control by ref lets DisposeControl reset the
             // field.
             AndroidContext.Instance
-                          .RunOnUiThread(() => FlowControl.DisposeControl(ref control),
+                          .RunOnUiThread(() => DisposeControl(ref control),
                                          false)
                           .EnsureSuccess(dettachParameters);
         }

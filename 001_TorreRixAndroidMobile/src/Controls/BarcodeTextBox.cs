@@ -6,7 +6,7 @@ using Android.Widget;
 using TorreRix.AndroidMobile.Tools;
 using TorreRix.Engine;
 using TorreRix.Engine.Controls;
-using TorreRix.Engine.Controls.FlowControl;
+using static TorreRix.Engine.Controls.FlowControl;
 using TorreRix.Engine.Tools;
 
 namespace TorreRix.AndroidMobile.Controls

@@ -203,14 +203,14 @@ namespace TorreRix.AndroidMobile.Controls
             badge.SetBackgroundResource(Resource.Drawable.round);
             // The minimum width is twice FontSize converted by PixelToSp, which keeps the round
             // background at least about as wide as it is tall for short texts.
-            var minSize = (int)Engine.Tools.MathAndUnitTools.PixelToSp(FontSize * 2);
+            var minSize = (int)TorreRix.Engine.Tools.MathAndUnitTools.PixelToSp(FontSize * 2);
             badge.SetMinWidth(minSize);
 			var layoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 			layoutParams.AddRule(LayoutRules.CenterVertical);
 			layoutParams.AddRule(LayoutRules.AlignParentRight);
 			layoutParams.RightMargin = GetPixelsFromDip.Ten;
             badge.LayoutParameters = layoutParams;
-			badge.TextSize = (float)Engine.Tools.MathAndUnitTools.PixelToSp((int)(FontSize * 0.7f));
+			badge.TextSize = (float)TorreRix.Engine.Tools.MathAndUnitTools.PixelToSp((int)(FontSize * 0.7f));
 			badge.Gravity = GravityFlags.Center;
 			badge.Clickable = false;
 			container.AddView(badge);

@@ -1,4 +1,5 @@
 using Android.Views;
+using TorreRix.AndroidMobile.Layout;
 using TorreRix.AndroidMobile.Tools;
 using TorreRix.Engine;
 using TorreRix.Engine.API.DispatchMobile;

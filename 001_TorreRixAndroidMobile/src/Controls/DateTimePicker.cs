@@ -195,7 +195,7 @@ namespace TorreRix.AndroidMobile.Controls
         // A missing system setting means the 12-hour view; any value other than "12" means the
         // 24-hour view.
         bool use24HView = time12or24 != null && !time12or24.Equals("12");
-        dialogView.GetViewById<Button>(Resource.Id.dateTime_set).Click += (object sender, EventArgs args) =>
+        dialogView.GetViewById<Android.Widget.Button>(Resource.Id.dateTime_set).Click += (object sender, EventArgs args) =>
         {
             try
             {
@@ -234,7 +234,7 @@ namespace TorreRix.AndroidMobile.Controls
             }
 
         };
-        var caceddl = dialogView.GetViewById<Button>(Resource.Id.button_datetime_cancel);
+        var caceddl = dialogView.GetViewById<Android.Widget.Button>(Resource.Id.button_datetime_cancel);
         var currrentDialog = modalDialog;
          caceddl.Click +=(object sender, EventArgs args) =>
         {

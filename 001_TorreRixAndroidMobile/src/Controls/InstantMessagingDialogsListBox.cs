@@ -6,7 +6,7 @@ namespace TorreRix.AndroidMobile.Controls
     using TorreRix.AndroidMobile.Layout;
     using TorreRix.AndroidMobile.Tools;
     using TorreRix.Engine;
-    using TorreRix.Engine.Controls.FlowControl;
+    using static TorreRix.Engine.Controls.FlowControl;
     using TorreRix.Engine.Core;
     using TorreRix.Engine.Core.Interfaces;
     using TorreRix.Engine.Tools;

@@ -11,7 +11,7 @@ using TorreRix.AndroidMobile.Tools;
 using TorreRix.Engine;
 using TorreRix.Engine.Controls;
 using TorreRix.Engine.Controls.DispatchMobile;
-using TorreRix.Engine.Controls.FlowControl;
+using static TorreRix.Engine.Controls.FlowControl;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.ViewModels.Mutualized;

@@ -117,11 +117,11 @@ namespace TorreRix.AndroidMobile.Controls
 	    {
 	        AndroidContext.Instance.RunOnUiThread(() =>
 	        {
-	            this.DisposeControl(ref mapView, (instance) =>
+	            DisposeControl(ref mapView, (instance) =>
 	            {
 	                instance.OnDestroy();
 	            });
-	            this.DisposeControl(ref control);
+	            DisposeControl(ref control);
 	            if (pointNavigationBarPrev != null)
 	            {
 	                pointNavigationBarPrev.Click -= PointNavigationBarPrevClick;
@@ -307,7 +307,7 @@ namespace TorreRix.AndroidMobile.Controls
 
 	        foreach (var annotationsForCoordinate in markerOptionsGroupedByCoordinates)
 	        {
-	            foreach (var annotation in annotationsForCoordinate.Value.GetAnnotationByDistributingAnnotationsContestingACoordinate())
+	            foreach (var annotation in MapHelper.GetAnnotationByDistributingAnnotationsContestingACoordinate(annotationsForCoordinate.Value))
 	            {
 	                builder.Include(annotation.markerOptions.Position);
 	                var marker = this.map.AddMarker(annotation.markerOptions);

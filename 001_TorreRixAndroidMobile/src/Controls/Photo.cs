@@ -216,7 +216,7 @@ namespace TorreRix.AndroidMobile.Controls
 			try
 			{
 				// resize the image
-				var path = Path.Combine(CommonModern.CommonModernContext.Instance.TempFilesDirectoryPath, Path.GetFileName(this.capturedPhotoFilePath));
+				var path = System.IO.Path.Combine(CommonModern.CommonModernContext.Instance.TempFilesDirectoryPath, System.IO.Path.GetFileName(this.capturedPhotoFilePath));
 				// The resized copy is named after the captured file and placed in the temp
 				// directory. If it already exists from an earlier call, it is reused rather than
 				// resized and saved again.
@@ -535,7 +535,7 @@ namespace TorreRix.AndroidMobile.Controls
 				try
 				{
 					SetTitle(EmbeddedLocalization.GetTranslation("Dispatch.Shared.Basics.PhotographyAbr", Engine.CreateWorkflowContext()));
-					Button cameraButton = FindViewById<Button>(Resource.Id.photo_modeselector_camera);
+					Android.Widget.Button cameraButton = FindViewById<Android.Widget.Button>(Resource.Id.photo_modeselector_camera);
 					if (cameraButton != null)
 					{
 						Drawable cameraButtonIcon =
@@ -549,7 +549,7 @@ namespace TorreRix.AndroidMobile.Controls
 						cameraButton.Click += CameraButtonClick;
 					}
 
-					Button galleryButton = FindViewById<Button>(Resource.Id.photo_modeselector_gallery);
+					Android.Widget.Button galleryButton = FindViewById<Android.Widget.Button>(Resource.Id.photo_modeselector_gallery);
 					if (galleryButton != null)
 					{
 						Drawable cameraButtonIcon =

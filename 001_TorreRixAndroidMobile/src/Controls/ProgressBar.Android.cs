@@ -2,6 +2,7 @@ using Android.Views;
 using Android.Widget;
 using TorreRix.AndroidMobile.Layout;
 using TorreRix.AndroidMobile.Tools;
+using TorreRix.Engine;
 using TorreRix.Engine.Controls;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;

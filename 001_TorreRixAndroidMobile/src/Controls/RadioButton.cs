@@ -5,7 +5,7 @@ using TorreRix.AndroidMobile.Tools;
 using TorreRix.AndroidMobile.Tools.FlowWebControls;
 using TorreRix.Engine;
 using TorreRix.Engine.Controls;
-using TorreRix.Engine.Controls.FlowControl;
+using static TorreRix.Engine.Controls.FlowControl;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using System;

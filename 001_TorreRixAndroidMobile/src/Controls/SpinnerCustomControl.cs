@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Sax;
 using Android.Views;
 using Android.Widget;
-using TorreRix.AndroidMobile.Application;
 using TorreRix.AndroidMobile.Tools;
 using TorreRix.Engine;
 using TorreRix.Engine.Core;

@@ -39,7 +39,7 @@ namespace TorreRix.AndroidMobile.Controls
                 CreateControls(parentView);
                 this.SetLayouts(parameters.ParentWorkflowControl);
                 this.SetDrawablesAndPadding(this.control);
-            }, canRunOnBackground: false);
+            }, false);
 
             if (!attachOnUiThreadResponse.Succeeded)
             {

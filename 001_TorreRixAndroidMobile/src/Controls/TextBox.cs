@@ -117,7 +117,7 @@ namespace TorreRix.AndroidMobile.Controls
                     this.textbox.InputType |= InputTypes.TextVariationPassword;
                 }
 
-            }, canRunOnBackground: false);
+            }, false);
 
             if (!attachResponse.Succeeded)
             {

@@ -258,10 +258,9 @@ namespace TorreRix.AndroidMobile.Fragments
                             var workflowContext = this.workflowEngine.CreateWorkflowContext();
                             // Deletion runs in a background task; the list and saved wallet change
                             // only on success.
-                            var deleteResult = this.workflowEngine.DeleteAccount(account, workflowContext);
+                            var deleteResult = WorkflowWalletManager.DeleteWallet(account.LicenseCode);
                             if (deleteResult.Succeeded)
                             {
-                                WorkflowWalletManager.SaveAccounts(workflowContext);
                                 
                                 // Matched by licence code, so any duplicate codes remove only the
                                 // first.
@@ -271,6 +270,7 @@ namespace TorreRix.AndroidMobile.Fragments
                                     this.items.Remove(itemToDelete);
                                 }
 
+#if OTHER_VERSION_INFORMATION_HANDLERS // device info handlers and hooks are not part of this version of the engine
                                 var smartPhoneInfo = AndroidContext.Instance.CurrentEngine.InformationHandlers
                                     .FirstOrDefault(
                                         info => info.InformationHandlerDisplayName == StringLocalization.SmartPhoneDeviceInfoHandler);
@@ -283,6 +283,7 @@ namespace TorreRix.AndroidMobile.Fragments
                                         .RemoveAccountLicenseCode(account.LicenseCode, workflowContext, true);
                                 }
                                 TorreRix.Engine.Hooks.HooksManager.ExecuteHook(TorreRix.Engine.Hooks.FormsHooksEnum.CurrentAccountDeleted.ToString(), account, default(CancellationTokenSource));
+#endif
                             }
 
                             deleteResult.LogAsErrorIfFailed();

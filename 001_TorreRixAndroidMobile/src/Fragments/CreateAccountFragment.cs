@@ -83,7 +83,7 @@ namespace TorreRix.AndroidMobile.Fragments
         /// <summary>
         /// Class <see cref="CreateAccountFragment"/> specific constructor
         /// </summary>
-        public CreateAccountFragment(WorkflowEngine workflowEngine, DisplayModeEnum displayMode) : base(workflowEngine)
+        public CreateAccountFragment(WorkflowEngine workflowEngine, DisplayModeEnum displayMode = DisplayModeEnum.CreateAccount) : base(workflowEngine)
         {
             if (workflowEngine == null) throw new ArgumentException(nameof(workflowEngine));
 

@@ -190,7 +190,7 @@ namespace TorreRix.AndroidMobile.Tools
 		///
 		/// Try to figure out which device we are running on to make smart decisions.
 		/// </summary>
-		internal static void CreateBarcodeReader(bool onlyCameraScanner)
+		internal static void CreateBarcodeReader(bool onlyCameraScanner = false)
 		{
 			try
 			{

@@ -18,7 +18,7 @@ namespace TorreRix.AndroidMobile.Tools
 {
 	internal class AndroidFileLogger
 	{
-		public class LogLayout : Layout
+		public class LogLayout : MetroLog.Layouts.Layout
 		{
 			private const char InfoSeparator = '|';
 
@@ -141,7 +141,7 @@ namespace TorreRix.AndroidMobile.Tools
 					else
 					{
 						// The operation cache is sent only after the logs were sent successfully.
-						if ((bool)!WorkflowManager.SendOperationCache(engine, dialog: true).Succeeded)
+						if ((bool)!WorkflowManager.SendOperationCache(engine, waitScreen: true).Succeeded)
 						{
 							WorkflowEngine.PlatformSpecific.ModalErrorMessageBox("Erreur d'envoi du cache", "Cache", engine.CreateWorkflowContext());
 						}

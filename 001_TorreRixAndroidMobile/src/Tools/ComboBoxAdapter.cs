@@ -10,7 +10,7 @@ using TorreRix.AndroidMobile.Tools;
 using TorreRix.Engine;
 using TorreRix.Engine.Tools;
 using TorreRix.Engine.ViewModels;
-using PresenterBaseClass = TorreRix.AndroidMobile.Controls.PresenterBaseClass;
+using PresenterBaseClass = TorreRix.AndroidMobile.Tools.PresenterBaseClass;
 
 
 namespace TorreRix.AndroidMobile.Tools

@@ -165,7 +165,7 @@ namespace TorreRix.AndroidMobile.Tools
         /// </summary>
         /// <param name="color">The int color to convert.</param>
         /// <returns>The Android Color corresponding to the int.</returns>
-        public static Color GetColor(int color)
+        public static Color GetColor(this int color)
         {
             // Check-then-add is not atomic; two threads can both miss, so Add must tolerate a key
             // that already exists.
@@ -182,7 +182,7 @@ namespace TorreRix.AndroidMobile.Tools
         /// </summary>
         /// <param name="color">The int nullable color to convert.</param>
         /// <returns>The Android Color nullable corresponding to the int nullable.</returns>
-        public static Color? GetColor(int? color)
+        public static Color? GetColor(this int? color)
         {
             if (!color.HasValue)
             {
@@ -475,7 +475,7 @@ namespace TorreRix.AndroidMobile.Tools
             }
         }
 
-        public static WorkflowResponse<Bitmap> ResizeBitmap(Bitmap originalBitmap, int? maxWidth, int? maxHeight)
+        public static WorkflowResponse<Bitmap> ResizeBitmap(this Bitmap originalBitmap, int? maxWidth, int? maxHeight)
         {
             if (originalBitmap == null)
             {
@@ -545,7 +545,7 @@ namespace TorreRix.AndroidMobile.Tools
             }
         }
 
-        public static WorkflowResponse SaveBitmapIntoJpegFile(Bitmap bitmapToSave, string filePath)
+        public static WorkflowResponse SaveBitmapIntoJpegFile(this Bitmap bitmapToSave, string filePath)
         {
             if (bitmapToSave == null)
             {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TorreRix.AndroidMobile.Controls.Map;
+using static TorreRix.AndroidMobile.Controls.Map;
 using TorreRix.Engine.Core;
 using Android.Gms.Maps.Model;
 

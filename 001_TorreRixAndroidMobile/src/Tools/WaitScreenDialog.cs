@@ -14,7 +14,7 @@ namespace TorreRix.AndroidMobile.Tools
     /// Busy indicator shown while work runs; optionally cancelable through a button, which raises
     /// Canceled.
     /// </summary>
-    internal class WaitScreenDialog : IBusySection
+    internal class WaitScreenDialog : IBusySection, IDisposable
     {
         public event Action Canceled;
         public bool IsCanceled { get; private set; }

@@ -13,6 +13,7 @@ namespace TorreRix.Engine.Actions
   using TorreRix.Engine.Core.Interfaces;
   using TorreRix.Engine.Tools;
   using TorreRix.Engine.ViewModels;
+  using TorreRix.Engine.Interfaces.Actions;
   using AuthenticationViewModel = TorreRix.Engine.ViewModels.AuthenticationViewModel;
 
   ///<summary>
@@ -435,7 +436,7 @@ namespace TorreRix.Engine.Actions
 
       // With DoNotChangeLocalData or local credentials on the frame, the driver is checked against
       // the offline cache. Otherwise the online route fills the cache.
-      var authenticationResponse = (this.DoNotChangeLocalData || workflowContext.GetCurrentFrame().UseLocalCredentials) ? MobileDispatchHelpers.AuthenticateAndFillCacheByDriverOffLine(dMobileAuthenticationOptions, this.AutoWaitScreen, workflowContext) : VehicleTypeFilters.AuthenticateAndFillCacheByDriver(dMobileAuthenticationOptions, this.AutoWaitScreen, workflowContext);
+      var authenticationResponse = (this.DoNotChangeLocalData || workflowContext.GetCurrentFrame().UseLocalCredentials) ? MobileDispatchHelpers.AuthenticateAndFillCacheByDriverOffLine(dMobileAuthenticationOptions, this.AutoWaitScreen, workflowContext) : MobileDispatchHelpers.AuthenticateAndFillCacheByDriver(dMobileAuthenticationOptions, this.AutoWaitScreen, workflowContext);
 
       if (!authenticationResponse.Succeeded)
         return this.HandleDMobileResponse(authenticationResponse, workflowContext);
@@ -524,12 +525,12 @@ namespace TorreRix.Engine.Actions
       // removed when access to personal data is not allowed.
       if (!data.IsAllowedToSendSmsFromDevice)
       {
-        _ = authenticationFunctionClone.Actions.RemoveAll(x => x is SendMessage);
+        _ = authenticationFunctionClone.Actions.RemoveAll(x => x is SendSms);
       }
 
       if (!workflowContext.Engine.Options.DispatchMobile.AutoriserAccesDonneesPersonnelles)
       {
-        _ = authenticationFunctionClone.Actions.RemoveAll(x => x is DownloadLocalData);
+        _ = authenticationFunctionClone.Actions.RemoveAll(x => x is DownloadDriverPersonalData);
       }
     }
 
@@ -563,7 +564,7 @@ namespace TorreRix.Engine.Actions
       // downloads run here first, and a failure stops before the function is resolved.
       if (runAsParallel)
       {
-        foreach (var action in authenticationFunctionClone.Actions.Where(x => x is DownloadActionBase))
+        foreach (var action in authenticationFunctionClone.Actions.Where(x => x is IDownloadDataAction))
         {
           action.BackgroundJob = true;
         }
@@ -579,7 +580,7 @@ namespace TorreRix.Engine.Actions
         // RetryCount.
         if (base.RetryCount > 0)
         {
-          foreach (var action in authenticationFunctionClone.Actions.Where(x => x is DownloadActionBase))
+          foreach (var action in authenticationFunctionClone.Actions.Where(x => x is IDownloadDataAction))
           {
             action.RetryCount = base.RetryCount;
             action.TimeBetweenTry = base.TimeBetweenTry;
@@ -622,7 +623,7 @@ namespace TorreRix.Engine.Actions
         // The process attributes and transport load options are copied before the download action
         // is removed, so alerting keeps its settings.
         Instruction.CopyProcessActionAttributes(downloadTransactionsFunction, indexedAlertFunction, true);
-        OrderStateLabels.CopyTransportLoadOptions(downloadTransactionsFunction, indexedAlertFunction, workflowContext);
+        OrderStateLabels.CopyLoadOptions(downloadTransactionsFunction, indexedAlertFunction, workflowContext);
 
         _ = authenticationActions.Actions.Remove(downloadTransactionsFunction);
       }

@@ -119,7 +119,7 @@ namespace TorreRix.Engine.Actions
         return result;
       }
 
-      return WorkflowStates.ResolveResponse(workflowContext, null);
+      return WorkflowStates.ResolveResponse(workflowContext, (object)null);
     }
 
     #endregion

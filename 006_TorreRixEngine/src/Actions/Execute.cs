@@ -63,7 +63,7 @@ namespace TorreRix.Engine.Actions
 			if (scope == null)
 			{
 				scope = new ExecutionScope(context.GetVariableBag());
-				scope.AllowOverrideWritableContracts(DataSource);
+				scope.SetDataSource(DataSource);
 				if (AutoWaitScreen)
 				{
 					// Opens the busy screen

@@ -123,7 +123,7 @@ namespace TorreRix.Engine.Actions
                     xxNewFrame.Index = this.EnableInheritance ? c.Screen.WorkflowDescribing.Frames.Count : 1;
 
                     var xxNewFrameMemory = new TransactionContextHolder(c.GetVariableBag());
-                    xxNewFrameMemory.SetAssemblyDataSet(DataSource);
+                    xxNewFrameMemory.SetDataSource(DataSource);
 
                     // A child context keeps the caller's frame untouched while the children run
                     // against the new frame.

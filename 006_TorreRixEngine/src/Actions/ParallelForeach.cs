@@ -125,7 +125,7 @@ namespace TorreRix.Engine.Actions
             /// <summary>
             /// Actions à exécuter
             /// </summary>
-            public List<ProcessAction> Actions { get; }
+            public List<ProcessAction> Actions { get; set; }
         }
 
         private sealed partial class ForeachRunState

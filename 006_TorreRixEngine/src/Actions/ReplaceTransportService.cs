@@ -72,5 +72,18 @@ namespace TorreRix.Engine.Actions
             return base.Validate(new WorkflowContext(context.Engine, this, context.Components, context.ReferenceDataSource));
         }
         #endregion
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The replacement is done by the handler of the server the action talks to; a server with no
+            // handler is not supported.
+            RequestApiDestinationEnum api = ApiDestinationResolver.GetApiDestination(this, context);
+            if (!ApisDispatcher.ContainsKey(api))
+            {
+                throw new System.NotSupportedException(api.ToString());
+            }
+
+            return ApisDispatcher[api](context, WorkflowEngine.ReplaceTagsInternal(context, this.TransportIds, this.DataSource), this);
+        }
     }
 }

@@ -29,5 +29,19 @@ namespace TorreRix.Engine.Actions
         {
             this.ReplaceTags = true;
         }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The value (tags replaced unless ReplaceTags is off) becomes the package reference of the given
+            // index in the current frame, from which the next package scan or creation takes it.
+            int index = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.Index, this.DataSource), true, context);
+            string value = this.ReplaceTags ? WorkflowEngine.ReplaceTagsInternal(context, this.Value, this.DataSource) : this.Value;
+            Frame frame = context.GetCurrentFrame();
+            FlowDictionary<int, PackageReferenceCache> references = frame.GetValue(context, ElementMetierEnum.ReferencesColis).Data as FlowDictionary<int, PackageReferenceCache>
+                ?? new FlowDictionary<int, PackageReferenceCache>();
+            references.GetOrCreateDefault(index, () => new PackageReferenceCache { Index = index }).Value = value;
+            frame.SetValue<FlowDictionary<int, PackageReferenceCache>>(ElementMetierEnum.ReferencesColis, references);
+            return new WorkflowResponse { Succeeded = true };
+        }
     }
 }

@@ -294,7 +294,7 @@ namespace TorreRix.Engine.Controls {
                      if (!workflowContext.Engine.Options.DesactiverBipSonoreAuClick) {
                         WorkflowEngine.PlatformSpecific.PlayBeepSound(workflowContext);
                      }
-                    WorkflowStates.ResolveResponse(workflowContext, null);
+                    WorkflowStates.ResolveResponse(workflowContext, (object)null);
                 });
              }
 

@@ -64,6 +64,56 @@ namespace TorreRix.Engine.Controls
             return IsBusinessObjectDisplayable(control, workflowContext);
         }
 
+        internal static bool ValidControlIfNeeded<T>(this T control, WorkflowContext workflowContext) where T : FlowControl, IXmlAttributedSettings
+        {
+            return IsBusinessObjectDisplayable(control, workflowContext);
+        }
+
+        internal static bool IsViewModelSelectedForDisplay<T>(this T control, WorkflowContext workflowContext) where T : FlowControl, IXmlAttributedSettings
+        {
+            return IsBusinessObjectDisplayable(control, workflowContext);
+        }
+
+        internal static bool IsDateTimePickerForQrCode<T>(this T control, WorkflowContext workflowContext) where T : FlowControl, IXmlAttributedSettings
+        {
+            return IsBusinessObjectDisplayable(control, workflowContext);
+        }
+
+        internal static IWorkflowResponse CheckMandatoryBindedBusinessObjectCompliant(this IXmlAttributedSettings control)
+        {
+            return ValidateBusinessObject(control);
+        }
+
+        internal static IWorkflowResponse CheckMandatoryAttributes(this IXmlAttributedSettings control)
+        {
+            return ValidateBusinessObject(control);
+        }
+
+        /// <summary>
+        /// The binding must be valid, and a free initial value without tags must be a date.
+        /// </summary>
+        internal static IWorkflowResponse CheckInitialDateValue(this DateTimePickerAbstract control)
+        {
+            IWorkflowResponse response = ValidateBusinessObject(control);
+            if (!response.Succeeded || control.TypeInitialisation != TypeInitialisationEnum.Libre
+                || control.ValeurInitiale.IsNullOrWhiteSpace() || control.ValeurInitiale.Contains("{"))
+            {
+                return response;
+            }
+
+            DateTime date;
+            if (DateTime.TryParse(control.ValeurInitiale, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+            {
+                return response;
+            }
+
+            return new WorkflowResponse
+            {
+                Succeeded = false,
+                UserFriendlyErrorMessage = string.Format(CultureInfo.InvariantCulture, "'{0}' is not a date.", control.ValeurInitiale)
+            };
+        }
+
         /// <summary>
         /// Checks the binding when the workflow is compiled: a binding without tags must name a
         /// business object; a binding with tags is only known at run time.
@@ -106,6 +156,53 @@ namespace TorreRix.Engine.Controls
             return Enum.TryParse(value?.Trim(), false, out businessObject)
                 && Enum.IsDefined(typeof(ElementMetierEnum), businessObject)
                 && businessObject != ElementMetierEnum.NonDefini;
+        }
+    }
+}
+
+namespace TorreRix.Engine.Controls
+{
+    internal static class ControlResponseExtensions
+    {
+        /// <summary>
+        /// The response reports a failure.
+        /// </summary>
+        internal static bool Failed(this IWorkflowResponse response)
+        {
+            return !response.Succeeded;
+        }
+    }
+}
+
+namespace TorreRix.Engine.Controls
+{
+    /// <summary>
+    /// Shorthands of the autocomplete controls for their context.
+    /// </summary>
+    internal static class ControlContextExtensions
+    {
+        /// <summary>
+        /// The text with its tags replaced against the data source.
+        /// </summary>
+        internal static string ReplaceVariables(this WorkflowContext workflowContext, string text, object dataSource)
+        {
+            return TorreRix.Engine.WorkflowEngine.ReplaceTagsInternal(workflowContext, text, dataSource);
+        }
+
+        internal static TorreRix.Engine.WorkflowEngine WorkflowEngine(this WorkflowContext workflowContext)
+        {
+            return workflowContext.Engine;
+        }
+
+        /// <summary>
+        /// Runs the named function (or action list) of the workflow for the sender, with the given
+        /// data source, as the controls' events do.
+        /// </summary>
+        internal static IWorkflowResponse ExecuteActions(this TorreRix.Engine.WorkflowEngine engine, string name, bool autoWaitScreen, object sender, WorkflowContext workflowContext, object dataSource)
+        {
+            var busyState = new WorkflowStates.BusyState(workflowContext.GetVariableBag());
+            busyState.SetDataSource(dataSource);
+            return WorkflowStates.ExecuteAction(name, autoWaitScreen, sender, workflowContext, busyState);
         }
     }
 }

@@ -174,7 +174,7 @@ namespace TorreRix.Engine.Controls
             {
                 WorkflowContext workflowContext = this.CreateWorkflowContext();
                 // An empty or unresolvable colour falls back to the theme's text colour.
-                return WorkflowEngine.ReplaceTagsInternal(workflowContext, this.CouleurTexte, this.DataSource).HtmlToArgb(workflowContext, this.Engine.Theme.TexteCouleur);
+                return WorkflowEngine.ReplaceTagsInternal(workflowContext, this.CouleurTexte, this.DataSource).HtmlToArgb(workflowContext, this.Engine.Theme.DefaultForegroundColor);
             }
         }
 

@@ -257,7 +257,7 @@ namespace TorreRix.Engine.Controls
           // attached children.
           if (attachResult.Succeeded)
           {
-            this.ActiveStateHandling(workflowContext);
+            this.ActiveStateHandling(workflowContext, null);
             IWorkflowResponse onloadResult = this.OnLoading();
             if (onloadResult.Succeeded == false)
             {

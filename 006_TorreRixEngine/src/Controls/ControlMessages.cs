@@ -27,22 +27,19 @@ namespace TorreRix.Engine.Controls
         internal const string AUTOCOMPLETE_UNKNOWN_ELEMENT_METIER = "The autocomplete cannot list the business object '{0}'.";
         internal const string AUTOCOMPLETE_MISSING_WORKFLOW_CONTEXT = "workflowContext";
     }
-
-    /// <summary>
-    /// Messages of the conditional stack panel.
-    /// </summary>
-    internal static class TorreRixEngineCorePropertiesResources
-    {
-        internal const string Compute_A_Or_B_Is_Nothing = "The condition has not been evaluated.";
-        internal const string InvalidVirtualContainer = "The container of the conditional stack panel is not valid.";
-        internal const string Missing_A_And_B_Value_For_Conidtional_StackPanel = "A conditional stack panel needs the values A and B to compare.";
-        internal const string Failed_To_Evaluate_Conditional_Container = "The condition of the conditional stack panel could not be evaluated.";
-        internal const string Condition_In_Not_First_Position = "An else-if or else panel must follow an if panel.";
-    }
 }
 
 namespace TorreRix.Engine.Controls
 {
+    /// <summary>
+    /// Localization keys of the list box; a key stands for its own text.
+    /// </summary>
+    internal static class BuiltinResources
+    {
+        /// <summary>{0}: the name of the input.</summary>
+        internal const string Error_EmptyMandatoryInput = "Please, fill in \"{0}\" to continue";
+    }
+
     internal static class ScriptTextConstants
     {
         internal const string ScriptErrorMessageTitle = "Script error";
@@ -59,6 +56,21 @@ namespace TorreRix.Engine.Controls
             internal const string BeforeValidationMessage = "Please, fill in \"{0}\" to continue";
             internal const string DefaultInputName = "this field";
         }
+    }
+}
+
+namespace Souple
+{
+    /// <summary>
+    /// Messages of the conditional stack panel.
+    /// </summary>
+    internal static class TorreRixEngineCorePropertiesResources
+    {
+        internal const string Compute_A_Or_B_Is_Nothing = "The condition has not been evaluated.";
+        internal const string InvalidVirtualContainer = "The container of the conditional stack panel is not valid.";
+        internal const string Missing_A_And_B_Value_For_Conidtional_StackPanel = "A conditional stack panel needs the values A and B to compare.";
+        internal const string Failed_To_Evaluate_Conditional_Container = "The condition of the conditional stack panel could not be evaluated.";
+        internal const string Condition_In_Not_First_Position = "An else-if or else panel must follow an if panel.";
     }
 }
 

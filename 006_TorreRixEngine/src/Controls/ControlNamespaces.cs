@@ -36,7 +36,6 @@ namespace TorreRix.Engine.Metier { }
 namespace TorreRix.Engine.Model { }
 namespace TorreRix.Engine.Navigation { }
 namespace TorreRix.Engine.Properties { }
-namespace TorreRix.Engine.Services.DispatchMobile { }
 namespace TorreRix.Engine.StandardControls { }
 namespace TorreRix.Engine.ViewModels.Controls { }
 namespace TorreRix.Engine.Warnings { }
@@ -56,3 +55,4 @@ namespace TorreRix.Engine.ExtensionMethods.Web.ComponentModel.DataAnnotations { 
 namespace TorreRix.Engine.Business.Models.Dispatch.Mobile { }
 namespace TorreRix.Engine.Business.Models.Dispatch.Mobile.Parameters { }
 namespace TorreRix.Engine.Core.ExtensionMethods.Flow { }
+namespace Drareno.Component.Serialization { }

@@ -1006,7 +1006,7 @@ namespace TorreRix.Engine.Controls
         {
             RuntimeTypeHandle typeHandle = this.GetTypeHandle();
             // Each key in the style is a property name on this control's runtime type.
-            foreach (KeyValuePair<string, string> statement in styleDefinition.GetProperties())
+            foreach (KeyValuePair<string, string> statement in styleDefinition.GetAttributeDictionary())
             {
                 PropertyInfo property = typeHandle.GetPropertyByName(statement.Key);
 
@@ -1158,7 +1158,7 @@ namespace TorreRix.Engine.Controls
             }
 
             // Done
-            return XmlAttributeFilters.CheckDeprecated(depreacatedFields, depreacatedAttributes);
+            return XmlAttributeFilters.CheckUnsupportedMembers(depreacatedFields, depreacatedAttributes);
         }
 
         /// <summary>

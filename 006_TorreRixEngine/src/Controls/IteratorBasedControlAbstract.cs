@@ -21,6 +21,8 @@ namespace TorreRix.Engine.Controls
 	[XmlInclude(typeof(SortTypeEnum))]
 	public abstract class IteratorBasedControlAbstract : FlowControl, IPagedDataSource, IPaginationSettings, IIterationSettings, IDataSourceSettings, IIteratorSettings, IDataSourceProxy, IAggregationSettings, IRequestApiTarget
 	{
+		internal const string DefaultMandatoryValue = Constants.ExtendedTrue;
+
 		#region Operations
 
 		private string m_source;

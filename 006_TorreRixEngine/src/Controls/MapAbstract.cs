@@ -1,6 +1,7 @@
 using TorreRix.Engine.API.DispatchMaps;
 using TorreRix.Engine.API.DispatchMaps.Response;
 using TorreRix.Engine.API.DispatchMobile;
+using Address = TorreRix.Engine.API.DispatchMobile.Address;
 using TorreRix.Engine.Controls.Extensions;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;

@@ -12,7 +12,7 @@ namespace TorreRix.Engine.Controls
     /// Base for a control that shows the file named by NomFichierPdf; the derived class decides how
     /// the file is opened.
     /// </summary>
-    public abstract class PdfAbstract : FlowControl, ISlidableControl, ISizableControl, Interfaces.Controls.IHeightControl, Interfaces.Controls.IResetableControl
+    public abstract class PdfAbstract : FlowControl, ISlidableControl, ISizableControl, TorreRix.Engine.Interfaces.Controls.IHeightControl, TorreRix.Engine.Interfaces.Controls.IResetableControl
     {
         /// <summary>
         /// List filling is not supported by this control; the call always throws.

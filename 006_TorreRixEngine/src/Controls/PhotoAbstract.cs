@@ -13,7 +13,7 @@ namespace TorreRix.Engine.Controls
     /// Lets the XML serializer handle the capture-mode enum carried on this control.
     /// </summary>
     [XmlInclude(typeof(ModePrisePhotoEnum))]
-    public abstract class PhotoAbstract : FlowControl, ISizableControl, Interfaces.Controls.IHeightControl, IOptionalValueControl, IUserInputControl, Interfaces.Controls.IResetableControl
+    public abstract class PhotoAbstract : FlowControl, ISizableControl, TorreRix.Engine.Interfaces.Controls.IHeightControl, IOptionalValueControl, IUserInputControl, TorreRix.Engine.Interfaces.Controls.IResetableControl
     {
         /// <summary>
         /// The defaults here match the DefaultValue attributes below, so omitted XML attributes

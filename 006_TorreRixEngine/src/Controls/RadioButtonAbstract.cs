@@ -147,7 +147,7 @@ namespace TorreRix.Engine.Controls
                 WorkflowContext workflowContext = CreateWorkflowContext();
                 return StringExtensions.HtmlToArgb(
                     WorkflowEngine.ReplaceTagsInternal((IWorkflowContext)workflowContext, CouleurTexte, DataSource),
-                    workflowContext, Engine.Theme.DefaultTextColor);
+                    workflowContext, Engine.Theme.DefaultForegroundColor);
             }
         }
 

@@ -21,7 +21,7 @@ namespace TorreRix.Engine.Controls
 	/// <summary>
 	/// Section container. Support virtualization and length.
 	/// </summary>
-	public sealed partial class Section : IteratorBasedControlAbstract, IVirtualControlContents, IInnerControls, Interfaces.Controls.IResetableControl
+	public sealed partial class Section : IteratorBasedControlAbstract, IVirtualControlContents, IInnerControls, TorreRix.Engine.Interfaces.Controls.IResetableControl
 	{
 		/// <summary>
 		/// 0 means free and 1 means held. It is changed only through Interlocked, so a

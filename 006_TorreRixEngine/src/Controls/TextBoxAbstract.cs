@@ -365,7 +365,7 @@ namespace TorreRix.Engine.Controls {
                 {
                     // Check that the value is positive integer
 
-                    int? value = ParsingTools.ParseNullableInt32(modifiedText, translateHumanExceptions: false, workflowContext: workflowContext);
+                    int? value = ParsingTools.ParseNullableInt32(modifiedText, canThrow: false, workflowContext: workflowContext);
                     // Zero passes, since only values below 0 are refused. An unparsable or blank
                     // entry gives null and fails, so an empty EntierPositif field is refused even
                     // when not mandatory.

@@ -1,5 +1,6 @@
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Core.ExtensionMethods;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -146,7 +147,7 @@ namespace TorreRix.Engine.Controls
                         int previousI = i;
                         // The name must match a user control declared on the current screen; an
                         // unnamed container is simply dropped with no content.
-                        UserControl containedUserControl = workflowContext.Screen.GetControls().Get(userControl.Name) as UserControl;
+                        UserControl containedUserControl = workflowContext.Screen.GetDefinitions().Get(userControl.Name) as UserControl;
                         if (containedUserControl == null)
                             throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Impossible de retrouver le UserControl '{0}' dans les contrôles de l'écran courant.", userControl.Name));
 

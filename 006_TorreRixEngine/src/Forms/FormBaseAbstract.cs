@@ -16,7 +16,7 @@ using System.Xml.Serialization;
 namespace TorreRix.Engine.Forms
 {
     [XmlType(Namespace = "")]
-    public abstract class FormBaseAbstract : FlowControl, INamed
+    public abstract partial class FormBaseAbstract : FlowControl, INamed
     {
         #region Private fields
 

@@ -49,7 +49,7 @@ namespace TorreRix.Engine.SessionPreservation
             var targetObj = obj as IBeforeSnapshotRestoration;
             targetObj?.BeforeSnapshotRestoration(workflowContext);
 
-            var parser = new ReflectionExtensions.CustomValueParser((type, value) => JsonTools.Deserialize(type, value, serializerSettings));
+            var parser = new ReflectionExtensions.CustomValueParser((type, value, session) => JsonTools.Deserialize(type, value, serializerSettings));
 
             for (var i = 0; i < properties.TypeData.Count; i++)
             {
@@ -258,9 +258,9 @@ namespace TorreRix.Engine.SessionPreservation
             // Prefers this manager's engine; otherwise falls back to the running workflow's
             // current engine.
             if (workflowEngine != null)
-                return Extension.CreateWorkflowContext(workflowEngine, false, workflowEngine.ScreenController.IsDismiss);
+                return Extension.CreateWorkflowContext(workflowEngine, false, workflowEngine.ScreenController.CurrentScreenId);
             if (WorkflowManager.IsRunning)
-                return Extension.CreateWorkflowContext(WorkflowManager.CurrentEngine, false, WorkflowManager.CurrentEngine.ScreenController.IsDismiss);
+                return Extension.CreateWorkflowContext(WorkflowManager.CurrentEngine, false, WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
 
             throw new InvalidOperationException("You can only create a workflow context outide of a workflow when run in a stateless environment.");
         }

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using Newtonsoft.Json;
 
 namespace TorreRix.Engine.StackFrame {
-    public class ElementMetierValue {
+    public partial class ElementMetierValue {
         public ElementMetierValue(object value) {
             Value = value;
         }

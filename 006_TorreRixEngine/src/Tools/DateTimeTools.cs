@@ -275,7 +275,7 @@ namespace TorreRix.Engine.Tools
 		{
 			// "Serveur" and missing options both mean the machine clock. Any other setting
 			// converts UtcNow through the configured local zone.
-			if (workflowContext.Engine.Options == null || workflowContext.Engine.Options.CultureAndTimeZone.LocaleDeReferencePourCalculDeDates == LocaleDeRéférenceEnum.Serveur)
+			if (workflowContext.Engine.Options == null || workflowContext.Engine.Options.CultureAndTimeZone.LocaleDeReferencePourCalculDeDates == LocalDatetimeReferenceEnum.Server)
 			{
 				return DateTime.Now;
 			}
@@ -323,7 +323,7 @@ namespace TorreRix.Engine.Tools
 		{
 			// This keeps GetToday aligned with GetLocal: the same settings pick the same clock,
 			// truncated to midnight.
-			if (workflowContext.Engine.Options == null || workflowContext.Engine.Options.CultureAndTimeZone.LocaleDeReferencePourCalculDeDates == LocaleDeRéférenceEnum.Serveur)
+			if (workflowContext.Engine.Options == null || workflowContext.Engine.Options.CultureAndTimeZone.LocaleDeReferencePourCalculDeDates == LocalDatetimeReferenceEnum.Server)
 			{
 				return DateTime.Today;
 			}

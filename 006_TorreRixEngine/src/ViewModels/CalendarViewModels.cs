@@ -14,7 +14,7 @@ namespace TorreRix.Engine.ViewModels
 
   public sealed class AutocompleteViewModel : ViewModelBase, IAutocompleteItem
   {
-    public AutocompleteViewModel(string value, string text, string suggestion)
+    public AutocompleteViewModel(string value = null, string text = null, string suggestion = null)
     {
       // Each property takes its own argument first and then falls back to the others. Example:
       // ("", "Paris", null) gives Value, Text and SuggestionLabel all equal to "Paris".

@@ -87,10 +87,10 @@ namespace TorreRix.Engine.ViewModels
                 WorkflowContext wfContext = CreateWorkflowContext();
 
                 // Returns null when there is no device context or no GPS environment.
-                if (WorkflowEngine.CurrentDeviceContext?.GeoLocationEnvironment == null)
+                if (WorkflowEngine.CurrentDeviceContext?.GeoLocationStatus == null)
                     return null;
 
-                return WorkflowEngine.CurrentDeviceContext.GeoLocationEnvironment.BuildStatusText(wfContext);
+                return WorkflowEngine.CurrentDeviceContext.GeoLocationStatus.BuildStatusText(wfContext);
             }
         }
 
@@ -106,14 +106,14 @@ namespace TorreRix.Engine.ViewModels
             {
                 // Returns null when no environment tracking is available, before any context is
                 // created.
-                if (WorkflowEngine.CurrentDeviceContext?.GeoLocationEnvironment == null)
+                if (WorkflowEngine.CurrentDeviceContext?.GeoLocationStatus == null)
                     return null;
 
                 // Instanciation du contexte de flux de travail avec la locale locale \ time zone locale
                 // Instanciate a new workflow context with local culture and timezone
                 WorkflowContext wfContext = CreateWorkflowContext();
 
-                var currentSchedule = WorkflowEngine.CurrentDeviceContext.GeoLocationEnvironment;
+                var currentSchedule = WorkflowEngine.CurrentDeviceContext.GeoLocationStatus;
                 // The difference is compared against 2 with no absolute value, so any date up to 2
                 // s after now, and every future date, counts as now.
                 int diffInSec = date.DiffFromNowInSecond(wfContext);

@@ -104,6 +104,14 @@ namespace TorreRix.Engine.ViewModels
 
 		#region Méthodes statiques
 
+		/// <summary>
+		/// Attaches the item with no parent data source.
+		/// </summary>
+		internal static void SetViewModelFlags(WorkflowContext workflowContext, ViewModelBase item)
+		{
+			SetViewModelFlags(workflowContext, item, null);
+		}
+
 		internal static void SetViewModelFlags(WorkflowContext workflowContext, ViewModelBase item, object dataSource)
 		{
 			SetViewModelFlags(workflowContext, item, dataSource, false);
@@ -169,6 +177,14 @@ namespace TorreRix.Engine.ViewModels
             SetViewModelsFlags(workflowContext, result, dataSource);
 
             return result;
+		}
+
+		/// <summary>
+		/// Attaches the items with no parent data source.
+		/// </summary>
+		internal static void SetViewModelsFlags(WorkflowContext workflowContext, IList items)
+		{
+			SetViewModelsFlags(workflowContext, items, null);
 		}
 
 		internal static void SetViewModelsFlags(WorkflowContext workflowContext, IList items, object dataSource)

@@ -222,6 +222,50 @@ namespace TorreRix.Engine
     }
 
     /// <summary>
+    /// Package natures and package lists of the view models.
+    /// </summary>
+    internal static partial class OrderHelpers
+    {
+        /// <summary>
+        /// The cached package nature of that id, else of that code; Data is null when none matches,
+        /// the response fails when no driver is signed in.
+        /// </summary>
+        internal static WorkflowResponse<PackageNature> GetPackageNatureForType(int idType, string type, WorkflowContext workflowContext)
+        {
+            var natures = MobileDispatchHelpers.GetDriverContext(workflowContext)?.Cache?.NaturesColis;
+            if (natures == null)
+                return new WorkflowResponse<PackageNature> { Succeeded = false, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("DriverNotAuthenticated", workflowContext) };
+            var nature = natures.ContainsKey(idType) ? natures[idType] : natures.Values.FirstOrDefault(item => item != null && !type.IsNullOrWhiteSpace() && item.PackageCode == type);
+            return new WorkflowResponse<PackageNature> { Succeeded = true, Data = nature };
+        }
+
+        /// <summary>
+        /// Every package line of the driver's transports (with useContext, of the transports the
+        /// current frame works on when there are some).
+        /// </summary>
+        internal static WorkflowResponse<List<PackageViewModel>> GetAllPackages(bool useContext, WorkflowContext workflowContext)
+        {
+            IEnumerable<Mission> missions = null;
+            if (useContext && workflowContext.GetCurrentFrame()?.GetEntities() is TorreRix.Engine.RequestAndOperation.DispatchMobile.DispatchMobileEntities entities
+                && !entities.Missions.IsCollectionNullOrEmpty())
+                missions = entities.Missions;
+            if (missions == null)
+            {
+                var driver = MobileDispatchHelpers.GetDriverContext(workflowContext);
+                if (driver?.Cache == null)
+                    return new WorkflowResponse<List<PackageViewModel>> { Succeeded = false, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("DriverNotAuthenticated", workflowContext) };
+                missions = driver.Cache.Ordres.Values;
+            }
+
+            var packages = new List<PackageViewModel>();
+            foreach (var mission in missions.Where(item => item != null && item.Packages != null))
+                foreach (var package in mission.Packages.Where(item => item != null))
+                    packages.Add(new PackageViewModel(false, SourceColisageEnum.Ordre, mission, package, workflowContext));
+            return new WorkflowResponse<List<PackageViewModel>> { Succeeded = true, Data = packages };
+        }
+    }
+
+    /// <summary>
     /// Codes the workflow entered in a frame for the action under way.
     /// </summary>
     internal static partial class SubstateResolver

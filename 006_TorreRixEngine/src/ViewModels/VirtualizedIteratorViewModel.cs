@@ -8,6 +8,15 @@ namespace TorreRix.Engine.ViewModels
 	/// </summary>
 	public sealed class VirtualizedIteratorViewModel : ViewModelBase
 	{
+		public VirtualizedIteratorViewModel()
+		{
+		}
+
+		internal VirtualizedIteratorViewModel(WorkflowContext workflowContext)
+			: base(workflowContext)
+		{
+		}
+
 		/// <summary>
 		/// Le nombre de documents dans la page actuelle
 		/// </summary>

@@ -25,7 +25,6 @@ namespace Android.App
 
 		public static string PackageName { get; set; } = "torrerix.androidmobile";
 		public static string ExternalStorageDirectory { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", "sdcard");
-		public static string DataDirectory { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-host", "data");
 		public static Resources Resources { get; } = new Resources();
 		public static PackageManager PackageManager { get; } = new PackageManager();
 		public static ContentResolver ContentResolver { get; } = new ContentResolver();
@@ -88,6 +87,17 @@ namespace Android.App
 		// The app's resources: its aapt-generated Resource class (nested Id, Layout ... classes of int constants)
 		// and the folder holding layout/*.xml.
 		public static void RegisterResources(Type resourceClass, string resourceDirectory) => Resources.Register(resourceClass, resourceDirectory);
+
+		// The app's AndroidManifest.xml: its package name, version and the permissions it asks for (the only ones granted).
+		public static void ReadManifest(string path)
+		{
+			System.Xml.Linq.XElement manifest = System.Xml.Linq.XDocument.Load(path).Root;
+			System.Xml.Linq.XNamespace android = "http://schemas.android.com/apk/res/android";
+			PackageName = (string)manifest.Attribute("package") ?? PackageName;
+			PackageManager.VersionName = (string)manifest.Attribute(android + "versionName") ?? PackageManager.VersionName;
+			PackageManager.VersionCode = (int?)manifest.Attribute(android + "versionCode") ?? PackageManager.VersionCode;
+			PackageManager.Permissions = manifest.Elements("uses-permission").Select(p => (string)p.Attribute(android + "name")).ToList();
+		}
 
 		// Runs an action on the UI thread and waits for it.
 		public static void RunOnUiThread(Action action)

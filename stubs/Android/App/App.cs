@@ -341,6 +341,8 @@ namespace Android.App
 		public string Title { get; private set; }
 		public event EventHandler CancelEvent;
 
+		internal bool Cancelable { get; set; } = true;
+
 		internal View ContentView => decor;
 
 		public bool RequestWindowFeature(int featureId) => true;
@@ -379,6 +381,7 @@ namespace Android.App
 			IsShowing = true;
 			lock (AndroidHost.ShownDialogs)
 				AndroidHost.ShownDialogs.Add(this);
+			decor.DispatchAttached(true);
 		}
 
 		public virtual void Dismiss()
@@ -388,10 +391,13 @@ namespace Android.App
 			IsShowing = false;
 			lock (AndroidHost.ShownDialogs)
 				AndroidHost.ShownDialogs.Remove(this);
+			decor.DispatchAttached(false);
 		}
 
 		public virtual void Cancel()
 		{
+			if (!Cancelable)
+				return;
 			if (IsShowing)
 				CancelEvent?.Invoke(this, EventArgs.Empty);
 			Dismiss();
@@ -412,7 +418,6 @@ namespace Android.App
 		internal View CustomView { get; set; }
 		internal int IconId { get; set; }
 		internal (string[] Items, EventHandler<DialogClickEventArgs> Handler) Items { get; set; }
-		internal bool Cancelable { get; set; } = true;
 
 		public Button GetButton(int whichButton)
 		{
@@ -421,6 +426,9 @@ namespace Android.App
 		}
 
 		public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => AddButton(whichButton, text, handler);
+
+		// The old form without a button type sets the positive button, as Android.
+		public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton((int)DialogButtonType.Positive, text, handler);
 
 		public void SetMessage(string message) => Message = message;
 
@@ -466,12 +474,6 @@ namespace Android.App
 			};
 			buttons[which] = button;
 			layout?.AddView(button);
-		}
-
-		public override void Cancel()
-		{
-			if (Cancelable)
-				base.Cancel();
 		}
 
 		public class Builder : Java.Lang.Object

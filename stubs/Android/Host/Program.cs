@@ -21,11 +21,8 @@ namespace AndroidHost
 			string appPath = Option(args, "--app") ?? Path.Combine(AppContext.BaseDirectory, "TorreRix.AndroidMobile.dll");
 			Assembly app = Assembly.LoadFrom(appPath);
 			string resources = Option(args, "--res") ?? Path.Combine(Path.GetDirectoryName(appPath), "Resources");
-			if (Option(args, "--data") is string data)
-			{
-				Android.App.AndroidHost.DataDirectory = Path.Combine(data, "data");
-				Android.App.AndroidHost.ExternalStorageDirectory = Path.Combine(data, "sdcard");
-			}
+			if (Option(args, "--sdcard") is string sdcard)
+				Android.App.AndroidHost.ExternalStorageDirectory = sdcard;
 
 			Type resourceClass = app.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.DeclaringType == null && t.GetNestedType("Layout") != null);
 			if (resourceClass == null)
@@ -34,6 +31,9 @@ namespace AndroidHost
 				return 1;
 			}
 			Android.App.AndroidHost.RegisterResources(resourceClass, resources);
+			string manifest = Path.Combine(Path.GetDirectoryName(appPath), "AndroidManifest.xml");
+			if (File.Exists(manifest))
+				Android.App.AndroidHost.ReadManifest(manifest);
 
 			Type launcher = Android.App.AndroidHost.FindMainLauncher(app);
 			if (launcher == null)
@@ -52,34 +52,48 @@ namespace AndroidHost
 				string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 0)
 					continue;
-				switch (words[0])
-				{
-					case "quit":
-						return 0;
-					case "back":
-						Android.App.AndroidHost.Back();
-						break;
-					case "tap" when words.Length >= 2:
-						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
-						break;
-					case "type" when words.Length >= 2:
-						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
-						break;
-					case "key" when words.Length >= 2:
-						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
-						break;
-					default:
-						Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | quit");
-						continue;
-				}
-				if (Android.App.AndroidHost.Killed || Android.App.AndroidHost.CurrentActivity == null)
-				{
-					Show(ref seen);
+				if (words[0] == "quit")
 					return 0;
+				if (!Run(words))
+				{
+					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | quit");
+					continue;
 				}
 				Show(ref seen);
+				if (Android.App.AndroidHost.Killed || Android.App.AndroidHost.CurrentActivity == null)
+					return 0;
 			}
 			return 0;
+		}
+
+		// One command; an exception of the app is printed, the host goes on.
+		static bool Run(string[] words)
+		{
+			try
+			{
+				switch (words[0])
+				{
+					case "back":
+						Android.App.AndroidHost.Back();
+						return true;
+					case "tap" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
+						return true;
+					case "type" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
+						return true;
+					case "key" when words.Length >= 2:
+						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						return true;
+					default:
+						return false;
+				}
+			}
+			catch (Exception exception)
+			{
+				Console.WriteLine("! " + exception);
+				return true;
+			}
 		}
 
 		// Waits until the UI thread is idle, prints what the app asked of the system since last time, then the screen.

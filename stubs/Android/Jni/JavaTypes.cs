@@ -55,6 +55,9 @@ namespace Java.Util
 
 	public interface IEnumeration : IJavaObject, IJavaPeerable
 	{
+		bool HasMoreElements { get; }
+
+		Java.Lang.Object NextElement ();
 	}
 
 	[Register ("java/util/Enumeration", DoNotGenerateAcw = true)]
@@ -63,6 +66,11 @@ namespace Java.Util
 		public IEnumerationInvoker (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
 		{
 		}
+
+		// No Java behind the handle: an enumeration with nothing in it.
+		public bool HasMoreElements => false;
+
+		public Java.Lang.Object NextElement () => null;
 	}
 }
 

@@ -87,15 +87,16 @@ namespace Android.Content.PM
 	{
 	}
 
-	// The host's device: every permission granted, the camera flash there, no other app installed.
+	// The host's device: the permissions the manifest asks for are granted, the camera flash is there, no other app is installed.
 	public class PackageManager : Java.Lang.Object
 	{
 		public const string FeatureCameraFlash = "android.hardware.camera.flash";
 
-		public static string VersionName { get; set; } = "1.0.0";
-		public static int VersionCode { get; set; } = 1;
+		internal static string VersionName { get; set; } = "1.0";
+		internal static int VersionCode { get; set; } = 1;
+		internal static List<string> Permissions { get; set; }
 
-		internal Permission CheckPermission(string permName, string pkgName) => Permission.Granted;
+		internal Permission CheckPermission(string permName, string pkgName) => Permissions == null || Permissions.Contains(permName) ? Permission.Granted : Permission.Denied;
 
 		public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
 		{

@@ -118,6 +118,67 @@ namespace Android.Support.V4.App
 		}
 	}
 
+	// A fragment shown in a dialog of its own: Show adds it with no container, the dialog made by OnCreateDialog
+	// gets its view as content and shows once the fragment has started; Dismiss (or cancelling the dialog) removes it.
+	public class DialogFragment : Fragment
+	{
+		bool cancelable = true;
+		FragmentManager shownBy;
+
+		public DialogFragment()
+		{
+		}
+
+		protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer)
+			: base(javaReference, transfer)
+		{
+		}
+
+		public Dialog Dialog { get; private set; }
+
+		public bool Cancelable
+		{
+			get => cancelable;
+			set
+			{
+				cancelable = value;
+				if (Dialog != null)
+					Dialog.Cancelable = value;
+			}
+		}
+
+		public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
+
+		public void Show(FragmentManager manager, string tag)
+		{
+			shownBy = manager;
+			manager.BeginTransaction().Add(0, this, tag).Commit();
+		}
+
+		// Queued after the Show's transaction, so it also takes away a dialog whose showing is still queued.
+		public void Dismiss()
+		{
+			DismissDialog();
+			(shownBy ?? Activity?.SupportFragmentManager)?.BeginTransaction().Remove(this).Commit();
+		}
+
+		internal void CreateDialog()
+		{
+			Dialog = OnCreateDialog(null);
+			Dialog.Cancelable = cancelable;
+			Dialog.CancelEvent += (sender, e) => Activity?.SupportFragmentManager.BeginTransaction().Remove(this).Commit();
+		}
+
+		internal void ShowDialog()
+		{
+			if (View != null)
+				Dialog.SetContentView(View);
+			Dialog.Show();
+		}
+
+		internal void DismissDialog() => Dialog?.Dismiss();
+	}
+
 	public class FragmentManager : Java.Lang.Object
 	{
 		readonly FragmentActivity activity;
@@ -186,6 +247,7 @@ namespace Android.Support.V4.App
 				fragment.Created = true;
 				fragment.OnCreate(null);
 			}
+			(fragment as DialogFragment)?.CreateDialog();
 			ViewGroup container = containerId == 0 ? null : activity.FindViewById(containerId) as ViewGroup;
 			View view = fragment.OnCreateView(activity.LayoutInflater, container, null);
 			fragment.View = view;
@@ -197,6 +259,7 @@ namespace Android.Support.V4.App
 				fragment.OnViewCreated(view, null);
 			}
 			fragment.OnStart();
+			(fragment as DialogFragment)?.ShowDialog();
 			if (activity.Resumed)
 			{
 				fragment.IsResumed = true;
@@ -216,6 +279,7 @@ namespace Android.Support.V4.App
 				fragment.OnPause();
 			}
 			fragment.OnStop();
+			(fragment as DialogFragment)?.DismissDialog();
 			if (fragment.View?.Parent is ViewGroup parent)
 				parent.RemoveView(fragment.View);
 			fragment.OnDestroyView();

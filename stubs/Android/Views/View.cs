@@ -193,10 +193,24 @@ namespace Android.Views
 		{
 		}
 
-		public bool RequestFocus()
+		public bool RequestFocus() => RequestFocus(FocusSearchDirection.Down);
+
+		// As Android: a view that cannot take focus itself hands it to its first child that can
+		// (the last one first when the direction is not forward).
+		public bool RequestFocus(FocusSearchDirection direction)
 		{
-			if (!Focusable && !FocusableInTouchMode && !(this is Android.Widget.EditText))
+			if (Visibility != ViewStates.Visible)
 				return false;
+			if (!Focusable && !FocusableInTouchMode && !(this is Android.Widget.EditText))
+			{
+				if (!(this is ViewGroup group))
+					return false;
+				bool forward = ((int)direction & 2) != 0;
+				for (int i = 0; i < group.ChildCount; i++)
+					if (group.GetChildAt(forward ? i : group.ChildCount - 1 - i).RequestFocus(direction))
+						return true;
+				return false;
+			}
 			View root = RootView;
 			View previous = root.FindFocus();
 			if (previous == this)
@@ -308,6 +322,9 @@ namespace Android.Views
 			if (attached == value)
 				return;
 			attached = value;
+			// The one layout pass here: a view gets the size its layout asks for when it reaches the window.
+			if (value && right == left && bottom == top && Width > 0 && Height > 0)
+				Layout(0, 0, Width, Height);
 			if (value)
 				ViewAttachedToWindow?.Invoke(this, new ViewAttachedToWindowEventArgs(this));
 			else
@@ -333,6 +350,8 @@ namespace Android.Views
 			LongClickable = a.Bool("longClickable") ?? LongClickable;
 			Focusable = a.Bool("focusable") ?? Focusable;
 			FocusableInTouchMode = a.Bool("focusableInTouchMode") ?? FocusableInTouchMode;
+			if (a.Get("background") is string background)
+				Background = Android.App.AndroidHost.Resources.ParseDrawable(background);
 			if (a.Get("tag") is string tag)
 				Tag = new Java.Lang.String(tag);
 			if (a.Size("padding") is int padding)

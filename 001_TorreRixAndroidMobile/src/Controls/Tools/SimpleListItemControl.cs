@@ -91,7 +91,7 @@ namespace TorreRix.AndroidMobile.Controls.Tools
             {
                 var comboBoxAdapter = new ComboBoxAdapter(listView: this.listView,
                                                           items: items,
-                                                          fontSize: fontSize,
+                                                          textSize: fontSize,
                                                           engine: workflowContext.Engine);
 
                 comboBoxAdapter.SelectedItemChanged += ComboBoxAdapter_SelectedItemChanged;
@@ -112,13 +112,13 @@ namespace TorreRix.AndroidMobile.Controls.Tools
                 if (adapter != null)
                     adapter.FontSize = fontSize;
 
-                this.spinnerCustomControl.SetItems(items: items.SafeConvertAll(item => new SpinnerCustomControl.JavaWrapperFixedValueViewModel
+                this.spinnerCustomControl.SetItems(values: items.SafeConvertAll(item => new SpinnerCustomControl.JavaWrapperFixedValueViewModel
                 {
                     Item = item,
                     Value = item.Value,
                     DisplayName = item.DisplayName
                 }),
-                addDefaultItem: addDefaultItem,
+                isSelectionMandatory: !addDefaultItem,
                 workflowContext: workflowContext);
 
                 if (focusItemIndex >= 0)

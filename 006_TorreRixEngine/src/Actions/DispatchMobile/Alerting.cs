@@ -14,6 +14,7 @@ using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.ViewModels.DispatchMobile;
 using System.Threading;
 using Newtonsoft.Json;
+using TorreRix.Engine.API.DispatchMobile.Request;
 
 namespace TorreRix.Engine.Actions.DispatchMobile {
         [XmlRoot("Alerting", Namespace = "", IsNullable = false)]
@@ -806,7 +807,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
 
                 publishPoints.BackgroundJob = false;
 
-                return publishPoints.Execute(downloadRes.Data, null, context);
+                return publishPoints.Download(downloadRes.Data, null, context);
             }
 
             IWorkflowResponse DownloadInstantMessagingDialogsIfNeeded(GetDriverNotificationsResponse notificationData, WorkflowContext context)
@@ -892,6 +893,66 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                 public List<int> CurrentNotifiedTransports { get; set; }
 
                 public List<int> DownloadedTransports { get; set; }
+            }
+
+            internal override IWorkflowResponse RunCore(WorkflowContext context)
+            {
+                // One pass at a time: a pass that finds the previous one still running does nothing.
+                if (!TryLock())
+                {
+                    return new WorkflowResponse { Succeeded = true };
+                }
+
+                try
+                {
+                    // Without a signed-in driver there is nothing to be notified of.
+                    DriverContext agent = MobileDispatchHelpers.GetDriverContext(context);
+                    if (agent == null || !agent.IsLogged)
+                    {
+                        return new WorkflowResponse { Succeeded = true };
+                    }
+
+                    if (ResetAlertingTicks)
+                    {
+                        agent.sessionState.TransportNotificationTick = null;
+                        agent.sessionState.CurrentTransportTick = null;
+                        agent.sessionState.CurrentTrackedPointTick = null;
+                    }
+
+                    // The server answers with what changed since the ticks the driver last saw.
+                    GetDriverNotificationsRequest request = new GetDriverNotificationsRequest
+                    {
+                        CheckTransportsNotifications = EnableTransportAlerting,
+                        CheckTrackedPointsNotifications = EnableTrackedPointAlerting,
+                        CheckInstantMessagingNotifications = EnableInstantMessagingAlerting,
+                        CheckDeliveredTransports = IncludeDeliveredTransports,
+                        LastNotificationTickForTransports = agent.sessionState.TransportNotificationTick,
+                        LastNotificationTickForTrackedPoints = agent.sessionState.CurrentTrackedPointTick
+                    };
+                    WorkflowResponse<GetDriverNotificationsResponse> response = MobileDispatchHelpers.SendRequest<GetDriverNotificationsResponse>(request, AutoWaitScreen, context);
+                    if (!response.Succeeded)
+                    {
+                        return response;
+                    }
+
+                    IWorkflowResponse result = DownloadTransportsAsNeeded(response.Data, context, agent);
+                    if (!result.Succeeded)
+                    {
+                        return result;
+                    }
+
+                    result = DownloadTrackedPointsAsNeeded(response.Data, context, !response.Data.NotifiedTrackedPoints.IsCollectionNullOrEmpty(), agent);
+                    if (!result.Succeeded)
+                    {
+                        return result;
+                    }
+
+                    return DownloadInstantMessagingDialogsIfNeeded(response.Data, context);
+                }
+                finally
+                {
+                    Unlock();
+                }
             }
     }
 }

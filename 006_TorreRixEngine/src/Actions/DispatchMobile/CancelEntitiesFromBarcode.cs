@@ -361,5 +361,35 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             return base.Validate(workflowContext);
         }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext workflowContext)
+        {
+            // The barcode named by the action (tags replaced), or else the one just scanned, cancels the
+            // entities of the current frame it was scanned into.
+            Frame frame = workflowContext.GetCurrentFrame();
+            string barcode = this.Barcode.IsNullOrWhiteSpace()
+                ? frame.GetValue(workflowContext, ElementMetierEnum.AttributCodeABarres).Data as string
+                : WorkflowEngine.ReplaceTagsInternal(workflowContext, this.Barcode, this.DataSource);
+            WorkflowResponse<bool> cancelled = this.ExecAction(workflowContext, barcode.IsNullOrWhiteSpace() ? new List<string>() : new List<string> { barcode });
+            if (!this.KeepBarcodeInContext)
+            {
+                frame.SetText(ElementMetierEnum.AttributCodeABarres, null);
+            }
+
+            if (!cancelled.Succeeded)
+            {
+                return cancelled;
+            }
+
+            if (!cancelled.Data)
+            {
+                // Nothing scanned matches the barcode: OnUnknownBarcode decides, else the scan is refused.
+                return this.OnUnknownBarcode.IsNullOrWhiteSpace()
+                    ? new WorkflowResponse { Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("UnknownBarcode", workflowContext) }
+                    : WorkflowEngine.Exec(this.OnUnknownBarcode, workflowContext, this.DataSource);
+            }
+
+            return this.OnCancelled.IsNullOrWhiteSpace() ? new WorkflowResponse { Succeeded = true } : WorkflowEngine.Exec(this.OnCancelled, workflowContext, this.DataSource);
+        }
     }
 }

@@ -14,6 +14,8 @@ using TorreRix.Engine.ViewModels;
 using TorreRix.Engine.ViewModels.Cartography;
 using TorreRix.Engine.ViewModels.Mutualized;
 using TorreRix.Engine.Tools;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -61,6 +63,25 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         }
 
 #endregion
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The deposits each address owes the other (of one package type) are set off on the server;
+            // the cached balances are then read again for both addresses.
+            CompensateDepositRequest request = new CompensateDepositRequest
+            {
+                AddressIdA = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.FromAddressId, this.DataSource), true, context),
+                AddressIdB = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.ToAddressId, this.DataSource), true, context),
+                PackageType = WorkflowEngine.ReplaceTagsInternal(context, this.PackageTypeCode, this.DataSource)
+            };
+            WorkflowResponse<CompensateDepositResponse> response = MobileDispatchHelpers.SendRequest<CompensateDepositResponse>(request, false, context);
+            if (!response.Succeeded || response.Data == null || !response.Data.CompensationOccured)
+            {
+                return response;
+            }
+
+            return new DownloadDeposits { AddressIds = request.AddressIdA + "¤" + request.AddressIdB, IsInternalAction = true }.Do(context);
+        }
     }
 
 #endregion
@@ -746,6 +767,13 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         }
 
 #endregion
+
+        /// <summary>{0}: the compute type.</summary>
+        private const string CannotAttachTheComputedDistanceAndDurationToTheMission = "The computed distance and duration cannot be attached to the transport for the compute type {0}.";
+
+        private const string ComputationTimeoutSecondsShouldBeGreaterThan = "ComputationTimeoutSeconds must be at least 30.";
+
+        private const string DelayHandlingMustBeEnabledBecauseYouAreUsingTheCurrentPosition = "Delay handling must be enabled when the current position is used.";
     }
 
 #endregion

@@ -59,5 +59,30 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         public bool AutoWaitScreen { get; set; }
 
         #endregion Properties
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            ComputeTransportsItineraryRequest request = new ComputeTransportsItineraryRequest
+            {
+                StartFromCurrentPosition = this.UseCurrentPositionAsStartingPoint,
+                IgnoreUngeolocatedAddresses = this.IgnoreNonGeolocatedAddresses,
+                IgnorePlannedHours = this.IgnorePlannedHours
+            };
+            WorkflowResponse<ComputeTransportsItineraryResponse> response = MobileDispatchHelpers.SendRequest<ComputeTransportsItineraryResponse>(request, this.AutoWaitScreen, context);
+            if (!response.Succeeded || !response.Data.ComputeErrorMessage.IsNullOrWhiteSpace())
+            {
+                // A refused computation runs OnComputeFailed when the workflow names one.
+                if (!this.OnComputeFailed.IsNullOrWhiteSpace())
+                {
+                    return WorkflowEngine.Exec(this.OnComputeFailed, context, this.DataSource);
+                }
+
+                return response.Succeeded ? new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = response.Data.ComputeErrorMessage } : response;
+            }
+
+            // The new order of the waypoints is written on the cached transports.
+            MobileDispatchHelpers.ApplyWaypointsOrder(response.Data.RecalculatedWaypoints, context);
+            return this.OnComputeSucceeded.IsNullOrWhiteSpace() ? new WorkflowResponse { Succeeded = true } : WorkflowEngine.Exec(this.OnComputeSucceeded, context, this.DataSource);
+        }
     }
 }

@@ -53,8 +53,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                         WorkingTimeEventCode,
                         DataSource
                     ),
-                    rechercheCorrespondanceLabel: true,
-                    ctx: ctx
+                    true,
+                    ctx
                 );
                 // An empty resolved code is reported as success with a form reload rather than as
                 // a failure, so the workflow keeps going.
@@ -103,7 +103,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
                 if (!OnDeclarationSucceeded.IsNullOrWhiteSpace())
                 {
-                    var declarationViewModel = new DeclarationViewModel(reponsePersoWork.Data.Declaration, isModern: false, ctx: ctx);
+                    var declarationViewModel = new DeclarationViewModel(reponsePersoWork.Data.Declaration, false, ctx);
                     ViewModelBase.SetViewModelFlags(ctx, declarationViewModel, DataSource);
                     // The handler runs with a declaration view model; if it fails, its response
                     // replaces the web-call response.

@@ -251,5 +251,31 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
         }
         private bool _loadAddressConstraints;
+
+        /// <summary>
+        /// The circuit's addresses replace the cached circuit (or join it with AppendMode); an empty
+        /// circuit runs OnEmptyCircuitAddressSet.
+        /// </summary>
+        private IWorkflowResponse OnDataLoaded(List<CircuitAddress> addresses, WorkflowContext context)
+        {
+            if (addresses.IsCollectionNullOrEmpty())
+            {
+                return this.OnEmptyCircuitAddressSet.IsNullOrWhiteSpace()
+                    ? new WorkflowResponse { Succeeded = true }
+                    : WorkflowEngine.Exec(this.OnEmptyCircuitAddressSet, context, this.DataSource);
+            }
+
+            MobileCache cache = MobileDispatchHelpers.GetDriverContext(context).Cache;
+            if (this.AppendMode)
+            {
+                cache.CircuitAddressSet.AddRange(addresses);
+            }
+            else
+            {
+                cache.CircuitAddressSet = addresses;
+            }
+
+            return new WorkflowResponse { Succeeded = true };
+        }
     }
 }

@@ -165,5 +165,12 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             private IBusySection _busySection;
             private int _reportType;
         }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The report of the linehaul named by LinehaulId (tags replaced) is saved to the output file.
+            int linehaulId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.LinehaulId, this.DataSource), true, context);
+            return this.DownloadLinehaulTransportsReportAsync(linehaulId, context);
+        }
     }
 }

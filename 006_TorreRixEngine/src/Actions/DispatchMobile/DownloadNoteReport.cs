@@ -296,5 +296,17 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             private IBusySection _busySection;
         }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // One report a selected transport (TransportIds, else the current frame's transports).
+            WorkflowResponse<List<Mission>> missions = MissionLoader.GetMissions(this, this.TransportIds, context);
+            if (!missions.Succeeded)
+            {
+                return missions;
+            }
+
+            return this.DownloadNoteReportAsync(missions.Data, context);
+        }
     }
 }

@@ -90,5 +90,12 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             private int count;
         }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The report of the round named by RoundId (tags replaced) is saved to the output file.
+            int roundId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.RoundId, this.DataSource), true, context);
+            return this.GetRoundTransportsReport(roundId, context);
+        }
     }
 }

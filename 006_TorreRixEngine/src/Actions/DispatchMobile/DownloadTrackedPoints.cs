@@ -168,21 +168,29 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            // The driver's tracked points are merged into the cached ones (Process), so the cache and the
-            // current frame follow the server.
+            return this.Download(null, null, context);
+        }
+
+        /// <summary>
+        /// Points already at hand (pushed) are merged as they are; otherwise the tracked points of the
+        /// given transports (all of the driver's when null) are downloaded first. The merge goes
+        /// into the driver's cache, so the cache and the current frame follow the server.
+        /// </summary>
+        internal IWorkflowResponse Download(List<WayPoint> pushedEntities, List<int> missionIds, WorkflowContext context)
+        {
             DriverContext driver = MobileDispatchHelpers.GetDriverContext(context);
-            if (driver == null)
+            if (pushedEntities == null)
             {
-                return new WorkflowResponse { Succeeded = false, IsBadCredentialError = true, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("NoDriverSignedIn", context) };
+                WorkflowResponse<GetTrackedPointsResponse> response = MobileDispatchHelpers.SendRequest<GetTrackedPointsResponse>(new GetTrackedPointsRequest { MissionsIds = missionIds }, this.AutoWaitScreen, context);
+                if (!response.Succeeded)
+                {
+                    return response;
+                }
+
+                pushedEntities = response.Data?.TrackedPoints ?? new List<WayPoint>();
             }
 
-            WorkflowResponse<GetTrackedPointsResponse> response = MobileDispatchHelpers.SendRequest<GetTrackedPointsResponse>(new GetTrackedPointsRequest(), this.AutoWaitScreen, context);
-            if (!response.Succeeded)
-            {
-                return response;
-            }
-
-            return Process(response.Data?.TrackedPoints ?? new List<WayPoint>(), driver.Cache.PointDePassages, context);
+            return Process(pushedEntities, driver.Cache.PointDePassages, context);
         }
 
         /// <summary>

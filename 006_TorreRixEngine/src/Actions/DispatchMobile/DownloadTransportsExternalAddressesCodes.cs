@@ -5,6 +5,8 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.Tools;
 using Newtonsoft.Json;
+using System.Globalization;
+using TorreRix.Engine.Core.ExtensionMethods;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -140,6 +142,26 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // AutoWaitScreen is handed on here, so the helper's call decides whether a wait screen
             // is shown.
             return MobileDispatchHelpers.DownloadAddresses(ctx, associations, autoWait);
+        }
+
+        /// <summary>
+        /// An address joins the batch once, and only when it has an id whose external codes the driver's
+        /// cache does not hold yet.
+        /// </summary>
+        private static void DownloadAddresses(int addressId, string customerCode, List<API.DispatchMobile.AdresseIdAndCodeAssociation> associations, WorkflowContext ctx)
+        {
+            if (addressId <= 0 || associations.Exists(a => a.Id == addressId))
+            {
+                return;
+            }
+
+            DriverContext driver = MobileDispatchHelpers.GetDriverContext(ctx);
+            if (driver.Cache.CorrespondancesIdAdresseCodeExterne.SafeContainsKey(addressId.ToString(CultureInfo.InvariantCulture)))
+            {
+                return;
+            }
+
+            associations.Add(new API.DispatchMobile.AdresseIdAndCodeAssociation { Id = addressId, CustomerCode = customerCode });
         }
     }
 }

@@ -4,6 +4,8 @@ using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.Tools;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Interfaces.DispatchMobile;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -398,6 +400,92 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // History starts empty, the same way as MissionFiles, so the copy has no events from
             // the source.
             mission.HistoryLines = new List<MissionHistoryLine>();
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            var res = MissionLoader.GetMissions(this, this.TransportIds, context);
+            if (!res.Succeeded || res.Data.IsCollectionNullOrEmpty())
+            {
+                return res;
+            }
+
+            // The first selected transport is copied; the copy gets its own temporary id and keeps only
+            // what the Fill flags ask for. It is added to the current frame, where a transaction creates
+            // it on the server.
+            Mission copy = res.Data[0].CloneViaJson(context);
+            ChangeUniqueParameters(context, copy);
+            if (!this.FillAgency)
+            {
+                copy.AgencyCode = null;
+                copy.AgencyLabel = null;
+            }
+
+            if (!this.FillPickupPoint)
+            {
+                copy.PickedUpPoint = new Point();
+            }
+
+            if (!this.FillDeliveryPoint)
+            {
+                copy.DeliveryPoint = new Point();
+            }
+
+            if (!this.FillReferences)
+            {
+                copy.Reference1Value = null;
+                copy.Reference2Value = null;
+                copy.Reference3Value = null;
+            }
+
+            if (!this.FillReceipt)
+            {
+                copy.Receipt = null;
+            }
+
+            if (!this.FillNotes)
+            {
+                copy.Notes = null;
+            }
+
+            if (!this.FillDistance)
+            {
+                copy.Distance = 0m;
+            }
+
+            if (!this.FillVehicle)
+            {
+                copy.VehicleDetail = null;
+            }
+
+            if (!this.FillOrderer)
+            {
+                copy.OrderingParty = null;
+            }
+
+            if (this.ResetSubServicesAndPrices)
+            {
+                copy.ServiceDetails = null;
+                copy.BuyingPrice = 0d;
+            }
+
+            IDispatchMobileEntities entities = context.GetCurrentFrame().GetEntities() as IDispatchMobileEntities;
+            if (entities != null)
+            {
+                if (entities.Missions == null)
+                {
+                    entities.Missions = new List<Mission>();
+                }
+
+                entities.Missions.Add(copy);
+            }
+
+            if (this.FillContextIds)
+            {
+                context.GetCurrentFrame().SetNumeric(ElementMetierEnum.AttributIdOt, copy.InternalMissionID);
+            }
+
+            return new WorkflowResponse { Succeeded = true };
         }
     }
 }

@@ -6,6 +6,7 @@ using TorreRix.Engine.Controllers;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Interfaces.DispatchMobile;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -138,6 +139,14 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
 
             return new WorkflowResponse { Succeeded = true };
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext ctx)
+        {
+            // The addresses of the current context decide: inside one's radius, outside all of them, or
+            // no answer when none is geolocated or the device has no position.
+            IDispatchMobileEntities entities = ctx.GetCurrentFrame().GetEntities() as IDispatchMobileEntities;
+            return InternalLocateContextAddressesPerimetersResult(entities?.Addresses, ctx);
         }
     }
 }

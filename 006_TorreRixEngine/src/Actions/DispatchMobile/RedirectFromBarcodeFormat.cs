@@ -223,5 +223,27 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
 
             return base.Validate(context);
         }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context) {
+            // The scanned barcode is decoded with the known formats, then routed first by the screen its
+            // format belongs to, then by the kind of reference it carries; with no handler for either,
+            // OnRedirectFailed decides.
+            WorkflowResponse<IDispatchMobileEntities> decoded = BarcodeToEntities.DecodeBarcode(context, this, DataSource);
+            if (!decoded.Succeeded || decoded.Data?.DecodedBarcode?.Configuration == null) {
+                return decoded;
+            }
+
+            IWorkflowResponse<bool> routed = TryExecuteAtomicActionOnDispatchMobileBarcode(decoded.Data, context);
+            if (!routed.Succeeded || routed.Data) {
+                return routed;
+            }
+
+            routed = TryExecuteAtomicActionOnKnownReference(decoded.Data, context);
+            if (!routed.Succeeded || routed.Data) {
+                return routed;
+            }
+
+            return OnRedirectFailedLogic(decoded.Data, context);
+        }
     }
 }

@@ -1,4 +1,8 @@
 using System.Xml.Serialization;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.API.DispatchMobile.Response;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchMobile {
     /// <summary>
@@ -54,6 +58,30 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
         public bool AutoWaitScreen {
             get;
             set;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context) {
+            ReorganizeWaypointsRequest request = new ReorganizeWaypointsRequest {
+                StartFromCurrentPosition = this.UseCurrentPositionAsStartingPoint,
+                IgnoreUngeolocatedAddresses = this.IgnoreNonGeolocatedAddresses
+            };
+            WorkflowResponse<ReorganizeWaypointsResponse> response = MobileDispatchHelpers.SendRequest<ReorganizeWaypointsResponse>(request, this.AutoWaitScreen, context);
+            if (!response.Succeeded || !response.Data.ReorganizationErrorMessage.IsNullOrWhiteSpace()) {
+                if (!this.OnReorganizationFailed.IsNullOrWhiteSpace()) {
+                    return WorkflowEngine.Exec(this.OnReorganizationFailed, context, this.DataSource);
+                }
+
+                return response.Succeeded ? new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = response.Data.ReorganizationErrorMessage } : response;
+            }
+
+            // An unchanged order runs OnNothingChanged; a new one is written on the cached transports
+            // before OnReorganizationSucceeded.
+            if (!response.Data.OrganizationChanged) {
+                return this.OnNothingChanged.IsNullOrWhiteSpace() ? new WorkflowResponse { Succeeded = true } : WorkflowEngine.Exec(this.OnNothingChanged, context, this.DataSource);
+            }
+
+            MobileDispatchHelpers.ApplyWaypointsOrder(response.Data.ReorganizedWaypoints, context);
+            return this.OnReorganizationSucceeded.IsNullOrWhiteSpace() ? new WorkflowResponse { Succeeded = true } : WorkflowEngine.Exec(this.OnReorganizationSucceeded, context, this.DataSource);
         }
     }
 }

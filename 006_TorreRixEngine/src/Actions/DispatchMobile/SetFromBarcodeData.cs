@@ -276,5 +276,18 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         [XmlAttribute]
         [DefaultValue(false)]
         public bool SetLastEntityInContext { get; set; }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The scanned barcode is decoded with the known formats; what it carries is then written to
+            // the current frame (ProcessDecodedBarcode).
+            WorkflowResponse<IDispatchMobileEntities> decoded = BarcodeToEntities.DecodeBarcode(context, this, DataSource);
+            if (!decoded.Succeeded)
+            {
+                return decoded;
+            }
+
+            return this.ProcessDecodedBarcode(decoded.Data, context);
+        }
     }
 }

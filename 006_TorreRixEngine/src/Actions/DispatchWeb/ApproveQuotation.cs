@@ -6,6 +6,9 @@ using TorreRix.Engine.API.DispatchWeb.Response;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchWeb.Request;
+using TorreRix.Engine.ViewModels;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -250,5 +253,19 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         }
 
         #endregion Methods
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The quotation (IdDevis, tags replaced) becomes a shipment on DispatchWeb; a refusal the
+            // answer names goes to its handler (ProcessActionResponse).
+            ApproveQuotationRequest request = new ApproveQuotationRequest { QuoteId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdDevis, this.DataSource), true, context) };
+            WorkflowResponse<ApproveQuotationResponse> response = DispatchWebRequests.Send<ApproveQuotationResponse>(request, this.EcranAttente, context);
+            if (response.Data == null)
+            {
+                return response;
+            }
+
+            return this.ProcessActionResponse(response, context);
+        }
     }
 }

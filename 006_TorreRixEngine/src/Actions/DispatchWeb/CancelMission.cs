@@ -5,6 +5,8 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.Interfaces.Actions;
 using TorreRix.Engine.Interfaces.Actions;
+using TorreRix.Engine.API.DispatchWeb.Request;
+using TorreRix.Engine.API.DispatchWeb.Response;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -27,5 +29,12 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// </summary>
         [XmlAttribute]
         public string IdOm { get; set; }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The shipment (IdOm, tags replaced) is cancelled on DispatchWeb.
+            CancelShipmentRequest request = new CancelShipmentRequest { ShipmentId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdOm, this.DataSource), true, context), IsQuote = false };
+            return DispatchWebRequests.Send<ResponseType>(request, this.EcranAttente, context);
+        }
     }
 }

@@ -5,6 +5,8 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.Interfaces.Actions;
 using TorreRix.Engine.Interfaces.Actions;
+using TorreRix.Engine.API.DispatchWeb.Request;
+using TorreRix.Engine.API.DispatchWeb.Response;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -27,5 +29,12 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// </summary>
         [XmlAttribute]
         public string IdDevis { get; set; }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The quotation (IdDevis, tags replaced) is cancelled on DispatchWeb.
+            CancelShipmentRequest request = new CancelShipmentRequest { ShipmentId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdDevis, this.DataSource), true, context), IsQuote = true };
+            return DispatchWebRequests.Send<ResponseType>(request, this.EcranAttente, context);
+        }
     }
 }

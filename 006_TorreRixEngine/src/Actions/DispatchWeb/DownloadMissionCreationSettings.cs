@@ -9,6 +9,8 @@ using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.Interfaces.Actions;
 using TorreRix.Engine.Interfaces.Actions;
+using System.Collections.Generic;
+using TorreRix.Engine.ViewModels;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -50,5 +52,19 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// </summary>
         [DefaultValue(false), XmlAttribute]
         public bool EcranAttente { get; set; }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The shipment creation settings of the customer (CodeClient, tags replaced) go to the iterator.
+            GetShipmentCreationConfigurationRequest request = new GetShipmentCreationConfigurationRequest { CustomerCode = WorkflowEngine.ReplaceTagsInternal(context, this.CodeClient, this.DataSource) };
+            WorkflowResponse<GetShipmentCreationConfigurationResponse> response = DispatchWebRequests.Send<GetShipmentCreationConfigurationResponse>(request, this.EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return response;
+            }
+
+            List<SimpleValueViewModel> settings = response.Data?.Configuration == null ? new List<SimpleValueViewModel>() : new List<SimpleValueViewModel> { new SimpleValueViewModel(response.Data.Configuration, context) };
+            return ViewModelFactories.OnViewModelsDownloaded(this, settings, context);
+        }
     }
 }

@@ -3,6 +3,10 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Interfaces.Actions;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using TorreRix.Engine.API.DispatchWeb;
+using TorreRix.Engine.API.DispatchWeb.Request;
+using TorreRix.Engine.API.DispatchWeb.Response;
+using TorreRix.Engine.ViewModels.DispatchWeb;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -246,5 +250,34 @@ namespace TorreRix.Engine.Actions.DispatchWeb
     private bool chargerLesRoutes;
 
     private bool conserverHorairePrecedenteSiPasDeResultat;
+
+      internal override IWorkflowResponse RunCore(WorkflowContext context)
+      {
+          // The best shuttle between the two addresses of the regular orders group, for the pickup or
+          // delivery time asked (ModeRecherche: DepartureDate, ArrivalDate, PreviousDate, NextDate);
+          // no shuttle runs ActionPasDeLiaisonDisponible.
+          GetBestShuttleScheduleRequest request = new GetBestShuttleScheduleRequest
+          {
+              GroupId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdGroupeOrdreRegulier, base.DataSource), true, context),
+              PickupAddressId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdAdresseEnlevement, base.DataSource), true, context),
+              DeliveryAddressId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdAdresseLivraison, base.DataSource), true, context),
+              ScheduledPickupDate = WorkflowEngine.ReplaceTagsInternal(context, this.DateHeureEnlevement, base.DataSource).ToDateTime(context),
+              ScheduledDeliveryDate = WorkflowEngine.ReplaceTagsInternal(context, this.DateHeureLivraison, base.DataSource).ToDateTime(context),
+              ScheduledDateMode = ParsingTools.TryParseEnum(WorkflowEngine.ReplaceTagsInternal(context, this.ModeRecherche, base.DataSource), out ShuttleScheduleDateMode mode) ? mode : ShuttleScheduleDateMode.DepartureDate,
+              LoadShuttleRoadmap = this.ChargerLesRoutes
+          };
+          WorkflowResponse<GetBestShuttleScheduleResponse> response = DispatchWebRequests.Send<GetBestShuttleScheduleResponse>(request, this.EcranAttente, context);
+          if (!response.Succeeded)
+          {
+              return response;
+          }
+
+          if (response.Data?.ShuttleSchedule == null)
+          {
+              return this.HandleNoLinkAvailable(context);
+          }
+
+          return ViewModelFactories.OnDownloadSucceeded<ShuttleSchedule, ShuttleScheduleViewModel>(this, response.Data.ShuttleSchedule, context);
+      }
   }
 }

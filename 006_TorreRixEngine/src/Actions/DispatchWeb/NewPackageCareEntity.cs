@@ -1,5 +1,10 @@
 using TorreRix.Engine.Interfaces.Actions;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchWeb;
+using TorreRix.Engine.API.DispatchWeb.Request;
+using TorreRix.Engine.API.DispatchWeb.Response;
+using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -104,5 +109,20 @@ namespace TorreRix.Engine.Actions.DispatchWeb
     private string pickupAddressExternalCode;
 
     private string deliveryAddressExternalCode;
+
+      internal override IWorkflowResponse RunCore(WorkflowContext context)
+      {
+          // The package (barcode and addresses, tags replaced) is registered for care on DispatchWeb.
+          PackageCare package = new PackageCare
+          {
+              PackageCode = WorkflowEngine.ReplaceTagsInternal(context, this.Barcode, this.DataSource),
+              IdRegularServicesGroup = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdRegularServicesGroup, this.DataSource), true, context),
+              CustomerCode = WorkflowEngine.ReplaceTagsInternal(context, this.CustomerCode, this.DataSource),
+              PickupAddressId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.PickupAddressId, this.DataSource), true, context),
+              PickupAddressExternalCode = WorkflowEngine.ReplaceTagsInternal(context, this.PickupAddressExternalCode, this.DataSource),
+              DeliveryAddressExternalCode = WorkflowEngine.ReplaceTagsInternal(context, this.DeliveryAddressExternalCode, this.DataSource)
+          };
+          return DispatchWebRequests.Send<ResponseType>(new CreatePackagesCareRequest { Packages = new List<PackageCare> { package } }, false, context);
+      }
   }
 }

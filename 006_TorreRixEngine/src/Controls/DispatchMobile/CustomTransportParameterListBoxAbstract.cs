@@ -165,7 +165,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 
                 // Each group's list replaces the frame's list for that business element, even when
                 // the group was hidden and its list is empty.
-                workflowContext.GetCurrentFrame().SetList(ElementMetierEnum.AttributParametresEdiClientPrestation, viewModel.CustomerParams.SafeConvertAll(item => item.GetCustomOrderParameter()));
+                workflowContext.GetCurrentFrame().SetList(ElementMetierEnum.AttributParametresEdiClient, viewModel.CustomerParams.SafeConvertAll(item => item.GetCustomOrderParameter()));
                 workflowContext.GetCurrentFrame().SetList(ElementMetierEnum.AttributParametresEdiPrestation, viewModel.ServiceParams.SafeConvertAll(item => item.GetCustomOrderParameter()));
                 workflowContext.GetCurrentFrame().SetList(ElementMetierEnum.AttributParametresEdiSousTraitant, viewModel.SubcontractorParams.SafeConvertAll(item => item.GetCustomOrderParameter()));
             }
@@ -397,7 +397,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
             {
                 // Parameters with no mobile access are dropped before the code filters are
                 // applied, so Uniquement cannot bring them back.
-                if (CustomParameterRight.NoAccess == cp.MobileVisibility)
+                if (CustomParameterRight.Hidden == cp.MobileVisibility)
                 {
                     return false;
                 }

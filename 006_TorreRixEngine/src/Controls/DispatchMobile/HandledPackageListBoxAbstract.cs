@@ -57,7 +57,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 
             // Runs with the screen's controls locked so the user cannot act on the list while the
             // prompt, the cancel and the follow-up action are in progress.
-            workflowContext.Screen.LockGUIControls(() =>
+            workflowContext.Screen.UserSafeCall(() =>
             {
                 if (vm.ListeScan.ConfirmerSuppression)
                 {
@@ -82,7 +82,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 
                 // Resolved after the optional action so the screen reflects the cancellation
                 // whether or not an action was configured.
-                WorkflowStates.ResolveResponse(workflowContext, null);
+                WorkflowStates.ResolveResponse(workflowContext, (object)null);
             });
 
             return new WorkflowStateChangeResult(workflowContext);

@@ -15,7 +15,7 @@ using TorreRix.Engine.Exceptions;
 using TorreRix.Engine.Interfaces.Controls;
 using TorreRix.Engine.ViewModels;
 using TorreRix.Engine.ViewModels.Mutualized;
-using TorreRix.Engine.Workflow;
+using TorreRix.Engine.Core.ExtensionMethods;
 
 namespace TorreRix.Engine.Controls.DispatchMobile
 {
@@ -63,7 +63,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 		{
 			// Mandatory is serialized only when it holds a non-blank value other than the false
 			// literal. An unset or false flag is left out of the XML.
-			return Mandatory.IsNullOrWhiteSpace() == false && (Mandatory != ConditionalBoolean.False.Value);
+			return Mandatory.IsNullOrWhiteSpace() == false && (Mandatory != FlowBoolean.False);
 		}
 
 		/// <summary>

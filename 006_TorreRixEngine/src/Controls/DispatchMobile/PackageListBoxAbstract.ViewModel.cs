@@ -7,6 +7,34 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 {
 	public abstract partial class PackageListBoxAbstract
 	{
+		private List<PackageViewModel> GetSelectedItems()
+		{
+			ViewModel selected = GetSelectedItem();
+			return selected == null ? new List<PackageViewModel>() : new List<PackageViewModel> { selected };
+		}
+
+		/// <summary>
+		/// Files the package under the address of its transport's current step (pickup until the
+		/// transport is picked up, then delivery); a package whose transport is not in the driver's
+		/// cache is left out.
+		/// </summary>
+		private void BuildPackageByAddressDictionary(WorkflowContext workflowContext, Package package, UnHandledPackagesByAddressTable table)
+		{
+			Mission mission = MobileDispatchHelpers.GetDriverContext(workflowContext)?.Cache?.Ordres?.Get(package.TransportId);
+			Point point = mission == null ? null : MissionHistoryQueries.GetCurrentPoint(mission);
+			if (point == null)
+				return;
+
+			string key = AddressConverter.ComputeHashCode(point);
+			if (!table.Addresses.ContainsKey(key))
+			{
+				table.Addresses.Set(key, point);
+				table.PackageByAddresses.Set(key, new List<Package>());
+			}
+
+			table.PackageByAddresses.Get(key).Add(package);
+		}
+
 		/// <summary>
 		/// The packages announced at the waypoint that no package of the waypoint has handled yet,
 		/// that is, the ones still planned for delivery.

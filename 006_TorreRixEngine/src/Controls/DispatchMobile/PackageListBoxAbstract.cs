@@ -740,13 +740,13 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 			{
 				throw new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "Operation not supported. We can't write the context '{0}' under this context!", new object[]
 				{
-					ElementMetierEnum.UnePackage
+					ElementMetierEnum.UnColis
 				}));
 			}
             switch (workflowContext.GetCurrentFrame().ActionARealiser)
 			{
 			    // With no action the selection is accepted without storing anything.
-			    case ActionARealiserEnum.Aucune:
+			    case ActionARealiserEnum.NonDefini:
 				    break;
 			    case ActionARealiserEnum.AnnoncerOrdrePickup:
 			    case ActionARealiserEnum.AnnoncerOrdreDelivery:
@@ -796,7 +796,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 		{
             switch (workflowContext.GetCurrentFrame().ActionARealiser)
 			{
-			    case ActionARealiserEnum.Aucune:
+			    case ActionARealiserEnum.NonDefini:
 				    break;
 			    case ActionARealiserEnum.AjouterColisOrdre:
 			    case ActionARealiserEnum.SupprimerColisOrdre:
@@ -806,7 +806,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 				    {
 					    // In context mode only package ids are kept. The packages and missions
 					    // themselves are not stored.
-					    workflowContext.GetCurrentFrame().SetList(ElementMetierEnum.UnePackage, list.SafeConvertAll((PackageViewModel item) => item.Package.Id));
+					    workflowContext.GetCurrentFrame().SetList(ElementMetierEnum.UnColis, list.SafeConvertAll((PackageViewModel item) => item.Package.Id));
 				    }
 				    else
 				    {

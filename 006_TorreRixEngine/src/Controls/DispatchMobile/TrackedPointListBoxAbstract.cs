@@ -20,7 +20,7 @@ using Newtonsoft.Json;
 
 namespace TorreRix.Engine.Controls.DispatchMobile
 {
-    public abstract partial class TrackedPointListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, ITrackedPointListControl, IGraphicalListInput, IOptionalValueControl, Interfaces.Controls.IHeightControl, Interfaces.Controls.IClickable
+    public abstract partial class TrackedPointListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, ITrackedPointListControl, IGraphicalListInput, IOptionalValueControl, TorreRix.Engine.Interfaces.Controls.IHeightControl, TorreRix.Engine.Interfaces.Controls.IClickable
     {
         #region Private attributes
 
@@ -340,7 +340,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
             }
             // This mirrors the check above for Non_tracke: any stop that already has a transit
             // start refuses the group. Tous passes both checks.
-            if (etatSelectionnable == TrackedStatusEnum.Non_tracke && wayPoints.Any(wayPoint => wayPoint.Details.DriverBeginningTransitUtcDate.HasValue))
+            if (etatSelectionnable == TrackedStatusEnum.NonTracke && wayPoints.Any(wayPoint => wayPoint.Details.DriverBeginningTransitUtcDate.HasValue))
             {
                 if (!actionPointDejaTracke.IsNullOrWhiteSpace())
                 {

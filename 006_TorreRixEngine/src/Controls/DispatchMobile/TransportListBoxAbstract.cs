@@ -302,7 +302,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
             {
                 // && binds tighter than ||, so this is true for a mission display whose pickup is
                 // its delivery point, or for a pickup point display.
-                if (display is MissionDisplayViewModel && MissionHistoryQueries.PickupPointIsDeliveryPoint(display.InnerMission) || (display is PointDisplayViewModel && (display as PointDisplayViewModel).PointDisplayType == ReferencePointEnum.PickupPoint))
+                if (display is MissionDisplayViewModel && MissionHistoryQueries.PickupPointIsDeliveryPoint(display.InnerMission) || (display is PointDisplayViewModel && (display as PointDisplayViewModel).PointDisplayType == ReferencePointEnum.PickUpPoint))
                 {
                     hash.AppendLine(DispatchMobileLocalizationKeys.Point_Libre);
                 }
@@ -445,7 +445,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
         /// </summary>
         private static string GetGroupHash(WorkflowContext workflowContext, IMissionDisplaySettings control, IMissionReference display)
         {
-            if (control.GroupTransportBy == MissionFieldsGroupEnum.NonGroupe)
+            if (control.GroupTransportBy == MissionFieldsGroupEnum.Aucun)
             {
                 return null;
             }
@@ -504,7 +504,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
             {
                 displayViewModel = item;
 
-                if (control.GroupTransportBy == MissionFieldsGroupEnum.NonGroupe)
+                if (control.GroupTransportBy == MissionFieldsGroupEnum.Aucun)
                 {
                     toReturn.Add(new DisplayGroup()
                     {
@@ -579,7 +579,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
                                 {
                                     ReferencePointEnum pointType = (group1.Display as PointDisplayViewModel).PointDisplayType;
 
-                                    if (pointType == ReferencePointEnum.PickupPoint && i > j)
+                                    if (pointType == ReferencePointEnum.PickUpPoint && i > j)
                                     {
                                         DisplayGroup tmp = group1;
                                         toReturn.Remove(tmp);
@@ -782,7 +782,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
                             ||
                             (
                             control.OnlyDisplayPointType == EnlevementLivraisonEnum.Livraison &&
-                            pointDisplayViewModel.PointDisplayType == ReferencePointEnum.PickupPoint
+                            pointDisplayViewModel.PointDisplayType == ReferencePointEnum.PickUpPoint
                             ))
                         {
                             /* Rien executer */

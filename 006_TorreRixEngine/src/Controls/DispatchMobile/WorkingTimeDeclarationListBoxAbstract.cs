@@ -15,7 +15,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// <summary>
     /// Ce control affiche la liste des déclarations de temps de service.
     /// </summary>
-    public abstract partial class WorkingTimeDeclarationListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, Interfaces.Controls.IGraphicalListInput, IOptionalValueControl, IHeightControl
+    public abstract partial class WorkingTimeDeclarationListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl
     {
         [JsonIgnore]
         [XmlIgnore]

@@ -146,6 +146,10 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
 			private set;
 		}
 
+		public AddressViewModel()
+		{
+		}
+
 		/// <summary>
 		/// A null reference leaves every property at its default, including null
 		/// CodesAdressesExternes and AddressContraints.

@@ -43,6 +43,31 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         }
     }
 
+    /// <summary>
+    /// Counts over the signed-in driver's transports.
+    /// </summary>
+    internal static class MobileFilters
+    {
+        /// <summary>
+        /// Packages of the transports picked up or delivered at the address (a line of quantity q
+        /// counting q, 0 counting 1); with onlyHandled, only those that already carry a state.
+        /// </summary>
+        internal static int CountHandledPackages(WorkflowContext workflowContext, Address address, bool onlyHandled)
+        {
+            var orders = MobileDispatchHelpers.GetDriverContext(workflowContext)?.Cache?.Ordres;
+            if (orders == null || address == null)
+                return 0;
+            var packages = orders.Values
+                .Where(mission => mission != null && mission.Packages != null
+                    && ((mission.PickedUpPoint != null && mission.PickedUpPoint.AddressId == address.AddressId)
+                        || (mission.DeliveryPoint != null && mission.DeliveryPoint.AddressId == address.AddressId)))
+                .SelectMany(mission => mission.Packages)
+                .Where(package => package != null)
+                .ToList();
+            return onlyHandled ? packages.CountHandledPackages(workflowContext) : (int)packages.Sum(p => p.Quantity == 0d ? 1 : p.Quantity);
+        }
+    }
+
     internal static class MissionCommentExtensions
     {
         /// <summary>

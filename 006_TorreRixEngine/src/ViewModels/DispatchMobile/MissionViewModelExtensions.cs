@@ -44,6 +44,43 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             return mission.TrackingMode != 0;
         }
 
+        internal static bool IsMissionTracked(this Mission mission)
+        {
+            return mission.IsTracked();
+        }
+
+        internal static bool IsPickedUp(this Mission mission)
+        {
+            return mission.PickedUpPoint != null && mission.PickedUpPoint.CompletionDate.HasValue;
+        }
+
+        /// <summary>
+        /// Delivered: with onDeliveryPoint, the delivery point carries its completion date; without,
+        /// the order state says delivered.
+        /// </summary>
+        internal static bool IsDelivered(this Mission mission, bool onDeliveryPoint)
+        {
+            if (onDeliveryPoint)
+                return mission.DeliveryPoint != null && mission.DeliveryPoint.CompletionDate.HasValue;
+            return mission.State == OrderStateEnum.Livre.ToString() || mission.State == "LIVRE";
+        }
+
+        /// <summary>
+        /// The label of the customer of that code in the driver's cache, or null.
+        /// </summary>
+        internal static string GetCustomerName(this string customerCode, WorkflowContext workflowContext)
+        {
+            return customerCode.GetCustomerById(workflowContext)?.Label;
+        }
+
+        /// <summary>
+        /// The reference as the reference view models take it.
+        /// </summary>
+        internal static PackageReferenceCache Convert(this PackageReference reference)
+        {
+            return new PackageReferenceCache { Index = reference.Index, IsMandatory = reference.IsMandatory, Label = reference.Label, Value = reference.Value };
+        }
+
         /// <summary>
         /// A step of a transport split into several missions.
         /// </summary>

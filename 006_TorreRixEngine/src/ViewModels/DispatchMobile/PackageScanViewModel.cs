@@ -52,6 +52,15 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             }
         }
 
+        /// <summary>
+        /// Text of a label key of this view model (no translation table is shipped: the key stands
+        /// for its own text).
+        /// </summary>
+        private static string Literal(string key)
+        {
+            return EmbeddedLocalization.GetTranslation(key);
+        }
+
         public bool AllowDeletion
         {
             get;

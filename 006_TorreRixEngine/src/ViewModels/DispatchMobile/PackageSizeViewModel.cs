@@ -5,6 +5,15 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
     /// </summary>
     public sealed class PackageSizeViewModel : SizeViewModel
     {
+        public PackageSizeViewModel()
+        {
+        }
+
+        internal PackageSizeViewModel(API.DispatchMobile.Size size)
+            : base(size)
+        {
+        }
+
         public int IdColis { get; set; }
 
         public int ShipmentOrderId { get; set; }

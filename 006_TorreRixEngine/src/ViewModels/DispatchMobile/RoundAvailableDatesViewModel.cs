@@ -48,7 +48,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         {
             // Sorts the source list in place with the comparison negated, so dates run newest
             // first; the caller's DatesViewModel sees the new order too.
-            CollectionExtensions.TrySortWithComparison(conflict.Dates, (a, b) => -a.CompareTo(b));
+            Engine.CollectionExtensions.TrySortWithComparison(conflict.Dates, (a, b) => -a.CompareTo(b));
             this.Dates = new List<RoundDateViewModel>();
             foreach (var d in conflict.Dates)
             {

@@ -7,6 +7,15 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
     /// </summary>
     public abstract class WayPointAndMissionViewModel : ViewModelBase
     {
+        protected WayPointAndMissionViewModel()
+        {
+        }
+
+        protected WayPointAndMissionViewModel(WorkflowContext workflowContext)
+            : base(workflowContext)
+        {
+        }
+
         private DateTime _refDate;
 
         public DateTime RefDate

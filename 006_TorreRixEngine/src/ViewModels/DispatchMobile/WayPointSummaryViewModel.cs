@@ -11,7 +11,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile {
     using TorreRix.Engine.Tools;
     using Newtonsoft.Json;
 
-    public class WayPointSummaryViewModel : WayPointAndMissionViewModel {
+    public partial class WayPointSummaryViewModel : WayPointAndMissionViewModel {
         public string PackageSynthesis { get; set; }
 
         public string FullAddressLine1 { get; set; }

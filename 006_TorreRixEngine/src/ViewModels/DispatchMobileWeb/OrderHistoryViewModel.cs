@@ -118,7 +118,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
             CodeSousEtat = history.SubstateCode;
             Date = history.ActionLocalDate;
             DateFormatee = history.ActionLocalDate.ToString(DateTimeTools.FullDateAndTimeFormat, EmbeddedLocalization.FrenchCultureInfo);
-            LibelleSousEtat = SubstateViewModelBehavior.TryGetSubstateLabel(CodeSousEtat, workflowContext) ?? CodeSousEtat;
+            LibelleSousEtat = OrderStateLabels.GetSubstateLabel(CodeSousEtat, workflowContext) ?? CodeSousEtat;
 
             SetUserFriendlyComment(workflowContext);
         }
@@ -169,7 +169,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
                         UserFriendlyComment = EmbeddedLocalization.GetTranslation(LabelIds.TRANSLATION_STATE_HISTORY_ORDER_STATE_DELIVERY_CANCELATION, workflowContext);
                         break;
                     default:
-                        UserFriendlyComment = ParsingTools.FormatCodes(CodeSousEtat, CodeEtatOrdre);
+                        UserFriendlyComment = ParsingTools.FirstNonBlank(new string[] { CodeSousEtat, CodeEtatOrdre });
                         break;
                 }
             }
@@ -201,7 +201,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
         /// </summary>
         [XmlIgnore]
         [JsonIgnore]
-        internal int DiffFromNowInDay { get { return Date.DiffFromNowInDay(CreateWorkflowContext()); } }
+        internal int DiffFromNowInDay { get { return Date.DaysFromToday(CreateWorkflowContext()); } }
         [XmlIgnore]
         [JsonIgnore]
         internal int DiffFromNowInSeconds { get { return Date.DiffFromNowInSecond(CreateWorkflowContext()); } }
@@ -223,7 +223,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
                 }
 
                 var workflowContext = CreateWorkflowContext();
-                var substate = SubstateViewModelBehavior.TryGetSubstate(CodeSousEtat, workflowContext);
+                var substate = OrderStateLabels.GetSubstate(CodeSousEtat, workflowContext);
                 // Wrapped even when the lookup finds no substate.
                 substateViewModel = new SubstateViewModel(substate, workflowContext);
                 ViewModelBase.SetViewModelFlags(workflowContext, substateViewModel, this);

@@ -44,7 +44,7 @@ namespace TorreRix.Engine.ViewModels.DispatchOrderer
             Status = reservation.Status switch
             {
                 PlanningOfferReservationStatusV1Dto.Reserved => PlanningOfferReservationStatusEnum.Reserved,
-                PlanningOfferReservationStatusV1Dto.Prereserved => PlanningOfferReservationStatusEnum.Prereserved,
+                PlanningOfferReservationStatusV1Dto.PreReserved => PlanningOfferReservationStatusEnum.Prereserved,
                 _ => throw new NotSupportedException(reservation.Status.ToString()),
             };
         }

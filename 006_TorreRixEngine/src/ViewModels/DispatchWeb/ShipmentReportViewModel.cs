@@ -11,6 +11,15 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
     /// </summary>
     public sealed class ShipmentReportViewModel : ViewModelBase
     {
+        public ShipmentReportViewModel()
+        {
+        }
+
+        internal ShipmentReportViewModel(WorkflowContext workflowContext)
+            : base(workflowContext)
+        {
+        }
+
         /// <summary>
         /// Transporter ID.
         /// </summary>

@@ -90,7 +90,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
                 // Each read of this property queries the address source again, so callers that
                 // need the address several times should keep the returned view model rather than
                 // re-read the property.
-                WorkflowResponse<Address> adresse = AddressFilterCapture.GetAddress(PickupAddressId, wfContext);
+                WorkflowResponse<Address> adresse = OrdererAddresses.GetAddress(PickupAddressId, wfContext);
                 // A failed response is only logged here; execution falls through so that any data
                 // the response still carries is used.
                 if (!adresse.Succeeded)
@@ -131,7 +131,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
 
                 // Same flow as the pickup address: a fresh context and a fresh lookup on every
                 // read, with nothing cached.
-                WorkflowResponse<Address> adresse = AddressFilterCapture.GetAddress(DeliveryAddressId, wfContext);
+                WorkflowResponse<Address> adresse = OrdererAddresses.GetAddress(DeliveryAddressId, wfContext);
                 if (!adresse.Succeeded)
                 {
                     // Logged but not thrown; the null check below decides what is returned.

@@ -15,6 +15,10 @@ namespace TorreRix.Engine.ViewModels.Map
     /// </summary>
     public class MapPointViewModel
     {
+        public MapPointViewModel()
+        {
+        }
+
         /// <summary>
         /// Copy constructor. It rebuilds every field from the source point's address and flags.
         /// </summary>
@@ -30,14 +34,14 @@ namespace TorreRix.Engine.ViewModels.Map
             this.FillViewModel(pointViewModel.Adresse, pointViewModel.PointIndex, pointViewModel.IsPickupPoint, pointViewModel.IdOt);
         }
 
-        internal MapPointViewModel(Address address, int pointIndex, bool isPickupPoint, int idOt)
+        internal MapPointViewModel(Address address, int pointIndex, bool isPickup, int internalMissionId)
         {
             if (address == null)
             {
                 throw new ArgumentNullException(nameof(address));
             }
 
-            this.FillViewModel(address, pointIndex, isPickupPoint, idOt);
+            this.FillViewModel(address, pointIndex, isPickup, internalMissionId);
         }
 
         private void FillViewModel(Address address, int pointIndex, bool isPickupPoint, int idOt)

@@ -1,11 +1,15 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Reflection;
 
 namespace TorreRix.Engine.API.DispatchUser.Transports
 {
     /// <summary>
     /// The property is required (not null, not an empty string) when the property named
-    /// otherProperty holds otherValue.
+    /// otherProperty holds otherValue. Several on one property combine: it is required when every
+    /// one of them holds, e.g. [RequiredIf("Fax", null)][RequiredIf("Phone", null)] requires it when
+    /// neither a fax nor a phone is given.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
     public sealed class RequiredIfAttribute : ValidationAttribute
@@ -22,10 +26,13 @@ namespace TorreRix.Engine.API.DispatchUser.Transports
 
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
-            var other = validationContext.ObjectType.GetProperty(OtherProperty)?.GetValue(validationContext.ObjectInstance);
-            if (Equals(other, OtherValue) && (value == null || value as string == string.Empty))
-                return new ValidationResult($"{validationContext.MemberName} is required when {OtherProperty} is {OtherValue ?? "null"}.");
-            return ValidationResult.Success;
+            if (value != null && value as string != string.Empty)
+                return ValidationResult.Success;
+            var property = validationContext.MemberName == null ? null : validationContext.ObjectType.GetProperty(validationContext.MemberName);
+            var conditions = property?.GetCustomAttributes<RequiredIfAttribute>().ToList() ?? new[] { this }.ToList();
+            if (!conditions.All(condition => Equals(validationContext.ObjectType.GetProperty(condition.OtherProperty)?.GetValue(validationContext.ObjectInstance), condition.OtherValue)))
+                return ValidationResult.Success;
+            return new ValidationResult($"{validationContext.MemberName} is required when {string.Join(", ", conditions.Select(c => c.OtherProperty))} are {OtherValue ?? "null"}.", new[] { validationContext.MemberName });
         }
     }
 

@@ -6,6 +6,8 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using Newtonsoft.Json.Linq;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.PlanningEntity;
 
 
 namespace TorreRix.Engine.Actions.DispatchUser.Plannings
@@ -84,6 +86,36 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 
             return ShowDialog.ShowErrorDialog(context,
                 EmbeddedLocalization.GetTranslation("'The start and end date range is invalid.' is missing. Config action is needed.", context));
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The planning of the associated customers (ids separated by ¤, tags replaced) is created on
+            // DispatchUser; a refusal goes to its handler (HandleErrorWorflows).
+            CreatePlanningCommandV1Dto command = new CreatePlanningCommandV1Dto
+            {
+                PrimaryPlanningEntityIds = WorkflowEngine.ReplaceTagsInternal(context, IdsClientsAssocies, DataSource).SplitStrings('¤', true, true),
+                SecondaryPlanningEntityIds = new List<string>(),
+                EntityType = EntityTypeV1Dto.Customer,
+                PublishedWeeksNumber = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, NombreDeSemainePublie, DataSource), true, context),
+                StartUtcDateAvailability = WorkflowEngine.ReplaceTagsInternal(context, DateDebutUtc, DataSource).ToDateTime(context),
+                EndUtcDateAvailability = WorkflowEngine.ReplaceTagsInternal(context, DateFinUtc, DataSource).ToDateTime(context),
+                Label = WorkflowEngine.ReplaceTagsInternal(context, Libelle, DataSource),
+                CultureCode = EmbeddedLocalization.GetCurrentLanguage(context)
+            };
+            WorkflowResponse<PlanningV1Dto> response = DispatchApiRoutes.Send<PlanningV1Dto>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return HandleErrorWorflows(response, context);
+            }
+
+            // The new planning becomes the iterator's item when asked.
+            if (RemplirLeContexteAvecLeNouveauPlanning && context.GetScreenHistory() != null)
+            {
+                context.GetScreenHistory().Items2 = new List<object> { response.Data };
+            }
+
+            return new WorkflowResponse { Succeeded = true };
         }
     }
 }

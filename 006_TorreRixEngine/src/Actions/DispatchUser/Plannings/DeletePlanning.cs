@@ -6,6 +6,8 @@ using Newtonsoft.Json.Linq;
 using System.Globalization;
 using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
 using TorreRix.Engine.API.DispatchUser.Appointments.PlanningOffers;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.PlanningEntity;
 
 namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 {
@@ -114,6 +116,15 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 
             return ShowDialog.ShowErrorDialog(context,
                 EmbeddedLocalization.GetTranslation("'Dates offre hors limite' action is missing", context));
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The planning (Id, tags replaced) is removed; a refusal (planning not empty, not found,
+            // offers outdated) goes to its handler.
+            PlanningV1Dto planning = new PlanningV1Dto { Id = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource) };
+            WorkflowResponse<object> response = DispatchApiRoutes.Send<object>(RequestApiDestinationEnum.DispatchUser, planning, planning.GetType(), EcranAttente, context, HttpRequestParameter.DeleteHttpVerb);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : HandleErrorWorflows(response, context);
         }
     }
 }

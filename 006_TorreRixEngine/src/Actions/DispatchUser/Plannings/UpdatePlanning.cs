@@ -8,6 +8,8 @@ using TorreRix.Engine.Security;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.PlanningEntity;
 
 namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 {
@@ -168,5 +170,23 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
         }
 
         #endregion Methods
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            UpdatePlanningCommandV1Dto command = new UpdatePlanningCommandV1Dto
+            {
+                Id = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource),
+                PrimaryPlanningEntityIds = WorkflowEngine.ReplaceTagsInternal(context, IdsClientsAssocies, DataSource).SplitStrings('¤', true, true),
+                SecondaryPlanningEntityIds = new List<string>(),
+                EntityType = EntityTypeV1Dto.Customer,
+                PublishedWeeksNumber = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, NombreDeSemainePublie, DataSource), true, context),
+                StartUtcDateAvailability = WorkflowEngine.ReplaceTagsInternal(context, DateDebutUtc, DataSource).ToDateTime(context),
+                EndUtcDateAvailability = WorkflowEngine.ReplaceTagsInternal(context, DateFinUtc, DataSource).ToDateTime(context),
+                Label = WorkflowEngine.ReplaceTagsInternal(context, Libelle, DataSource),
+                CultureCode = EmbeddedLocalization.GetCurrentLanguage(context)
+            };
+            WorkflowResponse<PlanningV1Dto> response = DispatchApiRoutes.Send<PlanningV1Dto>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : ProcessActionResponse(response, context);
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.D
                     Object = reservationViewModel,
                     FromUtc = reservationViewModel.StartUtcDateTime ?? common.FromUtcDateTime,
                     ToUtc = reservationViewModel.EndUtcDateTime ?? common.ToUtcDateTime,
-                    Status = (reservationViewModel.Status == ReservationStatus.Confirmed) ? PlanningSlotStatusEnum.Selected : PlanningSlotStatusEnum.NonAvailibility,
+                    Status = (reservationViewModel.Status == TorreRix.Engine.Enums.PlanningOfferReservationStatusEnum.Reserved) ? PlanningSlotStatusEnum.Reserve : PlanningSlotStatusEnum.NonReservable,
                     Value = reservationViewModel.Id,
                     Label = WorkflowEngine.ReplaceTagsInternal(workflowContext, common.LibelleCreneau, reservationViewModel)
                 };
@@ -73,7 +73,7 @@ namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.D
                     FromUtc = rendezVousTimeRange.StartUtcDateTime ?? common.FromUtcDateTime,
                     ToUtc = rendezVousTimeRange.EndUtcDateTime ?? common.ToUtcDateTime,
 
-                    Status = rendezVousTimeRange.IsAvailable ? PlanningSlotStatusEnum.Availibility : PlanningSlotStatusEnum.NonAvailibility,
+                    Status = rendezVousTimeRange.IsAvailable ? PlanningSlotStatusEnum.Reservable : PlanningSlotStatusEnum.NonReservable,
                     Value = rendezVousTimeRange.Id,
                     Label = WorkflowEngine.ReplaceTagsInternal(workflowContext, common.LibelleCreneau, rendezVousTimeRange)
                 };

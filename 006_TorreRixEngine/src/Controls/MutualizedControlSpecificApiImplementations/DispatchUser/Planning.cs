@@ -40,7 +40,7 @@ namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.D
                     Object = rendezVousTimeRange,
                     FromUtc = rendezVousTimeRange.StartUtcDateTime ?? common.FromUtcDateTime,
                     ToUtc = rendezVousTimeRange.EndUtcDateTime ?? common.ToUtcDateTime,
-                    Status = rendezVousTimeRange.IsClosed ? PlanningSlotStatusEnum.Closed : rendezVousTimeRange.IsFull ? PlanningSlotStatusEnum.Full : (rendezVousTimeRange.UsedServiceCapacity > 0) ? PlanningSlotStatusEnum.PartiallyFull : PlanningSlotStatusEnum.Empty,
+                    Status = rendezVousTimeRange.IsClosed ? PlanningSlotStatusEnum.NonReservable : rendezVousTimeRange.IsFull ? PlanningSlotStatusEnum.Plein : (rendezVousTimeRange.UsedServiceCapacity > 0) ? PlanningSlotStatusEnum.PartiellementPlein : PlanningSlotStatusEnum.Libre,
                     Value = rendezVousTimeRange.Id,
                     Label = common.LibelleCreneau.IsNullOrWhiteSpace() ? string.Format(System.Globalization.CultureInfo.InvariantCulture, TorreRix.Engine.Resources.PlanningStrings.Planning_RendezVous_Label_Pattern, rendezVousTimeRange.UsedServiceCapacity, rendezVousTimeRange.AvailableServiceCapacity) : WorkflowEngine.ReplaceTagsInternal(workflowContext, common.LibelleCreneau, rendezVousTimeRange)
                 };

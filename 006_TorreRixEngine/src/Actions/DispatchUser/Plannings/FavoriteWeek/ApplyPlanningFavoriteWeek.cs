@@ -22,6 +22,9 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 	using TorreRix.Engine.API.DispatchUser;
 	using ExtraMessageBox = TorreRix.Engine.Localization.ExtraMessageBox;
 	using TorreRix.Core.ApiClients;
+	using System.Collections.Generic;
+	using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+	using TorreRix.Engine.ViewModels;
 
 	/// <hidden />
 	[XmlRoot("ApplyPlanningFavoriteWeek", Namespace = "", IsNullable = false)]
@@ -102,5 +105,24 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 
 		[XmlAttribute]
 		public string OnNoResult { get; set; }
+
+		internal override Core.Interfaces.IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The planning's favorite week is copied onto the given week; the resulting week goes to the iterator.
+			ApplyFavoriteWeekCommandV1Dto command = new ApplyFavoriteWeekCommandV1Dto
+			{
+				PlanningId = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource),
+				WeekNumber = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, NumeroSemaine, DataSource), true, context),
+				Year = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, AnneeSemaine, DataSource), true, context)
+			};
+			WorkflowResponse<WeekV1Dto> response = DispatchApiRoutes.Send<WeekV1Dto>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context);
+			if (!response.Succeeded)
+			{
+				return DisplayRedirectionMessage(response, context);
+			}
+
+			List<SimpleValueViewModel> weeks = response.Data == null ? new List<SimpleValueViewModel>() : new List<SimpleValueViewModel> { new SimpleValueViewModel(response.Data, context) };
+			return ViewModelFactories.OnViewModelsDownloaded(this, weeks, context);
+		}
 	}
 }

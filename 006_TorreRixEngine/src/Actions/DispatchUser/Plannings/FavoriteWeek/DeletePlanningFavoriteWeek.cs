@@ -19,6 +19,9 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 	using TorreRix.Engine.API.Geographic;
 	using TorreRix.Engine.API.DispatchUser;
 	using TorreRix.Engine.Tools.Data;
+	using System.Collections.Generic;
+	using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+	using TorreRix.Engine.ViewModels;
 	using ExtraMessageBox = TorreRix.Engine.Localization.ExtraMessageBox;
 
 	/// <hidden />
@@ -64,5 +67,19 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 		[XmlAttribute]
 		[DefaultValue(false)]
 		public bool AppendResultsOnIterator { get; set; }
+
+		internal override Core.Interfaces.IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The planning's favorite week is cleared; the planning as it is then goes to the iterator.
+			SetFavoriteWeekCommandV1Dto command = new SetFavoriteWeekCommandV1Dto { PlanningId = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource) };
+			WorkflowResponse<PlanningV1Dto> response = DispatchApiRoutes.Send<PlanningV1Dto>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context, HttpRequestParameter.DeleteHttpVerb);
+			if (!response.Succeeded)
+			{
+				return DisplayRedirectionMessage(response, context);
+			}
+
+			List<SimpleValueViewModel> plannings = response.Data == null ? new List<SimpleValueViewModel>() : new List<SimpleValueViewModel> { new SimpleValueViewModel(response.Data, context) };
+			return ViewModelFactories.OnViewModelsDownloaded(this, plannings, context);
+		}
 	}
 }

@@ -19,6 +19,9 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 	using TorreRix.Engine.API.Geographic;
 	using TorreRix.Engine.API.DispatchUser;
 	using TorreRix.Engine.Tools.Data;
+	using System.Collections.Generic;
+	using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+	using TorreRix.Engine.ViewModels;
 	using ExtraMessageBox = TorreRix.Engine.Localization.ExtraMessageBox;
 
 	/// <hidden />
@@ -61,5 +64,18 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 		[XmlAttribute]
 		[DefaultValue(false)]
 		public bool EcranAttente { get; set; }
+
+		internal override Core.Interfaces.IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The given week becomes the planning's favorite week.
+			SetFavoriteWeekCommandV1Dto command = new SetFavoriteWeekCommandV1Dto
+			{
+				PlanningId = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource),
+				WeekNumber = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, NumeroSemaineFavorite, DataSource), true, context),
+				Year = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, AnneeSemaineFavorite, DataSource), true, context)
+			};
+			WorkflowResponse<object> response = DispatchApiRoutes.Send<object>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context);
+			return response.Succeeded ? new WorkflowResponse { Succeeded = true } : DisplayRedirectionMessage(response, context);
+		}
 	}
 }
