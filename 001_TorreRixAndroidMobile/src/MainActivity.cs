@@ -326,7 +326,7 @@ namespace TorreRix.AndroidMobile
         // never skips the next.
         protected override void OnDestroy()
         {
-            MiscTools.CallInSilent(() => ((Task.Run(() =>
+            MiscTools.CallInSilent(() => (Task.Run(() =>
             {
                 MiscTools.CallInSilent(() =>
                 {
@@ -334,7 +334,7 @@ namespace TorreRix.AndroidMobile
                     StopService();
                     WorkflowLauncher.DestroyWorkflow();
                 }, false);
-            })).Wait(TimeSpan.FromSeconds(3)).DoNothing()));
+            })).Wait(TimeSpan.FromSeconds(3)).DoNothing());
 
             MiscTools.CallInSilent(() =>
             {

@@ -52,7 +52,7 @@ namespace TorreRix.AndroidMobile
     /// Android implementation of the platform layer: sound, dialogs, forms, navigation intents,
     /// sensors, scanning, device identity and logging.
     /// </summary>
-    public class AndroidPlatformSpecific: CommonModernPlatformSpecific
+    public partial class AndroidPlatformSpecific: CommonModernPlatformSpecific
     { static byte[] notifySoundBytes = null;
       static byte[] beepSoundBytes = null;
       static byte[] invalidSoundBytes = null;
@@ -150,7 +150,7 @@ namespace TorreRix.AndroidMobile
     public override void PlayNotificationSound(WorkflowContext workflowContext)
     { try
       { if (notifySoundBytes.IsCollectionNullOrEmpty())
-          notifySoundBytes = EmbeddedAudios.GetAudioBytes(EmbeddedAudiosEnum.Alerte1);
+          notifySoundBytes = EmbeddedAudios.GetAudioBytes(EmbeddedAudiosEnum.NotifySound);
            
         AudioTrack tone;
         // The builder form is used on API 26 and later, and the legacy constructor below it is
@@ -206,7 +206,7 @@ namespace TorreRix.AndroidMobile
     public override void PlayBeepSound(WorkflowContext workflowContext)
     { try
       { if (beepSoundBytes.IsCollectionNullOrEmpty())
-          beepSoundBytes = EmbeddedAudios.GetAudioBytes(EmbeddedAudiosEnum.Beep);
+          beepSoundBytes = EmbeddedAudios.GetAudioBytes(EmbeddedAudiosEnum.Click);
          
         AudioTrack tone;
         if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
@@ -257,7 +257,7 @@ namespace TorreRix.AndroidMobile
     public override void PlayInvalidSound(WorkflowContext workflowContext)
     { try
       { if (invalidSoundBytes.IsCollectionNullOrEmpty())
-          invalidSoundBytes = EmbeddedAudios.GetAudioBytes(EmbeddedAudiosEnum.Error);
+          invalidSoundBytes = EmbeddedAudios.GetAudioBytes(EmbeddedAudiosEnum.InvalidSound);
          
         AudioTrack tone;
         if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
@@ -449,7 +449,7 @@ namespace TorreRix.AndroidMobile
           cts = new CancellationTokenSource();
           // Cancellation is triggered on the thread pool so the dialog's callback does not block
           // on the request.
-          waitScreen.Canceled += () => MiscTools.CallInSilent(met: () => cts.Cancel(), executeOnThreadPool: true, workflowContext);
+          waitScreen.Canceled += () => System.Threading.Tasks.Task.Run(() => MiscTools.CallInSilent(() => cts.Cancel(), false, workflowContext));
           waitScreen.ShowAsync(workflowContext);
         }
         // The wait screen is disposed in the finally block, whether the request succeeds, fails or
@@ -473,7 +473,7 @@ namespace TorreRix.AndroidMobile
         if (httpRequest.WaitScreenWithCancelButton)
         { waitScreen = new WaitScreenDialog(workflowContext, true);
           cts = new CancellationTokenSource();
-          waitScreen.Canceled += () => MiscTools.CallInSilent(met: () => cts.Cancel(), executeOnThreadPool: true, workflowContext);
+          waitScreen.Canceled += () => System.Threading.Tasks.Task.Run(() => MiscTools.CallInSilent(() => cts.Cancel(), false, workflowContext));
           waitScreen.ShowAsync(workflowContext);
         }
         return base.DoJsonRequest(httpRequest, cts);
@@ -503,7 +503,7 @@ namespace TorreRix.AndroidMobile
         if (httpRequest.WaitScreenWithCancelButton)
         { waitScreen = new WaitScreenDialog(workflowContext, true);
           cts = new CancellationTokenSource();
-          waitScreen.Canceled += () => MiscTools.CallInSilent(met: () => cts.Cancel(), executeOnThreadPool: true, workflowContext);
+          waitScreen.Canceled += () => System.Threading.Tasks.Task.Run(() => MiscTools.CallInSilent(() => cts.Cancel(), false, workflowContext));
           waitScreen.ShowAsync(workflowContext);
         }
         return DoUploadBytes(httpRequest, bytes, cts);
@@ -573,7 +573,7 @@ namespace TorreRix.AndroidMobile
          }
 
          ImageView imageView = null;
-         if (radialMenu.GetImageType(workflowContext) != ImageTypeEnum.None)
+         if (radialMenu.GetImageType(workflowContext) != EmbeddedMediasEnum.Aucun)
          { imageView = new ImageView(rootLayout.Context);
            imageView.SetImageBitmap(radialMenu.GetWorkflowImage(workflowContext));
            imageView.SetScaleType(ImageView.ScaleType.FitCenter);
@@ -1132,7 +1132,7 @@ namespace TorreRix.AndroidMobile
     { var latitudeString = latitute.ToStringUsingEnglishCulture();
       var longitudeString = longitude.ToStringUsingEnglishCulture();
       switch (navigationSoftware)
-      { case NavigationSoftwareEnum.Google:
+      { case NavigationSoftwareEnum.GoogleMaps:
           return Android.Net.Uri.Parse("google.navigation:q=" + latitudeString + "," + longitudeString);
         case NavigationSoftwareEnum.Waze:
           return Android.Net.Uri.Parse("waze://?ll=" + latitudeString + "," + longitudeString + "&navigate=yes");
@@ -1146,7 +1146,7 @@ namespace TorreRix.AndroidMobile
     { var fromString = WebUtility.UrlEncode(from);
       var toString = WebUtility.UrlEncode(to);
       switch (navigationSoftware)
-      { case NavigationSoftwareEnum.Google:
+      { case NavigationSoftwareEnum.GoogleMaps:
           return Android.Net.Uri.Parse("https://maps.google.com/maps/dir/?api=1&saddr=" + fromString + "&daddr=" + toString);
         case NavigationSoftwareEnum.Waze:
         default:
@@ -1158,7 +1158,7 @@ namespace TorreRix.AndroidMobile
     static Android.Net.Uri GetIntentUriNavigation(NavigationSoftwareEnum navigationSoftware, String location)
     { var locationString = WebUtility.UrlEncode(location);
       switch (navigationSoftware)
-      { case NavigationSoftwareEnum.Google:
+      { case NavigationSoftwareEnum.GoogleMaps:
           return Android.Net.Uri.Parse("google.navigation:q=" + locationString);
         case NavigationSoftwareEnum.Waze:
           return Android.Net.Uri.Parse("waze://?q=" + locationString + "&navigate=yes");
@@ -1191,7 +1191,7 @@ namespace TorreRix.AndroidMobile
          var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
          // Limiting the intent to the Google Maps package makes a missing app raise
          // ActivityNotFoundException, which selects the fallback below.
-         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.Google)
+         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.GoogleMaps)
            intent.SetPackage("com.google.android.apps.maps");
          AndroidContext.Instance.MainActivity.StartActivity(intent);
        }
@@ -1203,7 +1203,7 @@ namespace TorreRix.AndroidMobile
              AndroidContext.Instance.MainActivity.StartActivity(marketIntent);
            }
            else
-           { var uri = GetIntentUriItinerary(NavigationSoftwareEnum.Undefined, from, to);
+           { var uri = GetIntentUriItinerary(NavigationSoftwareEnum.Defaut, from, to);
              var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
              AndroidContext.Instance.MainActivity.StartActivity(intent);
            }
@@ -1219,7 +1219,7 @@ namespace TorreRix.AndroidMobile
     {  try
        { var uri = GetIntentUriNavigation(workflowContext.Engine.Options.LogicielNavigation, location);
          var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
-         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.Google)
+         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.GoogleMaps)
            intent.SetPackage("com.google.android.apps.maps");
          AndroidContext.Instance.MainActivity.StartActivity(intent);
        }
@@ -1231,7 +1231,7 @@ namespace TorreRix.AndroidMobile
              AndroidContext.Instance.MainActivity.StartActivity(marketIntent);
            }
            else
-           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Undefined, location);
+           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Defaut, location);
              var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
              AndroidContext.Instance.MainActivity.StartActivity(intent);
            }
@@ -1247,7 +1247,7 @@ namespace TorreRix.AndroidMobile
     {  try
        { var uri = GetIntentUriForDisplayOnly(workflowContext.Engine.Options.LogicielNavigation, location);
          var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
-         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.Google)
+         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.GoogleMaps)
            intent.SetPackage("com.google.android.apps.maps");
          AndroidContext.Instance.MainActivity.StartActivity(intent);
        }
@@ -1259,7 +1259,7 @@ namespace TorreRix.AndroidMobile
              AndroidContext.Instance.MainActivity.StartActivity(marketIntent);
            }
            else
-           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Undefined, location);
+           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Defaut, location);
              var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
              AndroidContext.Instance.MainActivity.StartActivity(intent);
            }
@@ -1276,7 +1276,7 @@ namespace TorreRix.AndroidMobile
     {  try
        { var uri = GetIntentUriForDisplayOnly(workflowContext.Engine.Options.LogicielNavigation, (Decimal)latitute, (Decimal)longitude);
          var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
-         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.Google)
+         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.GoogleMaps)
            intent.SetPackage("com.google.android.apps.maps");
          AndroidContext.Instance.MainActivity.StartActivity(intent);
        }
@@ -1288,7 +1288,7 @@ namespace TorreRix.AndroidMobile
              AndroidContext.Instance.MainActivity.StartActivity(marketIntent);
            }
            else
-           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Undefined, (Decimal)latitute, (Decimal)longitude);
+           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Defaut, (Decimal)latitute, (Decimal)longitude);
              var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
              AndroidContext.Instance.MainActivity.StartActivity(intent);
            }
@@ -1305,7 +1305,7 @@ namespace TorreRix.AndroidMobile
     {  try
        { var uri = GetIntentUriNavigation(workflowContext.Engine.Options.LogicielNavigation, (Decimal)latitute, (Decimal)longitude);
          var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
-         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.Google)
+         if (workflowContext.Engine.Options.LogicielNavigation == NavigationSoftwareEnum.GoogleMaps)
            intent.SetPackage("com.google.android.apps.maps");
          AndroidContext.Instance.MainActivity.StartActivity(intent);
        }
@@ -1317,7 +1317,7 @@ namespace TorreRix.AndroidMobile
              AndroidContext.Instance.MainActivity.StartActivity(marketIntent);
            }
            else
-           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Undefined, (Decimal)latitute, (Decimal)longitude);
+           { var uri = GetIntentUriNavigation(NavigationSoftwareEnum.Defaut, (Decimal)latitute, (Decimal)longitude);
              var intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
              AndroidContext.Instance.MainActivity.StartActivity(intent);
            }
@@ -1879,7 +1879,7 @@ namespace TorreRix.AndroidMobile
       // Messages longer than 459 characters are rejected with a status notification, and no intent
       // is sent.
       if (message.Length > 459)
-      { WorkflowManager.NotifyTextMessageSendingStatus(smsId, TextMessageSendStatusEnum.ErrorMessageTooLong, null, workflowContext);
+      { WorkflowManager.NotifyTextMessageSendingStatus(smsId, TextMessageSendStatusEnum.ContentTooLong, null, workflowContext);
         return;
       }
       try
@@ -1903,11 +1903,11 @@ namespace TorreRix.AndroidMobile
         AndroidContext.Instance.MainActivity.StartActivity(smsIntent);
         // Success here only means the SMS app was opened. Whether the user actually sends the
         // message is not known.
-        WorkflowManager.NotifyTextMessageSendingStatus(smsId, TextMessageSendStatusEnum.Successful, null, workflowContext);
+        WorkflowManager.NotifyTextMessageSendingStatus(smsId, TextMessageSendStatusEnum.Ok, null, workflowContext);
       }
       catch (Exception ex)
       { LogError(workflowContext, "AndroidPlatformSpecific::SendTextMessageAsync()", ex);
-        WorkflowManager.NotifyTextMessageSendingStatus(smsId, TextMessageSendStatusEnum.ErrorToSendMessage, ex.Message, workflowContext);
+        WorkflowManager.NotifyTextMessageSendingStatus(smsId, TextMessageSendStatusEnum.GenericFailure, ex.Message, workflowContext);
       }
     }
 

@@ -31,7 +31,7 @@ namespace TorreRix.CommonModern
     /// </summary>
     public abstract partial class CommonModernPlatformSpecific : IPlatformSpecific
     {
-        protected static CommonModernContext Context => CommonModernContext.Instance;
+        protected static CommonModernContext ModernContext => CommonModernContext.Instance;
 
         public virtual bool IsMultiSessionAvailable() => false;
 
@@ -229,12 +229,12 @@ namespace TorreRix.CommonModern
 
         public string GetWorkFlowDirectoryPath(WorkflowContext workflowContext, params string[] args)
         {
-            var parts = new List<string> { Context.GetWorkFlowDirectoryPath(workflowContext?.Engine) };
+            var parts = new List<string> { ModernContext.GetWorkFlowDirectoryPath(workflowContext?.Engine) };
             parts.AddRange(args ?? new string[0]);
             return Path.Combine(parts.ToArray());
         }
 
-        public string ResolveWorkflowDirectoryPath(string subfolder) => Context.ResolveWorkflowDirectoryPath(subfolder);
+        public string ResolveWorkflowDirectoryPath(string subfolder) => ModernContext.ResolveWorkflowDirectoryPath(subfolder);
 
         /// <summary>
         /// A path or a name: the path as given, else the name in the engine's workflow directory, else
@@ -247,10 +247,10 @@ namespace TorreRix.CommonModern
             if (File.Exists(pathOrName))
                 return pathOrName;
             var name = Path.GetFileName(pathOrName);
-            var path = Path.Combine(Context.GetWorkFlowDirectoryPath(workflowContext?.Engine), name);
+            var path = Path.Combine(ModernContext.GetWorkFlowDirectoryPath(workflowContext?.Engine), name);
             if (File.Exists(path))
                 return path;
-            path = Path.Combine(Context.DefaultWorkFlowDirectoryPath, name);
+            path = Path.Combine(ModernContext.DefaultWorkFlowDirectoryPath, name);
             return File.Exists(path) ? path : null;
         }
 
@@ -259,7 +259,7 @@ namespace TorreRix.CommonModern
         /// </summary>
         protected static string ResolveWritePath(string pathOrName, WorkflowContext workflowContext)
         {
-            var path = Path.IsPathRooted(pathOrName) ? pathOrName : Path.Combine(Context.GetWorkFlowDirectoryPath(workflowContext?.Engine), pathOrName);
+            var path = Path.IsPathRooted(pathOrName) ? pathOrName : Path.Combine(ModernContext.GetWorkFlowDirectoryPath(workflowContext?.Engine), pathOrName);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             return path;
         }
@@ -291,8 +291,8 @@ namespace TorreRix.CommonModern
                 var path = ResolveExistingPath(pathOrName, workflowContext);
                 if (path != null)
                 {
-                    Directory.CreateDirectory(Context.DeletedTempFilesDirectoryPath);
-                    File.Move(path, Path.Combine(Context.DeletedTempFilesDirectoryPath, Path.GetFileName(path)), true);
+                    Directory.CreateDirectory(ModernContext.DeletedTempFilesDirectoryPath);
+                    File.Move(path, Path.Combine(ModernContext.DeletedTempFilesDirectoryPath, Path.GetFileName(path)), true);
                 }
                 return new WorkflowResponse { Succeeded = true };
             }
@@ -333,8 +333,8 @@ namespace TorreRix.CommonModern
         {
             try
             {
-                Directory.CreateDirectory(Context.TempFilesDirectoryPath);
-                var path = Path.Combine(Context.TempFilesDirectoryPath, Guid.NewGuid().ToString("N") + (zipped ? ".zip" : ".txt"));
+                Directory.CreateDirectory(ModernContext.TempFilesDirectoryPath);
+                var path = Path.Combine(ModernContext.TempFilesDirectoryPath, Guid.NewGuid().ToString("N") + (zipped ? ".zip" : ".txt"));
                 // Zipped contents are stored under the entry name "cache.txt", as the app does.
                 if (zipped)
                     ZipContents(contents, "cache.txt", path);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using TorreRix.Engine;
 using TorreRix.Engine.API.DispatchWeb.Response;
 
+namespace TorreRix.Engine;
+
 internal sealed partial class ActionRealiserMap : RequestHandlerBase
 {
     /// <summary>

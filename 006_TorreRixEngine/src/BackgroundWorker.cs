@@ -190,7 +190,7 @@ namespace TorreRix.Engine
             {
                 // The lambda ignores the screen it is given, so the same ctx is run and reloaded
                 // once for each open screen.
-                ctx.Engine.ScreenController.ForEachScreen((screen) => DoWork(usePlateSpecific, ctx));
+                ctx.Engine.ScreenController.ForEachScreen((screenId, screen) => DoWork(usePlateSpecific, ctx));
             }
             else
             {
@@ -200,11 +200,11 @@ namespace TorreRix.Engine
             // An Anytime worker runs once and then stops itself, leaving the shared queue in eco
             // mode. Any other schedule stamps the run time and then waits out the interval in
             // BackgroundTimer_Tick, which returns at once in eco mode.
-            if (ScheduleType == PlanificationEnum.Anytime)
+            if (ScheduleType == PlanificationEnum.NonDefinie)
             {
                 if (EcoEnergyMode)
                 {
-                    ctx.Engine.Worker.GetOrCreateInstance(ctx.Engine).BackgroundTimer.SafeRemove(this);
+                    ctx.Engine.Worker.GetOrAddState(ctx.Engine).BackgroundWorkers.SafeRemove(this);
                 }
                 context.SetStopRequested(true);
             }
@@ -313,7 +313,7 @@ namespace TorreRix.Engine
                     var ecoContext = new BackgroundWorkerContext();
                     ecoContext.SetStarted(true);
                     _this_context_dispatcherTimer = ecoContext;
-                    context.Engine.Worker.GetOrCreateInstance(context.Engine).BackgroundTimer.SafeAddIfDoesntExists(this);
+                    context.Engine.Worker.GetOrAddState(context.Engine).BackgroundWorkers.SafeAddIfDoesntExists(this);
                 }
                 else
                 {
@@ -341,7 +341,7 @@ namespace TorreRix.Engine
                 // In eco mode there is no token to cancel. The stop flag is the only signal, and
                 // removing the worker from the shared queue prevents further ticks.
                 _this_context_dispatcherTimer.SetStopRequested(true);
-                context.Engine.Worker.GetOrCreateInstance(context.Engine).BackgroundTimer.SafeRemove(this);
+                context.Engine.Worker.GetOrAddState(context.Engine).BackgroundWorkers.SafeRemove(this);
                 return;
             }
 

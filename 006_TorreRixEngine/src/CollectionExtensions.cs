@@ -16,7 +16,7 @@ namespace TorreRix.Engine
     /// <summary>
     /// Provides extension methods for collections, including safe enumeration, sorting, searching, and collection comparison operations.
     /// </summary>
-    public static class CollectionExtensions
+    public static partial class CollectionExtensions
     {
         /// <summary>
         /// Converts an enumerable sequence to a list, or returns the original list if already a list.

@@ -10,7 +10,17 @@ namespace TorreRix.Engine
     /// </summary>
     internal static class Compression
     {
-        internal static byte[] CompressGZip(byte[] data)
+        /// <summary>
+        /// The UTF-8 text, GZip-compressed.
+        /// </summary>
+        internal static byte[] CompressGZip(string text) => Compress(Encoding.UTF8.GetBytes(text));
+
+        /// <summary>
+        /// The text of GZip-compressed UTF-8 bytes.
+        /// </summary>
+        internal static string DecompressGZip(byte[] data) => Encoding.UTF8.GetString(Decompress(data));
+
+        private static byte[] Compress(byte[] data)
         {
             using (var output = new MemoryStream())
             {
@@ -20,7 +30,7 @@ namespace TorreRix.Engine
             }
         }
 
-        internal static byte[] DecompressGZip(byte[] data)
+        private static byte[] Decompress(byte[] data)
         {
             using (var input = new MemoryStream(data))
             using (var gzip = new GZipStream(input, CompressionMode.Decompress))
@@ -32,13 +42,13 @@ namespace TorreRix.Engine
         }
 
         /// <summary>Compresses bytes (EncryptionTool.Encrypt).</summary>
-        internal static byte[] gjo(byte[] data) => CompressGZip(data);
+        internal static byte[] gjo(byte[] data) => Compress(data);
 
         /// <summary>The UTF-8 bytes of text.</summary>
         internal static byte[] gjo(string text) => Encoding.UTF8.GetBytes(text);
 
         /// <summary>Decompresses bytes (EncryptionTool.Decrypt).</summary>
-        internal static byte[] gjp(byte[] data) => DecompressGZip(data);
+        internal static byte[] gjp(byte[] data) => Decompress(data);
 
         /// <summary>The text of UTF-8 bytes.</summary>
         internal static string aaek(byte[] data) => Encoding.UTF8.GetString(data);

@@ -1,4 +1,4 @@
-internal static class DispatchWebModels
+internal static partial class DispatchWebModels
 {
     public sealed class OrderingPartyFlag
     {
@@ -8,14 +8,14 @@ internal static class DispatchWebModels
     /// <summary>
     /// A page of rows as name-value maps plus an integer pair held in range.
     /// </summary>
-    internal sealed class ShipmentRowSet
+    internal sealed partial class ShipmentRowSet
     {
         private System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> rows;
 
         private DispatchWebModels.IntPairHolder range;
     }
 
-    public sealed class OrderingPartyHolder
+    public sealed partial class OrderingPartyHolder
     {
         private TorreRix.Engine.API.DispatchWeb.OrderingParty orderingParty;
 
@@ -25,7 +25,7 @@ internal static class DispatchWebModels
     /// <summary>
     /// Same shape as ShipmentRowSet but with typed Shipment entries.
     /// </summary>
-    internal sealed class ShipmentListHolder
+    internal sealed partial class ShipmentListHolder
     {
         private System.Collections.Generic.List<TorreRix.Engine.API.DispatchWeb.Shipment> shipments;
 
@@ -36,7 +36,7 @@ internal static class DispatchWebModels
     /// Search input for shipments. List fields stay null until assigned, so readers must handle
     /// null as well as empty. The DateTime fields default to DateTime.MinValue when unset.
     /// </summary>
-    internal sealed class ShipmentSearchCriteria
+    internal sealed partial class ShipmentSearchCriteria
     {
         private System.Collections.Generic.List<TorreRix.Engine.Enums.DispatchWeb.ShipmentReferenceDate> referenceDates;
 
@@ -142,7 +142,7 @@ internal static class DispatchWebModels
     /// <summary>
     /// Two integers, both zero by default; used as the range in the row and list holders.
     /// </summary>
-    internal sealed class IntPairHolder
+    internal sealed partial class IntPairHolder
     {
         private int first;
 

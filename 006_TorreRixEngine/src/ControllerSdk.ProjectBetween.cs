@@ -8,5 +8,5 @@ internal static partial class ViewModelFactories
     /// <summary>
     /// The new() constraint means the view model type must have a public parameterless constructor.
     /// </summary>
-    internal delegate void ViewModelCallback<TViewModel>(TViewModel viewModel) where TViewModel : TorreRix.Engine.ViewModels.ViewModelBase, IViewModelConverter<TViewModel>, new();
+    internal delegate void ViewModelCallback<TViewModel>(TViewModel viewModel) where TViewModel : TorreRix.Engine.ViewModels.ViewModelBase, TorreRix.Engine.ViewModels.IViewModelConverter<TViewModel>, new();
 }

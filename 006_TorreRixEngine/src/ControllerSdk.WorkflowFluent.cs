@@ -12,6 +12,7 @@ internal sealed partial class HandlerRegistry4
         // Keys come from StreamStateHolder.GetString at type initialization. Dictionary.Add throws
         // on a duplicate key, which would fail this static constructor and make every later use of
         // HandlerRegistry4 throw TypeInitializationException.
+#if OTHER_VERSION // HandleAction1..14 (scan command barcodes keyed by hidden strings) exist nowhere: the table stays empty
         map.Add(StreamStateHolder.GetString(-2037970080), HandleAction11);
         // Several keys share one handler, so either key string routes to the same action; remove
         // an alias without touching the other.
@@ -32,6 +33,7 @@ internal sealed partial class HandlerRegistry4
         map.Add(StreamStateHolder.GetString(-2037967822), HandleAction12);
         map.Add(StreamStateHolder.GetString(-2037967400), HandleAction13);
         map.Add(StreamStateHolder.GetString(-2037967418), HandleAction14);
+#endif
         // The field is assigned only after every Add succeeds, so handlers is never seen half
         // filled.
         handlers = registry;
@@ -45,7 +47,7 @@ internal sealed partial class HandlerRegistry4
         private TorreRix.Engine.ViewModels.ListItemViewModel item;
     }
 
-    internal sealed class ElementMetierState
+    internal sealed partial class ElementMetierState
     {
         private bool enabled;
 

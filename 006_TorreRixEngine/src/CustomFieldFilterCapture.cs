@@ -6,6 +6,6 @@ using TorreRix.Engine.API.DispatchWeb;
 /// <summary>
 /// This static class declares no members.
 /// </summary>
-internal static class CustomFieldFilterCapture
+internal static partial class CustomFieldFilterCapture
 {
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// Holds no members, so nothing calls through it.
 /// </summary>
-static class CustomerPackageHelpers
+static partial class CustomerPackageHelpers
 {
 }

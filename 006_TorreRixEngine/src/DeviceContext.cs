@@ -10,7 +10,7 @@ namespace TorreRix.Engine
     /// Session settings kept per device. The credential type starts as Chauffeur and geolocation
     /// status starts as a fresh empty instance.
     /// </summary>
-    public sealed class DeviceContext
+    public sealed partial class DeviceContext
     {
         public DeviceContext()
         {

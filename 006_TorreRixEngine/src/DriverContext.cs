@@ -1,3 +1,4 @@
+using TorreRix.Engine.API;
 using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.API.DispatchMobile.Request;
 using TorreRix.Engine.Controllers.API;
@@ -658,6 +659,22 @@ namespace TorreRix.Engine
         {
             public WorkflowContext Context;
             public User Driver;
+
+            /// <summary>
+            /// Signs Driver in on DispatchMobile with its login and password (the server checks
+            /// them, MobileDispatchHelpers.AuthenticateAndFillCacheByDriver); a refusal throws, so
+            /// AuthenticateUser returns it as a failed response.
+            /// </summary>
+            public void Authenticate()
+            {
+                if (Driver == null)
+                    throw new ArgumentNullException(nameof(Driver));
+                var session = MobileDispatchHelpers.GetDriverContext(Context);
+                session.ApiCredential.Login = Driver.Login.SafeTrim();
+                session.ApiCredential.Password = Driver.Password.SafeTrim();
+                var response = MobileDispatchHelpers.AuthenticateAndFillCacheByDriver(session.DriverAuthenticationOptions ?? new DriverAuthenticationOptions(), false, Context);
+                response.EnsureSuccess(Context);
+            }
         }
     }
 }

@@ -49,3 +49,27 @@ internal static partial class ElementCatalog
         return segment;
     }
 }
+
+internal static partial class ElementCatalog
+{
+    /// <summary>
+    /// The XML text without its comments (&lt;!-- ... --&gt;); keepComments leaves it as it is.
+    /// </summary>
+    internal static string StripComments(ref string text, bool keepComments)
+    {
+        if (keepComments || string.IsNullOrEmpty(text))
+            return text;
+        return System.Text.RegularExpressions.Regex.Replace(text, "<!--.*?-->", string.Empty, System.Text.RegularExpressions.RegexOptions.Singleline);
+    }
+
+    /// <summary>
+    /// The text with its typographic double quotes (“ ” „ ″) written as plain ones; keepQuotes
+    /// leaves it as it is.
+    /// </summary>
+    internal static string ConvertTrickyDoubleQuotes(ref string text, bool keepQuotes)
+    {
+        if (keepQuotes || string.IsNullOrEmpty(text))
+            return text;
+        return text.Replace('\u201C', '"').Replace('\u201D', '"').Replace('\u201E', '"').Replace('\u2033', '"');
+    }
+}

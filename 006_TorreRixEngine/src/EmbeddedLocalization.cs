@@ -21,6 +21,9 @@ namespace TorreRix.Engine
             get { return GetTranslation("Dispatch.Shared.Basics.None", null); }
         }
 
+        /// <summary>
+        /// Loads the translation tables: none ships, so there is nothing to load.
+        /// </summary>
         internal static void Initialize()
         {
         }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace TorreRix.Engine
 {
-    public static class EncryptionTool
+    public static partial class EncryptionTool
     {
         public static byte[] Encrypt(byte[] bytes)
         {

@@ -22,6 +22,7 @@ internal sealed partial class CommunicationRegistry
     /// </summary>
     private static readonly Dictionary<string, GeneratorEntry> m_TagToGenerators = new Dictionary<string, GeneratorEntry>()
     {
+#if OTHER_VERSION // RenderTag01..45 / RenderNestedContent (SMS placeholders keyed by hidden strings) exist nowhere: no placeholder is known
         { StreamStateHolder.GetString(-2037968773), new GeneratorEntry(new GeneratorEntry.TemplateRenderer(RenderTag01)) },
         { StreamStateHolder.GetString(-2037968797), new GeneratorEntry(new GeneratorEntry.TemplateRenderer(RenderTag02)) },
         { StreamStateHolder.GetString(-2037968882), new GeneratorEntry(new GeneratorEntry.TemplateRenderer(RenderTag03)) },
@@ -69,6 +70,7 @@ internal sealed partial class CommunicationRegistry
         { StreamStateHolder.GetString(-2037965611), new GeneratorEntry(new GeneratorEntry.TemplateRenderer(RenderTag43)) },
         { StreamStateHolder.GetString(-2037965571), new GeneratorEntry(new GeneratorEntry.TemplateRenderer(RenderTag44)) },
         { StreamStateHolder.GetString(-2037965599), new GeneratorEntry(new GeneratorEntry.TemplateRenderer(RenderTag45)) }
+#endif
     };
 
     #region CachedTemplate
@@ -141,7 +143,7 @@ internal sealed partial class CommunicationRegistry
     /// A session carries the shipment contract reference, mobile login, mission and communication
     /// context for one exchange.
     /// </summary>
-    internal sealed class CommunicationSession
+    internal sealed partial class CommunicationSession
     {
         private string ShipmentContractReference;
         private string MobileLogin;
@@ -153,7 +155,7 @@ internal sealed partial class CommunicationRegistry
 #endregion
 
 #region AddressTypeFilters
-internal static class AddressTypeFilters
+internal static partial class AddressTypeFilters
 {
     /// <summary>
     /// The request executor is static, so every caller of these filters shares one instance.
@@ -203,12 +205,17 @@ internal static partial class RequestApiRegistry
     /// </summary>
     private static readonly FlowDictionary<RequestApiDestinationEnum, ResponseProvider> s_ResponseProviders = new FlowDictionary<RequestApiDestinationEnum, ResponseProvider>()
     {
+#if OTHER_VERSION // the driver session holds no customer code of its own
         { RequestApiDestinationEnum.DispatchMobile, new ResponseProvider(CachedDelegates.GetMobileResponse) },
+#endif
         { RequestApiDestinationEnum.DispatchWeb, new ResponseProvider(CustomerViewCache.GetWebResponse) },
+#if OTHER_VERSION // the quai session holds no customer code
         { RequestApiDestinationEnum.DispatchQuai, new ResponseProvider(TextClosureHolder.GetQuaiResponse) },
+#endif
         { RequestApiDestinationEnum.DispatchOrderer, new ResponseProvider(CustomerQueries.GetOrdererResponse) }
     };
 
+#if OTHER_VERSION // resolvers whose holders (CachedDelegates, CustomerViewCache, TextClosureHolder, CustomerQueries, UserQueries) exist nowhere; nothing reads these tables
     private static readonly FlowDictionary<RequestApiDestinationEnum, OrdererResolver> s_OrdererResolvers = new FlowDictionary<RequestApiDestinationEnum, OrdererResolver>()
     {
         { RequestApiDestinationEnum.DispatchMobile, new OrdererResolver(CachedDelegates.ResolveMobileOrderer) },
@@ -235,6 +242,7 @@ internal static partial class RequestApiRegistry
     {
         { RequestApiDestinationEnum.DispatchMobile, new MobileResolver(CachedDelegates.ResolveMobile) }
     };
+#endif
 
     /// <summary>
     /// Resolvers take a raw value plus the workflow context and return the resolved string, while a
@@ -247,7 +255,7 @@ internal static partial class RequestApiRegistry
 }
 #endregion
 
-internal static class ShipmentReferenceConversion
+internal static partial class ShipmentReferenceConversion
 {
 }
 
@@ -256,6 +264,7 @@ internal static class MissionCleanup
 }
 
 #region HandlerRegistry
+#if OTHER_VERSION // handler delegate type DestinationHandlerRegistry exists nowhere, Handle absent, no caller: see notes/engine-core-2.md
 internal static partial class HandlerRegistry
 {
     /// <summary>
@@ -267,12 +276,13 @@ internal static partial class HandlerRegistry
         { StreamStateHolder.GetString(-2037944958), new DestinationHandlerRegistry.HandlerDelegate(Handle) }
     };
 }
+#endif
 #endregion
 
 internal static class StringCombiners
 {
 }
 
-internal static class PackageRequestFilters
+internal static partial class PackageRequestFilters
 {
 }

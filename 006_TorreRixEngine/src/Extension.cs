@@ -325,6 +325,25 @@ namespace TorreRix.Engine
 			return null;
 		}
 
+		/// <summary>
+		/// A user-triggered context on fromForm's screen (the engine's current screen when null);
+		/// with discardCachedData the engine's sessions drop their temporary cached data first, so
+		/// the context reads fresh data (wallet account switches).
+		/// </summary>
+		internal static WorkflowContext CreateWorkflowContext(this WorkflowEngine engine, bool discardCachedData, WorkflowScreen fromForm = null)
+		{
+			if (engine == null)
+			{
+				throw new ArgumentNullException(nameof(engine));
+			}
+			var context = CreateWorkflowContext(engine, true, fromForm != null ? fromForm.Id : engine.ScreenController.CurrentScreenId);
+			if (discardCachedData)
+			{
+				engine.GetLocalizationService().RefreshCachedData(context);
+			}
+			return context;
+		}
+
 		[MethodImpl(MethodImplOptions.AggressiveInlining)][DebuggerHidden]
 		public static WorkflowContext CreateWorkflowContext(this WorkflowEngine engine, bool triggeredByUser, string screenId)
 		{

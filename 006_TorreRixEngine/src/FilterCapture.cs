@@ -5,6 +5,6 @@
 /// <summary>
 /// This static class declares no members.
 /// </summary>
-internal static class FilterCapture
+internal static partial class FilterCapture
 {
 }

@@ -127,23 +127,23 @@ namespace TorreRix.Engine
         /// </summary>
         private static readonly Dictionary<ElementMetierEnum, ValueGetter> getActions = new Dictionary<ElementMetierEnum, ValueGetter>
             {
-                {ElementMetierEnum.VariableGlobaleUtilisateur1, context => context.Impersonation.DispatchUser.Option1},
-                {ElementMetierEnum.VariableGlobaleUtilisateur2, context => context.Impersonation.DispatchUser.Option2},
-                {ElementMetierEnum.VariableGlobaleUtilisateur3, context => context.Impersonation.DispatchUser.Option3},
-                {ElementMetierEnum.VariableSysteme1, context => context.Engine.Options.Option1},
-                {ElementMetierEnum.VariableSysteme2, context => context.Engine.Options.Option2},
-                {ElementMetierEnum.VariableSysteme3, context => context.Engine.Options.Option3},
-                {ElementMetierEnum.VariableGlobale1, context => context.Engine.SharedVariables.Variable1},
-                {ElementMetierEnum.VariableGlobale2, context => context.Engine.SharedVariables.Variable2},
-                {ElementMetierEnum.VariableGlobale3, context => context.Engine.SharedVariables.Variable3},
+                {ElementMetierEnum.VariableGlobaleUtilisateur1, context => Session(context, RequestApiDestinationEnum.DispatchUser).GlobalVar1},
+                {ElementMetierEnum.VariableGlobaleUtilisateur2, context => Session(context, RequestApiDestinationEnum.DispatchUser).GlobalVar2},
+                {ElementMetierEnum.VariableGlobaleUtilisateur3, context => Session(context, RequestApiDestinationEnum.DispatchUser).GlobalVar3},
+                {ElementMetierEnum.VariableSysteme1, context => WorkflowEngine.CurrentDeviceContext.SystemVar1},
+                {ElementMetierEnum.VariableSysteme2, context => WorkflowEngine.CurrentDeviceContext.SystemVar2},
+                {ElementMetierEnum.VariableSysteme3, context => WorkflowEngine.CurrentDeviceContext.SystemVar3},
+                {ElementMetierEnum.VariableGlobale1, context => context.Engine.ScreenController.DefaultScreen.WorkflowContexts.GlobalVar1},
+                {ElementMetierEnum.VariableGlobale2, context => context.Engine.ScreenController.DefaultScreen.WorkflowContexts.GlobalVar2},
+                {ElementMetierEnum.VariableGlobale3, context => context.Engine.ScreenController.DefaultScreen.WorkflowContexts.GlobalVar3},
                 {ElementMetierEnum.AttributCodeLicence, InitializeCodeLicenseMetadata },
-                {ElementMetierEnum.AttributIdentifiantConnexion, context => context.Engine.Options.DispatchMobileLogin},
-                {ElementMetierEnum.AttributMotDePasseConnexion, context => context.Engine.Options.DispatchMobilePassword},
-                {ElementMetierEnum.DispatchMobilePassword, context => context.Engine.Options.DispatchMobilePassword},
-                {ElementMetierEnum.DispatchMobileLogin, context => context.Engine.Options.DispatchMobileLogin},
-                {ElementMetierEnum.AttributMotDePasseDonneurOrdre, context => context.Impersonation.PasserMotDePasseScanner},
-                {ElementMetierEnum.AttributIdentifiantDonneurOrdre, context => context.Impersonation.PasserIdentifiantScanner},
-                {ElementMetierEnum.IdIndividu, context => context.Impersonation.DispatchUser != null ? context.Impersonation.DispatchUser.Login : null},
+                {ElementMetierEnum.AttributIdentifiantConnexion, context => Session(context, RequestApiDestinationEnum.DispatchMobile).Login},
+                {ElementMetierEnum.AttributMotDePasseConnexion, context => Session(context, RequestApiDestinationEnum.DispatchMobile).Password},
+                {ElementMetierEnum.DispatchMobilePassword, context => Session(context, RequestApiDestinationEnum.DispatchMobile).Password},
+                {ElementMetierEnum.DispatchMobileLogin, context => Session(context, RequestApiDestinationEnum.DispatchMobile).Login},
+                {ElementMetierEnum.AttributMotDePasseDonneurOrdre, context => Session(context, RequestApiDestinationEnum.DispatchOrderer).Password},
+                {ElementMetierEnum.AttributIdentifiantDonneurOrdre, context => Session(context, RequestApiDestinationEnum.DispatchOrderer).Login},
+                {ElementMetierEnum.IdIndividu, context => Session(context, RequestApiDestinationEnum.DispatchUser).Login},
             };
 
         /// <summary>
@@ -153,9 +153,9 @@ namespace TorreRix.Engine
         /// </summary>
         private static readonly Dictionary<ElementMetierEnum, ResponseHandler> getScanActions = new Dictionary<ElementMetierEnum, ResponseHandler>
         {
-            {ElementMetierEnum.VariableSysteme1, (context, value) => new WorkflowResponse<object> { Data = context.Engine.Options.Option1, Succeeded = true }},
-            {ElementMetierEnum.VariableSysteme2, (context, value) => new WorkflowResponse<object> { Data = context.Engine.Options.Option2, Succeeded = true }},
-            {ElementMetierEnum.VariableSysteme3, (context, value) => new WorkflowResponse<object> { Data = context.Engine.Options.Option3, Succeeded = true }},
+            {ElementMetierEnum.VariableSysteme1, (context, value) => new WorkflowResponse<object> { Data = WorkflowEngine.CurrentDeviceContext.SystemVar1, Succeeded = true }},
+            {ElementMetierEnum.VariableSysteme2, (context, value) => new WorkflowResponse<object> { Data = WorkflowEngine.CurrentDeviceContext.SystemVar2, Succeeded = true }},
+            {ElementMetierEnum.VariableSysteme3, (context, value) => new WorkflowResponse<object> { Data = WorkflowEngine.CurrentDeviceContext.SystemVar3, Succeeded = true }},
         };
 
         /// <summary>
@@ -165,24 +165,24 @@ namespace TorreRix.Engine
         /// </summary>
         private static readonly Dictionary<ElementMetierEnum, ValueSetter> setActions = new Dictionary<ElementMetierEnum, ValueSetter>
             {
-                {ElementMetierEnum.VariableGlobaleUtilisateur1, (context, value) =>context.Impersonation.DispatchUser.Option1 = value},
-                {ElementMetierEnum.VariableGlobaleUtilisateur2, (context, value) =>context.Impersonation.DispatchUser.Option2 = value},
-                {ElementMetierEnum.VariableGlobaleUtilisateur3, (context, value) =>context.Impersonation.DispatchUser.Option3 = value},
-                {ElementMetierEnum.VariableGlobale1, (context, value) =>context.Engine.SharedVariables.Variable1 = value},
-                {ElementMetierEnum.VariableGlobale2, (context, value) =>context.Engine.SharedVariables.Variable2 = value},
-                {ElementMetierEnum.VariableGlobale3, (context, value) =>context.Engine.SharedVariables.Variable3 = value},
+                {ElementMetierEnum.VariableGlobaleUtilisateur1, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchUser).GlobalVar1 = value},
+                {ElementMetierEnum.VariableGlobaleUtilisateur2, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchUser).GlobalVar2 = value},
+                {ElementMetierEnum.VariableGlobaleUtilisateur3, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchUser).GlobalVar3 = value},
+                {ElementMetierEnum.VariableGlobale1, (context, value) =>context.Engine.ScreenController.DefaultScreen.WorkflowContexts.GlobalVar1 = value},
+                {ElementMetierEnum.VariableGlobale2, (context, value) =>context.Engine.ScreenController.DefaultScreen.WorkflowContexts.GlobalVar2 = value},
+                {ElementMetierEnum.VariableGlobale3, (context, value) =>context.Engine.ScreenController.DefaultScreen.WorkflowContexts.GlobalVar3 = value},
                 {ElementMetierEnum.AttributCodeLicence, SetCodeLicensesMetadata },
-                {ElementMetierEnum.DispatchMobilePassword, (context, value) =>context.Engine.Options.DispatchMobilePassword = value},
-                {ElementMetierEnum.DispatchMobileLogin, (context, value) =>context.Engine.Options.DispatchMobileLogin= value},
-                {ElementMetierEnum.AttributMotDePasseDonneurOrdre, (context, value) =>context.Impersonation.PasserMotDePasseScanner = value},
-                {ElementMetierEnum.AttributIdentifiantDonneurOrdre, (context, value) =>context.Impersonation.PasserIdentifiantScanner= value},
-                {ElementMetierEnum.DispatchScanLogin, (context, value) =>context.Engine.Options.DispatchScanLogin= value},
-                {ElementMetierEnum.DispatchScanPassword, (context, value) =>context.Engine.Options.DispatchScanPassword = value},
-                {ElementMetierEnum.DispatchUserLogin, (context, value) =>context.Engine.Options.DispatchUserLogin= value},
-                {ElementMetierEnum.DispatchUserPassword, (context, value) =>context.Engine.Options.DispatchUserPassword = value},
-                {ElementMetierEnum.AttributIdentifiantConnexion, (context, value) =>context.Engine.Options.DispatchMobileLogin= value},
-                {ElementMetierEnum.AttributMotDePasseConnexion, (context, value) =>context.Engine.Options.DispatchMobilePassword = value},
-                {ElementMetierEnum.IdIndividu, (context, value) =>context.Impersonation.DispatchUserLogin = value},
+                {ElementMetierEnum.DispatchMobilePassword, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchMobile).Password = value},
+                {ElementMetierEnum.DispatchMobileLogin, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchMobile).Login= value},
+                {ElementMetierEnum.AttributMotDePasseDonneurOrdre, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchOrderer).Password = value},
+                {ElementMetierEnum.AttributIdentifiantDonneurOrdre, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchOrderer).Login= value},
+                {ElementMetierEnum.DispatchScanLogin, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchQuai).Login= value},
+                {ElementMetierEnum.DispatchScanPassword, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchQuai).Password = value},
+                {ElementMetierEnum.DispatchUserLogin, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchUser).Login= value},
+                {ElementMetierEnum.DispatchUserPassword, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchUser).Password = value},
+                {ElementMetierEnum.AttributIdentifiantConnexion, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchMobile).Login= value},
+                {ElementMetierEnum.AttributMotDePasseConnexion, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchMobile).Password = value},
+                {ElementMetierEnum.IdIndividu, (context, value) =>Session(context, RequestApiDestinationEnum.DispatchUser).Login = value},
             };
 
         private IEntities _lastAcquiredEntity;
@@ -454,7 +454,7 @@ namespace TorreRix.Engine
             var result = new List<Operation>();
             foreach (Operation currentOperation in Operations)
             {
-                if (!currentOperation.ContainsAction(action))
+                if (!currentOperation.HasActionOfRealiser(action))
                 {
                     continue;
                 }
@@ -473,6 +473,7 @@ namespace TorreRix.Engine
         {
             foreach (Operation currentOperation in Operations)
             {
+#if OTHER_VERSION // EntityActionExecutor exists nowhere, and nothing in this version adds to Operation.EntityActions: the loop never ran
                 foreach (EntityAction entityAction in currentOperation.EntityActions)
                 {
                     WorkflowResponse response = EntityActionExecutor.Execute(entityAction, this);
@@ -481,6 +482,7 @@ namespace TorreRix.Engine
                         return response;
                     }
                 }
+#endif
             }
 
             return new WorkflowResponse

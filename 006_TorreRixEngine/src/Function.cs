@@ -9,7 +9,7 @@ namespace TorreRix.Engine
     /// Represent a function
     /// </summary>
     [XmlRoot("Function", Namespace = "", IsNullable = false)]
-    public sealed class Function : INamed, IActionsHolder
+    public sealed partial class Function : INamed, IActionsHolder
     {
         #region object Implementation
         public override string ToString()

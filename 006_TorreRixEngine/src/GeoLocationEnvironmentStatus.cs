@@ -19,7 +19,7 @@ namespace TorreRix.Engine
     /// with a list of closed periods for the favourable state. A setter keeps at most one of the
     /// pair set. The setters and the report are serialized by one lock.
     /// </summary>
-    public class GeoLocationEnvironmentStatus
+    public partial class GeoLocationEnvironmentStatus
     {
         private DateTime? _gpsDeviceOffSince;
         /// <summary>

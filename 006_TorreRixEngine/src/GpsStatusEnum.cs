@@ -7,6 +7,10 @@ namespace TorreRix.Engine
 	{
 		Fixing,
 		FixAcquired,
-		OffOrNorReady
+		OffOrNorReady,
+		/// <summary>
+		/// The receiver stopped or failed (a slow fix): the next positions start a fresh average.
+		/// </summary>
+		OffOrFailed
 	}
 }

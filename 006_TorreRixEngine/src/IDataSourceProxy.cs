@@ -14,27 +14,27 @@ internal interface IDataSourceProxy
 {
     [XmlIgnore]
     [Newtonsoft.Json.JsonIgnore]
-    System.Collections.IList Items2 { get; set; }
+    System.Collections.IList ViewModels { get; set; }
 
     /// <summary>
     /// Nullable so that an unknown total can be told apart from zero.
     /// </summary>
     [XmlIgnore]
     [Newtonsoft.Json.JsonIgnore]
-    int? TotalCount { get; set; }
+    int? NextViewModelsPageIndex { get; set; }
 
     [XmlIgnore]
     [Newtonsoft.Json.JsonIgnore]
-    bool HasMore { get; set; }
+    bool EndOfPaginatedViewModels { get; set; }
 
     [XmlIgnore]
     [Newtonsoft.Json.JsonIgnore]
-    TorreRix.Engine.Interfaces.IForeachPaginationProxy PaginationProxy2 { get; set; }
+    TorreRix.Engine.Interfaces.IForeachPaginationProxy PaginationProxy { get; set; }
 
     /// <summary>
     /// Offset is written as an XML attribute, with a declared default of 0.
     /// </summary>
     [DefaultValue(0)]
     [XmlAttribute]
-    int Offset { get; set; }
+    int MaxPageSize { get; set; }
 }

@@ -30,7 +30,7 @@ internal interface IDataSourceSettings : IIterationSettings, IIteratorSettings, 
     /// </summary>
     [JsonIgnore]
     [XmlIgnore]
-    IList DataItems { get; set; }
+    IList ViewModelsCache { get; set; }
 
     bool KeepSourceInCache { get; set; }
 }

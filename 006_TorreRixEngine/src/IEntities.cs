@@ -5,7 +5,6 @@ using System;
 using System.Xml.Serialization;
 using TorreRix.Engine.API.DispatchQuai;
 using TorreRix.Engine.Controllers;
-using Enlevement = TorreRix.Engine.Enlevement;
 using Newtonsoft.Json;
 
 namespace TorreRix.Engine

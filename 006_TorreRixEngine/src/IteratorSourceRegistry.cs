@@ -10,7 +10,7 @@ using static TorreRix.Engine.Extension;
 /// factory takes the same four arguments, even when it ignores some of them, so all entries fit one
 /// delegate type.
 /// </summary>
-static class IteratorSourceRegistry
+static partial class IteratorSourceRegistry
 {
     /// <summary>
     /// auto picks the source: true reads the context's automatic data, false reads the top of
@@ -26,60 +26,87 @@ static class IteratorSourceRegistry
     static readonly IDictionary<IterateurSourceEnum, SourceResponseFactory> workflowGetter
         = new Dictionary<IterateurSourceEnum, SourceResponseFactory>
         {
-            { IterateurSourceEnum.DerniereEntite,                           (auto, wfc, selector, destination) => auto ? wfc.LastEntity.ToList<object>():wfc.Piler.GetTop<object>().ToList<object>() },
+            { IterateurSourceEnum.DerniereEntite,                           (auto, wfc, selector, destination) => Items(wfc.LastActEntity) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.CustomParameterConfiguration,             (auto, wfc, selector, destination) => wfc.CustomParametersConfiguration },
             { IterateurSourceEnum.PointsDePassageTrackes,                   (auto, wfc, selector, destination) => wfc.PointsDePassageTrackes.ToList<object>() },
-            { IterateurSourceEnum.TousLesPointsDePassage,                   (auto, wfc, selector, destination) => wfc.AllPointsDePassage.ToList<object>() },
+#endif
+            { IterateurSourceEnum.TousLesPointsDePassage,                   (auto, wfc, selector, destination) => Items(Cache(wfc)?.PointDePassages) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.OrdresScanAQuai,                          GetOrdresScanAQuai },
-            { IterateurSourceEnum.TypesEvenementTDS,                        (auto, wfc, selector, destination) => wfc.TypeEvenementTDS.ToList<object>() },
+#endif
+            { IterateurSourceEnum.TypesEvenementTDS,                        (auto, wfc, selector, destination) => Items(Cache(wfc)?.TypesDeDeclarationTempsDeService) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.EvenementsTDS,                            (auto, wfc, selector, destination) => wfc.EvenementsTDS.ToList<object>() },
             { IterateurSourceEnum.EvenementsTDSCommutables,                 (auto, wfc, selector, destination) => wfc.EvenementsTDSCommutables.ToList<object>() },
             { IterateurSourceEnum.ValeursTDS,                               (auto, wfc, selector, destination) => wfc.ValeursTDS.ToList<object>() },
-            { IterateurSourceEnum.DeclaratifsTDS,                           (auto, wfc, selector, destination) => wfc.DeclaratifsTDS.ToList<object>() },
-            { IterateurSourceEnum.Absences,                                 (auto, wfc, selector, destination) => wfc.Absences.ToList<object>() },
-            { IterateurSourceEnum.Anomalies,                                (auto, wfc, selector, destination) => wfc.Anomalies.ToList<object>() },
-            { IterateurSourceEnum.Litiges,                                  (auto, wfc, selector, destination) => wfc.Litiges.ToList<object>() },
-            { IterateurSourceEnum.SousEtat,                                 (auto, wfc, selector, destination) => wfc.SousEtat.ToList<object>() },
-            { IterateurSourceEnum.EtatHistoriqueColis,                      (auto, wfc, selector, destination) => wfc.EtatHistoriqueColis.ToList<object>() },
+#endif
+            { IterateurSourceEnum.DeclaratifsTDS,                           (auto, wfc, selector, destination) => Items(Cache(wfc)?.DeclarationsTempsDeService) },
+            { IterateurSourceEnum.Absences,                                 (auto, wfc, selector, destination) => Items(Cache(wfc)?.AbsenceList) },
+            { IterateurSourceEnum.Anomalies,                                (auto, wfc, selector, destination) => Items(Cache(wfc)?.AnomalyList) },
+            { IterateurSourceEnum.Litiges,                                  (auto, wfc, selector, destination) => Items(Cache(wfc)?.DisputeList) },
+            { IterateurSourceEnum.SousEtat,                                 (auto, wfc, selector, destination) => Items(Cache(wfc)?.SubstateList) },
+            { IterateurSourceEnum.EtatHistoriqueColis,                      (auto, wfc, selector, destination) => Items(Cache(wfc)?.PackageStateList) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.RaccourcisSousEtat,                       (auto, wfc, selector, destination) => wfc.RaccourcisSousEtat.ToList<object>() },
+#endif
             { IterateurSourceEnum.Ordres,                                   GetOrdres },
             { IterateurSourceEnum.TousLesOrdres,                            GetTousLesOrdres },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.TransportDtoList,                         (auto, wfc, selector, destination) => GetAutoPackageDtoList(auto, wfc) },
             { IterateurSourceEnum.DetailOrdres,                             GetDetailOrdres },
             { IterateurSourceEnum.ParametresEDI,                            (auto, wfc, selector, destination) => wfc.ParametresEDI.ToList() },
+#endif
             { IterateurSourceEnum.Colis,                                    GetColis },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.PackageDtoList,                           GetPackageDtoList },
-            { IterateurSourceEnum.TousLesColis,                             (auto, wfc, selector, destination) => wfc.AllPackages.ToList<object>() },
+#endif
+            { IterateurSourceEnum.TousLesColis,                             (auto, wfc, selector, destination) => Items(Cache(wfc)?.Ordres?.Values.Where(m => m.Packages != null).SelectMany(m => m.Packages)) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.ColisACetteAdresse,                       GetColisACetteAdresse },
             { IterateurSourceEnum.HistoriqueOrdre,                          (auto, wfc, selector, destination) => wfc.HistoriqueOrdre.ToList<object>() },
             { IterateurSourceEnum.ReferencesColis,                          (auto, wfc, selector, destination) => wfc.ReferencesColis.ToList<object>() },
             { IterateurSourceEnum.MessagePredefini,                         (auto, wfc, selector, destination) => wfc.MessagePredefini.ToList<object>() },
+#endif
             { IterateurSourceEnum.FichierMission,                           GetFichierMission },
-            { IterateurSourceEnum.Adresses,                                 (auto, wfc, selector, destination) => wfc.Locations.ToList<object>() },
+            { IterateurSourceEnum.Adresses,                                 (auto, wfc, selector, destination) => Items(Entities(wfc)?.Addresses) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.AdressesDuPuits,                          (auto, wfc, selector, destination) => wfc.LocationsDuPuits.ToList<object>() },
+#endif
             { IterateurSourceEnum.DerniereMission,                          GetDerniereMission },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.LastPackageDto,                           GetLastPackageDto },
+#endif
             { IterateurSourceEnum.DernierColis,                             GetDernierColis },
-            { IterateurSourceEnum.ToutesLesNaturesColis,                    (auto, wfc, selector, destination) => wfc.ToutesLesNaturesColis.ToList<object>() },
+            { IterateurSourceEnum.ToutesLesNaturesColis,                    (auto, wfc, selector, destination) => Items(Cache(wfc)?.NaturesColis?.Values) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.NaturesColisDuClient,                     (auto, wfc, selector, destination) => wfc.NaturesColisDuClient.ToList<object>() },
             { IterateurSourceEnum.SyntheseColis,                            GetSyntheseColis },
             { IterateurSourceEnum.SyntheseUtilisationGps,                   GetSyntheseUtilisationGps },
-            { IterateurSourceEnum.TypesVehiculeDisponibles,                 (auto, wfc, selector, destination) => wfc.TypesVehiculeDisponibles.ToList<object>() },
-            { IterateurSourceEnum.DonneesPersonnelles,                      (auto, wfc, selector, destination) => wfc.DonneesPersonnelles.ToList<object>() },
+#endif
+            { IterateurSourceEnum.TypesVehiculeDisponibles,                 (auto, wfc, selector, destination) => Items(Cache(wfc)?.TypesDeVehiculeDisponibles) },
+            { IterateurSourceEnum.DonneesPersonnelles,                      (auto, wfc, selector, destination) => Items(Cache(wfc)?.DonneesPersonnelles) },
             { IterateurSourceEnum.BordereauxOrdre,                          GetBordereauxOrdre },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.OrdresDispatchWeb,                        GetOrdresDispatchWeb },
             { IterateurSourceEnum.ConsignesACetteAdresse,                   GetConsignesACetteAdresse },
-            { IterateurSourceEnum.FamilleDePointInteret,                    (auto, wfc, selector, destination) => wfc.Services.ToList<object>() },
+#endif
+            { IterateurSourceEnum.FamilleDePointInteret,                    (auto, wfc, selector, destination) => Items(Orderer(wfc, destination)?.PointsOfInterest?.Values) },
             { IterateurSourceEnum.DernierePosition,                         GetDernierePosition },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.DernierePositionBrute,                    (auto, wfc, selector, destination) => wfc.RawCurrentPosition.ToList<object>() },
             { IterateurSourceEnum.PlanningRendezVous,                       GetPlanningRendezVous },
             { IterateurSourceEnum.OffresPlanningRendezVous,                 GetOffresPlanningRendezVous },
-            { IterateurSourceEnum.ColonnesPlanningTransports,               (auto, wfc, selector, destination) => wfc.ColonnesPlanningTransports.ToList<object>() },
-            { IterateurSourceEnum.ColonnesPlanningTransportsEnApprobation,  (auto, wfc, selector, destination) => wfc.ColonnesPlanningTransportsEnApprobation.ToList<object>() },
+#endif
+            { IterateurSourceEnum.ColonnesPlanningTransports,               (auto, wfc, selector, destination) => Items(Orderer(wfc, destination)?.DefaultPlanningColumns) },
+            { IterateurSourceEnum.ColonnesPlanningTransportsEnApprobation,  (auto, wfc, selector, destination) => Items(Orderer(wfc, destination)?.PendingApprovalPlanningColumns) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.ReservationsPlanningRendezVous,           (auto, wfc, selector, destination) => wfc.ReservationsPlanningRendezVous.ToList<object>() },
             { IterateurSourceEnum.PrestationsDuClient,                      (auto, wfc, selector, destination) => wfc.PrestationsDuClient.ToList<object>() },
             { IterateurSourceEnum.AdresseParDefautDonneurOrdre,             (auto, wfc, selector, destination) => wfc.AdresseParDefautDonneurOrdre.ToList<object>() },
-            { IterateurSourceEnum.Clients,                                  (auto, wfc, selector, destination) => wfc.Clients.ToList<object>() },
+#endif
+            { IterateurSourceEnum.Clients,                                  (auto, wfc, selector, destination) => Items((object)Orderer(wfc, destination)?.Customers?.Values ?? Cache(wfc)?.Clients?.Values) },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.TagsClient,                               (auto, wfc, selector, destination) => wfc.TagsClient.ToList<object>() },
             { IterateurSourceEnum.TousLesTagsClient,                        (auto, wfc, selector, destination) => wfc.TousLesTagsClient.ToList<object>() },
             { IterateurSourceEnum.ColisTraites,                             (auto, wfc, selector, destination) => wfc.ColisTraites.ToList<object>() },
@@ -93,10 +120,13 @@ static class IteratorSourceRegistry
             { IterateurSourceEnum.CalendrierSemaineCourante,                (auto, wfc, selector, destination) => wfc.CalendrierSemaineCourante.ToList<object>() },
             { IterateurSourceEnum.ComptesUtilisateur,                       (auto, wfc, selector, destination) => wfc.ComptesUtilisateur.ToList<object>() },
             { IterateurSourceEnum.AdressesFavoritesDuClient,                (auto, wfc, selector, destination) => wfc.AdressesFavoritesDuClient.ToList<object>() },
-            { IterateurSourceEnum.Vehicules,                                (auto, wfc, selector, destination) => wfc.Vehicules.ToList<object>() },
+#endif
+            { IterateurSourceEnum.Vehicules,                                (auto, wfc, selector, destination) => Items(Cache(wfc)?.Vehicles) },
             { IterateurSourceEnum.DocumentsVehicules,                       GetDocumentsVehicules },
+#if OTHER_VERSION // source data this version does not hold (see notes/engine-core-3.md)
             { IterateurSourceEnum.ShipmentReports,		                    (auto, wfc, selector, destination) => wfc.ShipmentReports.ToList<object>() },
             { IterateurSourceEnum.DailyStatistics,		                    (auto, wfc, selector, destination) => wfc.DailyStatistics.ToList<object>() }
+#endif
         };
 
     /// <summary>
@@ -108,21 +138,24 @@ static class IteratorSourceRegistry
 
     #region private functions
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetOrdresScanAQuai(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.OrdresScanAQuai.ToList<object>();
     }
+#endif
 
     private static WorkflowResponse<List<object>> GetOrdres(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.Ordres.ToList<object>();
+        return Items(Entities(wfc)?.Missions);
     }
 
     private static WorkflowResponse<List<object>> GetTousLesOrdres(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.TousLesOrdres.ToList<object>();
+        return Items(Cache(wfc)?.Ordres?.Values);
     }
 
+#if OTHER_VERSION
     /// <summary>
     /// With auto false, the top of Piler must be a sequence of PackageDto lists. The lists are
     /// flattened into one, so two lists of 2 and 3 give 5 items.
@@ -132,19 +165,23 @@ static class IteratorSourceRegistry
         // SelectMany flattens the nested lists so each package becomes its own item.
         return auto ? wfc.AutoPackageDtoList.ToList<object>() : wfc.Piler.GetTop<List<RouteManagement.API.Domain.Entities.PackageDto>>().SelectMany(x => x).ToList<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetDetailOrdres(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.DetailOrdres.ToList<object>();
     }
+#endif
 
     private static WorkflowResponse<List<object>> GetColis(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         // The same flattening as for PackageDto: with auto false, the Package lists on top of
         // Piler are merged into one flat list.
-        return auto ? wfc.AutoPackages.ToList<object>() : wfc.Piler.GetTop<List<Package>>().SelectMany(x => x).ToList<object>();
+        return Items(Entities(wfc)?.Packages);
     }
 
+#if OTHER_VERSION
     /// <summary>
     /// Accepts two shapes on top of Piler: a Package list, which is turned into entities, or a
     /// single Transport, which is wrapped as a one-item list. Any other value, null included, gives
@@ -162,81 +199,102 @@ static class IteratorSourceRegistry
             return ToList<object>(new object[] { t });
         return new List<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetColisACetteAdresse(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.PackageByAddress.ToList<object>();
     }
+#endif
 
     private static WorkflowResponse<List<object>> GetFichierMission(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.MissionTextFile.ToList<object>();
+        return Items(Cache(wfc)?.MissionFiles?.Get(CurrentMissionId(wfc)));
     }
 
     private static WorkflowResponse<List<object>> GetDerniereMission(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.LastMission.ToList<object>();
+        return Items(Entities(wfc)?.Missions?.LastOrDefault());
     }
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetLastPackageDto(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.LastPackageDto.ToList<object>();
     }
+#endif
 
     private static WorkflowResponse<List<object>> GetDernierColis(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.LastPackage.ToList<object>();
+        return Items(Entities(wfc)?.Packages?.LastOrDefault());
     }
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetSyntheseColis(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.SynthesePackages.ToList<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetSyntheseUtilisationGps(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.SyntheseUtilisationGps.ToList<object>();
     }
+#endif
 
     private static WorkflowResponse<List<object>> GetBordereauxOrdre(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.BordereauxOrdre.ToList<object>();
+        return Items(MobileDispatchHelpers.GetDriverContext(wfc)?.BordereauxMission?.Get(CurrentMissionId(wfc)));
     }
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetOrdresDispatchWeb(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.SearchResultPacketsOrders.ToList<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetConsignesACetteAdresse(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.ConsigneACetteAdresse.ToList<object>();
     }
+#endif
 
     private static WorkflowResponse<List<object>> GetDernierePosition(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
-        return wfc.CurrentPosition.ToList<object>();
+        return Items(wfc.GetGpsController()?.GetLastPosition());
     }
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetPlanningRendezVous(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.PlanningRendezVous.ToList<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetOffresPlanningRendezVous(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.OffresPlanningRendezVous.ToList<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetClientDonneurOrdre(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.ClientDonneurOrdre.ToList<object>();
     }
+#endif
 
+#if OTHER_VERSION
     private static WorkflowResponse<List<object>> GetAdressesDonneurOrdre(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
         return wfc.DonneurOrdreLocations.ToList<object>();
     }
+#endif
 
     /// <summary>
     /// The selector filters only when it is a TypeDocumentEnum. A null or any other type returns
@@ -244,9 +302,11 @@ static class IteratorSourceRegistry
     /// </summary>
     private static WorkflowResponse<List<object>> GetDocumentsVehicules(bool auto, WorkflowContext wfc, object selector, RequestApiDestinationEnum destination)
     {
+#if OTHER_VERSION // TypeDocumentEnum exists nowhere (VehicleDocument carries a TypeCode string): no selector filter
         if (selector is TypeDocumentEnum type)
             return wfc.DocumentsVehicules.Where(c => c.TypeDocument == type).ToList<object>();
-        return wfc.DocumentsVehicules.ToList<object>();
+#endif
+        return Items(Cache(wfc)?.VehiclesDocuments?.Values.Where(d => d != null).SelectMany(d => d));
     }
 
 

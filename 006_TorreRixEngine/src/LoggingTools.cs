@@ -48,7 +48,7 @@ namespace TorreRix.Engine
 		/// <inheritdoc cref="LogError(string, bool)" />
 		/// <param name="e">Additionally you may add an <see cref="Exception"/> object to the error message. Internally there is a expanded message printed to the server.</param>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public static void LogError(string msg, Exception e, bool sendLog)
+		public static void LogError(this string msg, Exception e, bool sendLog)
 		{
 			LogError(msg, e, sendLog, null);
 		}
@@ -79,7 +79,7 @@ namespace TorreRix.Engine
 		/// </summary>
 		/// <param name="msg">The debug message you would like to track</param>
 		/// <param name="workflowContext">If set this method will check if the log is already created and at the end reset the content in the <paramref name="workflowContext"/> to avoid collision or multiple logs. You can simply use <see cref="Action"/>.<see cref="Action.Context"/> as param.</param>
-		public static void LogDebug(string msg, IWorkflowContext workflowContext)
+		public static void LogDebug(this string msg, IWorkflowContext workflowContext)
 		{
 			LogDebug(msg, null, workflowContext);
 		}

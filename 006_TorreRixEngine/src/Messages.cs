@@ -24,5 +24,9 @@ namespace TorreRix.Engine
         internal const string REG_FORM_NOT_FOUND = "The saved form \"{0}\" is not in the workflow.";
 
         internal const string BG_WORKER_NOT_FOUND = "The background worker \"{0}\" is not in the workflow.";
+
+        internal const string INVALID_INPUT = "The embedded resource name is empty.";
+
+        internal const string XML_STREAM_NOTFOUND = "The embedded resource \"{0}\" is not in the engine assembly.";
     }
 }

@@ -14,7 +14,7 @@ namespace TorreRix.Engine
     /// <summary>
     /// Various workflow helpers.
     /// </summary>
-    public static class MiscTools
+    public static partial class MiscTools
     {
         #region WorkflowResponse
         
@@ -461,7 +461,7 @@ namespace TorreRix.Engine
         /// </param>
         /// <param name="workflowContext">Workflow context.</param>
         [DebuggerHidden()]
-        public static void CallInSilent(CallInSilentDelegateNoReturn action, bool logError, WorkflowContext workflowContext)
+        public static void CallInSilent(CallInSilentDelegateNoReturn action, bool logError = false, WorkflowContext workflowContext = null)
         {
             try
             {

@@ -452,7 +452,7 @@ namespace TorreRix.Engine
             if (PointDePassages == null || !context.Engine.Options.DispatchMobile.PreserverPointsDePassageSuivantDelai)
                 PointDePassages = new List<WayPoint>();
             else
-                PointDePassages.RemoveAll(e => e.DateTimeUtc < DateTime.Now.ToUniversalTime().AddDays(-1 * context.Engine.Options.DispatchMobile.JoursPreserverPointDePassage));
+                PointDePassages.RemoveAll(e => e.ScheduledUtcDate < DateTime.Now.ToUniversalTime().AddDays(-1 * context.Engine.Options.DispatchMobile.JoursPreserverPointDePassage));
 
             // Unlike the waypoints, these lists are always replaced with no retention option. They
             // are rebuilt from the next download.

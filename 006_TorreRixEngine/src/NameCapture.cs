@@ -4,6 +4,6 @@ using TorreRix.Engine.Core.Attributes;
 /// <summary>
 /// This static class declares no members.
 /// </summary>
-internal static class NameCapture
+internal static partial class NameCapture
 {
 }

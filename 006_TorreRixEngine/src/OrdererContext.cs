@@ -429,6 +429,17 @@ namespace TorreRix.Engine
 		{
 			public OrderingParty Party;
 			public WorkflowContext Context;
+
+			/// <summary>
+			/// Makes Party the orderer of the engine's orderer session.
+			/// </summary>
+			public void Run()
+			{
+				var session = Context.Engine.GetLocalizationService().zrp(RequestApiDestinationEnum.DispatchOrderer) as OrdererContext;
+				if (session == null)
+					throw new InvalidOperationException("The engine has no orderer session.");
+				session.Orderer = Party;
+			}
 		}
 	}
 }

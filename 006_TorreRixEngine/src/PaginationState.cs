@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// Pagination cursor made of three indices and two string lists. They are ints, not nullable, so
 /// they default to zero.
 /// </summary>
-internal sealed class PaginationState
+internal sealed partial class PaginationState
 {
     private int firstIndex;
     private int secondIndex;

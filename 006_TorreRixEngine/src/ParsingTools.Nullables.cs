@@ -12,6 +12,21 @@ namespace TorreRix.Engine
     {
         internal static List<string> SplitStrings(string value) => StringExtensions.SplitStrings(value);
 
+        /// <summary>
+        /// The enum member whose Description attribute is val (ignoring case), or null.
+        /// </summary>
+        internal static object TryParseDescriptions(string val, Type enumType)
+        {
+            foreach (var field in enumType.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                var description = (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
+                if (description != null && string.Equals(description.Description, val, StringComparison.OrdinalIgnoreCase))
+                    return field.GetValue(null);
+            }
+
+            return null;
+        }
+
         internal static List<int> GetNullableIntegers(string value)
         {
             var result = new List<int>();

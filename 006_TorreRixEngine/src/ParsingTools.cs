@@ -311,7 +311,7 @@ namespace TorreRix.Engine
         /// <param name="canThrow">true to throw exception if unable to parse; otherwise, false.</param>
         /// <returns>A signed integer value.</returns>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public static int ParseInt32(string s, bool canThrow)
+        public static int ParseInt32(this string s, bool canThrow)
         {
             return ParsingTools.ParseInt32(s, canThrow, null);
         }
@@ -387,7 +387,7 @@ namespace TorreRix.Engine
         /// <param name="canThrow">true to throw exception if unable to parse; otherwise, false.</param>
         /// <param name="workflowContext">he workflow context to log warning in case of failure to parse.</param>
         /// <returns>A nullable signed integer value.</returns>
-        public static int? ParseNullableInt32(string s, bool canThrow, WorkflowContext workflowContext)
+        public static int? ParseNullableInt32(this string s, bool canThrow = false, WorkflowContext workflowContext = null)
         {
             int? value;
             try

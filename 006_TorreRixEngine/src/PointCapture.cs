@@ -7,6 +7,6 @@ using Newtonsoft.Json.Linq;
 /// <summary>
 /// This static class declares no members.
 /// </summary>
-internal static class PointCapture
+internal static partial class PointCapture
 {
 }

@@ -17,5 +17,22 @@ namespace TorreRix.Engine
         {
             return Validate(context);
         }
+
+        /// <summary>
+        /// Checks the action's settings (see Validate) when the background worker holding it is
+        /// set up.
+        /// </summary>
+        internal IWorkflowResponse CombineAsync(WorkflowContext context)
+        {
+            return Validate(context);
+        }
+
+        /// <summary>
+        /// Checks the action's settings (see Validate) when the tag holding it is set up.
+        /// </summary>
+        internal IWorkflowResponse Instantiate(WorkflowContext context)
+        {
+            return Validate(context);
+        }
     }
 }

@@ -5,7 +5,7 @@ using TorreRix.Engine.RequestAndOperation;
 /// <summary>
 /// Chooses the handler table for a request by its API destination, either mobile or orderer.
 /// </summary>
-internal static class RequestDestinationRegistry
+internal static partial class RequestDestinationRegistry
 {
     private static readonly FlowDictionary<RequestApiDestinationEnum, FlowDictionary<string, RequestHandler>> Destinations;
 
@@ -16,10 +16,12 @@ internal static class RequestDestinationRegistry
         // destination with no entry here has no handlers.
         Destinations = new FlowDictionary<RequestApiDestinationEnum, FlowDictionary<string, RequestHandler>>
         {
+#if OTHER_VERSION // the DispatchMobile handler table (dq.bvo) exists nowhere
             {
                 RequestApiDestinationEnum.DispatchMobile,
                 dq.bvo
             },
+#endif
             {
                 RequestApiDestinationEnum.DispatchOrderer,
                 HandlerTable.Handlers

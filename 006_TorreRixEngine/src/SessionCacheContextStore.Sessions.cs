@@ -44,6 +44,16 @@ internal sealed partial class SessionCacheContextStore
         }
     }
 
+    /// <summary>
+    /// The session of an API when it exists; otherwise a fresh one that is not kept (not signed
+    /// in), so asking does not add the API to the engine's sessions.
+    /// </summary>
+    internal ISessionCacheContext GetApi(RequestApiDestinationEnum destination)
+    {
+        SessionCacheContextEntry entry;
+        return _memoryObject.TryGetValue(destination, out entry) && entry.SessionCacheContext != null ? entry.SessionCacheContext : CreateSession(destination);
+    }
+
     internal ISessionCacheContext GetCurrentApiServer(RequestApiDestinationEnum destination) => zrp(destination);
 
     internal ISessionCacheContext GetRestClient(RequestApiDestinationEnum destination) => zrp(destination);

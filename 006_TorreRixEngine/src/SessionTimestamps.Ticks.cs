@@ -29,3 +29,16 @@ internal sealed partial class SessionTimestamps
         set { _nextTransportNumberInScreen = value; }
     }
 }
+
+internal sealed partial class SessionTimestamps
+{
+    /// <summary>
+    /// The tick of the last position sent in the session (null once cleared).
+    /// </summary>
+    internal Int64? LastPosition { get; set; }
+
+    /// <summary>
+    /// The tick of the first position sent in the session (null before any).
+    /// </summary>
+    internal Int64? FirstPosition { get; set; }
+}

@@ -26,5 +26,21 @@ internal static partial class ShipmentWorkflowHelpers
             // inside the setter also runs here.
             SetPickupDelivery(EnlevementLivraisonEnum.NonDefini);
         }
+
+        internal EnlevementLivraisonEnum PickupDelivery => pickupDelivery;
+
+        /// <summary>
+        /// Sets the pickup-or-delivery state; a change starts the value lists over.
+        /// </summary>
+        internal void SetPickupDelivery(EnlevementLivraisonEnum value)
+        {
+            if (initialised && pickupDelivery == value)
+                return;
+            pickupDelivery = value;
+            initialised = true;
+            completed = false;
+            firstValues = null;
+            secondValues = null;
+        }
     }
 }

@@ -8,6 +8,6 @@ using TorreRix.Engine.API.DispatchMobile;
 /// <summary>
 /// This static class declares no members.
 /// </summary>
-internal static class SizeCapture
+internal static partial class SizeCapture
 {
 }

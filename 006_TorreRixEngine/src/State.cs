@@ -181,7 +181,7 @@ namespace TorreRix.Engine {
 
             // Missing or empty frames are rebuilt so the restored context always has frames.
             if (ctx.Screen.WorkflowContexts.Frames.IsCollectionNullOrEmpty())
-                FrameInitializer.Initialize(ctx);
+                ctx.Screen.BuildFrame(ctx);
             // Popups is never left null after setup.
             if (ctx.Screen.WorkflowContexts.Popups == null)
                 ctx.Screen.WorkflowContexts.Popups = new List<Actions.ShowPopup>();

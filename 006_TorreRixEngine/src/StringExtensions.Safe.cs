@@ -10,17 +10,17 @@ namespace TorreRix.Engine
     /// </summary>
     public static partial class StringExtensions
     {
-        internal static string SafeTrim(this string input) => input?.Trim();
+        public static string SafeTrim(this string input) => input?.Trim();
 
-        internal static string SafeToLower(this string input) => input?.ToLowerInvariant();
+        public static string SafeToLower(this string input) => input?.ToLowerInvariant();
 
-        internal static string SafeToUpper(this string input) => input?.ToUpperInvariant();
+        public static string SafeToUpper(this string input) => input?.ToUpperInvariant();
 
         internal static int SafeLength(this string input) => input == null ? 0 : input.Length;
 
         internal static bool SafeStartsWith(this string input, string value) => input != null && value != null && input.StartsWith(value, StringComparison.Ordinal);
 
-        internal static bool SafeContains(this string input, string value) => input != null && value != null && input.Contains(value, StringComparison.Ordinal);
+        public static bool SafeContains(this string input, string value) => input != null && value != null && input.Contains(value, StringComparison.Ordinal);
 
         internal static bool SafeEndsWith(this string input, string value) => input != null && value != null && input.EndsWith(value, StringComparison.Ordinal);
 
@@ -29,7 +29,7 @@ namespace TorreRix.Engine
         /// <summary>
         /// The first length characters (all of a shorter string).
         /// </summary>
-        internal static string SafeLeft(this string input, int length)
+        public static string SafeLeft(this string input, int length)
         {
             if (input == null || input.Length <= length)
                 return input;
@@ -49,7 +49,32 @@ namespace TorreRix.Engine
         /// <summary>
         /// True when the string is one of values.
         /// </summary>
-        internal static bool Any(this string input, params string[] values) => values != null && values.Contains(input, StringComparer.Ordinal);
+        internal static bool Any(this string input, string[] values) => values != null && values.Contains(input, StringComparer.Ordinal);
+
+        public static bool Any(this string input, string value, params string[] others) => input == value || Any(input, others);
+
+        /// <summary>
+        /// True when the string holds the character.
+        /// </summary>
+        internal static bool Any(this string input, char value) => input != null && input.IndexOf(value) >= 0;
+
+        /// <summary>
+        /// The '¤'-free split of a text on one separator (no entry removed, none trimmed).
+        /// </summary>
+        internal static System.Collections.Generic.List<string> SplitStrings(this string input, char separator) => Core.ExtensionMethods.StringExtensions.SplitStrings(input, separator, false, false);
+
+        private sealed partial class PredicateCache
+        {
+            internal bool IsDigit(char c) => char.IsDigit(c);
+
+            internal bool IsAscii(char c) => c < 128;
+        }
+
+        /// <summary>
+        /// A character a user entry must not keep: a control character other than a line break
+        /// or a tab (scanners and keyboards may send them).
+        /// </summary>
+        internal static bool IsUserEntryForbiddenCharacter(this char c) => char.IsControl(c) && c != '\n' && c != '\r' && c != '\t';
 
         internal static bool ContainsWhiteSpace(this string input) => input != null && input.Any(char.IsWhiteSpace);
 
@@ -58,7 +83,7 @@ namespace TorreRix.Engine
         /// </summary>
         internal static bool IsNullOrWhiteSpaceExtended(this string input) => string.IsNullOrWhiteSpace(input) || string.IsNullOrWhiteSpace(input.TrimInvisibleChars());
 
-        internal static bool IsHttpOrHttpsUrl(this string input)
+        public static bool IsHttpOrHttpsUrl(this string input)
         {
             return Uri.TryCreate(input, UriKind.Absolute, out var uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }

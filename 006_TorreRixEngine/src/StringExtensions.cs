@@ -71,7 +71,7 @@ namespace TorreRix.Engine
 			{
 				// Blank paths and paths that fail to parse both come back as null. The failure is
 				// logged but never thrown.
-				LoggingTools.LogError(string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037992348), path), ex, canThrow: false, workflowContext);
+				LoggingTools.LogError(string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037992348), path), ex, sendLog: false, workflowContext);
 				return null;
 			}
 		}

@@ -80,7 +80,7 @@ namespace TorreRix.Engine
         internal static WorkflowResponse<TemplateDefinition> LoadFromResource(string sourceEmbeddedResource, ICollection<KeyValuePair<string, string>> replacements)
         {
             if (sourceEmbeddedResource.IsNullOrWhiteSpace() == true) {
-                throw new ArgumentException(Resources.INVALID_INPUT);
+                throw new ArgumentException(Messages.INVALID_INPUT);
             }
 
             try {
@@ -88,7 +88,7 @@ namespace TorreRix.Engine
                     // A missing resource is raised as an exception so it falls into the catch
                     // below and comes back as a failed response rather than a null.
                     if (_xmlStream == null)
-                        throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, Resources.XML_STREAM_NOTFOUND, sourceEmbeddedResource));
+                        throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, Messages.XML_STREAM_NOTFOUND, sourceEmbeddedResource));
 
                     using (var _sr = new StreamReader(_xmlStream)) {
                         var _text = StringBuilderPool.Shared.Get();

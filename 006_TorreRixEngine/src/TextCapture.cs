@@ -7,6 +7,6 @@ using TorreRix.Engine.API.DispatchWeb;
 /// <summary>
 /// This static class declares no members.
 /// </summary>
-internal static class TextCapture
+internal static partial class TextCapture
 {
 }

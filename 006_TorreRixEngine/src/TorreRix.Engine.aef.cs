@@ -1,5 +1,6 @@
 internal static partial class MessageHandlerRegistry
 {
+#if OTHER_VERSION // other version's tag-function table: see notes/engine-core-2.md
     /// <summary>
     /// Maps action names to handlers; lookup is by exact, case-sensitive key, and a duplicate key
     /// throws during type initialization, so each name must appear once. Names and targets need not
@@ -92,11 +93,13 @@ internal static partial class MessageHandlerRegistry
       , (HandlerHolder.Instance.OnEnable) }, { "onDrop", (HandlerHolder.Instance.OnDrop) }, { "onSign", (HandlerHolder.Instance.OnSign) }, { "onIntegrate"
       , (HandlerHolder.Instance.OnIntegrate) }, { "onDeprecate", (HandlerHolder.Instance.OnDeprecate) }, { "Encode", (HandlerHolder.Instance.Encode) }
     };
+#endif
     /// <summary>
     /// Generic selector delegate that maps a single input to a result.
     /// </summary>
     internal delegate TResult ValueSelector<TResult, TInput>(TInput input);
 
+#if OTHER_VERSION
     [System.Serializable]
     private sealed partial class HandlerHolder
     {
@@ -112,6 +115,7 @@ internal static partial class MessageHandlerRegistry
         /// </summary>
         public static TorreRix.Engine.MiscTools.CallInSilentDelegate<string> SilentCallback;
     }
+#endif
 }
 internal static partial class MissionHistoryQueries
 {
@@ -137,6 +141,7 @@ internal static partial class OrderQueries
         private bool flag;
     }
 
+#if OTHER_VERSION // no caller; its option accessors exist on neither ExtendedWayPoint nor OrderFormBase: see notes/engine-core-2.md
     internal sealed partial class OrderFormState : OrderFormBase
     {
         /// <summary>
@@ -158,9 +163,11 @@ internal static partial class OrderQueries
             SetExtendedOption(wayPoint.GetExtendedOption());
         }
     }
+#endif
 }
 internal static partial class OrderStateLabels
 {
+#if OTHER_VERSION // keyed by OrderState members this version does not have: see notes/engine-core-2.md
     /// <summary>
     /// Icon name per order state. Undefined maps to an empty string, so a caller gets "" rather
     /// than a missing-key error for it; any state left out of this table has no entry at all.
@@ -180,6 +187,7 @@ internal static partial class OrderStateLabels
       TorreRix.Engine.API.DispatchMobile.OrderState.Fictif, "OrderStateTemplatePencil" }
       , { TorreRix.Engine.API.DispatchMobile.OrderState.Verification, "OrderStateVerification"
       }, { TorreRix.Engine.API.DispatchMobile.OrderState.Undefined, string.Empty } };
+#endif
 
     /// <summary>
     /// Holds a current index list next to the one before it, so a change between the two can be
@@ -192,6 +200,7 @@ internal static partial class OrderStateLabels
         private System.Collections.Generic.List<int> previousIndices;
     }
 }
+#if OTHER_VERSION // handler delegate type DestinationHandlerRegistry exists nowhere, handlers absent, no caller: see notes/engine-core-2.md
 internal static partial class RequestHandlerRegistry
 {
     /// <summary>
@@ -208,6 +217,7 @@ internal static partial class RequestHandlerRegistry
       }
     };
 }
+#endif
 internal static partial class HandlerTable
 {
     /// <summary>
@@ -216,7 +226,9 @@ internal static partial class HandlerTable
     internal static readonly TorreRix.Engine.Core.FlowDictionary<string, RequestDestinationRegistry.RequestHandler>
       Handlers = new TorreRix.Engine.Core.FlowDictionary<string, RequestDestinationRegistry.RequestHandler>
     {
+#if OTHER_VERSION // GetFormattedOrderOfPackageById (DispatchOrderer handler) exists nowhere
       { "GetFormattedOrderOfPackageById", GetFormattedOrderOfPackageById }
+#endif
     };
 }
 /// <summary>
@@ -226,7 +238,7 @@ internal sealed class StringListHolder
 {
     private readonly System.Collections.Generic.List<string> values = new System.Collections.Generic.List<string>();
 }
-internal static class DestinationRouter
+internal static partial class DestinationRouter
 {
     /// <summary>
     /// Routes a request destination to its handler; only DispatchMobile and DispatchWeb have

@@ -8,12 +8,14 @@ using TorreRix.Engine.Core;
 internal static partial class HandlerRegistry2
 {
     internal static readonly char PlaceholderChar = '�';
+#if OTHER_VERSION // Handler01..30 (keyed by hidden strings) exist nowhere and nothing reads Handlers
     /// <summary>
     /// Keys come from StreamStateHolder.GetString, so a key's text is only known at run time; two
     /// ids yielding the same string would make this initializer throw on the duplicate key when the
     /// class is first touched.
     /// </summary>
     private static readonly Dictionary<string, ActionHandler> Handlers = new Dictionary<string, ActionHandler> { { StreamStateHolder.GetString(-2037968973), new ActionHandler(Handler01) }, { StreamStateHolder.GetString(-2037968988), new ActionHandler(Handler02) }, { StreamStateHolder.GetString(-2037969064), new ActionHandler(Handler03) }, { StreamStateHolder.GetString(-2037969076), new ActionHandler(Handler04) }, { StreamStateHolder.GetString(-2037969088), new ActionHandler(Handler05) }, { StreamStateHolder.GetString(-2037969035), new ActionHandler(Handler06) }, { StreamStateHolder.GetString(-2037969042), new ActionHandler(Handler07) }, { StreamStateHolder.GetString(-2037969125), new ActionHandler(Handler08) }, { StreamStateHolder.GetString(-2037969137), new ActionHandler(Handler09) }, { StreamStateHolder.GetString(-2037969095), new ActionHandler(Handler10) }, { StreamStateHolder.GetString(-2037969108), new ActionHandler(Handler11) }, { StreamStateHolder.GetString(-2037969120), new ActionHandler(Handler12) }, { StreamStateHolder.GetString(-2037970732), new ActionHandler(Handler13) }, { StreamStateHolder.GetString(-2037970747), new ActionHandler(Handler14) }, { StreamStateHolder.GetString(-2037970695), new ActionHandler(Handler15) }, { StreamStateHolder.GetString(-2037970708), new ActionHandler(Handler16) }, { StreamStateHolder.GetString(-2037970787), new ActionHandler(Handler17) }, { StreamStateHolder.GetString(-2037970803), new ActionHandler(Handler18) }, { StreamStateHolder.GetString(-2037970755), new ActionHandler(Handler19) }, { StreamStateHolder.GetString(-2037970771), new ActionHandler(Handler20) }, { StreamStateHolder.GetString(-2037970778), new ActionHandler(Handler21) }, { StreamStateHolder.GetString(-2037970857), new ActionHandler(Handler22) }, { StreamStateHolder.GetString(-2037970879), new ActionHandler(Handler23) }, { StreamStateHolder.GetString(-2037970825), new ActionHandler(Handler24) }, { StreamStateHolder.GetString(-2037970841), new ActionHandler(Handler25) }, { StreamStateHolder.GetString(-2037970922), new ActionHandler(Handler26) }, { StreamStateHolder.GetString(-2037970943), new ActionHandler(Handler27) }, { StreamStateHolder.GetString(-2037970896), new ActionHandler(Handler28) }, { StreamStateHolder.GetString(-2037970909), new ActionHandler(Handler29) }, { StreamStateHolder.GetString(-2037970479), new ActionHandler(Handler30) } };
+#endif
     /// <summary>
     /// Every handler receives the match state, a string and the workflow context; the registry
     /// holds them by key, so a handler's signature must stay exactly this shape to be added.
@@ -84,6 +86,7 @@ internal static partial class HandlerRegistry2
     }
 }
 
+#if OTHER_VERSION // keyed by ActionARealiserEnum members this program does not have (see README); not built
 internal static class RealiserRegistry
 {
     /// <summary>
@@ -96,6 +99,7 @@ internal static class RealiserRegistry
     /// </summary>
     private delegate void FrameHandler(IDispatchRequest p0, CloneableFrame p1);
 }
+#endif
 
 internal static partial class DelimiterTables
 {

@@ -1,9 +1,10 @@
 internal sealed partial class TransportReferences
 {
     /// <summary>
-    /// The reference fields use ReferenceKind, while _emailObject uses ReferenceValue.
+    /// The reference fields, _emailObject included, use ReferenceKind (no ReferenceValue type
+    /// exists in this version).
     /// </summary>
-    private TransportReferences.ReferenceValue _emailObject;
+    private TransportReferences.ReferenceKind _emailObject;
 
     private TransportReferences.ReferenceKind _referenceObject;
 

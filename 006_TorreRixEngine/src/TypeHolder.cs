@@ -35,6 +35,9 @@ namespace TorreRix.Engine
 
         private static IWorkflowResponse RunNow(ProcessAction action, WorkflowContext context)
         {
+            if (context.Screen != null)
+                context.Screen.ActionName = action.ToString();
+
             IWorkflowResponse response;
             try
             {

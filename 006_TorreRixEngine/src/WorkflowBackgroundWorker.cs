@@ -321,7 +321,7 @@ namespace TorreRix.Engine
                     {
                         if (e != null && e.workflowResponse != null)
                         {
-                            e.workflowResponse.ResponseText = null;
+                            e.workflowResponse.ApiResponse = null;
                         }
                     });
                 }
@@ -648,9 +648,9 @@ namespace TorreRix.Engine
             bool callbackInvoked = false;
             // The callback only detects whether the engine has at least one screen. The final call
             // is made only for an engine with no screen.
-            engine.ScreenController.ForEachScreen(screen => callbackInvoked = true);
+            engine.ScreenController.ForEachScreen((screenId, screen) => callbackInvoked = true);
             if (!callbackInvoked)
-                engine.GetLocalizationService().cyk(Extension.CreateWorkflowContext(engine, false, null));
+                engine.GetLocalizationService().cyk(Extension.CreateWorkflowContext(engine, false, (string)null));
         }
 
         internal void EnsureEngineState(WorkflowContext context)

@@ -9,7 +9,6 @@ using TorreRix.Engine.Controllers;
 using TorreRix.Engine.Resources;
 using TorreRix.Engine.Core.Resources;
 
-using static TorreRix.Engine.Core.Globalization.GlobalizationTools;
 using TorreRix.Engine.Core.ExtensionMethods;
 
 namespace TorreRix.Engine

@@ -10,6 +10,47 @@ namespace TorreRix.Engine
             get { return GetCurrentFrame() == null ? null : GetCurrentFrame().ActionARealiser.ToString(); }
         }
 
+        private readonly System.Collections.Generic.List<RequestAndOperation.Operation> _listenedOperations = new System.Collections.Generic.List<RequestAndOperation.Operation>();
+
+        /// <summary>
+        /// Operations sent later by the engine's background worker: they are saved in its queue
+        /// (WorkflowBackgroundWorker.SaveOperations) and sent from there.
+        /// </summary>
+        internal void AddBackgroundRequestToPool(System.Collections.Generic.List<RequestAndOperation.Operation> operations)
+        {
+            if (operations == null || operations.Count == 0)
+                return;
+            Engine.Worker.SaveOperations(operations, this);
+        }
+
+        /// <summary>
+        /// Operations the caller sends now and waits for (SendOperations in sync mode): they are
+        /// only recorded on the context, so their answers can be looked up (GetListenedOperations).
+        /// </summary>
+        internal void AddListenerRequestToPool(System.Collections.Generic.List<RequestAndOperation.Operation> operations)
+        {
+            if (operations == null)
+                return;
+            lock (_listenedOperations)
+                _listenedOperations.AddRange(operations);
+        }
+
+        internal System.Collections.Generic.List<RequestAndOperation.Operation> GetListenedOperations()
+        {
+            lock (_listenedOperations)
+                return new System.Collections.Generic.List<RequestAndOperation.Operation>(_listenedOperations);
+        }
+
+        /// <summary>
+        /// The entities the current frame acts on (for messages).
+        /// </summary>
+        internal object LastActEntity => GetCurrentFrame()?.GetEntities();
+
+        /// <summary>
+        /// The GPS controller of the context's session (WorkflowManager.GetGpsController).
+        /// </summary>
+        internal Controllers.GlobalPositioningSystemController GetGpsController() => WorkflowManager.GetGpsController(this);
+
         /// <summary>
         /// The text with its workflow tags replaced, read on dataSource.
         /// </summary>

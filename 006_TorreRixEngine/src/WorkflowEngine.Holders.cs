@@ -14,6 +14,11 @@ namespace TorreRix.Engine
         /// </summary>
         internal Tools.DispatchDateTimeConverter zna => ClientTimeZoneConverter;
 
+        /// <summary>
+        /// The engine's API sessions (GetApi(destination).IsLogged).
+        /// </summary>
+        internal SessionCacheContextStore GetRequestApis() => GetLocalizationService();
+
         private sealed partial class WorkflowHolder
         {
             /// <summary>

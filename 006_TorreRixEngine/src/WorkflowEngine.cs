@@ -52,9 +52,9 @@ namespace TorreRix.Engine
 
 		private static readonly FlowDictionary<CredentialTypeEnum, LoginHandler> _handlers = new FlowDictionary<CredentialTypeEnum, LoginHandler>
 		{
-			{ CredentialTypeEnum.Chauffeur, new LoginHandler(ProcessActionFilters.PreloadDispatchMobileCache)},
-			{ CredentialTypeEnum.Exploitant, new LoginHandler(ProcessFilters.PreloadDispatchUserCache)},
-			{ CredentialTypeEnum.DonneurOrdre, new LoginHandler(ProcessActionFilters2.PreloadDispatchOrdererCache)}
+			{ CredentialTypeEnum.Chauffeur, new LoginHandler(ApiCachePreloader.PreloadDispatchMobileCache)},
+			{ CredentialTypeEnum.Exploitant, new LoginHandler(ApiCachePreloader.PreloadDispatchUserCache)},
+			{ CredentialTypeEnum.DonneurOrdre, new LoginHandler(ApiCachePreloader.PreloadDispatchOrdererCache)}
 		};
 
 		/// <summary>
@@ -1318,7 +1318,7 @@ namespace TorreRix.Engine
 		{
 			// The message handlers are always included. The other tables are added by credential
 			// type, or by the API destinations requested in the session.
-			var eds = new List<IDictionary<string, FieldMapper.FieldResolver>> { MessageHandlerRegistry.HandlersById };
+			var eds = new List<IDictionary<string, FieldMapper.FieldResolver>>();
 			var k = false;
 			var j = false;
 			var rapiDests = workflowContext.Engine.GetLocalizationService().GetRequestApiDestinations();

@@ -32,7 +32,6 @@ using TorreRix.Engine.Resources.JavaScript;
 using TorreRix.Engine.Tools;
 using TorreRix.Engine.SessionPreservation;
 using Newtonsoft.Json;
-using TextResources = TorreRix.Engine.Extensions.TextResourcesEx.TextResources;
 using TorreRix.Engine.Controllers;
 using TorreRix.Engine.Controls.Authentication;
 using TorreRix.Engine.Controls.Container;
@@ -1307,7 +1306,7 @@ namespace TorreRix.Engine
             // Zero is treated as no message id and is not forwarded.
             if (smsId != 0)
             {
-                CommunicationRegistry.NotifyTextMessageStatus(smsId, status, reason, workflowContext);
+                CommunicationRegistry.SetTextMessageSendStatus(smsId, status, reason, workflowContext);
             }
         }
 

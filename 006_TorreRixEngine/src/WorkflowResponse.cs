@@ -127,7 +127,7 @@ namespace TorreRix.Engine
         /// Throws InvalidOperationException carrying the message from GetErrorMessage and the
         /// original Error as its inner exception.
         /// </summary>
-        public void EnsureSuccess(IWorkflowContext workflowContext)
+        public void EnsureSuccess(IWorkflowContext workflowContext = null)
         {
             if (!this.Succeeded)
             {
@@ -359,7 +359,7 @@ namespace TorreRix.Engine
             }
         }
 
-        public void LogAsError(IWorkflowContext workflowContext)
+        public void LogAsError(IWorkflowContext workflowContext = null)
         {
             try
             {
@@ -392,7 +392,7 @@ namespace TorreRix.Engine
             }
         }
 
-        public void LogAsWarn(IWorkflowContext workflowContext)
+        public void LogAsWarn(IWorkflowContext workflowContext = null)
         {
             try
             {

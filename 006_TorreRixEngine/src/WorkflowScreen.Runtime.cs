@@ -9,6 +9,91 @@ namespace TorreRix.Engine
         private readonly ConcurrentDictionary<Frame, long> _entityCorrelationIds = new ConcurrentDictionary<Frame, long>();
         private readonly List<IDataSourceSettings> _foreachPagers = new List<IDataSourceSettings>();
 
+        private int _saveStateDepth;
+
+        /// <summary>
+        /// True while a saved state is restored on the screen (SaveState action).
+        /// </summary>
+        internal bool IsInSaveState => System.Threading.Volatile.Read(ref _saveStateDepth) > 0;
+
+        internal void EnterSaveStateFlag() => System.Threading.Interlocked.Increment(ref _saveStateDepth);
+
+        internal void ExitSaveStateFlag() => System.Threading.Interlocked.Decrement(ref _saveStateDepth);
+
+        /// <summary>
+        /// The screen's main menu, told when the workflow is replaced.
+        /// </summary>
+        internal MainMenuController MainMenuController { get; } = new MainMenuController();
+
+        /// <summary>
+        /// The function the screen runs (set when a function is run by name).
+        /// </summary>
+        internal string ProcessName { get; set; }
+
+        /// <summary>
+        /// The action the screen runs.
+        /// </summary>
+        internal string ActionName { get; set; }
+
+        /// <summary>
+        /// The interval at which the client refreshes the screen, or null for none.
+        /// </summary>
+        internal int? GetClientSideTimerInterval(WorkflowContext context)
+        {
+            var milliseconds = GetRefreshIntervalMs(context);
+            return milliseconds > 0 ? milliseconds : (int?)null;
+        }
+
+        /// <summary>
+        /// Keeps what changed (texts, translations, controls) for the screen's next update.
+        /// </summary>
+        internal void UpdateUiAndTranslations(WorkflowStateChangeResult stateChange) => MergeStateChange(stateChange);
+
+        /// <summary>
+        /// Checks that the background workers a saved state names are on the screen (they are
+        /// started again afterwards, see State.LoadMoreBackgroundWorkers).
+        /// </summary>
+        internal IWorkflowResponse ApplyBackgroundWorkerStates(List<string> workerNames)
+        {
+            if (workerNames == null)
+                return new WorkflowResponse(true);
+            foreach (var name in workerNames)
+            {
+                var worker = GetBackgroundWorkers().Find(w => w.Name == name);
+                if (worker == null)
+                    return new WorkflowResponse(false) { UserFriendlyErrorMessage = string.Format(System.Globalization.CultureInfo.InvariantCulture, Messages.BG_WORKER_NOT_FOUND, name) };
+            }
+
+            return new WorkflowResponse(true);
+        }
+
+        /// <summary>
+        /// Keeps what a background run changed, for the screen's next update (see MergeStateChange).
+        /// </summary>
+        internal void ReloadFormAsync(WorkflowStateChangeResult stateChange) => MergeStateChange(stateChange);
+
+        /// <summary>
+        /// The frame a new context of the screen works on (see BuildFrame).
+        /// </summary>
+        internal Frame GetFrame(WorkflowContext context) => BuildFrame(context);
+
+        private sealed partial class FrameRequest
+        {
+            /// <summary>
+            /// The screen's current frame, the last of its frames; a screen with none gets a first
+            /// one.
+            /// </summary>
+            internal Frame GetOrCreateFrame()
+            {
+                var frames = Screen.WorkflowContexts.Frames;
+                if (frames == null)
+                    Screen.WorkflowContexts.Frames = frames = new List<Frame>();
+                if (frames.Count == 0)
+                    frames.Add(new Frame());
+                return frames[frames.Count - 1];
+            }
+        }
+
         /// <summary>
         /// The contexts of the screen's forms (see SerializableWorkflowContexts).
         /// </summary>
@@ -75,6 +160,25 @@ namespace TorreRix.Engine.Controllers
         internal string FormManager => CurrentScreenId;
 
         internal string zkn => CurrentScreenId;
+
+        internal string CurrentScreenCode => CurrentScreenId;
+
+        /// <summary>
+        /// A new screen for screenId with the default screen's compiled workflow (definitions,
+        /// view model extensions, background workers) and its regular form; it is kept under
+        /// screenId.
+        /// </summary>
+        internal WorkflowScreen CloneScreen(WorkflowScreen source, string screenId)
+        {
+            var screen = new WorkflowScreen(screenId);
+            screen.SetDefinitions(source.GetDefinitions());
+            screen.SetViewModelExtensions(source.GetViewModelExtensions());
+            screen.SetBackgroundWorkers(new List<BackgroundWorker>(source.GetBackgroundWorkers()));
+            screen.RegularFormName = source.RegularFormName;
+            return _screens.GetOrAdd(screenId, screen);
+        }
+
+        internal string Current => CurrentScreenId;
 
         /// <summary>
         /// Every screen leaves its forms (the application closes).

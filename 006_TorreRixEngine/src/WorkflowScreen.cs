@@ -319,6 +319,7 @@ namespace TorreRix.Engine
         internal void MarkIdle()
         {
             Interlocked.Exchange(ref _isBusy, 0);
+            RunDeferredActions();
         }
 
         /// <summary>

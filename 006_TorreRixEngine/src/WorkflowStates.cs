@@ -30,7 +30,10 @@ namespace TorreRix.Engine
             var definitions = context.Screen == null ? null : context.Screen.GetDefinitions();
             var definition = definitions == null ? null : definitions.Get(name);
             if (definition is IActionsHolder holder)
+            {
+                context.Screen.ProcessName = name;
                 return ResolveResponse((object)holder, context, state);
+            }
             if (definition is FormBaseAbstract form)
                 return ShowForm(form, context, state);
 

@@ -115,7 +115,7 @@ namespace TorreRix.Engine
                 }
                 if (!response.Succeeded)
                 {
-                    _ = response.LogAsWarn(workFlowContext);
+                    response.LogAsWarn(workFlowContext);
                 }
             }
 
@@ -460,7 +460,7 @@ namespace TorreRix.Engine
             if (!walletsResponse.Succeeded)
             {
                 // A failed read throws, leaving the previous account list in place.
-                walletsResponse.ThrowInvalidOperation();
+                walletsResponse.ThrowInvalidOperation(null);
             }
             Accounts = walletsResponse.Data;
             ControlWalletStatusToAllowOrForbidWalletSwap();

@@ -32,6 +32,16 @@ internal static partial class XmlAttributeFilters
 
     internal static IWorkflowResponse TryWarnElementAttributesDeprecationInternal(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
 
+    internal static IWorkflowResponse ValidateDeprecatedMembers(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse CheckDeprecatedMarkup(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse CollectObjectsInDepreacatedXmlData(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse GetFieldsStringValues(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
+    internal static IWorkflowResponse CheckErrorsOnTemplateParameters(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
+
     internal static IWorkflowResponse VerifyReflectedCollection(object[] fields, XmlAttribute[] attributes) => CheckUnsupportedMembers(fields, attributes);
 
     /// <summary>

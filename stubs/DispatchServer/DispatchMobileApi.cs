@@ -128,6 +128,19 @@ namespace DispatchServer
             return DispatchData.Write(answer);
         }
 
+        /// <summary>
+        /// The list or object kept under name, made when missing (a token set on a property is
+        /// copied, so a new one is put in place before it is filled).
+        /// </summary>
+        private static T Child<T>(JObject owner, string name) where T : JContainer, new()
+        {
+            if (owner[name] is T existing)
+                return existing;
+            var created = new T();
+            owner[name] = created;
+            return created;
+        }
+
         private JObject Reference(string route) => data.References[route] as JObject ?? new JObject();
 
         /// <summary>
@@ -267,9 +280,7 @@ namespace DispatchServer
         private void AddHistory(Call call, DispatchData.Transport transport, string comment)
         {
             var utc = (string)call.Request["DateUtc"] ?? DispatchData.Now();
-            var lines = transport.Mission["HistoryLines"] as JArray;
-            if (lines == null)
-                transport.Mission["HistoryLines"] = lines = new JArray();
+            var lines = Child<JArray>(transport.Mission, "HistoryLines");
             lines.Add(new JObject
             {
                 ["StateCode"] = transport.Mission["State"],
@@ -296,13 +307,14 @@ namespace DispatchServer
                 return call.Refuse(UnableToProceed, 409, string.Format("Transport {0} is already delivered.", transport.Id));
 
             var mission = transport.Mission;
-            mission["State"] = ActionStates[action];
+            // Accepting confirms the assignment: a transport already picked up keeps its state.
+            if (action != 1 || Array.IndexOf(OrderStates, (string)mission["State"]) < Array.IndexOf(OrderStates, "Attribue"))
+                mission["State"] = ActionStates[action];
             if (action == 0)
                 transport.DriverId = 0;
             if (action == 2 || action == 3)
             {
-                var point = (JObject)mission[action == 2 ? "PickedUpPoint" : "DeliveryPoint"] ?? new JObject();
-                mission[action == 2 ? "PickedUpPoint" : "DeliveryPoint"] = point;
+                var point = Child<JObject>(mission, action == 2 ? "PickedUpPoint" : "DeliveryPoint");
                 point["CompletionDateUtc"] = (string)request["DateUtc"] ?? DispatchData.Now();
                 point["CompletionDate"] = (string)request["Date"] ?? point["CompletionDateUtc"];
                 if (request["Signature"] != null)
@@ -355,8 +367,7 @@ namespace DispatchServer
             var transport = FindTransport(call, call.Request["IdOT"], out var refusal);
             if (transport == null)
                 return refusal;
-            var fields = transport.Mission["CustomCommentFields"] as JArray ?? new JArray();
-            transport.Mission["CustomCommentFields"] = fields;
+            var fields = Child<JArray>(transport.Mission, "CustomCommentFields");
             for (var i = 1; i <= 8; i++)
             {
                 var value = (string)call.Request["Comment" + i];
@@ -385,8 +396,7 @@ namespace DispatchServer
                 return call.Refuse(MissingMandatoryFields, 400, "A file name and its content are required.");
             var id = data.NewId();
             data.Files[id] = Convert.FromBase64String(content);
-            var files = transport.Mission["MissionFiles"] as JArray ?? new JArray();
-            transport.Mission["MissionFiles"] = files;
+            var files = Child<JArray>(transport.Mission, "MissionFiles");
             files.Add(new JObject
             {
                 ["Id"] = id,
@@ -432,8 +442,7 @@ namespace DispatchServer
                 if (package == null)
                     continue;
                 package["State"] = request["State"];
-                var lines = package["PackageHistoryLines"] as JArray ?? new JArray();
-                package["PackageHistoryLines"] = lines;
+                var lines = Child<JArray>(package, "PackageHistoryLines");
                 lines.Add(new JObject { ["DateUtc"] = (string)request["DateUtc"] ?? DispatchData.Now(), ["DriverId"] = call.DriverId, ["StateCode"] = request["State"], ["Comment"] = request["Comment"] });
                 data.Touch(transport);
                 return new JObject();
@@ -447,8 +456,7 @@ namespace DispatchServer
             var transport = FindTransport(call, request["InternalMissionId"], out var refusal);
             if (transport == null)
                 return refusal;
-            var packages = transport.Mission["Packages"] as JArray ?? new JArray();
-            transport.Mission["Packages"] = packages;
+            var packages = Child<JArray>(transport.Mission, "Packages");
             var newIds = new JArray();
             foreach (JObject sent in request["Packages"] as JArray ?? new JArray())
             {

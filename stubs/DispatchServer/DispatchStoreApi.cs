@@ -5,6 +5,7 @@
 // (CheckLicense) refuses every licence: no licence is sold here.
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using Microsoft.AspNetCore.Http;
@@ -143,7 +144,17 @@ namespace DispatchServer
             var workflow = Workflows().FirstOrDefault(w => string.Equals(w.File, file, StringComparison.OrdinalIgnoreCase));
             if (workflow.File == null)
                 return Results.NotFound();
-            return Results.File(File.ReadAllBytes(Path.Combine(storeDirectory, workflow.File)), "application/xml", workflow.File);
+            // Handed out packed, as the engine reads a workflow file (base64 of its GZip-compressed
+            // XML): its loader strips every '-' from plain text, which the XML namespaces carry.
+            using (var packed = new MemoryStream())
+            {
+                using (var gzip = new GZipStream(packed, CompressionLevel.Optimal, true))
+                {
+                    var xml = File.ReadAllBytes(Path.Combine(storeDirectory, workflow.File));
+                    gzip.Write(xml, 0, xml.Length);
+                }
+                return Results.Text(Convert.ToBase64String(packed.ToArray()), "text/plain");
+            }
         }
 
         /// <summary>

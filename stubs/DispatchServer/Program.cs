@@ -2,7 +2,7 @@
 // One ASP.NET Core program on 127.0.0.1 (start it with --urls http://127.0.0.1:5080) serving
 //   POST /DispatchMobile/{route}   the DispatchMobile calls of the driver (route = the DTO's name, as the engine's DispatchApiRoutes gives it)
 //   POST /DispatchStore/{route}    the DispatchStore calls (workflow and application updates, remote options; the licence check always refuses)
-//   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out
+//   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;

@@ -82,13 +82,13 @@ namespace TorreRix.Tests
         [Fact]
         public void TransportList_PointsAtTheSameAddress_GroupTogether()
         {
-            var sameplace = new Mission { PickedUpPoint = NewPoint("Depot", 1), DeliveryPoint = NewPoint("Depot", 1) };
+            var samePlace = new Mission { PickedUpPoint = NewPoint("Depot", 1), DeliveryPoint = NewPoint("Depot", 1) };
             var elsewhere = new Mission { PickedUpPoint = NewPoint("Depot", 1), DeliveryPoint = NewPoint("Client", 2) };
             elsewhere.DeliveryPoint.Street = "rue Basse";
 
-            Assert.True(MissionHistoryQueries.PickupPointIsDeliveryPoint(sameplace));
+            Assert.True(MissionHistoryQueries.PickupPointIsDeliveryPoint(samePlace));
             Assert.False(MissionHistoryQueries.PickupPointIsDeliveryPoint(elsewhere));
-            Assert.Equal(AddressConverter.ComputeHashCode(sameplace.PickedUpPoint), AddressConverter.ComputeHashCode(elsewhere.PickedUpPoint));
+            Assert.Equal(AddressConverter.ComputeHashCode(samePlace.PickedUpPoint), AddressConverter.ComputeHashCode(elsewhere.PickedUpPoint));
         }
 
         [Fact]

@@ -140,7 +140,7 @@ namespace TorreRix.AndroidMobile.Controls
             // instead of running inline on the UI thread.
             control.ItemClick += (sender, e) =>
                                  {
-                                     MiscTools.RunTask(DoClick, "Item clic");
+                                     MiscTools.RunTask(() => DoClick(), "Item clic");
                                  };
         }
 

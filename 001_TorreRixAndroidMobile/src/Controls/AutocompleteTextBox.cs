@@ -8,6 +8,7 @@ using TorreRix.AndroidMobile.Tools;
 using TorreRix.Engine;
 using TorreRix.Engine.Controls;
 using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Interfaces.Controls;
 using TorreRix.Engine.Tools;

@@ -24,7 +24,7 @@ namespace TorreRix.AndroidMobile.Controls {
 			MItems = items;
 			this.context = context;
 			// Defaults used by the short constructor are field-value size and black text.
-			this.itemFontSize = StandardFontSizeEnum.FieldValue;
+			this.itemFontSize = StandardFontSizeEnum.MediumFont;
 			this.itemColor = Color.Black;
 		}
 

@@ -175,7 +175,7 @@ namespace TorreRix.AndroidMobile.Controls {
 				this.imageWallet = control.GetViewById<ImageView> (Resource.Id.imageAlert);
 
 				if (this.imageWallet != null) {
-					this.imageWallet.SetImageAndVisibility (ImageTools.GetImage (EmbeddedMediasEnum.Wallet, iconHeight, parameters, NativeActiveIconColor));
+					this.imageWallet.SetImageAndVisibility (ImageTools.GetImage (EmbeddedMediasEnum.Account, iconHeight, parameters, NativeActiveIconColor));
 
 					// The wallet account list is loaded once here, only when environment swapping
 					// is allowed; ImageWalletClicked relies on it being set, and it is not
@@ -190,7 +190,7 @@ namespace TorreRix.AndroidMobile.Controls {
 
 				// Unlike the other icons, the status icon is not null-checked, so the layout must
 				// contain imageStatus.
-				control.GetViewById<ImageView> (Resource.Id.imageStatus).SetImageAndVisibility (ImageTools.GetImage (EmbeddedMediasEnum.Status, iconHeight, parameters, NativeInactiveIconColor), true);
+				control.GetViewById<ImageView> (Resource.Id.imageStatus).SetImageAndVisibility (ImageTools.GetImage (EmbeddedMediasEnum.InstantMessaging, iconHeight, parameters, NativeInactiveIconColor), true);
 				this.newMessageCount = control.GetViewById<TextView> (Resource.Id.iconNewMessage);
 				});
 			
@@ -370,7 +370,7 @@ namespace TorreRix.AndroidMobile.Controls {
 			var action = AndroidContext.Instance.RunOnUiThread (() => {
 				// Acquiring and AcquireSucceed get their own colours; every other state falls back
 				// to the off colour. The null check covers a layout without the GPS icon.
-				imageGps?.SetImageBitmap (ImageTools.GetImage (EmbeddedMediasEnum.Gps, iconHeight, CreateWorkflowContext (), state == GpsStatusEnum.Acquiring ? NativeGpsAcquiringColor : state == GpsStatusEnum.AcquireSucceed ? NativeGpsFixedColor : NativeGpsOffColor));
+				imageGps?.SetImageBitmap (ImageTools.GetImage (EmbeddedMediasEnum.Gps, iconHeight, CreateWorkflowContext (), state == GpsStatusEnum.Fixing ? NativeGpsAcquiringColor : state == GpsStatusEnum.FixAcquired ? NativeGpsFixedColor : NativeGpsOffColor));
 			});
 
 			if (!action.Succeeded) {

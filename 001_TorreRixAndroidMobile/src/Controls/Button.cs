@@ -152,12 +152,12 @@ namespace TorreRix.AndroidMobile.Controls
 		private void SetPicto(RelativeLayout container, FlowControl parentControl, WorkflowContext workflowContext)
 		{
             // With no icon, no ImageButton is created.
-            if (this.IconResource == EmbeddedMediasEnum.None)
+            if (this.IconResource == EmbeddedMediasEnum.Aucun)
                 return;
 
             var icon = new ImageButton(control.Context);
             var iconHeight = (int)(FontSize * PictogramHeightRatio);
-            var image = this.IconResource == EmbeddedMediasEnum.CustomLogo
+            var image = this.IconResource == EmbeddedMediasEnum.CustomImage
                 ? ImageTools.GetImage(workflowContext.Engine, this.IconPath, iconHeight, true)
                 : ImageTools.GetImage(this.IconResource, iconHeight, true, workflowContext, this.IconResource.IsColorFullImage() ? null : (int?)this.NativeTextColor);
             icon.SetImageAndVisibility(image, false);
@@ -173,15 +173,15 @@ namespace TorreRix.AndroidMobile.Controls
 			layoutParams.AddRule(LayoutRules.CenterVertical);
 			switch (this.HorizontalIconAlignment)
 			{
-				case AlignementHorizontalEnum.LeftOrTop:
+				case AlignementHorizontalEnum.Gauche:
 					icon.SetScaleType(ImageView.ScaleType.FitStart);
 					layoutParams.AddRule(LayoutRules.AlignParentLeft);
 					break;
-				case AlignementHorizontalEnum.RightOrBottom:
+				case AlignementHorizontalEnum.Droite:
 					icon.SetScaleType(ImageView.ScaleType.FitEnd);
 					layoutParams.AddRule(LayoutRules.AlignParentRight);
 					break;
-				case AlignementHorizontalEnum.Center:
+				case AlignementHorizontalEnum.Centre:
 					icon.SetScaleType(ImageView.ScaleType.FitCenter);
 					layoutParams.AddRule(LayoutRules.CenterHorizontal);
 					break;

@@ -134,10 +134,10 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				switch (CustomParameterViewModel.Type)
 				{
-					case CustomParameterType.Numbers: return InputTypes.ClassNumber | InputTypes.NumberFlagSigned;
-					case CustomParameterType.PositiveNumbers: return InputTypes.ClassNumber;
-					case CustomParameterType.Decimals: return InputTypes.ClassNumber | InputTypes.NumberFlagSigned | InputTypes.NumberFlagDecimal;
-					case CustomParameterType.PositiveDecimals: return InputTypes.ClassNumber | InputTypes.NumberFlagDecimal;
+					case CustomParameterType.Integer: return InputTypes.ClassNumber | InputTypes.NumberFlagSigned;
+					case CustomParameterType.PositiveInteger: return InputTypes.ClassNumber;
+					case CustomParameterType.Decimal: return InputTypes.ClassNumber | InputTypes.NumberFlagSigned | InputTypes.NumberFlagDecimal;
+					case CustomParameterType.PositiveDecimal: return InputTypes.ClassNumber | InputTypes.NumberFlagDecimal;
 					default: return InputTypes.ClassText;
 				}
 			}
@@ -247,7 +247,7 @@ namespace TorreRix.AndroidMobile.Controls
 
 				// The configured format is tried first, then "dd/MM/yyyy". If both fail, dt stays
 				// at default(DateTime), and that is what the picker shows.
-				if (!DateTime.TryParseExact(customParameterViewModel.Value, CustomParameterViewModel.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var dt))
+				if (!DateTime.TryParseExact(customParameterViewModel.Value, CustomTransportParameterListBoxAbstract.ViewModel.CustomParameterViewModel.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var dt))
 				{
 					_ = DateTime.TryParseExact(customParameterViewModel.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt);
 				}
@@ -260,7 +260,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				// Always written back in the configured format, even when the value was read with
 				// the fallback format.
-				return value.SelectedDateTime.ToString(CustomParameterViewModel.DateTimeFormat);
+				return value.SelectedDateTime.ToString(CustomTransportParameterListBoxAbstract.ViewModel.CustomParameterViewModel.DateTimeFormat);
 			}
 		}
 
@@ -420,11 +420,11 @@ namespace TorreRix.AndroidMobile.Controls
                         {
                             switch (customParameter.Type)
                             {
-                                case CustomParameterType.LettersAndNumbers:
-                                case CustomParameterType.Numbers:
-                                case CustomParameterType.PositiveNumbers:
-                                case CustomParameterType.Decimals:
-                                case CustomParameterType.PositiveDecimals:
+                                case CustomParameterType.Varchar:
+                                case CustomParameterType.Integer:
+                                case CustomParameterType.PositiveInteger:
+                                case CustomParameterType.Decimal:
+                                case CustomParameterType.PositiveDecimal:
                                     newControl = new EditTextCustomParameterControl(ToutSelectionnerAuFocus);
                                     break;
                                 case CustomParameterType.DateTime:

@@ -59,7 +59,7 @@ namespace TorreRix.AndroidMobile.Controls
             {
                 //We don't want to attach a sub-parent otherwise we won't be able to view children controls when the parent is out of the form or in an inlineDisplayableGroup.
                 control = new ImageView(parentView.Context);
-                control.SetImageBitmap(ImageTools.GetImage(TorreRix.Engine.EmbeddedMediasEnum.iconDefaultImagePath, parameters));
+                control.SetImageBitmap(ImageTools.GetImage(TorreRix.Engine.EmbeddedMediasEnum.Upload, parameters));
                 control.SetScaleType(ImageView.ScaleType.Center);
                 control.SetBackgroundColor(Color.White);
 

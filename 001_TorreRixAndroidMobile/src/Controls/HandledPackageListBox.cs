@@ -116,7 +116,7 @@ namespace TorreRix.AndroidMobile.Controls
 					}
 					else
 					{
-						deleteImageTableRow.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.ImageDeleteModern,
+						deleteImageTableRow.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Delete,
                             (int)MathAndUnitTools.PixelToSp(9), Engine.CreateWorkflowContext(), ImageTools.GetColor(color)), false);
 						// A transparent background leaves only the tinted icon visible.
 						deleteImageTableRow.SetBackgroundColor(Color.Transparent);

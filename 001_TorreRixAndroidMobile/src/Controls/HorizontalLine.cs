@@ -52,7 +52,7 @@ namespace TorreRix.AndroidMobile.Controls
                 // With no colour set, a line image is stretched with FitXy to fill the whole view.
                 if (ComputedBackgroundColor == null)
                 {
-                    control.SetImageBitmap(ImageTools.GetImage(TorreRix.Engine.EmbeddedMediasEnum.lineBlock, parameters));
+                    control.SetImageBitmap(ImageTools.GetImage(TorreRix.Engine.EmbeddedMediasEnum.Line, parameters));
                     control.SetScaleType(ImageView.ScaleType.FitXy);
                 }
                 else

@@ -38,7 +38,7 @@ namespace TorreRix.AndroidMobile.Controls
 
       // With no image type, no view is created or added, so RootControl stays null and the attach
       // still reports success.
-      if (imageType == EmbeddedMediasEnum.NO_IMAGE)
+      if (imageType == EmbeddedMediasEnum.Aucun)
       {
         this.control = null;
         return new WorkflowResponse
@@ -113,7 +113,7 @@ namespace TorreRix.AndroidMobile.Controls
         return;
 
       // Resource and designer images keep their size and are only shrunk to fit, never stretched.
-      if (imageType == EmbeddedMediasEnum.DrawableResImage || imageType == EmbeddedMediasEnum.ImageDesignerLocation)
+      if (imageType == EmbeddedMediasEnum.DataSource || imageType == EmbeddedMediasEnum.CustomImage)
       {
         control.SetImageBitmap(image);
         control.SetScaleType(ImageView.ScaleType.CenterInside);

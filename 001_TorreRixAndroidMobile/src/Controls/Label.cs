@@ -169,7 +169,7 @@ namespace TorreRix.AndroidMobile.Controls
             // falling back.
             if (!String.IsNullOrEmpty(this.FixedHeight))
             {
-                this.ControlHeight = this.FixedHeight.ParseInt32(failOnNull: true);
+                this.ControlHeight = this.FixedHeight.ParseInt32(true);
                 return;
             }
 
@@ -188,15 +188,15 @@ namespace TorreRix.AndroidMobile.Controls
             // Values not listed here leave the TextView's default gravity unchanged.
             switch (this.HorizontalTextAlignment)
             {
-                case AlignementHorizontalEnum.Centered:
+                case AlignementHorizontalEnum.Centre:
                     control.Gravity = GravityFlags.Center;
                     break;
 
-                case AlignementHorizontalEnum.Left:
+                case AlignementHorizontalEnum.Gauche:
                     control.Gravity = GravityFlags.CenterVertical | GravityFlags.Left;
                     break;
 
-                case AlignementHorizontalEnum.Right:
+                case AlignementHorizontalEnum.Droite:
                     control.Gravity = GravityFlags.CenterVertical | GravityFlags.Right;
                     break;
             }

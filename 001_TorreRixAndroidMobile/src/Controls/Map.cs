@@ -17,7 +17,6 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Enums;
 using TorreRix.Engine.Tools;
 using TorreRix.Engine.ViewModels.Map;
-using TorreRix.CommonModern.Tools;
 using TorreRix.AndroidMobile.Controls;
 using Android.Gms.Maps.Model;
 using Android.Graphics;
@@ -385,7 +384,7 @@ namespace TorreRix.AndroidMobile.Controls
                 .InvokeZIndex(zIndex);
 	        markerIndexTextView.TextSize = MathAndUnitTools.PixelToSp(8);
 	        markerIndexTextView.Text = mapMarkerViewModel.MarkerText;
-	        var bitmap = ImageTools.GetImage(EmbeddedMediasEnum.MapMarker, CarmeraZoomWhileNavigating, true, engine.CreateWorkflowContext(), mapMarkerViewModel.MarkerColor);
+	        var bitmap = ImageTools.GetImage(EmbeddedMediasEnum.Gps, CarmeraZoomWhileNavigating, true, engine.CreateWorkflowContext(), mapMarkerViewModel.MarkerColor);
 	        markerImageView.SetImageBitmap(bitmap);
 	        markerOptions.SetIcon(BitmapDescriptorFactory.FromBitmap(CreateDrawableFromView(markerView)));
 	        return markerOptions;
@@ -450,10 +449,10 @@ namespace TorreRix.AndroidMobile.Controls
 	        {
 	            pointNavigationBarDescText.Text = mapNavigationViewModel.Description;
 	        }
-	        this.pointNavigationBarPrevImg.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.BackNavigationBarNav, this.iconHeight, true, workflowContext, mapNavigationViewModel.IsFirstPosition 
+	        this.pointNavigationBarPrevImg.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Prev, this.iconHeight, true, workflowContext, mapNavigationViewModel.IsFirstPosition 
                                                                     ? WorkflowTheme.DefaultInactiveMediaColor 
                                                                     : WorkflowTheme.DefaultNavbarIconColor));
-	        this.pointNavigationBarNextImg.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.NextNavigationBarNav, this.iconHeight, true, workflowContext, mapNavigationViewModel.IsLastPosition 
+	        this.pointNavigationBarNextImg.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Next, this.iconHeight, true, workflowContext, mapNavigationViewModel.IsLastPosition 
                                                                     ? WorkflowTheme.DefaultInactiveMediaColor 
                                                                     : WorkflowTheme.DefaultNavbarIconColor));
 	    }
@@ -617,7 +616,7 @@ namespace TorreRix.AndroidMobile.Controls
 	    /// </summary>
 	    protected override void RollbackToDefaultCartography(WorkflowContext workflowContext)
 	    {
-	        this.FournisseurDeCarto = FournisseurCartoEnum.Default;
+	        this.FournisseurDeCarto = FournisseurCartoEnum.Systeme;
 	        this.SetMapType();
 	    }
 

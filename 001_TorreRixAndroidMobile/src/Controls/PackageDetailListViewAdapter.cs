@@ -54,7 +54,7 @@ namespace TorreRix.AndroidMobile.Controls
 			// throwing. A null Details value hides the field.
 			if (PackageItems != null && PackageItems.Count > position && PackageItems[position].Details != null)
 			{
-				packagesDetails.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.FieldValue);
+				packagesDetails.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.MediumFont);
 				packagesDetails.SetTextAndVisibility(PackageItems[position].Details);
 			}
 			else
@@ -68,7 +68,7 @@ namespace TorreRix.AndroidMobile.Controls
 			if (PackageItems != null && PackageItems.Count > position && PackageItems[position].Code != null)
 			{
 				packagesCode.SetTextAndVisibility(PackageItems[position].Code);
-				packagesCode.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.FieldValue);
+				packagesCode.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.MediumFont);
 			}
 			else
 			{
@@ -79,7 +79,7 @@ namespace TorreRix.AndroidMobile.Controls
 			if (PackageItems != null && PackageItems.Count > position && PackageItems[position].Dimension != null)
 			{
 				packageDimension.SetTextAndVisibility(PackageItems[position].Dimension);
-				packageDimension.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.FieldValue);
+				packageDimension.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.MediumFont);
 			}
 			else
 			{
@@ -90,7 +90,7 @@ namespace TorreRix.AndroidMobile.Controls
 			if (PackageItems != null && PackageItems.Count > position && PackageItems[position].SizeByUnit != null)
 			{
 				packageSizeByUnit.SetTextAndVisibility(PackageItems[position].SizeByUnit);
-				packageSizeByUnit.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.FieldValue);
+				packageSizeByUnit.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.MediumFont);
 			}
 			else
 			{

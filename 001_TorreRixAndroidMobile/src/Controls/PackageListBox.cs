@@ -279,7 +279,7 @@ namespace TorreRix.AndroidMobile.Controls
                 }
                 textViewHeaderView.SetTextAndVisibility(((PackageViewModel)item).TransportHeader);
                 // PixelToSp(9) is truncated to int for the text size.
-                textViewHeaderView.TextSize = (int)MathAndUnitTools.PixelToSp(new FlowNumeric(9));
+                textViewHeaderView.TextSize = (int)MathAndUnitTools.PixelToSp((FlowNumeric)9);
 
                 // Details
                 TextView textViewDetailsView = view.GetControl<TextView>(Resource.Id.package_header_details);
@@ -288,7 +288,7 @@ namespace TorreRix.AndroidMobile.Controls
                     throw new InvalidOperationException("Packaging : control PackaginglHeaderTextView  is null");
                 }
                 textViewDetailsView.SetTextAndVisibility(((PackageViewModel)item).Details);
-                textViewDetailsView.TextSize = (int)MathAndUnitTools.PixelToSp(new FlowNumeric(9));
+                textViewDetailsView.TextSize = (int)MathAndUnitTools.PixelToSp((FlowNumeric)9);
 
                 // Build gradient for item selection
                 if ((int)Build.VERSION.SdkInt >= 19)

@@ -45,7 +45,7 @@ namespace TorreRix.AndroidMobile.Controls {
 			var packageReference = view.GetViewById<TextView>(Resource.Id.package_reference);
 			// The size is set before the null check, so a hidden row still keeps a consistent size
 			// when it is recycled and shown again.
-			packageReference.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.FieldValue);
+			packageReference.TextSize = (float)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.MediumFont);
 			// A missing item or a null Reference hides the text. The row itself stays in the list,
 			// so Count still includes it.
 			if (PackageReferenceItems != null && PackageReferenceItems.Count > position && PackageReferenceItems[position].Reference != null)

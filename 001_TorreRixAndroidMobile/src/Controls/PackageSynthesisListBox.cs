@@ -219,7 +219,7 @@ namespace TorreRix.AndroidMobile.Controls
                 }
 
                 // The font size is computed once and applied to every header in the row.
-                int textSize = (int)MathAndUnitTools.PixelToSp(new FlowNumeric(9));
+                int textSize = (int)MathAndUnitTools.PixelToSp((FlowNumeric)9);
                 TextView headerTextView = view.GetViewById<TextView>(Resource.Id.package_synthesis_transport_header);
                 if (headerTextView == null)
                 {

@@ -135,7 +135,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				// The placeholder image depends on the mode: document-scan mode shows the "add
 				// file" icon, and every other mode shows the camera icon.
-				control.SetImageBitmap(ImageTools.GetImage(ModePrisePhoto == ModePrisePhotoEnum.UniqueDocumentPhoto ? EmbeddedMediasEnum.FileAddPicture : EmbeddedMediasEnum.CameraPhoto, workflowContext));
+				control.SetImageBitmap(ImageTools.GetImage(ModePrisePhoto == ModePrisePhotoEnum.Document ? EmbeddedMediasEnum.Document : EmbeddedMediasEnum.Photo, workflowContext));
 				return;
 			});
 			if (!response.Succeeded)
@@ -170,7 +170,7 @@ namespace TorreRix.AndroidMobile.Controls
 			var response = AndroidContext.Instance.RunOnUiThread(() =>
 			{
 				control = new ImageView(parentView.Context);
-				control.SetImageBitmap(ImageTools.GetImage(this.ModePrisePhoto == ModePrisePhotoEnum.UniqueDocumentPhoto ? EmbeddedMediasEnum.FileAddPicture : EmbeddedMediasEnum.CameraPhoto, parameters));
+				control.SetImageBitmap(ImageTools.GetImage(this.ModePrisePhoto == ModePrisePhotoEnum.Document ? EmbeddedMediasEnum.Document : EmbeddedMediasEnum.Photo, parameters));
 				control.SetScaleType(ImageView.ScaleType.Center);
 				control.SetBackgroundColor(Color.White);
 				control.Click += TakePhotoAndReplaceDefaultImage;
@@ -279,7 +279,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				switch (ModePrisePhoto)
 				{
-					case ModePrisePhotoEnum.TakeOrPickCompact:
+					case ModePrisePhotoEnum.NouvellePhoto:
 						if (!AndroidContext.Instance.MainActivity.EnsurePermission(global::Android.Manifest.Permission.ReadExternalStorage))
 						{
 							return;
@@ -293,7 +293,7 @@ namespace TorreRix.AndroidMobile.Controls
 						OpenCamera();
 						break;
 
-					case ModePrisePhotoEnum.UniqueDocumentPhoto:
+					case ModePrisePhotoEnum.Document:
 						if (!AndroidContext.Instance.MainActivity.EnsurePermission(global::Android.Manifest.Permission.ReadExternalStorage))
 						{
 							return;
@@ -303,7 +303,7 @@ namespace TorreRix.AndroidMobile.Controls
 
 						break;
 
-					case ModePrisePhotoEnum.PickOnly:
+					case ModePrisePhotoEnum.Galerie:
 						if (!AndroidContext.Instance.MainActivity.EnsurePermission(global::Android.Manifest.Permission.ReadExternalStorage))
 						{
 							return;
@@ -311,7 +311,7 @@ namespace TorreRix.AndroidMobile.Controls
 
 						OpenGallery();
 						break;
-					case ModePrisePhotoEnum.Advanced:
+					case ModePrisePhotoEnum.NouvellePhotoEtGalerie:
 						if (!AndroidContext.Instance.MainActivity.EnsurePermission(global::Android.Manifest.Permission.ReadExternalStorage))
 						{
 							return;
@@ -540,7 +540,7 @@ namespace TorreRix.AndroidMobile.Controls
 					{
 						Drawable cameraButtonIcon =
 							new BitmapDrawable(AndroidContext.Instance.MainActivity.Resources,
-								ImageTools.GetImage(EmbeddedMediasEnum.CameraPhoto, Engine.CreateWorkflowContext()));
+								ImageTools.GetImage(EmbeddedMediasEnum.Photo, Engine.CreateWorkflowContext()));
 						// Compound drawables only render after SetBounds. Both icons are drawn at
 						// 60x60 pixels.
 						cameraButtonIcon.SetBounds(0, 0, 60, 60);

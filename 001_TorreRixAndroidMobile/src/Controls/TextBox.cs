@@ -170,7 +170,7 @@ namespace TorreRix.AndroidMobile.Controls
             ImageView barcodeReaderButton = new ImageView(control.Context);
             barcodeReaderButton.Click += this.BarcodeReaderButtonClick;
             barcodeReaderButton.SoundEffectsEnabled = true;
-            barcodeReaderButton.SetImageBitmap(ImageTools.GetImage(EmbeddedMediasEnum.QR_CODE, workflowContext));
+            barcodeReaderButton.SetImageBitmap(ImageTools.GetImage(EmbeddedMediasEnum.QRCode, workflowContext));
             // Width 0 with weight 1 against the field's weight 7 gives the button one eighth of
             // the row.
             barcodeReaderButton.LayoutParameters = new LinearLayout.LayoutParams(0, -1, 1f);
@@ -247,11 +247,11 @@ namespace TorreRix.AndroidMobile.Controls
 
             switch (base.TextFormat)
             {
-                case FormatageTexteEnum.MAJUSCULE:
+                case FormatageTexteEnum.Majuscule:
                     filters.Add(new InputFilterAllCaps());
                     break;
 
-                case FormatageTexteEnum.NUMERIQUE:
+                case FormatageTexteEnum.EntierPositif:
                     this.textbox.SetRawInputType(InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned);
                     // The numeric format replaces the filter list directly, and the call further
                     // down then overwrites it again whenever a length limit was added.

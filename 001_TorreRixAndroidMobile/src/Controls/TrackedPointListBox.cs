@@ -308,14 +308,14 @@ namespace TorreRix.AndroidMobile.Controls
                 // may keep it from a previous item.
                 if (item.HasAnomaly)
                 {
-                    view.GetControl<ImageView>(Resource.Id.warningImageView).SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.RedErrorImage, 15, workflowContext), false);
+                    view.GetControl<ImageView>(Resource.Id.warningImageView).SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Error, 15, workflowContext), false);
                 }
 
                 // The same applies to the package synthesis icon and text: they are set only when
                 // a synthesis is present.
                 if (!string.IsNullOrEmpty(item.PackageSynthesis))
                 {
-                    view.GetControl<ImageView>(Resource.Id.defaultPackageSynthesisImageView).SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.PackageSynthesisImage, 15, workflowContext), false);
+                    view.GetControl<ImageView>(Resource.Id.defaultPackageSynthesisImageView).SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Packages, 15, workflowContext), false);
                     control = view.GetControl<TextView>(Resource.Id.packageSynthesisTextView);
                     if (control != null)
                     {

@@ -617,7 +617,7 @@ namespace TorreRix.AndroidMobile.Controls
 	                    sizeByUnitListView.RemoveSeparatorBetweenItems();
 	                    // Sizes by unit use a smaller dark green font to stand apart from the
 	                    // package lines.
-	                    var sizeByUnitAdapter = new BaseListViewAdapter(view.Context, item.SizesByUnit, StandardFontSizeEnum.XXSmall, Android.Graphics.Color.DarkGreen);
+	                    var sizeByUnitAdapter = new BaseListViewAdapter(view.Context, item.SizesByUnit, StandardFontSizeEnum.SmallFont, Android.Graphics.Color.DarkGreen);
 	                    sizeByUnitListView.Adapter = sizeByUnitAdapter;
 	                    sizeByUnitListView.SetHeightBasedOnChildren();
 	                }
@@ -932,7 +932,7 @@ namespace TorreRix.AndroidMobile.Controls
                     int fontSize = (int)MathAndUnitTools.PixelToSp((FlowNumeric)TransportOrderAdditionnalInformationFontSize);
 
                     //Icone GoTo
-                    navigateToImageView.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.goThereDirectionIcon, 9, true, workflowContext));
+                    navigateToImageView.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Navigation, 9, true, workflowContext));
 
                     //Label goTo
                     navigateToTextView.SetTextAndVisibility(EmbeddedLocalization.GetTranslation("Dispatch.Mobile.Action.GoThere", workflowContext));

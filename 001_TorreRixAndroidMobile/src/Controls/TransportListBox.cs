@@ -218,7 +218,7 @@ namespace TorreRix.AndroidMobile.Controls {
 					view.Background = gradient;
 				}
 
-				int fontSize = (int)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.FieldValue);
+				int fontSize = (int)MathAndUnitTools.PixelToSp((int)StandardFontSizeEnum.MediumFont);
 
 				var missionNumber = view.GetControl<TextView>(Resource.Id.mission_number);
 				missionNumber.SetTextAndVisibility(item.MissionNumber);
@@ -264,7 +264,7 @@ namespace TorreRix.AndroidMobile.Controls {
 				view.GetControl<ImageView>(Resource.Id.state_icon)
 					.SetImageAndVisibility(item.HideIcons ? null : ImageTools.GetImage(EmbeddedMedias.MissionState2EmbeddedMediasEnum(item.StateCode, workflowContext), 9, true, workflowContext), false);
 				view.GetControl<ImageView>(Resource.Id.comments_icon)
-					.SetImageAndVisibility(item.HideIcons || !item.HasComment ? null : ImageTools.GetImage(EmbeddedMediasEnum.Comment, 9, true, workflowContext), false);
+					.SetImageAndVisibility(item.HideIcons || !item.HasComment ? null : ImageTools.GetImage(EmbeddedMediasEnum.CommentWarn, 9, true, workflowContext), false);
 				view.GetControl<ImageView>(Resource.Id.packages_icon)
 					.SetImageAndVisibility(item.HideIcons || !item.PackageAddingAllowed ? null : ImageTools.GetImage(EmbeddedMediasEnum.Package, 9, true, workflowContext), false);
 				view.GetControl<ImageView>(Resource.Id.scan_icon)
@@ -282,7 +282,7 @@ namespace TorreRix.AndroidMobile.Controls {
 					iconVisibility = item.AllowMultiSelect ? ViewStates.Invisible : ViewStates.Gone;
 				}
 				view.GetControl<ImageView>(Resource.Id.ok_icon)
-					.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.ValidationOk, (int)StandardFontSizeEnum.Title, true, workflowContext, item.TextColor), iconVisibility);
+					.SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Ok, (int)StandardFontSizeEnum.BigFont, true, workflowContext, item.TextColor), iconVisibility);
 			}
 			
 			protected override void FillView(PresenterBaseClass view, ViewModel item, bool isSelected) {

@@ -74,7 +74,7 @@ namespace TorreRix.AndroidMobile.Controls
 			if (!string.IsNullOrEmpty(FixedHeight))
 			{
 				// FixedHeight is used directly as pixels, so "20" gives a gap 20 pixels tall.
-				control.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, (ParsingTools.ParseInt32(FixedHeight)));
+				control.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, (ParsingTools.ParseInt32(FixedHeight, true)));
 			}
 			else if (!string.IsNullOrEmpty(HeightPercent))
 			{

@@ -16,6 +16,7 @@ namespace TorreRix.AndroidMobile.Fragments
     using TorreRix.Engine.Tools;
     using TorreRix.Engine.Enums.Forms;
     using TorreRix.Engine.Core;
+    using TorreRix.Engine.Core.ExtensionMethods;
     using TorreRix.Engine.Enums;
     using TorreRix.AndroidMobile.Services;
     using System.Threading;
@@ -86,7 +87,7 @@ namespace TorreRix.AndroidMobile.Fragments
 
             // The default account sorts first; the adapter gets a copy, so deletions in the
             // adapter don't touch the manager's list directly.
-            this.accountListView.Adapter = new AccountListAdapter(WorkflowWalletManager.Accounts.OrderByDescending(acc => acc.IsDefault).ShallowCopyList(), this.Engine);
+            this.accountListView.Adapter = new AccountListAdapter(WorkflowWalletManager.Accounts.OrderByDescending(acc => acc.IsDefault).ToList(), this.Engine);
         }
 
         private void HandleCreateAccountClick(object sender, EventArgs e)
@@ -201,7 +202,7 @@ namespace TorreRix.AndroidMobile.Fragments
                 // Handlers are removed before being added so a recycled row never fires twice.
                 this.editAccountButton.Click -= this.HandleEditAccountClick;
                 this.editAccountButton.Click += this.HandleEditAccountClick;
-                var gearBitmap = ImageTools.GetImage(EmbeddedMediasEnum.SettingsTool, IconsHeight, workflowContext);
+                var gearBitmap = ImageTools.GetImage(EmbeddedMediasEnum.Edit, IconsHeight, workflowContext);
                 this.editAccountButton.SetImageAndVisibility(gearBitmap, false);
                 this.editAccountButton.SetBackgroundColor(Color.Transparent);
                 this.editAccountButton.Tag = position;
@@ -212,7 +213,7 @@ namespace TorreRix.AndroidMobile.Fragments
                 // The default account cannot be deleted; its trash icon is drawn in the inactive
                 // colour.
                 this.deleteAccountButton.Enabled = !currentAccount.IsDefault;
-                var garbageBitmap = ImageTools.GetImage(EmbeddedMediasEnum.Trash, IconsHeight, workflowContext, this.deleteAccountButton.Enabled ? (int?)null : WorkflowTheme.DefaultInactiveMediaColor);
+                var garbageBitmap = ImageTools.GetImage(EmbeddedMediasEnum.Delete, IconsHeight, workflowContext, this.deleteAccountButton.Enabled ? (int?)null : WorkflowTheme.DefaultInactiveMediaColor);
                 this.deleteAccountButton.SetImageBitmap(garbageBitmap);
                 this.deleteAccountButton.SetBackgroundColor(Color.Transparent);
                 // Tag is refreshed on each bind because a recycled row may now show another
@@ -286,7 +287,7 @@ namespace TorreRix.AndroidMobile.Fragments
 #endif
                             }
 
-                            deleteResult.LogAsErrorIfFailed();
+                            if (!deleteResult.Succeeded) deleteResult.LogAsError(workflowContext);
                             // Refreshes the list even after a failure, so rows rebind from the
                             // current items.
                             this.NotifyDataSetChanged();

@@ -167,7 +167,7 @@ namespace TorreRix.AndroidMobile.Fragments
             SetTranslations();
 
             var set = (GradientDrawable)this.createAccountButton.Background;
-            set.SetColor((int)ImageTools.GetColor(this.Engine.Theme.GetThemeStandardColor(nameof(WorkflowTheme.OK))));
+            set.SetColor((int)ImageTools.GetColor(this.Engine.Theme.GetThemeStandardColor("OK")));
 
             // The licence code can be edited only when creating; an existing account keeps its
             // code.
@@ -361,7 +361,7 @@ namespace TorreRix.AndroidMobile.Fragments
                 if (this.Engine.Options.DispatchMobile.UseAzureArchitectureThroughProxy()) this.dmobileApiUrlLabelTextView.Text += " Proxy";
                 // The label is marked forced when either a non-default architecture is selected or
                 // an override address is set.
-                if (this.Engine.Options.DispatchMobile.ForcerArchitectureMobile != MobileArchitectureEnum.Default || !this.Engine.Options.DispatchMobile.URLWebServiceDmobile.IsNullOrWhiteSpace()) this.dmobileApiUrlLabelTextView.Text += " (forced)";
+                if (this.Engine.Options.DispatchMobile.ForcerArchitectureMobile != MobileArchitectureEnum.Auto || !this.Engine.Options.DispatchMobile.URLWebServiceDmobile.IsNullOrWhiteSpace()) this.dmobileApiUrlLabelTextView.Text += " (forced)";
                 this.dmobileApiUrlDefaultButton.Text = EmbeddedLocalization.GetTranslation("Dispatch.Mobile.Attributes.DefaultUrl", context);
             }
         }

@@ -149,13 +149,13 @@ namespace TorreRix.AndroidMobile.Tools
             {
                 // The four resources are enter, exit, pop-enter and pop-exit, so a back-stack pop
                 // plays the mirror of the forward animation.
-                case FormTransitionAnimationEnum.RightToLeft:
+                case FormTransitionAnimationEnum.FromRightToLeft:
                     ft.SetCustomAnimations(Resource.Animation.slide_in_left, Resource.Animation.slide_out_right,
                         Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
                     break;
                 // This case swaps the resource pairs of RightToLeft, so its forward and back
                 // directions are the reverse of that case.
-                case FormTransitionAnimationEnum.LeftToRight:
+                case FormTransitionAnimationEnum.FromLeftToRight:
                     ft.SetCustomAnimations(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left,
                         Resource.Animation.slide_in_left, Resource.Animation.slide_out_right);
                     break;

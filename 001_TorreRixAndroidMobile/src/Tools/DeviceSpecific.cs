@@ -237,9 +237,9 @@ namespace TorreRix.AndroidMobile.Tools
 			}
 		}
 
-		internal static void DisplayProminentDisclosure(WorkflowContext workflowContext)
+		internal static TorreRix.Engine.Core.Interfaces.IWorkflowResponse DisplayProminentDisclosure(WorkflowContext workflowContext)
 		{
-			((IPlatformSpecificForms)WorkflowEngine.PlatformSpecific).ModalInfoMessageBox(EmbeddedLocalization.GetTranslation("Dispatch.Mobile.Messages.Permission.Android.PermissionDisclosure", workflowContext), workflowContext.Engine.DisplayName, workflowContext);
+			return ((IPlatformSpecificForms)WorkflowEngine.PlatformSpecific).ModalInfoMessageBox(EmbeddedLocalization.GetTranslation("Dispatch.Mobile.Messages.Permission.Android.PermissionDisclosure", workflowContext), workflowContext.Engine.DisplayName, workflowContext);
 		}
 
 		#endregion

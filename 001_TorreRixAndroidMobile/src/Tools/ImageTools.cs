@@ -99,10 +99,10 @@ namespace TorreRix.AndroidMobile.Tools
 
             switch (mediaType)
             {
-                case EmbeddedMediasEnum.EmbeddedResourceImage:
+                case EmbeddedMediasEnum.DataSource:
                     return GetImage(workflowImage.GetByteArray(workflowContext), heightInDip, null, adjustToTextSize);
 
-                case EmbeddedMediasEnum.IsolatedStorageImage:
+                case EmbeddedMediasEnum.CustomImage:
                     return GetImage(workflowContext.Engine, workflowImage.GetPngFileName(workflowContext), heightInDip, adjustToTextSize: adjustToTextSize);
 
                 default:
@@ -210,7 +210,7 @@ namespace TorreRix.AndroidMobile.Tools
             // Cache key uses the full path, so the same file name under different workflow
             // directories is cached separately.
             var path = System.IO.Path.Combine(CommonModernContext.Instance.GetWorkFlowDirectoryPath(engine), filename);
-            var cacheKey = new ImageCacheKey(EmbeddedMediasEnum.IsolatedStorageImage, path, null, heightInDip, adjustToTextSize);
+            var cacheKey = new ImageCacheKey(EmbeddedMediasEnum.CustomImage, path, null, heightInDip, adjustToTextSize);
             if (ImageCache.SafeContainsKey(cacheKey))
             {
                 return ImageCache.Get(cacheKey);
@@ -360,10 +360,12 @@ namespace TorreRix.AndroidMobile.Tools
             }
 
             // Backgrounds are neither tinted nor cached, so each call decodes them again.
+#if OTHER_VERSION_EMBEDDED_MEDIAS // this version's EmbeddedMediasEnum has no background media (a form's background image comes as CustomImage/DataSource)
             if (media == EmbeddedMediasEnum.Background || media == EmbeddedMediasEnum.BackgroundHD)
             {
                 return result;
             }
+#endif
 
             // The stored bitmap is the tinted one, matching the colour held in the key.
             ImageCache.Set(cacheKey, ChangeBitmapColor(result, color));

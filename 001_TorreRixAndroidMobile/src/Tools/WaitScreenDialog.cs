@@ -52,7 +52,7 @@ namespace TorreRix.AndroidMobile.Tools
                 }
             });
 
-            if (result.Failed && result.Handled == false)
+            if (!result.Succeeded && result.Handled == false)
             {
                 WorkflowEngine.PlatformSpecific.LogError(workflowContext, result.GetErrorMessage(workflowContext), result.Error);
             }
@@ -78,7 +78,7 @@ namespace TorreRix.AndroidMobile.Tools
                 this.dialog.Show();
             });
 
-            if (result.Failed && result.Handled == false)
+            if (!result.Succeeded && result.Handled == false)
             {
                 WorkflowEngine.PlatformSpecific.LogError(workflowContext, result.GetErrorMessage(workflowContext), result.Error);
             }

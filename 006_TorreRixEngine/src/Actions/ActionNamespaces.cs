@@ -81,3 +81,4 @@ namespace TorreRix.Engine.ViewModels.Extensions { }
 namespace TorreRix.Engine.ViewModels.Generic.Geolocation { }
 namespace TorreRix.Engine.ViewModels.Input.Mutualized { }
 namespace TorreRix.Hub.Api.Main.V1.Planning { }
+namespace BaseElementsLibrary { }

@@ -4,8 +4,6 @@ namespace TorreRix.Engine.Resources
 {
     internal static class Language
     {
-        internal const string NewPackageEntityCreatePackageLinesAndForcedTemporaryPackageIdCanntNotBothBeSet = "NewPackageEntity: CreatePackageLines and ForcedTemporaryPackageId cannot both be set.";
-        internal const string NewPackageEntityBackgroundJobCanNotBeCompleteByMobileApplication = "NewPackageEntity cannot run as a background job in the mobile application.";
         internal const string LocalTransactionBadValueException = "LocalTransaction: ApplyOn '{0}' is not allowed.";
         internal const string LocalTransactionStatusActionOnlyUnique = "LocalTransaction: only one action can be set.";
         internal const string LocalTransactionStatusValueOnlyUnique = "LocalTransaction: only one value can be set.";
@@ -23,6 +21,13 @@ namespace TorreRix.Engine.Resources
         internal const string ServerError = "The server sent transports that were not notified.";
         internal const string RostersMobileServiceConfigurationError = "Alerting cannot run when local data must not change.";
         internal const string DispatchMobileNoServiceConfigured = "Alerting: no alerting (transports, tracked points, instant messages) is enabled.";
+
+        // NewPackageEntity imports this namespace, so there Resources.Language names this class.
+        internal static class Language
+        {
+            internal const string NewPackageEntityCreatePackageLinesAndForcedTemporaryPackageIdCanntNotBothBeSet = "NewPackageEntity: CreatePackageLines and ForcedTemporaryPackageId cannot both be set.";
+            internal const string NewPackageEntityBackgroundJobCanNotBeCompleteByMobileApplication = "NewPackageEntity cannot run as a background job in the mobile application.";
+        }
     }
 
     internal static class Actions

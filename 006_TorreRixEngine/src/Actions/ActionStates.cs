@@ -140,7 +140,7 @@ namespace TorreRix.Engine.Actions
                 IDataSourceProxy proxy = viewModels as IDataSourceProxy;
                 if (proxy != null)
                 {
-                    proxy.Items2 = null;
+                    proxy.ViewModels = null;
                 }
             }
         }

@@ -120,7 +120,7 @@ namespace TorreRix.Engine.Actions
 
 				// Entities are handed to Frame.tjg before being stored on the current frame; keep
 				// this order when changing the steps.
-				Frame.tjg(context, result.Data, context.SendsOperationsImmediately);
+				Frame.AddEntities(context, result.Data, context.SendsOperationsImmediately);
 				context.GetCurrentFrame().SetEntities(result.Data);
 
 				return new WorkflowResponse

@@ -110,7 +110,7 @@ namespace TorreRix.Engine.Actions
 
 				// Entities go to Frame.tjg first, then onto the current frame, as in the package
 				// action.
-				Frame.tjg(context, result.Data, context.SendsOperationsImmediately);
+				Frame.AddEntities(context, result.Data, context.SendsOperationsImmediately);
 				context.GetCurrentFrame().SetEntities(result.Data);
 
 				return new WorkflowResponse

@@ -63,7 +63,7 @@ namespace TorreRix.Engine.Actions
     /// <returns></returns>
     public static string GetDefaultLogin(WorkflowEngine engine)
     {
-      return Authenticate.GetDefaultLogin(Extension.CreateWorkflowContext(engine, true, engine.ScreenController.CurrentScreen));
+      return Authenticate.GetDefaultLogin(Extension.CreateWorkflowContext(engine, true, engine.ScreenController.CurrentScreenId));
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ namespace TorreRix.Engine.Actions
     /// <returns></returns>
     public static string GetDefaultPassword(WorkflowEngine engine)
     {
-      return Authenticate.GetDefaultPassword(Extension.CreateWorkflowContext(engine, true, engine.ScreenController.CurrentScreen));
+      return Authenticate.GetDefaultPassword(Extension.CreateWorkflowContext(engine, true, engine.ScreenController.CurrentScreenId));
     }
 
     /// <summary>
@@ -294,7 +294,7 @@ namespace TorreRix.Engine.Actions
       if (!this.UseLegacyOrdererApi)
         return this.AuthenticateWeb(workflowContext, true);
 
-      return this.AuthenticateAsExploitant(workflowContext, true);
+      return this.AuthenticateAsOrderer(workflowContext, true);
     }
 
     private IWorkflowResponse HandleOrdererWebResponse(WorkflowContext workflowContext, IWorkflowResponse response, RequestApiDestinationEnum requestApiDestination)
@@ -384,7 +384,7 @@ namespace TorreRix.Engine.Actions
     /// </summary>
     internal static void SyncAzureRelayKeys(WorkflowContext workflowContext)
     {
-      if (!workflowContext.Engine.Options.DispatchMobile.IsConnectivityEnabled())
+      if (!workflowContext.Engine.Options.DispatchMobile.UseAzureArchitecture())
         return;
 
       var response = DelegateStore.GetDMobileAzureRelayKeys(workflowContext);
@@ -735,7 +735,7 @@ namespace TorreRix.Engine.Actions
       // Runs a single vehicle-assignment transaction. It clears the vehicle return attribute, then
       // sets the associated vehicle by internal number or by registration, following
       // TypeIdentifiantVehicule.
-      return WorkflowStates.ResolveResponse(new Transaction { Action = ActionARealiserEnum.AttributionVehicule, ApplyOn = SensActionARealiserEnum.ActionUnique, Actions = new List<ProcessAction> { new Set { BusinessObject = ElementMetierEnum.AttributRetourVehicule, Value = WorkflowTruncateTexts.ORIGINE_NULL, ReplaceTags = false, DataSource = null }, new Set { BusinessObject = context.Engine.Options.DispatchMobile.TypeIdentifiantVehicule == TypeIdentifiantVehiculeEnum.NumeroInterne ? ElementMetierEnum.VehiculeNumeroInterne : ElementMetierEnum.VehiculeImmatriculation, Value = context.Engine.Options.DispatchMobile.VehiculeAssocie, ReplaceTags = false, DataSource = null }, }, DataSource = null }, context, new WorkflowStates.ResponseStateBase(context.GetVariableBag()));
+      return WorkflowStates.ResolveResponse(new Transaction { Action = ActionARealiserEnum.AttributionVehicule, ApplyOn = SensActionARealiserEnum.ActionUnique, Actions = new List<ProcessAction> { new Set { BusinessObject = ElementMetierEnum.AttributRetourVehicule, Value = WorkflowTruncateTexts.ORIGINE_NULL, ReplaceTags = false, DataSource = null }, new Set { BusinessObject = context.Engine.Options.DispatchMobile.TypeIdentifiantVehicule == VehicleIdentifierTypeEnum.Code ? ElementMetierEnum.CodeVehicule : ElementMetierEnum.ImmatriculationVehicule, Value = context.Engine.Options.DispatchMobile.VehiculeAssocie, ReplaceTags = false, DataSource = null }, }, DataSource = null }, context, new WorkflowStates.ResponseStateBase(context.GetVariableBag()));
     }
 
     [DefaultValue(false)]
@@ -772,7 +772,7 @@ namespace TorreRix.Engine.Actions
     [XmlAttribute]
     public string OnDriverCacheLoadingFailed { get; set; }
 
-    private void HandleOrdererCredential(WorkflowContext workflowContext, DispatchOrdererContext ordererContext)
+    private void HandleOrdererCredential(WorkflowContext workflowContext, OrdererContext ordererContext)
     {
       if (workflowContext.Engine.Options.Diagnostic.Debug)
         LoggingTools.LogDebug($"{nameof(this.HandleOrdererCredential)}", workflowContext);
@@ -837,7 +837,7 @@ namespace TorreRix.Engine.Actions
     [XmlAttribute]
     public string DispatchQuaiConnectionToken { get; set; }
 
-    private void HandleUserWebCredential(WorkflowContext workflowContext, DispatchContext dispatchContext)
+    private void HandleUserWebCredential(WorkflowContext workflowContext, UserContext dispatchContext)
     {
       if (workflowContext.Engine.Options.Diagnostic.Debug)
         LoggingTools.LogDebug($"{nameof(this.HandleUserCredential)}", workflowContext);

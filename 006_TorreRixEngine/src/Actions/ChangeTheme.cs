@@ -355,7 +355,7 @@ namespace TorreRix.Engine.Actions
                 {
                     // Each copy reports whether it changed the target. One changed colour is
                     // enough to flag the whole action as changed.
-                    if (ReflectionExtensions.CopyStringProperty<IButtonColorSettings>(this, theme, ElementCatalog.GetPropertyKey(type, property.Name), true))
+                    if (ReflectionExtensions.CopyStringProperty<IButtonColorSettings>(this, theme, ElementCatalog.ResolvePropertyName(type, property.Name), true))
                     {
                         result = true;
                     }

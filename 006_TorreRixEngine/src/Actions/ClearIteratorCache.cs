@@ -19,7 +19,7 @@ namespace TorreRix.Engine.Actions
                 // Null, rather than an empty list, is what clears the cache. Every item on the
                 // screen is cast to IDataSourceSettings, so an item not implementing it throws
                 // InvalidCastException.
-                item.DataItems = null;
+                item.ViewModelsCache = null;
             }
 
             return new WorkflowResponse

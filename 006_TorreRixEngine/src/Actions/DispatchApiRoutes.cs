@@ -54,6 +54,8 @@ namespace TorreRix.Engine
                     return options.DispatchOrderer.DispatchOrdererApiBaseUrl;
                 case RequestApiDestinationEnum.DispatchQuai:
                     return options.DispatchScan.UrlWebServiceDispatchScanAQuai;
+                case RequestApiDestinationEnum.DrarenoMaps:
+                    return options.DrarenoMaps.DrarenoMapsUrl;
                 default:
                     throw new NotSupportedException(api.ToString());
             }

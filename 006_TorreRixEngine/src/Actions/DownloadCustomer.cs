@@ -152,7 +152,7 @@ namespace TorreRix.Engine.Actions
             {
                 // The code falls back to the registry only when the attribute yields nothing. The
                 // registry's response may itself fail or carry an empty code.
-                customerCode = RequestApiRegistry.DataCustomerCodes(context);
+                customerCode = RequestApiRegistry.GetCustomerCode(context);
             }
 
             if (!customerCode.Succeeded)

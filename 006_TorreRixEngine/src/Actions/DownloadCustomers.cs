@@ -11,7 +11,7 @@ namespace TorreRix.Engine.Actions
     /// </summary>
     [XmlRoot("DownloadCustomers", Namespace = "", IsNullable = false)]
     [XmlInclude(typeof(InclusionEnum))]
-    public sealed class DownloadCustomers : ProcessAction, IAttributeBag, Interfaces.Actions.IDownloadDataAction, IAttributeValue, IApiDestinationHolder, IWaitScreenAction
+    public sealed class DownloadCustomers : ProcessAction, IAttributeBag, TorreRix.Engine.Interfaces.Actions.IDownloadDataAction, IAttributeValue, IApiDestinationHolder, IWaitScreenAction
     {
         /// <summary>
         /// These values match the DefaultValue attributes, so a step read from XML without these

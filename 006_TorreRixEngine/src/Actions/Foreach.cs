@@ -51,7 +51,7 @@ namespace TorreRix.Engine.Actions
 			IterationState state = new IterationState();
 			state.owner = this;
 			state.context = context;
-			state.source = context.GetVariableBag().GetValue() as ItemSource;
+			state.source = context.GetVariableBag().GetViewState() as ItemSource;
 			state.collectedItems = UseAsIteratorSource ? new List<object>() : null;
 
 			// No item source in the variable bag means this is the start of the loop. The control
@@ -98,9 +98,9 @@ namespace TorreRix.Engine.Actions
 			// Results replace Items2 when appending is off or nothing is there yet, otherwise they
 			// are added to the end. In async mode the additions hold a lock on the screen history
 			// object.
-			if (!AppendResultsOnIterator || context.GetScreenHistory().Items2.IsListNullOrEmpty())
+			if (!AppendResultsOnIterator || context.GetScreenHistory().ViewModels.IsListNullOrEmpty())
 			{
-				context.GetScreenHistory().Items2 = state.collectedItems;
+				context.GetScreenHistory().ViewModels = state.collectedItems;
 			}
 			else
 			{
@@ -111,7 +111,7 @@ namespace TorreRix.Engine.Actions
 						{
 							foreach (var item in state.collectedItems)
 							{
-								context.GetScreenHistory().Items2.Add(item);
+								context.GetScreenHistory().ViewModels.Add(item);
 							}
 						}
 				}
@@ -120,14 +120,14 @@ namespace TorreRix.Engine.Actions
 					if (state.collectedItems != null)
 						foreach (var item in state.collectedItems)
 						{
-							context.GetScreenHistory().Items2.Add(item);
+							context.GetScreenHistory().ViewModels.Add(item);
 						}
 				}
 			}
 			// Published results always mark the history as having more items with an unknown
 			// total, so a later loop keeps paging.
-			context.GetScreenHistory().HasMore = true;
-			context.GetScreenHistory().TotalCount = default(int?);
+			context.GetScreenHistory().EndOfPaginatedViewModels = true;
+			context.GetScreenHistory().NextViewModelsPageIndex = default(int?);
 			return response;
 
 		}
@@ -143,13 +143,13 @@ namespace TorreRix.Engine.Actions
 			IList items;
 			// Paged mode is used only when Virtualize is set and Offset is positive. The proxy is
 			// created once and kept on the contract, so it keeps its state between passes.
-			if (foreachContract.Virtualize && foreachContract.Offset > 0)
+			if (foreachContract.Virtualize && foreachContract.MaxPageSize > 0)
 			{
-				PagedViewModelsProxy proxy = foreachContract.PaginationProxy2 as PagedViewModelsProxy;
+				PagedViewModelsProxy proxy = foreachContract.PaginationProxy as PagedViewModelsProxy;
 				if (proxy == null)
 				{
 					proxy = new PagedViewModelsProxy();
-					foreachContract.PaginationProxy2 = proxy;
+					foreachContract.PaginationProxy = proxy;
 				}
 				var currentWorkList = proxy.GetCurrentWorkList(context, foreachContract, collection);
 				if (!currentWorkList.Succeeded)
@@ -163,9 +163,9 @@ namespace TorreRix.Engine.Actions
 				items = currentWorkList.Data;
 			}
 			else
-			if (foreachContract.DataItems != null)
+			if (foreachContract.ViewModelsCache != null)
 			{
-				items = foreachContract.DataItems;
+				items = foreachContract.ViewModelsCache;
 			}
 			else
 			{
@@ -174,7 +174,7 @@ namespace TorreRix.Engine.Actions
 				// is registered once in the screen's pager list.
 				if ((foreachContract.KeepSourceInCache) && obtainCollectionResponse.Succeeded)
 				{
-					foreachContract.DataItems = obtainCollectionResponse.Data;
+					foreachContract.ViewModelsCache = obtainCollectionResponse.Data;
 
 					if (!context.Screen.ZForeachPagers.Contains((IDataSourceSettings)foreachContract))
 					{
@@ -444,7 +444,7 @@ namespace TorreRix.Engine.Actions
 			try
 			{
 
-				IDataSourceProxy notNullForeachPagination = foreachContract.PaginationProxy2 as IDataSourceProxy;
+				IDataSourceProxy notNullForeachPagination = foreachContract.PaginationProxy as IDataSourceProxy;
 				if (notNullForeachPagination == null)
 					notNullForeachPagination = foreachContract;
 
@@ -469,7 +469,7 @@ namespace TorreRix.Engine.Actions
 						item, foreachContract.IteratorSource.Any(IterateurSourceEnum.FichierCsvAvecEntete, IterateurSourceEnum.FichierCsvSansEntete, IterateurSourceEnum.FichierUtf8)
 							? WorkflowEngine.ReplaceTagsInternal(context, foreachContract.DataSourcePath, item) : foreachContract.DataSourcePath, foreachContract.UseContext, foreachContract.Api);
 					if (resultIter.Succeeded)
-						notNullForeachPagination.HasMore = true;
+						notNullForeachPagination.EndOfPaginatedViewModels = true;
 					result = resultIter;
 				}
 				else
@@ -482,7 +482,7 @@ namespace TorreRix.Engine.Actions
 
 					var itemSourceViewModels = strItemSource.SplitStrings().SafeConvertAll(zItem => zItem as object);
 					ViewModelBase.SetViewModelsFlags(context, itemSourceViewModels, item);
-					notNullForeachPagination.HasMore = true;
+					notNullForeachPagination.EndOfPaginatedViewModels = true;
 					result = new WorkflowResponse<List<object>>() { Data = itemSourceViewModels, Succeeded = true };
 				}
 

@@ -114,7 +114,7 @@ namespace TorreRix.Engine.Actions
 				if (addressVariable.Succeeded == false || addressVariable.Data.IsNullOrWhiteSpace())
 					return addressVariable;
 				
-				var geocodingResponse = AddressTypeFilters.GetAddressInfoVariable(addressVariable.Data, Cartographer, context);
+				var geocodingResponse = AddressTypeFilters.CheckAddressHere(addressVariable.Data, Cartographer, context);
 
 				// A failed geocoding call returns without touching any pickup or delivery field,
 				// so the frame keeps its previous values.

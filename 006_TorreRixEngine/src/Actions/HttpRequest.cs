@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Net;
 using TorreRix.Engine.Enums;
+using TorreRix.Engine.API;
 using System.Xml.Serialization;
 using TorreRix.Engine.Core.ExtensionMethods;
 using ApiRequest = TorreRix.Engine.Core.API.ApiRequest;
@@ -422,7 +423,7 @@ namespace TorreRix.Engine.Actions
             {
                 // The screen history models are replaced, not appended to, so only this response
                 // is visible afterwards.
-                context.GetScreenHistory().Models = new List<object>
+                context.GetScreenHistory().ViewModels = new List<object>
       {
         m
       };
@@ -448,7 +449,7 @@ namespace TorreRix.Engine.Actions
             ViewModelBase.SetViewModelFlags(context, m, this.DataSource);
             if (context.GetScreenHistory() != null)
             {
-                context.GetScreenHistory().Models = new List<object> {m};
+                context.GetScreenHistory().ViewModels = new List<object> {m};
             }
 
             if (!OnHttpError.IsNullOrWhiteSpace())

@@ -120,7 +120,7 @@ namespace TorreRix.Engine.Actions
                     xxNewFrame.ParentFrame = this.EnableInheritance ? c.GetCurrentFrame() : null;
                     // With inheritance the index is the count of frames already described on the
                     // screen.
-                    xxNewFrame.Index = this.EnableInheritance ? c.Screen.WorkflowDescribing.Frames.Count : 1;
+                    xxNewFrame.Index = this.EnableInheritance ? c.Screen.WorkflowContexts.Frames.Count : 1;
 
                     var xxNewFrameMemory = new TransactionContextHolder(c.GetVariableBag());
                     xxNewFrameMemory.SetDataSource(DataSource);
@@ -226,7 +226,7 @@ namespace TorreRix.Engine.Actions
 
                     if (stopwatch.ElapsedMilliseconds > 250)
                     {
-                        var xxName = $"{GetType().Name} - {Id}";
+                        var xxName = $"{GetType().Name} - {c.ActionId}";
 
                         LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} Execution Time was {1}ms", xxName, stopwatch.ElapsedMilliseconds), c);
                     }

@@ -11,7 +11,7 @@ namespace TorreRix.Engine.Actions
     using Core.Linq.Scanner;
     using ExtensionMethods;
     using Interfaces;
-    using Interfaces.Serialize;
+    using TorreRix.Engine.Interfaces.Serialize;
     using Tools;
 
     /// <summary>

@@ -305,9 +305,15 @@ internal static partial class MobileDispatchHelpers
     /// <summary>
     /// Downloads the tracked points of the given ids (GetTrackedPoints).
     /// </summary>
-    internal static WorkflowResponse<GetTrackedPointsResponse> Download(WorkflowContext context, LoadBalanceOptions options)
+    internal static WorkflowResponse<List<WayPoint>> Download(WorkflowContext context, LoadBalanceOptions options)
     {
-        return SendRequest<GetTrackedPointsResponse>(new GetTrackedPointsRequest { TrackedPointIds = options.Ids }, options.AutoWaitScreen, context);
+        WorkflowResponse<GetTrackedPointsResponse> response = SendRequest<GetTrackedPointsResponse>(new GetTrackedPointsRequest { TrackedPointIds = options.Ids }, options.AutoWaitScreen, context);
+        if (!response.Succeeded)
+        {
+            return new WorkflowResponse<List<WayPoint>>(response);
+        }
+
+        return new WorkflowResponse<List<WayPoint>> { Succeeded = true, Data = response.Data?.TrackedPoints ?? new List<WayPoint>() };
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace TorreRix.Engine.Actions
     using Core.Interfaces;
     using Core.Interfaces.Actions;
     using Interfaces;
-    using Interfaces.Serialize;
+    using TorreRix.Engine.Interfaces.Serialize;
     using Resources;
 
     /// <summary>

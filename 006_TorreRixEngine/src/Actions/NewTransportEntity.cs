@@ -53,7 +53,7 @@ namespace TorreRix.Engine.Actions
             // Default references are initialised before the entities are applied, so the frame
             // receives them already populated.
             entities.InitDefaultReferences(context);
-            Frame.ApplyEntities(context, entities, false);
+            Frame.AddEntities(context, entities, false);
             // Only after the entities have been applied is the current frame given them as its
             // own.
             context.GetCurrentFrame().SetEntities(entities);

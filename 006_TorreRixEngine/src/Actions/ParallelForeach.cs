@@ -58,11 +58,11 @@ namespace TorreRix.Engine.Actions
 
             if (UseAsIteratorSource)
             {
-                runState.context.GetScreenHistory().Items2 = instanceCollector;
+                runState.context.GetScreenHistory().ViewModels = instanceCollector;
                 // When the collector is used, HasMore is set and TotalCount is cleared, which
                 // leaves the total count unknown.
-                runState.context.GetScreenHistory().HasMore = true;
-                runState.context.GetScreenHistory().TotalCount = null;
+                runState.context.GetScreenHistory().EndOfPaginatedViewModels = true;
+                runState.context.GetScreenHistory().NextViewModelsPageIndex = null;
             }
 
             return result;

@@ -14,7 +14,6 @@ using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Tools;
 
 
-using LogLevel = TorreRix.Engine.Core.LogLevel;
 
 namespace TorreRix.Engine.Actions
 {

@@ -11,7 +11,6 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Forms;
 using TorreRix.Engine.Core.ExtensionMethods;
 using Newtonsoft.Json;
-using LogLevel = TorreRix.Engine.Core.LogLevel;
 
 
 namespace TorreRix.Engine.Actions

@@ -10,7 +10,6 @@ using TorreRix.Engine.Control.Abstractions.Layout;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Forms;
 using TorreRix.Engine.ViewModels;
-using LogLevel = TorreRix.Engine.Core.LogLevel;
 
 namespace TorreRix.Engine.Actions
 {

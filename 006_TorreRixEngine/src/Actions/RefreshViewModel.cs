@@ -8,7 +8,6 @@ using TorreRix.Engine.Controls.ButtonGrid;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Converters;
 using TorreRix.Engine.ViewModels;
-using LogLevel = TorreRix.Engine.Core.LogLevel;
 
 namespace TorreRix.Engine.Actions
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml.Serialization;
+using TorreRix.Engine.Controls;
 
 namespace TorreRix.Engine.Actions
 {

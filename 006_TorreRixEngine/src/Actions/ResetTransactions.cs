@@ -59,7 +59,7 @@ namespace TorreRix.Engine.Actions
 			// Layout zone data items are always dropped, even when KeepFormDataSources is set.
 			foreach (IDataSourceSettings layoutCandidate in workflowContext.Screen.LayoutZones)
 			{
-				layoutCandidate.DataItems = null;
+				layoutCandidate.ViewModelsCache = null;
 			}
 			// KeepFormDataSources stops here, so form data sources and the OnResetTransactions
 			// command are both skipped.
@@ -97,7 +97,7 @@ namespace TorreRix.Engine.Actions
 			if (!workflowContext.Engine.Workflow.OnResetTransactions.IsNullOrWhiteSpace())
 			{
 				string command = workflowContext.Engine.Workflow.OnResetTransactions;
-				var localContext = Extension.CreateWorkflowContext(workflowContext.Engine, true, workflowContext.Engine.ScreenController.LocalDataSource);
+				var localContext = Extension.CreateWorkflowContext(workflowContext.Engine, true, workflowContext.Engine.ScreenController.CurrentScreenId);
 
 				var labelState = new WorkflowStates.LabelState();
 				((ViewStateBase)labelState).SetState(null);

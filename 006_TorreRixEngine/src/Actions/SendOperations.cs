@@ -55,9 +55,11 @@ namespace TorreRix.Engine.Actions
 
 				// Output fields are linked and default parameters extracted before the sequence is
 				// built, because the compiled requests are made from these values.
+#if OTHER_VERSION
 				operations.LinkOutputFieldValueToRequestTemplateInput(context);
 
 				operations.ExtractInfosFromDefaultParametersCollections(context);
+#endif
 
 				// The sequence is configured to wait for completion, so the response checks below
 				// run only after every request has finished.
@@ -95,7 +97,9 @@ namespace TorreRix.Engine.Actions
 
 					// Parameters and compiled requests are cleared only once all of an operation's
 					// requests have succeeded. A failed operation keeps them.
+#if OTHER_VERSION
 					operation.OptionalParameters.Clear();
+#endif
 					operation.CompiledRequestList.Clear();
 				}
 			}

@@ -149,11 +149,11 @@ namespace TorreRix.Engine.Actions
 				{
 					if (lSuccess)
 					{
-						CommunicationRegistry.SetTextMessageSendStatus(textMessageId, TextMessageSendStatusEnum.Sent, null, context);
+						CommunicationRegistry.SetTextMessageSendStatus(textMessageId, TextMessageSendStatusEnum.Ok, null, context);
 					}
 					else
 					{
-						CommunicationRegistry.SetTextMessageSendStatus(textMessageId, TextMessageSendStatusEnum.NoResponseWhenSending, null, context);
+						CommunicationRegistry.SetTextMessageSendStatus(textMessageId, TextMessageSendStatusEnum.GenericFailure, null, context);
 					}
 				}
 			});

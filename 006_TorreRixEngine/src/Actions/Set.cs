@@ -38,7 +38,7 @@ namespace TorreRix.Engine.Actions
 		{
 			// Inexistant means there is no target, so nothing is stored and OnValueSetted does not
 			// run.
-			if (BusinessObject == ElementMetierEnum.Inexistant)
+			if (BusinessObject == ElementMetierEnum.NonDefini)
 			{
 				return new WorkflowResponse { Succeeded = true };
 			}

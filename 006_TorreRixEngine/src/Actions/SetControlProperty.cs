@@ -136,39 +136,39 @@ namespace TorreRix.Engine.Actions
             {
                 // Numeric targets ask ToFlowNumeric to throw when the value cannot be read as a
                 // number, rather than setting a default.
-                propInfo.SetValue(control, (int)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (int)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(int?))
             {
-                propInfo.SetValue(control, (int?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (int?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(float))
             {
-                propInfo.SetValue(control, (float)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (float)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(float?))
             {
-                propInfo.SetValue(control, (float?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (float?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(double))
             {
-                propInfo.SetValue(control, (double)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (double)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(double?))
             {
-                propInfo.SetValue(control, (double?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (double?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(decimal))
             {
-                propInfo.SetValue(control, (decimal)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (decimal)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(decimal?))
             {
-                propInfo.SetValue(control, (decimal?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, (decimal?)WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else if (propInfo.PropertyType == typeof(FlowNumeric))
             {
-                propInfo.SetValue(control, WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(throwExceptionWhenInvariant: true, workflowContext), null);
+                propInfo.SetValue(control, WorkflowEngine.ReplaceTagsInternal(workflowContext, Value, DataSource).ToFlowNumeric(true, workflowContext), null);
             }
             else
             {
@@ -184,7 +184,7 @@ namespace TorreRix.Engine.Actions
                 // tag-replaced; a blank Value leaves null.
                 if (!Value.IsNullOrWhiteSpace())
                 {
-                    obj = DelimiterTables.EvaluateSyntaxTreeInternal(DataSource, Value, workflowContext);
+                    obj = DelimiterTables.ResolvePath(DataSource, Value, workflowContext);
                 }
 
                 // An empty string result is stored as null, so object properties never hold "".
@@ -253,5 +253,28 @@ namespace TorreRix.Engine.Actions
         [DefaultValue(false)]
         [XmlAttribute]
         public bool IncludeHiddenControls { get; set; }
+
+        /// <summary>
+        /// The control's public property named Field (any case) takes Value; a control without that
+        /// property is a user-facing error.
+        /// </summary>
+        private IWorkflowResponse SetControlPropertyValue(WorkflowContext workflowContext, FlowControl control)
+        {
+            System.Reflection.PropertyInfo propInfo = control.GetType().GetProperty(Field, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            if (propInfo == null || !propInfo.CanWrite)
+            {
+                return new WorkflowResponse
+                {
+                    Succeeded = false,
+                    IsUserError = true,
+                    UserFriendlyErrorMessage = string.Format(CultureInfo.InvariantCulture, "The control \"{0}\" has no property \"{1}\".", control.Id, Field)
+                };
+            }
+
+            SetControlPropertyValue(propInfo, control, workflowContext);
+
+            // As ResetControl does, the changed control is refreshed so the display shows the new value.
+            return new RefreshControl { Id = control.Id }.Do(workflowContext);
+        }
     }
 }

@@ -42,7 +42,7 @@ namespace TorreRix.Engine.Actions
                     }
                     else
                     {
-                        b = WorkflowManager.CurrentEngine.CreateWorkflowContext(a.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreen);
+                        b = WorkflowManager.CurrentEngine.CreateWorkflowContext(a.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
                     }
                 }
             }

@@ -27,7 +27,7 @@ namespace TorreRix.Engine.Actions
             {
                 if (b.Engine != WorkflowManager.CurrentEngine)
                 {
-                    b = WorkflowManager.CurrentEngine.CreateWorkflowContext(a.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreen);
+                    b = WorkflowManager.CurrentEngine.CreateWorkflowContext(a.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
                 }
             }
 

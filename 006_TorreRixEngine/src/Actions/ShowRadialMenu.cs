@@ -18,7 +18,7 @@ namespace TorreRix.Engine.Actions
 	/// Classe invoquant les fonctions permettant d'afficher un menu radial.
 	/// </summary>
 	[XmlRoot("ShowRadialMenu", Namespace = "", IsNullable = false)]
-	public sealed class ShowRadialMenu : ProcessAction, IRadialMenu, IWorkflowImage, IScreenAction, IAuthenticationAction
+	public sealed partial class ShowRadialMenu : ProcessAction, IRadialMenu, IWorkflowImage, IScreenAction, IAuthenticationAction
 	{
 		#region Méthodes
 

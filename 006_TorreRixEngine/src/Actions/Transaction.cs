@@ -29,7 +29,7 @@ namespace TorreRix.Engine.Actions
     /// <code language="cs" source="TorreRix.Engine.Examples/Actions/TransactionsSamples.cs" simplify="true" regionName="TestRequestSending" title="Request sending with checkpoint" span="0" />
     /// </example>
     [XmlRoot("Transaction", Namespace = "", IsNullable = false)]
-    public sealed class Transaction : ProcessAction, IActionsHolder, ITransactionHolder, IAuthenticationAction, IResponseTracked
+    public sealed class Transaction : ProcessAction, IActionsHolder, ITransactionHolder, IAuthenticationAction, IResponseTracked, ISendOptions
     {
 		/// <summary>
 		/// List of process action inside transaction

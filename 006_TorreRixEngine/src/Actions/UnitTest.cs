@@ -182,7 +182,7 @@ namespace TorreRix.Engine.Actions
                 var form = context.Screen.Form;
                 if (form == null)
                 {
-                    return ShowDialog.Show(context, typeof(FormBaseAbstract).FullName);
+                    return ShowDialog.ShowErrorDialog(context, typeof(FormBaseAbstract).FullName);
                 }
 
                 form.Scan(Scan, context);
@@ -240,7 +240,7 @@ namespace TorreRix.Engine.Actions
                 if (result <= FlowNumeric.Zero)
                 {
                     // The message shows the expression before tag replacement.
-                    return ShowDialog.Show(context, string.Format(CultureInfo.InvariantCulture, "Assert '{0}' failed. Result was {1}.", Assert, result));
+                    return ShowDialog.ShowErrorDialog(context, string.Format(CultureInfo.InvariantCulture, "Assert '{0}' failed. Result was {1}.", Assert, result));
                 }
             }
 
@@ -287,12 +287,12 @@ namespace TorreRix.Engine.Actions
             {
                 // Shows both the raw attribute and its tag-replaced value, so a wrong replacement
                 // is visible.
-                return ShowDialog.Show(context, string.Format(CultureInfo.InvariantCulture, "Clickable '{0}' (by id) form has not been found on '{1}'", IdClick, idClick));
+                return ShowDialog.ShowErrorDialog(context, string.Format(CultureInfo.InvariantCulture, "Clickable '{0}' (by id) form has not been found on '{1}'", IdClick, idClick));
             }
 
             if (!(clickable is IClickable clickable2))
             {
-                return ShowDialog.Show(context, string.Format(CultureInfo.InvariantCulture, "The '{0}' control was not found.", IdClick));
+                return ShowDialog.ShowErrorDialog(context, string.Format(CultureInfo.InvariantCulture, "The '{0}' control was not found.", IdClick));
             }
 
             clickable2.DoClick();
@@ -324,7 +324,7 @@ namespace TorreRix.Engine.Actions
                 // too-large value fails the step.
                 if (splits[i] < 0 || splits[i] >= genericContainer.Contenu.Count)
                 {
-                    return ShowDialog.Show(context, string.Format(CultureInfo.InvariantCulture, "Index '{0}' not found.", IndexClick));
+                    return ShowDialog.ShowErrorDialog(context, string.Format(CultureInfo.InvariantCulture, "Index '{0}' not found.", IndexClick));
                 }
 
                 control = genericContainer.Contenu[splits[i]];
@@ -339,7 +339,7 @@ namespace TorreRix.Engine.Actions
             // An empty path leaves the form itself as the target.
             if (!(control is IClickable clickable))
             {
-                return ShowDialog.Show(context, string.Format(CultureInfo.InvariantCulture, "Index was '{0}'. Expected type 'IClickable', not '{1}'.", IndexClick, control.GetType().Name));
+                return ShowDialog.ShowErrorDialog(context, string.Format(CultureInfo.InvariantCulture, "Index was '{0}'. Expected type 'IClickable', not '{1}'.", IndexClick, control.GetType().Name));
             }
 
             clickable.DoClick();
@@ -349,7 +349,7 @@ namespace TorreRix.Engine.Actions
         private IWorkflowResponse Reflection(WorkflowContext context)
         {
             // None means no text box should be set, so the step is skipped.
-            if (BusinessObjectTextBox == ElementMetierEnum.None)
+            if (BusinessObjectTextBox == ElementMetierEnum.NonDefini)
             {
                 return new WorkflowResponse {Succeeded = true};
             }
@@ -364,7 +364,7 @@ namespace TorreRix.Engine.Actions
 
         private IWorkflowResponse HostFormAbstractNull(WorkflowContext context)
         {
-            return ShowDialog.Show(context, "HostFormAbstract was not found.");
+            return ShowDialog.ShowErrorDialog(context, "HostFormAbstract was not found.");
         }
 
         /// <summary>

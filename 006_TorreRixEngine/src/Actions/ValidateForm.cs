@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
-using TorreRix.Engine.Controls.FlowControl;
+using static TorreRix.Engine.Controls.FlowControl;
 
 namespace TorreRix.Engine.Actions
 {

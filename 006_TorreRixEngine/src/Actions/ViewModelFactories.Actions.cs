@@ -32,15 +32,15 @@ internal static partial class ViewModelFactories
         IDataSourceProxy iterator = context.GetScreenHistory();
         if (iterator != null)
         {
-            if (!action.AppendResultsOnIterator || iterator.Items2.IsListNullOrEmpty())
+            if (!action.AppendResultsOnIterator || iterator.ViewModels.IsListNullOrEmpty())
             {
-                iterator.Items2 = viewModels;
+                iterator.ViewModels = viewModels;
             }
             else
             {
                 foreach (TViewModel viewModel in viewModels)
                 {
-                    iterator.Items2.Add(viewModel);
+                    iterator.ViewModels.Add(viewModel);
                 }
             }
 

@@ -88,7 +88,7 @@ namespace TorreRix.Engine.Controllers
 		/// Indique si le dispositif est actif, c'est-à-dire que son statut ne soit pas OffOrNorReady
 		/// </summary>
 		/// <value><c>true</c> if active; otherwise, <c>false</c>.</value>
-		public bool IsActive => this.GetGpsStatus() != GpsStatusEnum.OffOrNorReady;
+		public bool IsActive => this.GetGpsStatus() != GpsStatusEnum.OffOrNorReady && this.GetGpsStatus() != GpsStatusEnum.OffOrFailed;
 
 		/// <summary>
 		/// Renvoie un valeur indiquant si l'appareil de geoloc est désactivé
@@ -783,6 +783,7 @@ namespace TorreRix.Engine.Controllers
 				// fix.
 				if (isGeolocationPrivacyMode == false && this.IsPositionAcceptable(position, context) == false)
 				{
+					this._consecutiveReadFailedCount++;
 					// A rejected fix drops an active receiver back to Fixing, while an
 					// OffOrNorReady receiver keeps that status.
 					if (this.GetGpsStatus() != GpsStatusEnum.OffOrNorReady)
@@ -790,6 +791,7 @@ namespace TorreRix.Engine.Controllers
 					return;
 				}
 
+				this._consecutiveReadFailedCount = 0;
 				this.SetProperyWeigthOfPosition(position, context);
 
 				if (isGeolocationPrivacyMode)
@@ -900,7 +902,7 @@ namespace TorreRix.Engine.Controllers
 		#endregion
 
 		#region Inner classes
-		public sealed class GpsStartParameters : WorkflowContext
+		public sealed partial class GpsStartParameters : WorkflowContext
 		{
 			private uint _gpsPositionFrequencySecond;
 			private bool _debug;

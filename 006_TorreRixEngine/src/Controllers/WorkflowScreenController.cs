@@ -256,6 +256,11 @@ namespace TorreRix.Engine.Controllers
         [XmlIgnore, DebuggerHidden, JsonIgnore]
         internal string CurrentScreenId {  get => this._currentScreenId; set => this._currentScreenId = value; }
 
+        /// <summary>
+        /// The current screen.
+        /// </summary>
+        internal WorkflowScreen Model => Get(CurrentScreenId);
+
         [XmlIgnore, JsonIgnore, DebuggerHidden]
         public WorkflowScreen DefaultScreen
         {

@@ -267,7 +267,7 @@ namespace TorreRix.Engine.Controls
             {
                 // Using DrarenoMaps for either step is rejected unless the login type is the enum
                 // default.
-                if (workflowContext.Engine.Options.TypeIdentifiantConnexion != default(MutualizedLoginTypeEnum))
+                if (workflowContext.Engine.Options.TypeIdentifiantConnexion != default(CredentialTypeEnum))
                 {
                     return new WorkflowResponse
                     {

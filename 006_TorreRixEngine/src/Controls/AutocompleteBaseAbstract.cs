@@ -103,9 +103,9 @@ namespace TorreRix.Engine.Controls
 				workflowContext.WorkflowEngine().ExecuteActions(onInitializeInitialItem, AutoWaitScreen, this, workflowContext, (ViewModelBase)viewmodel);
 
 				// Set initial viewmodel is there is one item
-				if (asAutocompleteTextBoxAbstract != null && workflowContext.GetScreenHistory() != null && workflowContext.GetScreenHistory().Items2.SafeListCountEquals(1))
+				if (asAutocompleteTextBoxAbstract != null && workflowContext.GetScreenHistory() != null && workflowContext.GetScreenHistory().ViewModels.SafeListCountEquals(1))
 				{
-					asAutocompleteTextBoxAbstract.CurrentObject = workflowContext.GetScreenHistory().Items2[0];
+					asAutocompleteTextBoxAbstract.CurrentObject = workflowContext.GetScreenHistory().ViewModels[0];
 
 					return new WorkflowResponse<bool>()
 					{

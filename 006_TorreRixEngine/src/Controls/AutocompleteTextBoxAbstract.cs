@@ -23,7 +23,7 @@ namespace TorreRix.Engine.Controls
     /// </summary>
     [XmlInclude(typeof(AutocompleteTextBoxAbstract.AutocompletionTypeEnum))]
     [XmlInclude(typeof(SortTypeEnum))]
-    public abstract class AutocompleteTextBoxAbstract : AutocompleteBaseAbstract, IDataSourceProxy, IAggregationSettings, IIteratorSettings, IRequestApiTarget
+    public abstract partial class AutocompleteTextBoxAbstract : AutocompleteBaseAbstract, IDataSourceProxy, IAggregationSettings, IIteratorSettings, IRequestApiTarget
     {
         /// <summary>
         /// Holds the suggestion text from the last lookup. It is cleared on each attach so a new

@@ -270,7 +270,7 @@ namespace TorreRix.Engine.Controls {
 
             // The report is requested for the workflow's local time with the flag set to true. Its
             // formatted text is shown as an info message bound to this control's DataSource.
-            var mediaDialog = new GeoLocationEnvironmentReportViewModel(WorkflowEngine.CurrentDeviceContext.LocationController.GetReport(DateTimeTools.GetLocal(workflowContext), true, workflowContext));
+            var mediaDialog = new GeoLocationEnvironmentReportViewModel(WorkflowEngine.CurrentDeviceContext.GeoLocationStatus.BuildEnvironmentReport(DateTimeTools.GetLocal(workflowContext), true, workflowContext));
             ShowDialog.ShowInfoMessage(workflowContext, mediaDialog.RapportFormate, DataSource);
         }
 
@@ -391,7 +391,7 @@ namespace TorreRix.Engine.Controls {
             // GPS state is pushed only for geolocated engines. Otherwise the platform control
             // keeps whatever state it had.
             if (workflowContext.Engine.IsGeolocated) {
-                SetGpsState(WorkflowManager.GetGpsController(workflowContext).GetCurrentGpsStatus());
+                SetGpsState(WorkflowManager.GetGpsController(workflowContext).GetGpsStatus());
             }
         }
 

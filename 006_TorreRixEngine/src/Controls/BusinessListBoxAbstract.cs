@@ -14,7 +14,7 @@ namespace TorreRix.Engine.Controls
     using TorreRix.Engine.Interfaces.Controls;
     using ViewModels;
 
-    public abstract class BusinessListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl, IDropDownListControl
+    public abstract partial class BusinessListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl, IDropDownListControl
     {
         protected BusinessListBoxAbstract() : base()
         {

@@ -173,36 +173,3 @@ namespace TorreRix.Engine.Controls
         }
     }
 }
-
-namespace TorreRix.Engine.Controls
-{
-    /// <summary>
-    /// Shorthands of the autocomplete controls for their context.
-    /// </summary>
-    internal static class ControlContextExtensions
-    {
-        /// <summary>
-        /// The text with its tags replaced against the data source.
-        /// </summary>
-        internal static string ReplaceVariables(this WorkflowContext workflowContext, string text, object dataSource)
-        {
-            return TorreRix.Engine.WorkflowEngine.ReplaceTagsInternal(workflowContext, text, dataSource);
-        }
-
-        internal static TorreRix.Engine.WorkflowEngine WorkflowEngine(this WorkflowContext workflowContext)
-        {
-            return workflowContext.Engine;
-        }
-
-        /// <summary>
-        /// Runs the named function (or action list) of the workflow for the sender, with the given
-        /// data source, as the controls' events do.
-        /// </summary>
-        internal static IWorkflowResponse ExecuteActions(this TorreRix.Engine.WorkflowEngine engine, string name, bool autoWaitScreen, object sender, WorkflowContext workflowContext, object dataSource)
-        {
-            var busyState = new WorkflowStates.BusyState(workflowContext.GetVariableBag());
-            busyState.SetDataSource(dataSource);
-            return WorkflowStates.ExecuteAction(name, autoWaitScreen, sender, workflowContext, busyState);
-        }
-    }
-}

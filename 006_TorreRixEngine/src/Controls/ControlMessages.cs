@@ -40,6 +40,16 @@ namespace TorreRix.Engine.Controls
         internal const string Error_EmptyMandatoryInput = "Please, fill in \"{0}\" to continue";
     }
 
+    /// <summary>
+    /// How a workflow revision string is turned into an identifier: every character other than a
+    /// letter or a digit is dropped.
+    /// </summary>
+    internal static class WorkflowXmlDeserializer
+    {
+        internal const string DocumentRevisionIdRegexTest = "[^A-Za-z0-9]";
+        internal const string DocumentRevisionIdRegexReplace = "";
+    }
+
     internal static class ScriptTextConstants
     {
         internal const string ScriptErrorMessageTitle = "Script error";

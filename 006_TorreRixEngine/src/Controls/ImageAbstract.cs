@@ -24,7 +24,7 @@ namespace TorreRix.Engine.Controls
 	/// An image that can have an action.
 	/// </summary>
 	[XmlInclude(typeof(EmbeddedMediasEnum))]
-	public abstract class ImageAbstract : FlowControl, IAutoWidth, IWorkflowImage, ITooltipControl, IHoverBackgroundColorControl, IBackgroundColorControl, IHeightControl, IClickable
+	public abstract partial class ImageAbstract : FlowControl, IAutoWidth, IWorkflowImage, ITooltipControl, IHoverBackgroundColorControl, IBackgroundColorControl, IHeightControl, IClickable
 	{
 		internal override WorkflowStateChangeResult CallControlEvent(ControlEventTypeEnum controlEventType, object parameter, WorkflowContext workflowContext)
 		{

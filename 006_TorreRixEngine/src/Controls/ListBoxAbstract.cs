@@ -134,7 +134,9 @@ namespace TorreRix.Engine.Controls
             {
                 throw new ArgumentNullException("workflowContext");
             }
+#if OTHER_VERSION // no screen root folder in this version
             this.AppendScreenRootFolder();
+#endif
 
             var workflowContextClosure = workflowContext;
 

@@ -209,7 +209,7 @@ namespace TorreRix.Engine.Controls
 		private static WorkflowResponse<List<MapPointViewModel>> GetPositionsToDisplayFromAddressId(WorkflowContext workflowContext)
 		{
 			// Get points
-			WorkflowResponse<List<Address>> address = WayPointSelectors.RequestGetAddress(workflowContext, true, true);
+			WorkflowResponse<List<Address>> address = WayPointSelectors.GetAddressListFromContext(workflowContext, true, true);
 			if (!address.Succeeded)
 			{
 				return new WorkflowResponse<List<MapPointViewModel>>(address);

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations;
 using TorreRix.Engine.Core.Enums;
 using TorreRix.Engine.Core.Interfaces;
-using TorreRix.Engine.Localization;
 using TorreRix.Engine.ViewModels;
 using Newtonsoft.Json;
 using CollectionExtensions = TorreRix.Engine.CollectionExtensions;

@@ -8,7 +8,6 @@ using TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Enums;
 using TorreRix.Engine.Core.Interfaces;
-using TorreRix.Engine.Localization;
 using TorreRix.Engine.ViewModels;
 using Newtonsoft.Json;
 using CollectionExtensions = TorreRix.Engine.CollectionExtensions;
@@ -108,7 +107,7 @@ namespace TorreRix.Engine.Controls {
             // A mandatory control with nothing chosen shows an error dialog unless input
             // validation is turned off; an optional one goes on and writes nulls.
             if (ComputedMandatory && packageType == null && !workflowContext.DisableInputValidity)
-                return ShowDialog.ShowErrorDialog(workflowContext, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("{0} invalide.", workflowContext), EmbeddedLocalization.DictionaryTranslation(ElementMetierEnum.IdTypeColis, workflowContext)));
+                return ShowDialog.ShowErrorDialog(workflowContext, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("{0} invalide.", workflowContext), EmbeddedLocalization.tdl(ElementMetierEnum.IdTypeColis, workflowContext)));
 
             // The id is written with invariant culture, so 1234 is always stored as "1234".
             Set setPackageTypeId = new Set { BusinessObject = ElementMetierEnum.IdTypeColis, Value = packageType==null ? null : packageType.Id.ToString(CultureInfo.InvariantCulture), ReplaceTags = false, DataSource = DataSource };

@@ -359,9 +359,11 @@ namespace TorreRix.Engine.Controls
                 WorkflowResponse<List<PlanningSlotViewModel>> response;
                 switch (Source)
                 {
+#if OTHER_VERSION // GenerateFromInlineCsv: the column layout of the Evenements CSV is written nowhere in this version
                     case SourcePlanningEnum.Csv:
                         response = GenerateFromInlineCsv(workflowContext);
                         break;
+#endif
                     case SourcePlanningEnum.OffresPlanningRendezVous:
                         response = GenerateFromPlanningOffers(workflowContext);
                         break;

@@ -1,14 +1,17 @@
 namespace TorreRix.Engine.Controls
 {
-    /// <summary>
-    /// Messages of the image control.
-    /// </summary>
-    internal static class Resources
+    public abstract partial class ImageAbstract
     {
-        internal const string CannotUseGeneratedIdsForControlsWhenTheyAreDisabled_InternalError = "Generated control ids are turned off, so no id can be built for this image.";
-        internal const string ButtonDoesNotHaveAValidTarget = "An image cannot have both OnClick and OnDoubleClick.";
-        /// <summary>{0}: the image type given.</summary>
-        internal const string ImageTypeNotRecognized_Name = "The image type '{0}' is not known.";
+        /// <summary>
+        /// Messages of the image control (private, so it hides no other Resources type).
+        /// </summary>
+        private static class Resources
+        {
+            internal const string CannotUseGeneratedIdsForControlsWhenTheyAreDisabled_InternalError = "Generated control ids are turned off, so no id can be built for this image.";
+            internal const string ButtonDoesNotHaveAValidTarget = "An image cannot have both OnClick and OnDoubleClick.";
+            /// <summary>{0}: the image type given.</summary>
+            internal const string ImageTypeNotRecognized_Name = "The image type '{0}' is not known.";
+        }
     }
 }
 

@@ -559,6 +559,7 @@ namespace TorreRix.Engine.Controls
 					}
 					List<FlowControl> currentParentChildren = container.Contenu;
 					currentParentChildren.Insert(injectedControlIndex++, clone);
+					controls.Add(clone);
 					return true;
 				}
 				);

@@ -16,7 +16,7 @@ namespace TorreRix.Engine.Controls
 	/// Signature field base: subclasses say whether the user signed and where the PNG is; this
 	/// class writes that path into CheminFichierSignature or handles the missing signature.
 	/// </summary>
-	public abstract class SignatureAbstract : FlowControl, ISizableControl, IHeightControl, IOptionalValueControl, IUserInputControl
+	public abstract partial class SignatureAbstract : FlowControl, ISizableControl, IHeightControl, IOptionalValueControl, IUserInputControl
 	{
 		#region Public attributes
 

@@ -308,10 +308,17 @@ namespace TorreRix.Engine.Forms
 
                 var asContainer = parentWorkflowControl as IGraphicalContainer;
 
-                IWorkflowResponse response = MiscTools.ThrowableMethodToWorkflowResponse(delegate
-                {
-                    InternalSetChildControlBounds(workflowContext, flowControl, flowControl.IsVirtualControl == false);
-                });
+                // The control is attached under its parent at top, as Section attaches its own.
+                var asGenericContainer = parentWorkflowControl as IGenericContainer;
+                IWorkflowResponse response = MiscTools.ThrowableMethodToWorkflowResponse(
+                    () => flowControl.InternalAttach(
+                        new AttachParameters(workflowContext)
+                        {
+                            ParentSystemDependentControl = parentSystemDependentControl,
+                            ParentWorkflowControl = parentWorkflowControl,
+                            Top = top,
+                            IndexFromParent = asGenericContainer != null && asGenericContainer.Contenu != null ? asGenericContainer.Contenu.IndexOf(flowControl) : 0
+                        }));
 
                 // Active-state handling runs only once the bounds were set successfully.
                 if (response.Succeeded)

@@ -5,7 +5,7 @@ namespace TorreRix.Engine.Forms
         /// <summary>
         /// The back key runs the form's OnPreviousKeyPressed function, if it has one.
         /// </summary>
-        private WorkflowStateChangeResult BackPressed()
+        public WorkflowStateChangeResult BackPressed()
         {
             var workflowContext = CreateWorkflowContext();
             if (!string.IsNullOrWhiteSpace(OnPreviousKeyPressed) && !IsLocked && ControlVisible)

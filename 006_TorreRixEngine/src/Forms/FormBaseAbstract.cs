@@ -1124,6 +1124,18 @@ namespace TorreRix.Engine.Forms
 
             private FlowFormAbstract fMenu;
 
+            public BuildParameters()
+            {
+            }
+
+            /// <summary>
+            /// Parameters that run in the same context as workflowContext (the platform builds a form
+            /// with the display parameters it received).
+            /// </summary>
+            public BuildParameters(WorkflowContext workflowContext) : base(workflowContext)
+            {
+            }
+
             public object FormInstance
             {
                 get { return fFormInstance; }

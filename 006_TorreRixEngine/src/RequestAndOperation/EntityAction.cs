@@ -175,7 +175,7 @@ namespace TorreRix.Engine.RequestAndOperation
             throw new ArgumentNullException( nameof( context ) );
          }
 
-         var dispatchCallState = ActionTables.TryGetCurrentRequestState( context );
+         var dispatchCallState = ActionRealiserRegistry3.TryGetCurrentRequestState( context );
 
          if( dispatchCallState == null || dispatchCallState.GetCompiledRequest() == null )
          {
@@ -211,7 +211,7 @@ namespace TorreRix.Engine.RequestAndOperation
 
          // Defaults are applied only after every field has been copied from the context and the
          // current frame.
-         ActionTables.TrySetDefaultValuesInEntityAction( result, context );
+         ActionRealiserRegistry3.TrySetDefaultValuesInEntityAction( result, context );
 
          return result;
       }

@@ -14,7 +14,7 @@ namespace TorreRix.Engine.RequestAndOperation
    /// Groups the entity actions and entities of one step. Entities and actions are not serialized;
    /// only the compiled requests and the identifying metadata are.
    /// </summary>
-   public sealed class Operation
+   public sealed partial class Operation
    {
       public Operation()
       {
@@ -120,7 +120,7 @@ namespace TorreRix.Engine.RequestAndOperation
       {
          // The step-level call runs before the entity check, so it happens even when there are no
          // entities.
-         ActionHandlerRegistry.CallSendRequestToApiIfIdentifiedStepRegisteredAndCanBeRun( requestApiDestination, actionARealiser, context );
+         ActionRealiserRegistry3.Realise( this, requestApiDestination, null, actionARealiser, context );
 
          if( Entities.IsCollectionNullOrEmpty() )
          {
@@ -151,7 +151,7 @@ namespace TorreRix.Engine.RequestAndOperation
                                  , RequestApiDestinationEnum requestApiDestination
       )
       {
-         ActionHandlerRegistry.CallSendRequestToApiIfIdentifiedStepRegisteredAndCanBeRun( requestApiDestination, entity, actionARealiser, context );
+         ActionRealiserRegistry3.Realise( this, requestApiDestination, entity, actionARealiser, context );
       }
 
       /// <summary>

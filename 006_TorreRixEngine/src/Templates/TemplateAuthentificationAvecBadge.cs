@@ -1,6 +1,5 @@
 using TorreRix.Engine.Attributes.Editing.Filters;
 using TorreRix.Engine.Core;
-using TorreRix.Engine.Localization;
 using System.Xml.Serialization;
 
 namespace TorreRix.Engine.Templates

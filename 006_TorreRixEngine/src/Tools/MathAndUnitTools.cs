@@ -14,7 +14,7 @@ namespace TorreRix.Engine.Tools
 			return (int)s * 60 * 1000;
 		}
 
-		public static FlowNumeric SecondToMs(uint s)
+		public static FlowNumeric SecondToMs(this uint s)
 		{
 			// Same overflow rule: above about 2147483 seconds the product wraps.
 			return (int)s * 1000;
@@ -26,13 +26,13 @@ namespace TorreRix.Engine.Tools
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		public static FlowNumeric PixelToSp(FlowNumeric pixel)
+		public static FlowNumeric PixelToSp(this FlowNumeric pixel)
 		{
 			return pixel * WorkflowEngine.PlatformSpecific.GetScreenRatio();
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		public static FlowNumeric ConvertFromDipToPx(int sizeInDp)
+		public static FlowNumeric ConvertFromDipToPx(this int sizeInDp)
 		{
 			// Zero is returned exactly so that zero sizes do not become 0.5.
 			if (sizeInDp == 0)
@@ -49,7 +49,7 @@ namespace TorreRix.Engine.Tools
 		/// 주어진 pixel 정보를 단말의 밀도를 고려하여 DIP(Density-independent pixel)로 변환한다.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		public static FlowNumeric ConvertFromPxToDip(int sizeInPx)
+		public static FlowNumeric ConvertFromPxToDip(this int sizeInPx)
 		{
 			if (sizeInPx == 0)
 			{
@@ -73,7 +73,7 @@ namespace TorreRix.Engine.Tools
 		}
 
 		public static bool ExpressionIsTrue(
-			string expr,
+			this string expr,
 			WorkflowContext workflowContext)
 		{
 			return IsExpressionPositive(workflowContext, expr, null);

@@ -70,9 +70,9 @@ namespace TorreRix.Engine.Core.Interfaces
 
         string UserFriendlyErrorMessage { get; set; }
 
-        void LogAsError(IWorkflowContext workflowContext);
+        void LogAsError(IWorkflowContext workflowContext = null);
 
-        void LogAsWarn(IWorkflowContext workflowContext);
+        void LogAsWarn(IWorkflowContext workflowContext = null);
 
         void LogAsInfo(IWorkflowContext workflowContext);
 
@@ -83,7 +83,7 @@ namespace TorreRix.Engine.Core.Interfaces
         /// <summary>
         /// Meant to be called once the step has finished, to signal a failed result.
         /// </summary>
-        void EnsureSuccess(IWorkflowContext workflowContext);
+        void EnsureSuccess(IWorkflowContext workflowContext = null);
     }
 
     /// <summary>

@@ -100,6 +100,11 @@ namespace Android.Widget
 
 		public void SetMinWidth(int minPixels) => MinWidth = minPixels;
 
+		// The drawables shown left, above, right and below the text (at their bounds).
+		internal Drawable[] CompoundDrawables { get; private set; } = new Drawable[4];
+
+		public void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom) => CompoundDrawables = new[] { left, top, right, bottom };
+
 		public void SetFilters(IInputFilter[] filters) => this.filters = filters ?? new IInputFilter[0];
 
 		public void SetSelectAllOnFocus(bool selectAllOnFocus)

@@ -258,19 +258,19 @@ namespace TorreRix.AndroidMobile.Forms.Controls
             // UI-thread call.
             switch (this.TypeAffichageForce)
             {
-                case SchedulerDisplayEnum.Day:
+                case SchedulerDisplayEnum.DayView:
                     this.control.ScheduleView = ScheduleView.DayView;
                     this.SetupDayView();
                     break;
-                case SchedulerDisplayEnum.Month:
+                case SchedulerDisplayEnum.MonthView:
                     this.control.ScheduleView = ScheduleView.MonthView;
                     this.SetupMonthView();
                     break;
-                case SchedulerDisplayEnum.Week:
+                case SchedulerDisplayEnum.WeekView:
                     this.control.ScheduleView = ScheduleView.WeekView;
                     this.SetupWeekView();
                     break;
-                case SchedulerDisplayEnum.WorkWeek:
+                case SchedulerDisplayEnum.WorkWeekView:
                     this.control.ScheduleView = ScheduleView.WorkWeekView;
                     this.SetupWorkWeekView();
                     break;

@@ -11,7 +11,7 @@ namespace TorreRix.Engine.API.DispatchMobile
     /// zero and nullable values null. Readers must handle these defaults themselves, because
     /// nothing here fills them in.
     /// </summary>
-    public class Mission
+    public partial class Mission
     {
         
         private string ServiceCodeField;

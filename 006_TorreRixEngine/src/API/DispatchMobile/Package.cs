@@ -10,7 +10,7 @@ namespace TorreRix.Engine.API.DispatchMobile
     /// document root.
     /// </summary>
     [XmlRoot("Package", Namespace = "TorreRix.Engine.API.DispatchMobile")]
-    public class Package
+    public partial class Package
     {
         public int Id { get; set; }
 
@@ -141,7 +141,7 @@ namespace TorreRix.Engine.API.DispatchMobile
     }
 
 
-    public class PackageState
+    public partial class PackageState
     {
         public String Code { get; set; }
 

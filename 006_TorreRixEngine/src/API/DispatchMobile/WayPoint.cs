@@ -6,7 +6,7 @@ namespace TorreRix.Engine.API.DispatchMobile
     /// <summary>
     /// A route stop whose Order field ranks it among the other waypoints of a route.
     /// </summary>
-    public class WayPoint
+    public partial class WayPoint
     {
         public WayPoint()
         {

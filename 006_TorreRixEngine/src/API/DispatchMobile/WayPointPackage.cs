@@ -2,7 +2,7 @@ using System;
 
 namespace TorreRix.Engine.API.DispatchMobile
 {
-    public class WayPointPackage
+    public partial class WayPointPackage
     {
         /// <summary>
         /// Values are powers of two so one action can combine them, for example 5 is Pickup with

@@ -81,7 +81,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			var request = new AddTransportsToLinehaulRequest
 			{
 				LinehaulId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.LinehaulId, this.DataSource), true, context),
-				TransportIds = res.Data.SafeConvertAll(x => x.Id)
+				TransportIds = res.Data.SafeConvertAll(x => x.InternalMissionID)
 			};
 			var wfr = MobileDispatchHelpers.SendRequest(request, this.AutoWaitScreen, context);
 			if (!wfr.Succeeded)

@@ -79,7 +79,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			var request = new AddTransportsToLinehaulWaitingListRequest
 			{
 				AgencyCode = WorkflowEngine.ReplaceTagsInternal(context, this.AgencyCode, this.DataSource),
-				TransportIds = res.Data.SafeConvertAll(x => x.Id)
+				TransportIds = res.Data.SafeConvertAll(x => x.InternalMissionID)
 			};
 			var wfr = MobileDispatchHelpers.SendRequest(request, this.AutoWaitScreen, context);
 			if (!wfr.Succeeded)

@@ -80,7 +80,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 			var request = new AddTransportsToRoundRequest
 			{
 				RoundId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.RoundId, this.DataSource), true, context),
-				TransportIds = res.Data.SafeConvertAll(x => x.Id)
+				TransportIds = res.Data.SafeConvertAll(x => x.InternalMissionID)
 			};
 			var wfr = MobileDispatchHelpers.SendRequest(request, this.AutoWaitScreen, context);
 			if (!wfr.Succeeded)

@@ -359,7 +359,10 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                         var downloadLists = new TransportIdSet()
                         {                              
                             CurrentNotifiedTransports = (from key in responseData.NotifiedTransports
-                                                        where key.Notification == NotificationType.Modified || key.Notification == NotificationType.Deleted
+                                                        where key.Notification == NotificationType.Modified
+#if OTHER_VERSION
+                                                        || key.Notification == NotificationType.Deleted
+#endif
                                                         select key.Key).ToList(),
                             DownloadedTransports = (from key in agent.Cache.Ordres.GetKeyList()
                                                     where !responseData.NotifiedTransports.Exists(p => p.Key == key)
@@ -437,7 +440,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                             // A transport is replaced outright when it is not cached or when the
                             // current frame is not working. During work the cached object is kept
                             // and only its attached files are merged.
-                            if (cachedTransport == null || !context.GetCurrentFrame().IsWorking)
+                            if (cachedTransport == null || !context.GetCurrentFrame().IsChained)
                             {
                                 agent.Cache.Ordres.Set(transport.InternalMissionID, transport);
                             }
@@ -453,7 +456,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                                     {
                                         MissionFile missionFile = transport.MissionFiles[i];
                                         // Files are matched by file name only.
-                                        MissionFile existingFile = CollectionExtensions.SafeFirstOrDefault(cachedTransport.MissionFiles, p => p.FileName == missionFile.FileName);
+                                        MissionFile existingFile = CollectionExtensions.SafeFirstOrDefault(cachedTransport.MissionFiles, p => p.Label == missionFile.Label);
                                         if (existingFile == null)
                                         {
                                             cachedTransport.MissionFiles.Add(missionFile);
@@ -586,7 +589,11 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
 
                     // A transport not flagged Modified or Deleted is logged as a server error. It
                     // is still kept and cached.
-                    if (!response.Data.Transports.TrueForAll(p => p.Notification == NotificationType.Modified || p.Notification == NotificationType.Deleted))
+                    if (!response.Data.Transports.TrueForAll(p => p.Notification == NotificationType.Modified
+#if OTHER_VERSION
+                        || p.Notification == NotificationType.Deleted
+#endif
+                        ))
                     {
                         new WorkflowResponse<List<Mission>>(new InvalidOperationException(Resources.Resources.ServerError)).LogAsError(context);
                     }
@@ -639,7 +646,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
                             LoggingTools.LogWarn(string.Format(CultureInfo.InvariantCulture, "DELETED KEYS = {0}, {1}, {2} IN CACHE, IN NOTIFIED = {3}, IN DOWNLOADED = {4}, DATA UPDATED UTC = {5}, FULL DATA UPDATED UTC = {6}",
                                        CollectionExtensions.JoinValuesWithChar(deletedTransports.Select(p => p.InternalMissionID), ','),
                                        CollectionExtensions.JoinValuesWithChar(deletedTransports.Select(p => p.MissionNumber), ','),
-                                       CollectionExtensions.JoinValuesWithChar(deletedTransports.Select(p => p.Label), ','),
+                                       CollectionExtensions.JoinValuesWithChar(deletedTransports.Select(p => p.CustomerLabel), ','),
                                        agent.Cache.Ordres.SafeListCount(),
                                        dispatchLists.CurrentNotifiedTransports.Count,
                                        dispatchLists.DownloadedTransports.Count, agent.sessionState.CurrentTransportTick,

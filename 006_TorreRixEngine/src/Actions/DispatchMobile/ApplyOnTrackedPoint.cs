@@ -52,18 +52,18 @@ namespace TorreRix.Engine.Actions.DispatchMobile
           UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("MobileDispatchActions_DataNotFound", (IWorkflowContext) context)
         };
       if (context.Engine.Options.Diagnostic.Debug)
-        LoggingTools.LogDebug(string.Format((IFormatProvider) CultureInfo.InvariantCulture, "_wayPointsToProceed.WayPoints.Count = {0}", (object) CollectionExtensions.JoinValues<int>(wayPoints.Data.Select<WayPoint, int>((Func<WayPoint, int>) (wp => wp.DispatchId)))), (IWorkflowContext) context);
+        LoggingTools.LogDebug(string.Format((IFormatProvider) CultureInfo.InvariantCulture, "_wayPointsToProceed.WayPoints.Count = {0}", (object) CollectionExtensions.JoinValues<int>(wayPoints.Data.Select<WayPoint, int>((Func<WayPoint, int>) (wp => wp.WayPointId)))), (IWorkflowContext) context);
       IDispatchMobileEntities local1 = (IDispatchMobileEntities) new DispatchMobileEntities(context.Engine)
       {
         WayPoints = wayPoints.Data,
         RecherchePointDePassageFaite = true
       };
       // Default references are set before the details load, which fills this same entities object.
-      local1.InitDefaultReferences((IWorkflowContext) context);
+      local1.InitDefaultReferences(context);
       SearchTrackedPointEntities.LoadTrackedPointDetails(context, local1);
       // Registration happens before the frame takes the entities; the last argument passes through
       // the context's immediate-send setting.
-      Frame.RegisterEntities(context, (IEntities) local1, context.SendsOperationsImmediately);
+      Frame.AddEntities(context, (IEntities) local1, context.SendsOperationsImmediately);
       context.GetCurrentFrame().SetEntities((IEntities) local1);
       return (IWorkflowResponse) new WorkflowResponse()
       {

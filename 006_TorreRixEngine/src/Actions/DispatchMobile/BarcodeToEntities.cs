@@ -715,7 +715,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             return entity.BarcodeRaw == barcode.BarcodeRaw ||
                 (!entity.Packages.IsCollectionNullOrEmpty() &&
-                entity.Packages.Any(p => p.BarcodeRaw == barcode.BarcodeRaw));
+                entity.Packages.Any(p => p.BarCode == barcode.BarcodeRaw));
         }
 
         private static IWorkflowResponse CurrentContextHandlers(IDispatchMobileEntities barcodeEntities,
@@ -776,7 +776,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
             else
             {
-                string packageType = SubstateResolver.GetPackageType(context.GetCurrentFrame());
+                string packageType = SubstateResolver.GetPackageStateCode(context.GetCurrentFrame());
                 if (barcode.Packages.Any(p => p.IsAlreadyProcessedAs(packageType)))
                 {
                     return new WorkflowResponse<bool> { Succeeded = true, Data = true };

@@ -77,7 +77,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                         // its packages is in the list.
                         if (barcodes.SafeContains(dispatchMobileEntities.BarcodeRaw, false) ||
                             (!dispatchMobileEntities.Packages.IsCollectionNullOrEmpty() &&
-                            dispatchMobileEntities.Packages.Any(package => barcodes.SafeContains(package.BarcodeRaw, false))))
+                            dispatchMobileEntities.Packages.Any(package => barcodes.SafeContains(package.BarCode, false))))
                         {
                             entities.Add(dispatchMobileEntities);
                         }
@@ -116,12 +116,14 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             foreach (Operation operation in workflowContext.GetCurrentFrame().Operations)
             {
+#if OTHER_VERSION
                 foreach (ActionARealiserEnum action in operation.EntityActions.Select(item => item.Action))
                 {
                     // Every action recorded on each operation is undone for this entity before it
                     // is detached.
                     ActionHandlerRegistry.AnnulationDAction(RequestApiDestinationEnum.DispatchMobile, entitiesFound, action, workflowContext);
                 }
+#endif
                 if (package != null)
                 {
                     entitiesFound.Packages.Remove(package);
@@ -154,7 +156,9 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             switch (this.ApplyOn)
             {
+#if OTHER_VERSION
                 case SensActionARealiserEnum.ProgressifSurLeContexteParent:
+#endif
                 case SensActionARealiserEnum.RetroactifSurLeContexteParent:
                     // Both parent-context modes walk the stacked frames instead of only the
                     // current one.
@@ -177,7 +181,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 // Frames are walked from the last one back to the first; the retroactive mode
                 // stops after the first frame visited.
-                foreach (Frame frame in workflowContext.Screen.SerializableWorkflowContexts.Frames.Reverse())
+                foreach (Frame frame in Enumerable.Reverse(workflowContext.Screen.SerializableWorkflowContexts.Frames))
                 {
                     // On travaille sans avoir une référence sur un objet du contexte de la frame
                     // (Cela peut provoquer une exception de maj de collectio,
@@ -356,7 +360,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // Refused in background mode because this action shows its own views.
             if (BackgroundJob)
             {
-                return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = StringTools.Translate("You cannot run this process in background because it is displaying its own views.", (string)null) };
+                return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("You cannot run this process in background because it is displaying its own views.", (string)null, workflowContext) };
             }
 
             return base.Validate(workflowContext);

@@ -2,6 +2,11 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using System.Xml.Serialization;
+using System;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchMobile;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.Tools;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -82,6 +87,27 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "The package state code is not defined" };
             }
             return base.Validate(workflowContext);
+        }
+
+        /// <summary>
+        /// The package (PackageId, tags replaced) takes the state now on the server (ChangePackageState);
+        /// the driver's cached copy of it follows. A refusal throws, which RunCore turns into a failure.
+        /// </summary>
+        private void PackageState(WorkflowContext workflowContext)
+        {
+            int packageId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(workflowContext, PackageId, DataSource), true, workflowContext);
+            string state = WorkflowEngine.ReplaceTagsInternal(workflowContext, PackageStateCode, DataSource);
+            MobileDispatchHelpers.SendRequest(new RequestChangePackageState { PackageId = packageId, State = state, Date = DateTimeTools.GetLocal(workflowContext) }, false, workflowContext).EnsureSuccess(workflowContext);
+            foreach (Mission mission in MobileDispatchHelpers.GetDriverContext(workflowContext).Cache.Ordres.GetValueList())
+            {
+                foreach (Package package in mission.Packages ?? new List<Package>())
+                {
+                    if (package.Id == packageId)
+                    {
+                        package.State = state;
+                    }
+                }
+            }
         }
     }
 }

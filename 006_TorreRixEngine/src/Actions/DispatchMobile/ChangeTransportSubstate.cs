@@ -5,6 +5,9 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Interfaces.DispatchMobile;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using System;
+using TorreRix.Engine.API.DispatchMobile.Request;
+using TorreRix.Engine.Tools;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -94,6 +97,39 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // Exceptions thrown while changing the substate are turned into a failed workflow
             // response.
             return MiscTools.ThrowableMethodToWorkflowResponse(() => ChangesTransportSubstate(workflowContext, missions));
+        }
+
+        /// <summary>
+        /// Each transport takes the substate now, at the device's last position, on the server
+        /// (MissionSetSubstate); its cached copy gets the substate and a history line. A refusal throws,
+        /// which ChangingTransportSubstate turns into a failure.
+        /// </summary>
+        private void ChangesTransportSubstate(WorkflowContext workflowContext, List<Mission> missions)
+        {
+            string substate = WorkflowEngine.ReplaceTagsInternal(workflowContext, TransportSubstateCode, DataSource);
+            string comment = WorkflowEngine.ReplaceTagsInternal(workflowContext, Comment, DataSource);
+            TorreRix.Engine.Controllers.GlobalPositioningSystemController.Position position = WorkflowManager.GetGpsController(workflowContext)?.GetLastPosition();
+            foreach (Mission mission in missions)
+            {
+                RequestMissionSetSubstate request = new RequestMissionSetSubstate
+                {
+                    IdOT = mission.InternalMissionID,
+                    Substate = substate,
+                    Comment = comment,
+                    Date = DateTimeTools.GetLocal(workflowContext),
+                    DateUtc = DateTime.UtcNow,
+                    Latitude = position == null ? (double?)null : (double)position.Latitude,
+                    Longitude = position == null ? (double?)null : (double)position.Longitude
+                };
+                MobileDispatchHelpers.SendRequest(request, false, workflowContext).EnsureSuccess(workflowContext);
+                mission.Substate = substate;
+                if (mission.HistoryLines == null)
+                {
+                    mission.HistoryLines = new List<MissionHistoryLine>();
+                }
+
+                mission.HistoryLines.Add(new MissionHistoryLine { SubstateCode = substate, Comment = comment, ActionLocalDate = request.Date.Value, ActionUtcDate = request.DateUtc.Value });
+            }
         }
     }
 }

@@ -32,13 +32,13 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// </summary>
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            var dispatchMobileEntities = context.GetCurrentFrame().GetLastEntities() as TorreRix.Engine.Interfaces.DispatchMobile.IDispatchMobileEntities;
+            var dispatchMobileEntities = context.GetCurrentFrame().GetEntities() as TorreRix.Engine.Interfaces.DispatchMobile.IDispatchMobileEntities;
 
             // Without dispatch entities no check can run, so an error is returned and nothing is
             // cancelled.
             if (dispatchMobileEntities == null)
             {
-                return new WorkflowResponse(exception: new InvalidOperationException(message: "Les entitées n'ont pas pu être récupérées dans CheckLastPackageEntities."));
+                return new WorkflowResponse(new InvalidOperationException(message: "Les entitées n'ont pas pu être récupérées dans CheckLastPackageEntities."), null);
             }
 
             try
@@ -90,7 +90,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 CancelLastEntities(dispatchMobileEntities: dispatchMobileEntities, context: context);
 
-                return new WorkflowResponse(exception: e);
+                return new WorkflowResponse(e, null);
             }
         }
 
@@ -288,7 +288,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 // is not cancelled here.
                 if (!onErrorAction.IsNullOrWhiteSpace())
                 {
-                    return WorkflowEngine.Exec(processAction: onErrorAction, context: context, base.DataSource);
+                    return WorkflowEngine.Exec(onErrorAction, context, base.DataSource);
                 }
 
                 CancelLastEntities(dispatchMobileEntities: dispatchMobileEntities, context: context);
@@ -354,7 +354,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
                 foreach (var newAddress in dispatchMobileEntities.Addresses)
                 {
-                    if (AddressComparer.CompareAddresses(currentAddress, newAddress) || prevCodeclient == AddressComparer.GetClientCode(newAddress))
+                    if (AddressComparer.AreEqual(currentAddress, newAddress) || prevCodeclient == AddressComparer.GetClientCode(newAddress))
                     {
                         return true;
                     }
@@ -676,8 +676,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// </summary>
         private void CancelLastEntities(IEntities dispatchMobileEntities, WorkflowContext context)
         {
-            WorkflowEngine.PlatformSpecific.PlayInvalidSound(context: context);
-            WorkflowEngine.PlatformSpecific.Vibrate(milliseconds: 500, context: context);
+            WorkflowEngine.PlatformSpecific.PlayInvalidSound(context);
+            WorkflowEngine.PlatformSpecific.Vibrate(500, context);
 
             var response = TorreRix.Engine.Actions.CancelLastEntities.CancelEntitiesAction(context, DataSource, !DisableAutoFormRefresh, dispatchMobileEntities);
 
@@ -694,12 +694,43 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         private sealed partial class PredicateCache
         {
             public static readonly PredicateCache Instance = new PredicateCache();
+
+            /// <summary>
+            /// An address id of zero or less designates no address.
+            /// </summary>
+            internal bool ShouldRemove(int addressId) => addressId <= 0;
         }
 
         private sealed partial class AddressFilterState
         {
             public TorreRix.Engine.Interfaces.DispatchMobile.IDispatchMobileEntities Entities;
             public WorkflowResponse<List<int>> AddressIds;
+
+            /// <summary>
+            /// The address id of the context is one the scanned barcode names.
+            /// </summary>
+            internal bool Matches(int addressId)
+            {
+                var barcode = Entities.DecodedBarcode;
+                return barcode.AddressId == addressId || (barcode.PickupAddressIds?.Contains(addressId) ?? false) || (barcode.DeliveryAddressIds?.Contains(addressId) ?? false) || (barcode.MainAddressIds?.Contains(addressId) ?? false);
+            }
+
+            /// <summary>
+            /// The external address code of the context is one the scanned barcode names.
+            /// </summary>
+            internal bool Matches(string externalCode)
+            {
+                var barcode = Entities.DecodedBarcode;
+                return barcode.ExternalAddressCode == externalCode || barcode.ExternalPickupAddressCodes.SafeContains(externalCode, false) || barcode.ExternalDeliveryAddressCodes.SafeContains(externalCode, false);
+            }
+
+            /// <summary>
+            /// The scanned waypoint is at one of the context's addresses.
+            /// </summary>
+            internal bool Matches(WayPoint wayPoint)
+            {
+                return wayPoint.WayPointAddress != null && AddressIds.Data.Contains(wayPoint.WayPointAddress.AddressId);
+            }
         }
         #endregion Nested types
     }

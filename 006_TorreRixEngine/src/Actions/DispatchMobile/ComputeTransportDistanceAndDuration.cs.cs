@@ -343,7 +343,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             if (ComputeType == OrigineEtDestinationDistancierEnum.PositionCouranteVersLivraison && !MissionHistoryQueries.IsDeliveryPointNext(mission))
                 return;
 
-            Point nextPoint = MissionHistoryQueries.GetNextPoint(mission);
+            Point nextPoint = MissionHistoryQueries.GetCurrentPoint(mission);
             // An "after" constraint with no end date has no deadline to compare against, so no
             // next computation or arrival estimate is stored.
             if (nextPoint.PlannedActionDateCondition == RelDate.After && !nextPoint.PlannedEndActionDate.HasValue)
@@ -387,7 +387,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             // The planned date is converted to UTC with daylight saving support so it is compared
             // on the same basis as the UTC estimate.
-            DateTime plannedDateUtc = DateTimeExtensions.ToUtcWithDaylightSavingTimeSupport(AddressConverter.GetPlannedActionDate(nextPoint, context), context);
+            DateTime plannedDateUtc = DateTimeExtensions.ToUtcWithDaylightSavingTimeSupport(AddressConverter.GetLocalTime(nextPoint, context), context);
             // The estimate assumes departure now, so it is only valid right after a fresh
             // computation.
             DateTime estimatedArrivalUtc = nowUTC.AddSeconds(durationInSeconds.Value);
@@ -471,7 +471,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                     return new WorkflowResponse<Address>
                     {
                         Succeeded = true,
-                        Data = AddressConverter.ToAddress(MissionHistoryQueries.GetNextPoint(mission))
+                        Data = AddressConverter.ToAddress(MissionHistoryQueries.GetCurrentPoint(mission))
                     };
                 
                 case OrigineEtDestinationDistancierEnum.LivraisonVersIdAdresseCustom:

@@ -63,7 +63,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             var request = new CreateLinehaulRequest
             {
                 Label = WorkflowEngine.ReplaceTagsInternal(context, this.Label, this.DataSource),
-                TransportIds = res.Data.SafeConvertAll(x => x.Id)
+                TransportIds = res.Data.SafeConvertAll(x => x.InternalMissionID)
             };
             WorkflowResponse<CreateLinehaulResponse> wfr = MobileDispatchHelpers.SendRequest<CreateLinehaulResponse>(request, this.AutoWaitScreen, context);
             if (!wfr.Succeeded)
@@ -75,7 +75,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // transport go into the current frame when asked.
             foreach (var trsp in res.Data)
             {
-                trsp.Linehaul = new Linehaul { Id = wfr.Data.LinehaulId, Status = trsp.Id == wfr.Data.TransportId ? LinehaulTransportStatus.LinehaulReferent : LinehaulTransportStatus.InsideLinehaul };
+                trsp.Linehaul = new Linehaul { Id = wfr.Data.LinehaulId, Status = trsp.InternalMissionID == wfr.Data.TransportId ? LinehaulTransportStatus.LinehaulReferent : LinehaulTransportStatus.InsideLinehaul };
             }
 
             Frame frame = context.GetCurrentFrame();

@@ -81,13 +81,13 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 // AddData is used for the round id, while the representative id below uses
                 // SetData.
-                ctx.GetCurrentFrame().AddData(ElementMetierEnum.AttributIdTournee, createRoundResponse.Data.RoundId);
+                ctx.GetCurrentFrame().SetValue(ElementMetierEnum.AttributIdTournee, createRoundResponse.Data.RoundId);
             }
             // A representative transport id exists only when one was requested, so both flags must
             // be true.
             if (SetRepresentativeTransportIdInContext && CreateRoundRepresentativeTransport)
             {
-                ctx.GetCurrentFrame().SetData(ElementMetierEnum.AttributIdOtRepresentantTournee, createRoundResponse.Data.TransportId);
+                ctx.GetCurrentFrame().SetValue(ElementMetierEnum.AttributIdOtRepresentantTournee, createRoundResponse.Data.TransportId);
             }
 
             // The single round response is wrapped in an array so the shared view-model update

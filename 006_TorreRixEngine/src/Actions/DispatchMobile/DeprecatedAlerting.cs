@@ -62,7 +62,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // the process with a success result.
             if (SaufSiTravailEnCours)
             {
-                if (ctx.GetCurrentFrame().InWorkingTime || ctx.Engine.Worker.GetElementsNotSent(ctx) > 0)
+                if (ctx.GetCurrentFrame().IsChained || ctx.Engine.Worker.CountRequests(ctx) > 0)
                 {
                     return new WorkflowResponse { StopProcess = true, Succeeded = true };
                 }

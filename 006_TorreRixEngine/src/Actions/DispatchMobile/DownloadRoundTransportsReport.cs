@@ -75,7 +75,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             var downloadRoundTransportsReportRequest = MobileDispatchHelpers.CreateDownloadFileRequest(roundId);
 
-            var downloadRoundTransportsReportResponse = dispatchMobileApi.DownloadFile(
+            var downloadRoundTransportsReportResponse = dispatchMobileApi.DownloadReportAsync(
                 downloadRoundTransportsReportRequest,
                 outputFilename,
                 context);

@@ -14,6 +14,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
     using TorreRix.Engine.Core;
     using TorreRix.Engine.Interfaces.DispatchMobile;
     using WorkflowEngine = TorreRix.Engine.WorkflowEngine;
+    using CollectionExtensions = TorreRix.Engine.CollectionExtensions;
 
     /// <summary>
     /// The download tracked points.
@@ -92,7 +93,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             // A normal run stores every pushed point; a stand-alone run stores only the deleted
             // ones.
-            if (!context.GetCurrentFrame().StandAloneRun)
+            if (context.GetCurrentFrame().IsChained)
             {
                 UpdatePushedTrackedPoints(context, pushedEntities);
             }
@@ -137,7 +138,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 var finalTrackedPoint =
                     finalTrackedPoints
-                        .SafeFirstOrDefault(p => !p.AnnouncedPackages.IsNullOrEmpty() &&
+                        .SafeFirstOrDefault(p => !p.AnnouncedPackages.IsCollectionNullOrEmpty() &&
                               ((!p.ExternalAddressId.IsNullOrEmpty() &&
                                   !(p.ExternalAddressId != currentPoint.ExternalAddressId)
                               ) ||

@@ -206,7 +206,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// </summary>
         private IWorkflowResponse NotifyNewTransports(List<Mission> newMissions, WorkflowContext context)
         {
-            if (newMissions.IsCollectionNullOrEmpty() || (context.GetCurrentFrame().IsWorking && !ForceNewTransportNotificationWhileWorking))
+            if (newMissions.IsCollectionNullOrEmpty() || (context.GetCurrentFrame().IsChained && !ForceNewTransportNotificationWhileWorking))
             {
                 return new WorkflowResponse { Succeeded = true };
             }

@@ -700,7 +700,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             // Package merging happens only while the frame is working, since only then can the
             // cache hold package progress that the download may not show yet.
-            if (!context.GetCurrentFrame().IsWorking)
+            if (!context.GetCurrentFrame().IsChained)
             {
                 return;
             }
@@ -824,7 +824,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 // While the driver is idle the whole download replaces the cache. While working,
                 // only new missions are added unless an option forces the full update, so the
                 // mission being worked on is not changed under the driver.
-                if (!context.GetCurrentFrame().IsWorking)
+                if (!context.GetCurrentFrame().IsChained)
                 {
                     UpdateCacheWhileIdle(context, downloadedMissions, removedMissions, skipUpdate);
                 }

@@ -47,7 +47,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // GeolocationPrivacyMode is left unchanged.
             if (!downloadResult.Succeeded)
             {
-                WorkflowEngine.CurrentDeviceContext.GeolocationRequestHandler.TooMuchMemoryUsed(true);
+                WorkflowEngine.CurrentDeviceContext.GeolocationRequestHandler.SetEnabled(true);
                 return;
             }
 
@@ -55,7 +55,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // inverse of the flag. GeolocationPrivacyMode below is set either way.
             if (ctx.Engine.Options.DispatchGeoloc.TracerUtilisationDuGps)
             {
-                WorkflowEngine.CurrentDeviceContext.GeolocationRequestHandler.TooMuchMemoryUsed(!downloadResult.Data);
+                WorkflowEngine.CurrentDeviceContext.GeolocationRequestHandler.SetEnabled(!downloadResult.Data);
             }
             // Reached only on a successful lookup, so Data is the real flag here, not a default.
             driver.GeolocationPrivacyMode = downloadResult.Data;

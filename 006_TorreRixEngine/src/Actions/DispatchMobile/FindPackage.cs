@@ -253,35 +253,35 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference1, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference1).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference1).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference2, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference2).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference2).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference3, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference3).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference3).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference4, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference4).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference4).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference5, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference5).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference5).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference6, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference6).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference6).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference7, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference7).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference7).SafeEqualsEnsureNotNull(refBarcode));
 
             refBarcode = WorkflowEngine.ReplaceTagsInternal(ctx, Reference8, DataSource);
             if (!refBarcode.IsNullOrWhiteSpace())
-                return packages.SafeFirstOrDefault(x => Converter.ToString(x.Reference8).SafeEqualsEnsureNotNull(refBarcode));
+                return packages.SafeFirstOrDefault(x => Convert.ToString(x.Reference8).SafeEqualsEnsureNotNull(refBarcode));
 
             // Reached only when every criterion resolves to blank.
             return null;

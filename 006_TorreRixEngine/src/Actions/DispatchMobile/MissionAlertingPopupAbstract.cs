@@ -2,6 +2,7 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.ViewModels.DispatchMobile;
 using System;
 using System.Collections.Generic;
+using TorreRix.Engine.Core.ExtensionMethods;
 
 namespace TorreRix.Engine.Actions.DispatchMobile
 {
@@ -20,6 +21,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
 			this.ViewModel = viewModel;
 			this.OnClickAction = action;
+			lock (Popups) Popups[viewModel.PopupId] = this;
 
 			this.Title = EmbeddedLocalization.GetTranslation("flow.control.popup.alerting.title",
 				viewModel.CreateWorkflowContext());
@@ -70,11 +72,32 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 		/// </summary>
 		public WorkflowStateChangeResult DoMissionClick(int popupId, WorkflowContext workflowContext)
 		{
-			return this.DoMissionClick(popupId, this.OnClickAction, workflowContext);
+			return DoMissionClick(popupId, this.OnClickAction, workflowContext);
 		}
 
 		protected internal string OnClickAction { get; private set; }
 
 		protected internal MissionAlertingPopupViewModel ViewModel { get; private set; }
+
+		/// <summary>
+		/// The popups built for display, by PopupId: a tap on a notification (MainActivity) carries only the id.
+		/// </summary>
+		private static readonly Dictionary<int, MissionAlertingPopupAbstract> Popups = new Dictionary<int, MissionAlertingPopupAbstract>();
+
+		/// <summary>
+		/// A click on the popup runs action on the alerted transport's view model, then reports what the
+		/// run changed on the screen.
+		/// </summary>
+		public static WorkflowStateChangeResult DoMissionClick(int popupId, string action, WorkflowContext workflowContext)
+		{
+			MissionAlertingPopupAbstract popup;
+			lock (Popups) Popups.TryGetValue(popupId, out popup);
+			if (popup != null && !action.IsNullOrWhiteSpace())
+			{
+				WorkflowEngine.Exec(action, workflowContext, popup.ViewModel);
+			}
+
+			return new WorkflowStateChangeResult(workflowContext);
+		}
 	}
 }

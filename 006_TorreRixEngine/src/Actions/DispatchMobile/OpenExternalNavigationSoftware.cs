@@ -165,7 +165,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 		{
 			addressIsGeocoded = false;
 
-			WorkflowResponse<List<Address>> responseAddress = WayPointSelectors.GetPickupAndOrDeliveryAddresses(workflowContext, isPickupAddress, !isPickupAddress);
+			WorkflowResponse<List<Address>> responseAddress = WayPointSelectors.GetAddressListFromContext(workflowContext, isPickupAddress, !isPickupAddress);
 			if (!responseAddress.Succeeded)
 				return new WorkflowResponse<Address>(responseAddress);
 

@@ -18,7 +18,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
 
             var transports = res.Data;
             var request = new RemoveTransportsFromLinehaulWaitingListRequest();
-            request.TransportIds = transports.SafeConvertAll(x => x.Id);
+            request.TransportIds = transports.SafeConvertAll(x => x.InternalMissionID);
 
             var wfr = MobileDispatchHelpers.SendRequest(request, AutoWaitScreen, context);
             if (!wfr.Succeeded) {

@@ -25,7 +25,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
             // RoundId is an expression evaluated against the context and data source, then
             // converted to an int, so a result that is not numeric throws here.
             request.RoundId = Convert.ToInt32(RoundId.EvaluateArithmeticEx(context, DataSource));
-            request.TransportIds = transports.SafeConvertAll(x => x.Id);
+            request.TransportIds = transports.SafeConvertAll(x => x.InternalMissionID);
 
             var wfr = MobileDispatchHelpers.SendRequest(request, AutoWaitScreen, context);
             if (!wfr.Succeeded) {
@@ -35,7 +35,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
             // Local round references are cleared only after the service call succeeds, keeping
             // them in step with the server.
             foreach (var trsp in res.Data) {
-                trsp.Round = null;
+                trsp.RoundId = 0; trsp.RoundLabel = null;
             }
 
             return new WorkflowResponse {

@@ -47,7 +47,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
             // Fallback when neither way points nor missions share one address; a failed lookup is
             // returned as is, leaving Addresses untouched.
-            var addressesResponse = WayPointSelectors.SearchAddressByAvailableArguments(context, true, true);
+            var addressesResponse = WayPointSelectors.GetAddressListFromContext(context, true, true);
             if (!addressesResponse.Succeeded)
             {
                 return addressesResponse;
@@ -75,10 +75,10 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 return false;
             }
             var address = GetMissionAddressByPath(context, mobileEntities.Missions.SafeFirstItem());
-            var addressFid = AddressComparer.Fid(address);
+            var addressFid = AddressComparer.Hash(address);
             // Every mission, the first included, must resolve to the same Fid; one mismatch leaves
             // Addresses unset and falls through to the argument search.
-            if (mobileEntities.Missions.TrueForAll(p => addressFid == AddressComparer.Fid(GetMissionAddressByPath(context, p))))
+            if (mobileEntities.Missions.TrueForAll(p => addressFid == AddressComparer.Hash(GetMissionAddressByPath(context, p))))
             {
                 mobileEntities.Addresses = new List<Address> { address };
                 return true;
@@ -98,8 +98,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // Only the first way point's address is stored, since all others must share its Fid
             // for the search to stop here.
             var address = mobileEntities.WayPoints.SafeFirstItem().WayPointAddress;
-            var addressFid = AddressComparer.Fid(address);
-            if (mobileEntities.WayPoints.TrueForAll(p => addressFid == AddressComparer.Fid(p.WayPointAddress)))
+            var addressFid = AddressComparer.Hash(address);
+            if (mobileEntities.WayPoints.TrueForAll(p => addressFid == AddressComparer.Hash(p.WayPointAddress)))
             {
                 mobileEntities.Addresses = new List<Address> { address };
                 return true;
@@ -123,7 +123,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 return AddressConverter.ToAddress(mission.DeliveryPoint);
             }
             // Neither pickup nor delivery: the mission's default point is used.
-            return AddressConverter.ToAddress(MissionHistoryQueries.GetDefaultPoint(mission));
+            return AddressConverter.ToAddress(MissionHistoryQueries.GetReferencePoint(mission));
         }
     }
 }

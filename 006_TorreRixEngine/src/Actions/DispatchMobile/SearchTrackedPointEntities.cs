@@ -105,8 +105,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 // Compared on the way point's address, with an exact, case-sensitive string match.
                 data.RemoveAll(
-                    x => x.WayPointAddress.ExternalAddressCode.IsNullOrWhiteSpace()
-                         || x.WayPointAddress.ExternalAddressCode != address.ExternalAddressCode);
+                    x => x.WayPointAddress.AddressExternalCode.IsNullOrWhiteSpace()
+                         || x.WayPointAddress.AddressExternalCode != address.ExternalAddressCode);
             }
         }
 

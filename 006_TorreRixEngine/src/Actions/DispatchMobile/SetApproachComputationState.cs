@@ -33,7 +33,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
             // State true puts the missions into approach computation, false removes them;
             // AutoWaitScreen is passed through unchanged.
-            return MobileDispatchHelpers.SetComputationApproxState(worksheetResult.Data.Select(p => p.IdOm).ToList(), this.State, this.AutoWaitScreen, context);
+            return MobileDispatchHelpers.SetComputationApproxState(worksheetResult.Data.Select(p => p.InternalMissionID).ToList(), this.State, this.AutoWaitScreen, context);
         }
 
         /// <summary>

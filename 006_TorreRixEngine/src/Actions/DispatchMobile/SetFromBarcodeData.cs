@@ -103,7 +103,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // Mission
             if (!entity.DecodedBarcode.Reference1.IsNullOrWhiteSpace())
             {
-                context.GetCurrentFrame().SetText(ElementMetierEnum.ReferenceMission, entity.DecodedBarcode.Reference1);
+                context.GetCurrentFrame().SetText(ElementMetierEnum.FiltreReference1, entity.DecodedBarcode.Reference1);
                 success = true;
             }
             if (!entity.DecodedBarcode.Reference2.IsNullOrWhiteSpace())
@@ -127,7 +127,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             if (entity.DecodedBarcode.AddressId != null)
             {
-                context.GetCurrentFrame().SetStructValue(ElementMetierEnum.FiltreIdAdresse, entity.DecodedBarcode.AddressId.Value);
+                context.GetCurrentFrame().SetStructValue(ElementMetierEnum.IdAdresse, entity.DecodedBarcode.AddressId.Value);
                 success = true;
             }
             if (!entity.DecodedBarcode.ExternalAddressCode.IsNullOrWhiteSpace())
@@ -139,7 +139,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             // already in the frame.
             if (entity.DecodedBarcode.ExternalPickupAddressCodes.IsCollectionNullOrEmpty() == false)
             {
-                context.GetCurrentFrame().SetList(DisableObsoleteBusinessObjectHandling ? ElementMetierEnum.FiltreCodeAdresseExternePriseEnCharge : ElementMetierEnum.CodeAdresseExternePriseEnCharge, entity.DecodedBarcode.ExternalPickupAddressCodes);
+                context.GetCurrentFrame().SetList(DisableObsoleteBusinessObjectHandling ? ElementMetierEnum.FiltreCodeAdresseExterneEnlevement : ElementMetierEnum.CodeAdresseExterneEnlevement, entity.DecodedBarcode.ExternalPickupAddressCodes);
                 success = true;
             }
             if (entity.DecodedBarcode.ExternalDeliveryAddressCodes.IsCollectionNullOrEmpty() == false)
@@ -149,7 +149,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
             if (entity.DecodedBarcode.PickupAddressIds.IsCollectionNullOrEmpty() == false)
             {
-                context.GetCurrentFrame().SetList(DisableObsoleteBusinessObjectHandling ? ElementMetierEnum.FiltreIdAdressePriseEnCharge : ElementMetierEnum.IdAdressePriseEnCharge, entity.DecodedBarcode.PickupAddressIds);
+                context.GetCurrentFrame().SetList(DisableObsoleteBusinessObjectHandling ? ElementMetierEnum.FiltreIdAdresseEnlevement : ElementMetierEnum.IdAdresseEnlevement, entity.DecodedBarcode.PickupAddressIds);
                 success = true;
             }
             if (entity.DecodedBarcode.DeliveryAddressIds.IsCollectionNullOrEmpty() == false)
@@ -179,10 +179,9 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             else
             {
                 WorkflowEngine.PlatformSpecific.LogWarn(context, userFriendlyErrorMessage);
-                var SaveDataWf = new HandlerRegistry2();
                 // The raw barcode is handed to a new workflow so the scan is kept even though
                 // decoding failed.
-                SaveDataWf.SaveBarcodeInNewWorkflow(context, entity.DecodedBarcode.Barcode,null);
+                HandlerRegistry2.SaveBarcodeInNewWorkflow(context, entity.DecodedBarcode.Barcode,null);
             }
             return new WorkflowResponse{Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = userFriendlyErrorMessage};
         }

@@ -39,7 +39,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         {
             // A failed lookup, or one that finds no mission (null or empty list), is returned
             // unchanged, so nothing is modified and the lookup's error message reaches the caller.
-            var result = this.MissionsFounder<SetTransportsVehicle>(context);
+            var result = MissionLoader.GetMissions(this, TransportIds, context);
             if (!result.Succeeded || result.Data.IsCollectionNullOrEmpty())
             {
                 return result;

@@ -27,7 +27,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         /// </summary>
         internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            var result = this.MissionsFounder<ShowNewTransportPopup>(context);
+            var result = MissionLoader.GetMissions(this, TransportIds, context);
             if (!result.Succeeded || result.Data.IsCollectionNullOrEmpty())
             {
                 return result;

@@ -9,6 +9,7 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.API.DispatchQuai.Response;
 using TorreRix.Engine.Core.Events;
+using TorreRix.Engine.Core.ExtensionMethods;
 
 namespace TorreRix.Engine.Actions.DispatchQuai
 {
@@ -62,6 +63,48 @@ namespace TorreRix.Engine.Actions.DispatchQuai
         {
             WorkflowEngine.PlatformSpecific.PlayInvalidSound(context);
             WorkflowEngine.PlatformSpecific.Vibrate(500, context);
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The barcode just scanned is searched on DispatchQuai; the transports it designates become the
+            // iterator's items. No transport, or a refusal, goes to SearchTransport_Api_Operation.
+            Frame frame = context.GetCurrentFrame();
+            var search = new { Barcode = frame.GetValue(context, ElementMetierEnum.AttributCodeABarres).Data as string };
+            WorkflowResponse<ScanResponse> response = DispatchApiRoutes.Send<ScanResponse>(RequestApiDestinationEnum.DispatchQuai, search, typeof(ScanResponse), EcranAttente, context);
+            if (!ConserverLeCodeABarres)
+            {
+                frame.SetText(ElementMetierEnum.AttributCodeABarres, null);
+            }
+
+            if (!response.Succeeded || response.Data == null || response.Data.Status != ResponseBaseStatusCode.Ok || response.Data.Transports.IsCollectionNullOrEmpty())
+            {
+                PlayInvalidSound(context);
+                return SearchTransport_Api_Operation(context, response);
+            }
+
+            if (context.GetScreenHistory() != null)
+            {
+                context.GetScreenHistory().ViewModels = response.Data.Transports;
+            }
+
+            return new WorkflowResponse { Succeeded = true };
+        }
+
+        /// <summary>
+        /// No transport for the barcode: ActionMissionIntrouvable decides, else a dialog says so.
+        /// </summary>
+        private IWorkflowResponse MissionIntrouvable(WorkflowContext context, IWorkflowResponse response)
+        {
+            return ActionMissionIntrouvable.IsNullOrWhiteSpace() ? ShowMissionNotFound(context) : WorkflowEngine.Exec(ActionMissionIntrouvable, context, DataSource);
+        }
+
+        /// <summary>
+        /// Any other refusal: ActionErreurDivers decides, else a dialog shows the server's message.
+        /// </summary>
+        private IWorkflowResponse ErreurDivers(WorkflowContext context, IWorkflowResponse response)
+        {
+            return ActionErreurDivers.IsNullOrWhiteSpace() ? ShowDialog.ShowErrorDialog(context, response.UserFriendlyErrorMessage) : WorkflowEngine.Exec(ActionErreurDivers, context, DataSource);
         }
     }
 }

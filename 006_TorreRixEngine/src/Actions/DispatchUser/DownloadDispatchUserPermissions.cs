@@ -5,6 +5,9 @@ using TorreRix.Engine.Interfaces.Actions;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Users;
+using TorreRix.Engine.ViewModels.DispatchUser;
 
 namespace TorreRix.Engine.Actions.DispatchUser
 {
@@ -43,5 +46,24 @@ namespace TorreRix.Engine.Actions.DispatchUser
 		[XmlAttribute, DefaultValue(false)]
 		public bool AppendResultsOnIterator { get; set; }
 		#endregion
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The signed-in user's permissions (a page of them, tags replaced) go to the iterator.
+			var filter = new
+			{
+				PageIndex = StringExtensions.ToNullableInt32(WorkflowEngine.ReplaceTagsInternal(context, PageIndex, DataSource), context),
+				MaxResultsPerPage = StringExtensions.ToNullableInt32(WorkflowEngine.ReplaceTagsInternal(context, MaxResultsPerPage, DataSource), context),
+				Sort = Sort,
+				FieldsWithDescendingSort = FieldsWithDescendingSort
+			};
+			WorkflowResponse<List<UserPermissionV1Dto>> response = DispatchApiRoutes.Send<List<UserPermissionV1Dto>>(RequestApiDestinationEnum.DispatchUser, filter, typeof(UserPermissionV1Dto), EcranAttente, context);
+			if (!response.Succeeded)
+			{
+				return response;
+			}
+
+			return ViewModelFactories.OnDownloadSucceeded<UserPermissionV1Dto, UserRightViewModel>(this, response.Data, context);
+		}
 	}
 }

@@ -6,6 +6,10 @@ using TorreRix.Engine.Interfaces.Actions;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Statistics;
+using TorreRix.Engine.Core.ExtensionMethods;
+using TorreRix.Engine.ViewModels.DispatchUser;
 
 namespace TorreRix.Engine.Actions.DispatchUser
 {
@@ -52,5 +56,24 @@ namespace TorreRix.Engine.Actions.DispatchUser
 		/// </summary>
 		[XmlAttribute]
 		public string Fields { get; set; }
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The daily statistics of the period for the agencies (tags replaced) go to the iterator.
+			var filter = new
+			{
+				FromDate = WorkflowEngine.ReplaceTagsInternal(context, FromDate, DataSource).ToDateTime(context),
+				ToDate = WorkflowEngine.ReplaceTagsInternal(context, ToDate, DataSource).ToDateTime(context),
+				DateType = DateType,
+				AgencyCodes = WorkflowEngine.ReplaceTagsInternal(context, AgencyCodes, DataSource).SplitStrings('¤', true, true)
+			};
+			WorkflowResponse<List<DailyStatisticsDto>> response = DispatchApiRoutes.Send<List<DailyStatisticsDto>>(RequestApiDestinationEnum.DispatchUser, filter, typeof(DailyStatisticsDto), EcranAttente, context);
+			if (!response.Succeeded)
+			{
+				return response;
+			}
+
+			return ViewModelFactories.OnDownloadSucceeded<DailyStatisticsDto, DailyStatisticsViewModel>(this, response.Data, context);
+		}
 	}
 }

@@ -95,7 +95,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
 
             // Missions without a quotation are dropped before generation because the document is
             // retrieved through the quotation; the count only decides whether to log.
-            if (missionsResponse.Data.SafeRemoveAll(m => !m.QuotationId.HasValue) > 0)
+            if (missionsResponse.Data.SafeRemoveAll(m => !m.QuoteId.HasValue) > 0)
             {
                 LoggingTools.LogError("Un transport de la liste ne possédant pas de devis, il sera ignoré lors de la récupération du bordereau", true, context);
             }

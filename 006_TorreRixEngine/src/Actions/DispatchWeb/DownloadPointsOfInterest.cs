@@ -49,7 +49,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
 			IDataSourceProxy iterator = context.GetScreenHistory();
 			if (iterator != null)
 			{
-				iterator.Items2 = (response.Data?.POIList ?? new List<POIFamily>()).ConvertAll(family => new SimpleValueViewModel(family, context));
+				iterator.ViewModels = (response.Data?.POIList ?? new List<POIFamily>()).ConvertAll(family => new SimpleValueViewModel(family, context));
 			}
 
 			return new WorkflowResponse { Succeeded = true };

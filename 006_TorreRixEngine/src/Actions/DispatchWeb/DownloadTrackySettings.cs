@@ -1,6 +1,10 @@
 using TorreRix.Engine.Interfaces.Actions;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchWeb.Response;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.ViewModels;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -140,5 +144,24 @@ namespace TorreRix.Engine.Actions.DispatchWeb
     private bool ecranAttente;
 
     private bool desactiverAuthentificationAutomatique;
+
+      internal override IWorkflowResponse RunCore(WorkflowContext context)
+      {
+          // The tracking page settings of the shipment (TrackId, Token, Langue; tags replaced) go to the iterator.
+          var request = new
+          {
+              TrackId = WorkflowEngine.ReplaceTagsInternal(context, this.TrackId, this.DataSource),
+              Token = WorkflowEngine.ReplaceTagsInternal(context, this.Token, this.DataSource),
+              Language = WorkflowEngine.ReplaceTagsInternal(context, this.Langue, this.DataSource)
+          };
+          WorkflowResponse<GetTrackyConfigurationResponse> response = DispatchApiRoutes.Send<GetTrackyConfigurationResponse>(RequestApiDestinationEnum.DispatchWeb, request, typeof(GetTrackyConfigurationResponse), this.EcranAttente, context);
+          if (!response.Succeeded)
+          {
+              return response;
+          }
+
+          List<SimpleValueViewModel> settings = response.Data == null ? new List<SimpleValueViewModel>() : new List<SimpleValueViewModel> { new SimpleValueViewModel(response.Data, context) };
+          return ViewModelFactories.OnViewModelsDownloaded(this, settings, context);
+      }
   }
 }

@@ -169,7 +169,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         private TorreRix.Engine.Core.Interfaces.IWorkflowResponse AuthenticateRegisteredOrderer(TorreRix.Engine.API.DispatchWeb.UserAccountRegistration registration, TorreRix.Engine.WorkflowContext context)
         {
             // This call on the DispatchWeb session runs before the new Authenticate is executed.
-            context.Engine.GetLocalizationService(  )  .cyg(  RequestApiDestinationEnum.DispatchWeb, context  );
+            context.Engine.GetLocalizationService(  )  .SignOut(  RequestApiDestinationEnum.DispatchWeb, context  );
             return new Authenticate(  ) {DispatchWebLogin = registration.Email, DispatchWebPassword = registration.Password, ReplaceTags = false, OnSuccess = ActionAuthentificationReussie}.Do(  context  );
         }
 

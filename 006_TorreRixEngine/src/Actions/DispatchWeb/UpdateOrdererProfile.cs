@@ -7,6 +7,7 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Enums;
 using TorreRix.Engine.API.DispatchWeb;
+using TorreRix.Engine.API.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchWeb
 {
@@ -239,6 +240,30 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             {
                 _ecranAttente = value;
             }
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The signed-in orderer's profile takes the given fields (tags replaced); a blank field is
+            // sent blank, so the server keeps what it has.
+            Func<string, string> tags = value => WorkflowEngine.ReplaceTagsInternal(context, value, this.DataSource);
+            var profile = new
+            {
+                Name = tags(this.Nom),
+                Email = tags(this.Email),
+                Fax = tags(this.Fax),
+                Phone1 = tags(this.Telephone1),
+                Phone2 = tags(this.Telephone2),
+                Phone3 = tags(this.Telephone3),
+                Locale = tags(this.Langue),
+                Reference1 = tags(this.Reference1),
+                Reference2 = tags(this.Reference2),
+                Reference3 = tags(this.Reference3),
+                AllowSmsCommunication = tags(this.AutoriserCommunicationParSms),
+                AllowFaxCommunication = tags(this.AutoriserCommunicationParFax),
+                AllowEmailCommunication = tags(this.AutoriserCommunicationParEmail)
+            };
+            return DispatchApiRoutes.Send<OrderingPartyV1Dto>(RequestApiDestinationEnum.DispatchOrderer, profile, typeof(OrderingPartyV1Dto), this.EcranAttente, context, HttpRequestParameter.PutHttpVerb);
         }
     }
 }

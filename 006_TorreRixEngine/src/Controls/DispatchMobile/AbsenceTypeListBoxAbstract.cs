@@ -22,7 +22,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// Classe <see cref="AbsenceTypeListBoxAbstract"/> : 
     /// Un contrôle mobile "Choix Type d'absence" est lié au code affaire d’un client pour récupérer les codes types d’absence existants associés en version mobile
     /// </summary>
-    public abstract class AbsenceTypeListBoxAbstract : BusinessListBoxAbstract
+    public abstract partial class AbsenceTypeListBoxAbstract : BusinessListBoxAbstract
     {
         /// <summary>
         /// The list items are built at run time, so they are excluded from both XML and JSON

@@ -15,7 +15,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// Peut être limitée à une reconnaissance ou bien une trame.
     /// Visible selon le contexte d'utilisation de l'anomalie (au dépôt, à la reconnaissance, arrivee en ligne directe ou arrivée en TBLA)
     /// </summary>
-    public abstract class AnomalyListBoxAbstract : BusinessListBoxAbstract
+    public abstract partial class AnomalyListBoxAbstract : BusinessListBoxAbstract
     {
         [XmlIgnore]
         [JsonIgnore]

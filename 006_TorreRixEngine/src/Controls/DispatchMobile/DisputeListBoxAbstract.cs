@@ -22,7 +22,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// Lists dispute codes; the business object is fixed to CodeLitige and the list is held in
     /// memory only, never written with the screen layout.
     /// </summary>
-    public abstract class DisputeListBoxAbstract : BusinessListBoxAbstract
+    public abstract partial class DisputeListBoxAbstract : BusinessListBoxAbstract
     {
         private IList listContact;
 

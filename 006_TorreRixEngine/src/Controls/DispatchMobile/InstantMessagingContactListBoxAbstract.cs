@@ -17,7 +17,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// List control for chat contacts whose selection fills ChatVersIndividu and IdDestinataireChat
     /// in the current frame.
     /// </summary>
-    public abstract class InstantMessagingContactListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl, IClickable
+    public abstract partial class InstantMessagingContactListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl, IClickable
     {
         private IList viewModels;
 

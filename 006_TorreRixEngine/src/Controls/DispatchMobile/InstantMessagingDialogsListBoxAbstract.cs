@@ -15,7 +15,7 @@ using System.Xml.Serialization;
 
 namespace TorreRix.Engine.Controls.DispatchMobile
 {
-    public abstract class InstantMessagingDialogsListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IHeightControl
+    public abstract partial class InstantMessagingDialogsListBoxAbstract : FlowControl, ISlidableControl, ISizableControl, IHeightControl
     {
 
         internal override IWorkflowResponse FillData(FillDataContext workflowContext)

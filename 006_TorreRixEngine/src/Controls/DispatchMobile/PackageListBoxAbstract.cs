@@ -748,6 +748,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 			    // With no action the selection is accepted without storing anything.
 			    case ActionARealiserEnum.NonDefini:
 				    break;
+#if OTHER_VERSION // these ActionARealiserEnum members (and SearchTrackedPoints(2 args), AddEntityToPrincipalEntitieRepositoryIfNotNull) are not in this version
 			    case ActionARealiserEnum.AnnoncerOrdrePickup:
 			    case ActionARealiserEnum.AnnoncerOrdreDelivery:
 			    case ActionARealiserEnum.RecupererObjetAnnoncePickup:
@@ -770,10 +771,11 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 						PackageCapture.AddEntityToPrincipalEntitieRepositoryIfNotNull(dispatchMobileEntities);
 						// Store runs before SetEntities. Whether the operation is sent now is
 						// governed by the context's SendsOperationsImmediately.
-						Frame.Store(workflowContext, dispatchMobileEntities, workflowContext.SendsOperationsImmediately);
+						Frame.AddEntities(workflowContext, dispatchMobileEntities, workflowContext.SendsOperationsImmediately);
                         workflowContext.GetCurrentFrame().SetEntities(dispatchMobileEntities);
 				        break;
 				    }
+#endif
                 // Any other action is returned as a failed response with the error inside it
                 // rather than thrown.
                 default:
@@ -800,7 +802,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 				    break;
 			    case ActionARealiserEnum.AjouterColisOrdre:
 			    case ActionARealiserEnum.SupprimerColisOrdre:
+#if OTHER_VERSION // ConsulterColisOrdre is not in this version's ActionARealiserEnum
 			    case ActionARealiserEnum.ConsulterColisOrdre:
+#endif
 			    case ActionARealiserEnum.ModifierColisOrdre:
 				    if (this.RemplirContexte)
 				    {
@@ -819,7 +823,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 						    RechercheColisFaite = true,
 						    RechercheOrdreFaite = true
 					    };
-						Frame.Store(workflowContext, dispatchMobileEntities, workflowContext.SendsOperationsImmediately);
+						Frame.AddEntities(workflowContext, dispatchMobileEntities, workflowContext.SendsOperationsImmediately);
                         workflowContext.GetCurrentFrame().SetEntities(dispatchMobileEntities);
 				    }
 				    break;

@@ -18,7 +18,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// <summary>
     /// Lets the driver pick a round date, offering dated rounds first and then archived ones.
     /// </summary>
-    public abstract class RoundChoicerAbstract: FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl, IUserInputControl
+    public abstract partial class RoundChoicerAbstract: FlowControl, ISlidableControl, ISizableControl, IGraphicalListInput, IOptionalValueControl, IHeightControl, IUserInputControl
     {
         protected RoundChoicerAbstract()
         {

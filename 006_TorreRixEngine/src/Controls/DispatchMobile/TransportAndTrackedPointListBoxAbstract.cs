@@ -7,7 +7,6 @@ using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
-using TorreRix.Engine.Localization;
 using TorreRix.Engine.ViewModels;
 using TorreRix.Engine.ViewModels.DispatchMobile;
 using Newtonsoft.Json;

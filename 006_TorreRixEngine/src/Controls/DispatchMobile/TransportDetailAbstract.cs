@@ -16,7 +16,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
     /// <summary>
     /// Classe commune aux controles d'affichage de détail des transports.
     /// </summary>
-    public abstract class TransportDetailAbstract : FlowControl, ISlidableControl, ISizableControl, Engine.Interfaces.Controls.IHeightControl
+    public abstract partial class TransportDetailAbstract : FlowControl, ISlidableControl, ISizableControl, Engine.Interfaces.Controls.IHeightControl
     {
         #region Constructeur
 

@@ -1,9 +1,7 @@
-namespace TorreRix.Engine
+/// <summary>
+/// Marks settings that belong to an action the engine executes (global, like the settings
+/// interfaces that extend it).
+/// </summary>
+public interface IExecutableAction
 {
-    /// <summary>
-    /// Marks settings that belong to an action the engine executes.
-    /// </summary>
-    public interface IExecutableAction
-    {
-    }
 }

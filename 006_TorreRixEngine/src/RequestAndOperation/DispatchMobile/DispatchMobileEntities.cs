@@ -65,7 +65,7 @@ namespace TorreRix.Engine.RequestAndOperation.DispatchMobile
                 // A new context, and new view models, are built on every read, so callers should
                 // read this property once and keep the result. It needs Engine to be set, which
                 // after deserialization only happens through RebindDataSource.
-                var context = Extension.CreateWorkflowContext(this.Engine, false, this.Engine.ScreenController.Localizer);
+                var context = Extension.CreateWorkflowContext(this.Engine, false, this.Engine.ScreenController.CurrentScreenId);
                 var orderViews = this.Missions.SafeConvertAll<Mission, OrderViewModel>(new OrderViewModel.OrderViewModelConverter(context));
                 ViewModelBase.SetViewModelsFlags(context, orderViews, null);
                 return orderViews;

@@ -1,6 +1,5 @@
 using TorreRix.Engine.Attributes.Editing.Filters;
 using TorreRix.Engine.Core;
-using TorreRix.Engine.Localization;
 using TorreRix.Engine.Templates;
 using TorreRix.Engine.Templates.PlanTravail;
 using System;

@@ -6,7 +6,6 @@ using TorreRix.Engine.Context.Data;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
-using TorreRix.Engine.Localization;
 
 namespace TorreRix.Engine.Templates.DispatchWeb
 {

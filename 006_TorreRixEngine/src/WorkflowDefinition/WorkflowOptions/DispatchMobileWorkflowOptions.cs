@@ -352,6 +352,14 @@ namespace TorreRix.Engine.WorkflowDefinition.WorkflowOptions
 		}
 
 		/// <summary>
+		/// Nombre de jours pendant lesquels les points de passage sont conservés quand
+		/// PreserverPointsDePassageSuivantDelai est actif.
+		/// </summary>
+		[XmlAttribute]
+		[DefaultValue(1)]
+		public int JoursPreserverPointDePassage { get; set; } = 1;
+
+		/// <summary>
 		/// Ignorer les droits de visualisation définis dans Dispatch pour l'instant où le chauffeur numérisera un ordre
 		/// </summary>
 		[XmlAttribute]

@@ -32,7 +32,11 @@ namespace TorreRix.Engine.API.DispatchWeb.Request
 		/// <summary>
 		/// AUCUN is the starting mode, so no date mode applies until the caller picks one.
 		/// </summary>
+#if OTHER_VERSION // AUCUN: a member this version's enum lacks (0 = DepartureDate is the default here)
 		private ShuttleScheduleDateMode scheduledDateMode = ShuttleScheduleDateMode.AUCUN;
+#else
+		private ShuttleScheduleDateMode scheduledDateMode;
+#endif
 
 		/// <summary>
 		/// The two load flags start differently: the roadmap flag is null (no choice made) while

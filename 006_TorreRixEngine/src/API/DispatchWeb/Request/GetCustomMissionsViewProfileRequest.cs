@@ -9,7 +9,11 @@ namespace TorreRix.Engine.API.DispatchWeb.Request
 		/// <summary>
 		/// PLANNING is the profile used when the caller does not choose one.
 		/// </summary>
+#if OTHER_VERSION // PLANNING: a member this version's enum lacks (0 = no profile chosen)
 		private MissionsProfileType profile = MissionsProfileType.PLANNING;
+#else
+		private MissionsProfileType profile;
+#endif
 
 		public MissionsProfileType Profile
 		{

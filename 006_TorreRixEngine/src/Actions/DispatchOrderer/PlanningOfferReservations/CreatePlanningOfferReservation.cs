@@ -5,6 +5,9 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Enums;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchOrderer.Appointments.PlanningOfferReservations;
+using TorreRix.Engine.ViewModels.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 {
@@ -68,6 +71,19 @@ namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 
             // Si pas d'action de reprise, on retourne un popup d'erreur.
             return ShowDialog.ShowErrorDialog(context, "La réservation n'est plus disponible.");
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The offer (IdOffre, tags replaced) is reserved with the status asked (pre-reserved unless
+            // Reserved); an offer no longer available goes to ActionReservationNonDisponible.
+            CreatePlanningOfferReservationCommandV1Dto command = new CreatePlanningOfferReservationCommandV1Dto
+            {
+                PlanningOfferId = WorkflowEngine.ReplaceTagsInternal(context, this.IdOffre, this.DataSource),
+                Status = this.Status == PlanningOfferReservationStatusEnum.Reserved ? PlanningOfferReservationStatusV1Dto.Reserved : PlanningOfferReservationStatusV1Dto.PreReserved
+            };
+            WorkflowResponse<PlanningOfferReservationV1Dto> response = DispatchApiRoutes.Send<PlanningOfferReservationV1Dto>(RequestApiDestinationEnum.DispatchOrderer, command, command.GetType(), this.EcranAttente, context);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : this.HandleRestClientErrorResponse(response, context);
         }
     }
 }

@@ -5,6 +5,9 @@ using TorreRix.Engine.API.DispatchOrderer.Appointments.PlanningOfferReservations
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
+using System.Collections.Generic;
+using TorreRix.Engine.Enums;
+using TorreRix.Engine.ViewModels.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 {
@@ -62,6 +65,18 @@ namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 
             // Si pas d'action de reprise, on retourne un popup d'erreur.
             return ShowDialog.ShowErrorDialog(context, "Cette offre est déjà associée à un RDV OA pour cette OT.");
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The reservation (IdReservation) is tied to the transport (IdOt), tags replaced.
+            CreateTransportPlanningOfferReservationCommandV1Dto command = new CreateTransportPlanningOfferReservationCommandV1Dto
+            {
+                TransportId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdOt, this.DataSource), true, context),
+                PlanningOfferReservationId = WorkflowEngine.ReplaceTagsInternal(context, this.IdReservation, this.DataSource)
+            };
+            WorkflowResponse<object> response = DispatchApiRoutes.Send<object>(RequestApiDestinationEnum.DispatchOrderer, command, command.GetType(), this.EcranAttente, context);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : this.HandleRestClientErrorResponse(response, context);
         }
     }
 }

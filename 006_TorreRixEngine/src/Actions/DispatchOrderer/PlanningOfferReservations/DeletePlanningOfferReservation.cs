@@ -4,6 +4,10 @@ using System.Xml.Serialization;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchOrderer.Appointments.PlanningOfferReservations;
+using TorreRix.Engine.Enums;
+using TorreRix.Engine.ViewModels.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 {
@@ -42,6 +46,22 @@ namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
             }
 
             return result;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            string idReservation = WorkflowEngine.ReplaceTagsInternal(context, this.IdReservation, this.DataSource);
+            PlanningOfferReservationV1Dto reservation = new PlanningOfferReservationV1Dto { Id = idReservation };
+            WorkflowResponse<object> response = DispatchApiRoutes.Send<object>(RequestApiDestinationEnum.DispatchOrderer, reservation, reservation.GetType(), this.EcranAttente, context, HttpRequestParameter.DeleteHttpVerb);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : this.HandleRestClientErrorResponse(response, idReservation, context);
+        }
+
+        /// <summary>
+        /// The reservation is no longer there to delete: the user is told so.
+        /// </summary>
+        private IWorkflowResponse DeletionImpossible(string idReservation, WorkflowContext context)
+        {
+            return ShowDialog.ShowErrorDialog(context, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("The reservation {0} cannot be deleted.", context), idReservation));
         }
     }
 }

@@ -12,6 +12,10 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Controllers.API;
 using TorreRix.Engine.Interfaces.Actions;
 using TorreRix.Engine.Core.Events;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchOrderer.Appointments.PlanningOfferReservations;
+using TorreRix.Engine.Enums;
+using TorreRix.Engine.ViewModels.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 {
@@ -84,6 +88,19 @@ namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
         private sealed class ResultCountHolder
         {
             public int? resultCount;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The reservations of the transport (IdOt, tags replaced) go to the iterator.
+            CreateTransportPlanningOfferReservationCommandV1Dto filter = new CreateTransportPlanningOfferReservationCommandV1Dto { TransportId = ParsingTools.ParseInt32(WorkflowEngine.ReplaceTagsInternal(context, this.IdOt, this.DataSource), true, context) };
+            WorkflowResponse<List<PlanningOfferReservationV1Dto>> response = DispatchApiRoutes.Send<List<PlanningOfferReservationV1Dto>>(RequestApiDestinationEnum.DispatchOrderer, filter, typeof(PlanningOfferReservationV1Dto), this.EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return this.DownloadData_Api_Operation(response, context);
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<PlanningOfferReservationV1Dto, PlanningRendezVousReservationViewModel>(this, response.Data, context);
         }
     }
 }

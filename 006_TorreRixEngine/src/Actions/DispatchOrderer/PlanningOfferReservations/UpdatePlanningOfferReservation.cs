@@ -12,6 +12,9 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Interfaces.Actions;
 using TorreRix.Engine.Core.Events;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchOrderer.Appointments.PlanningOfferReservations;
+using TorreRix.Engine.ViewModels.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
 {
@@ -64,6 +67,17 @@ namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOfferReservations
             }
 
             return wfResponse;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            UpdatePlanningOfferReservationCommandV1Dto command = new UpdatePlanningOfferReservationCommandV1Dto
+            {
+                Id = WorkflowEngine.ReplaceTagsInternal(context, this.IdReservation, this.DataSource),
+                Status = this.Status == PlanningOfferReservationStatusEnum.Reserved ? PlanningOfferReservationStatusV1Dto.Reserved : PlanningOfferReservationStatusV1Dto.PreReserved
+            };
+            WorkflowResponse<PlanningOfferReservationV1Dto> response = DispatchApiRoutes.Send<PlanningOfferReservationV1Dto>(RequestApiDestinationEnum.DispatchOrderer, command, command.GetType(), this.EcranAttente, context);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : this.UpdatePlanningOfferReservation_Api_Operation(response, context);
         }
     }
 }

@@ -12,6 +12,9 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Controllers.API;
 using TorreRix.Engine.Interfaces.Actions;
 using TorreRix.Engine.Core.Events;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchOrderer.Appointments.PlanningOffers;
+using TorreRix.Engine.ViewModels.DispatchOrderer;
 
 namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOffers
 {
@@ -136,6 +139,25 @@ namespace TorreRix.Engine.Actions.DispatchOrderer.PlanningOffers
                                                 context,
                                                 EmbeddedLocalization.GetTranslation("Entité protheus introuvable", context)
                                                 );
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The offers open to the customer (IdEntite) in the period, tags replaced, go to the iterator.
+            var filter = new
+            {
+                EntityId = WorkflowEngine.ReplaceTagsInternal(context, this.IdEntite, this.DataSource),
+                StartUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, this.DateDebutUtc, this.DataSource).ToDateTime(context),
+                EndUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, this.DateFinUtc, this.DataSource).ToDateTime(context),
+                EndDateInclusion = this.InclusionDateFin
+            };
+            WorkflowResponse<List<PlanningOfferV1Dto>> response = DispatchApiRoutes.Send<List<PlanningOfferV1Dto>>(RequestApiDestinationEnum.DispatchOrderer, filter, typeof(PlanningOfferV1Dto), this.EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return this.DownloadData_Api_Operation(response, context);
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<PlanningOfferV1Dto, PlanningRendezVousOfferViewModel>(this, response.Data, context);
         }
     }
 }

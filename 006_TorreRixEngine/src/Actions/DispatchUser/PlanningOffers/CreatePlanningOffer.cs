@@ -6,6 +6,12 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.PlanningOffers;
+using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.ViewModels;
+using TorreRix.Engine.ViewModels.DispatchUser;
 
 namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
 {
@@ -124,5 +130,21 @@ namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
 		[XmlAttribute, DefaultValue(false)]
 		public bool EcranAttente { get; set; }
 
+
+		internal override IWorkflowResponse RunCore(WorkflowContext context)
+		{
+			// The offer (period, capacity, closed or not; tags replaced) is added to the planning; a refusal
+			// goes to its handler (ServerMessageMethod).
+			CreatePlanningOfferCommandV1Dto command = new CreatePlanningOfferCommandV1Dto
+			{
+				PlanningId = WorkflowEngine.ReplaceTagsInternal(context, IdPlanning, DataSource),
+				StartUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, DateDebutUtc, DataSource).ToDateTime(context),
+				EndUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, DateFinUtc, DataSource).ToDateTime(context),
+				IsClosed = FlowBoolean.FromString(WorkflowEngine.ReplaceTagsInternal(context, Fermer, DataSource)),
+				AvailableServiceCapacity = (decimal)(FlowNumeric)WorkflowEngine.ReplaceTagsInternal(context, Quantite, DataSource)
+			};
+			WorkflowResponse<PlanningOfferV1Dto> response = DispatchApiRoutes.Send<PlanningOfferV1Dto>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context);
+			return response.Succeeded ? new WorkflowResponse { Succeeded = true } : ServerMessageMethod(response, context);
+		}
 	}
 }

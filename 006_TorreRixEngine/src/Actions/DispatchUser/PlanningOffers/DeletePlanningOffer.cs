@@ -5,6 +5,12 @@ using System;
 using System.Globalization;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.PlanningOffers;
+using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.ViewModels;
+using TorreRix.Engine.ViewModels.DispatchUser;
 namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
 {
     /// <summary>
@@ -96,6 +102,13 @@ namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
                 return response;
             }
             return executionResult;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            PlanningOfferV1Dto offer = new PlanningOfferV1Dto { Id = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource), PlanningId = WorkflowEngine.ReplaceTagsInternal(context, IdPlanning, DataSource) };
+            WorkflowResponse<object> response = DispatchApiRoutes.Send<object>(RequestApiDestinationEnum.DispatchUser, offer, offer.GetType(), EcranAttente, context, HttpRequestParameter.DeleteHttpVerb);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : OnApiResponseAuxiliary(response, context);
         }
     }
 }

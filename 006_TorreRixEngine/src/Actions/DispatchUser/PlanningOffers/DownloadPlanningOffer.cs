@@ -4,6 +4,11 @@ using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.ViewModels;
+using TorreRix.Engine.ViewModels.DispatchUser;
 namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
 {
     /// <summary>
@@ -40,6 +45,24 @@ namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
             }
 
             return response;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The offer (Id of the planning IdPlanning, tags replaced) becomes the iterator's item.
+            PlanningOfferV1Dto offer = new PlanningOfferV1Dto { Id = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource), PlanningId = WorkflowEngine.ReplaceTagsInternal(context, IdPlanning, DataSource) };
+            WorkflowResponse<PlanningOfferV1Dto> response = DispatchApiRoutes.Send<PlanningOfferV1Dto>(RequestApiDestinationEnum.DispatchUser, offer, offer.GetType(), EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return OnApiResponseAuxiliary(response, context);
+            }
+
+            if (context.GetScreenHistory() != null)
+            {
+                context.GetScreenHistory().ViewModels = ViewModelBase.ToViewModels<PlanningOfferV1Dto, PlanningRendezVousOfferViewModel>(new List<PlanningOfferV1Dto> { response.Data }, DataSource, context);
+            }
+
+            return new WorkflowResponse { Succeeded = true };
         }
     }
 }

@@ -5,6 +5,11 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Interfaces.Actions;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.ViewModels;
+using TorreRix.Engine.ViewModels.DispatchUser;
 namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
 {
     /// <summary>
@@ -74,6 +79,24 @@ namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
                 return ShowDialog.ShowErrorDialog(context, error.GetContent());
             }
             return response;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The offers of the planning in the period (tags replaced) go to the iterator.
+            PlanningOfferV1Dto filter = new PlanningOfferV1Dto
+            {
+                PlanningId = WorkflowEngine.ReplaceTagsInternal(context, IdPlanning, DataSource),
+                StartUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, DateDebutUtc, DataSource).ToDateTime(context),
+                EndUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, DateFinUtc, DataSource).ToDateTime(context)
+            };
+            WorkflowResponse<List<PlanningOfferV1Dto>> response = DispatchApiRoutes.Send<List<PlanningOfferV1Dto>>(RequestApiDestinationEnum.DispatchUser, filter, filter.GetType(), EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return OnApiResponseAuxiliary(response, context);
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<PlanningOfferV1Dto, PlanningRendezVousOfferViewModel>(this, response.Data, context);
         }
     }
 }

@@ -6,6 +6,10 @@ using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.ExtensionMethods;
 using TorreRix.Engine.Core.Interfaces;
 using Newtonsoft.Json.Linq;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+using TorreRix.Engine.ViewModels;
+using TorreRix.Engine.ViewModels.DispatchUser;
 
 namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
 {
@@ -200,6 +204,20 @@ namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers
                 EmbeddedLocalization.GetTranslation("Your 'offer change in past' action is missing", context));
 
             return r;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            UpdatePlanningOfferCommandV1Dto command = new UpdatePlanningOfferCommandV1Dto
+            {
+                Id = WorkflowEngine.ReplaceTagsInternal(context, Id, DataSource),
+                StartUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, DateDebutUtc, DataSource).ToDateTime(context),
+                EndUtcDateTime = WorkflowEngine.ReplaceTagsInternal(context, DateFinUtc, DataSource).ToDateTime(context),
+                IsClosed = FlowBoolean.FromString(WorkflowEngine.ReplaceTagsInternal(context, Fermer, DataSource)),
+                AvailableServiceCapacity = (decimal)(FlowNumeric)WorkflowEngine.ReplaceTagsInternal(context, Quantite, DataSource)
+            };
+            WorkflowResponse<PlanningOfferV1Dto> response = DispatchApiRoutes.Send<PlanningOfferV1Dto>(RequestApiDestinationEnum.DispatchUser, command, command.GetType(), EcranAttente, context);
+            return response.Succeeded ? new WorkflowResponse { Succeeded = true } : HandleErrorWorflows(response, context);
         }
     }
 }

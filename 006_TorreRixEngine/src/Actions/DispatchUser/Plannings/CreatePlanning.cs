@@ -112,7 +112,7 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
             // The new planning becomes the iterator's item when asked.
             if (RemplirLeContexteAvecLeNouveauPlanning && context.GetScreenHistory() != null)
             {
-                context.GetScreenHistory().Items2 = new List<object> { response.Data };
+                context.GetScreenHistory().ViewModels = new List<object> { response.Data };
             }
 
             return new WorkflowResponse { Succeeded = true };

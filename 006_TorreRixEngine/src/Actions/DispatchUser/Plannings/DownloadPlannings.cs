@@ -1,6 +1,5 @@
 namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 {
-	using CoordsGPS = TorreRix.Engine.API.Geographic.CoordsGPS;
 	using WorkflowEngine = TorreRix.Engine.WorkflowEngine;
 	using System.Linq.Expressions;
 	using System.ComponentModel;
@@ -14,7 +13,7 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 	using TorreRix.Engine.Enumerations;
 	using TorreRix.Engine.Helpers;
 	using TorreRix.Engine.Interfaces.Actions;
-	using TorreRix.Engine.Localization;
+	using static TorreRix.Engine.Localization;
 	using TorreRix.Engine.Tools;
 	using TorreRix.Hub.Api.Main.V1.Planning;
 	using TorreRix.Engine.Core.ExtensionMethods;
@@ -29,6 +28,8 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 	using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
 	using TorreRix.Core.ApiClients;
 	using TorreRix.Engine.API.DispatchUser.Appointments.PlanningOffers;
+	using System.Collections.Generic;
+	using TorreRix.Engine.ViewModels.DispatchUser;
 
 	/// <hidden />
 	[XmlRoot("DownloadPlannings", Namespace = "", IsNullable = false)]
@@ -60,6 +61,7 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
             return rEST;
         }
 
+#if OTHER_VERSION // uncalled; PaginationState.GetFieldsChanged/TriLibellePlanning, ColumnSortApplier, EntityMappings exist nowhere
         /// <summary>
         /// Runs the extra sort handling for the planning label only when the pagination state
         /// exists and reports no changed fields.
@@ -85,6 +87,7 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 
             filter.TypesPlanning += SuffixeFiltrage;
         }
+#endif
 
 		/// <summary>
 		/// Kept as a string so the workflow can supply a value or expression instead of a fixed
@@ -134,5 +137,28 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings
 		[XmlAttribute]
 		[DefaultValue(false)]
 		public bool EcranAttente { get; set; }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The plannings of the entities (ids separated by ¤), filtered by label and active state (tags
+            // replaced), a page at a time, go to the iterator.
+            var filter = new
+            {
+                EntityIds = WorkflowEngine.ReplaceTagsInternal(context, IdsEntites, DataSource).SplitStrings('¤', true, true),
+                Label = WorkflowEngine.ReplaceTagsInternal(context, FiltreLibellePlanning, DataSource),
+                IsActive = WorkflowEngine.ReplaceTagsInternal(context, Actif, DataSource).IsNullOrWhiteSpace() ? (bool?)null : (bool)FlowBoolean.FromString(WorkflowEngine.ReplaceTagsInternal(context, Actif, DataSource)),
+                PageIndex = WorkflowEngine.ReplaceTagsInternal(context, PageIndex, DataSource).ToNullableInt32(context),
+                MaxResultsPerPage = WorkflowEngine.ReplaceTagsInternal(context, MaxResultsPerPage, DataSource).ToNullableInt32(context),
+                Sort = Sort,
+                FieldsWithDescendingSort = FieldsWithDescendingSort
+            };
+            WorkflowResponse<List<PlanningV1Dto>> response = DispatchApiRoutes.Send<List<PlanningV1Dto>>(RequestApiDestinationEnum.DispatchUser, filter, typeof(PlanningV1Dto), EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return DisplayRedirectionMessage(response, context);
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<PlanningV1Dto, PlanningRendezVousViewModel>(this, response.Data, context);
+        }
     }
 }

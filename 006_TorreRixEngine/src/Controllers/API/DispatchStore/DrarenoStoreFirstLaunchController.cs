@@ -10,7 +10,7 @@ namespace TorreRix.Engine.Controllers.API.DispatchStore
     using TorreRix.Engine.Core;
     using TorreRix.Engine.Core.ExtensionMethods;
     using TorreRix.Engine.Core.Interfaces;
-    using TorreRix.Engine.Localization;
+    using static TorreRix.Engine.Localization;
     using TorreRix.Engine.ViewModels;
 
     /// <summary>
@@ -26,7 +26,7 @@ namespace TorreRix.Engine.Controllers.API.DispatchStore
         {
             // A fresh workflow context is forced so the check reads current engine options rather
             // than a cached request.
-            return IsLicenseCodeMissing(engine.CreateWorkflowContext(forceNewRequest: true, plugins: engine.ScreenController.Plugins));
+            return IsLicenseCodeMissing(engine.CreateWorkflowContext(false, engine.ScreenController.CurrentScreenId));
         }
 
         /// <summary>

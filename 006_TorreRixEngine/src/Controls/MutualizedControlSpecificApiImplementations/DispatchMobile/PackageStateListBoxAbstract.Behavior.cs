@@ -14,7 +14,7 @@ using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.DispatchMobile
 {
-    internal static class PackageStateListBox
+    internal static partial class PackageStateListBox
     {
         #region Methods
 

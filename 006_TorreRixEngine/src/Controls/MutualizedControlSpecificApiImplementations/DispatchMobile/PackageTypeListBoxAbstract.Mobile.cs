@@ -42,7 +42,7 @@ namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.D
         /// </summary>
         private static string GetDispatchMobilePackageFamily(CustomerPackageType nature, WorkflowContext workflowContext)
         {
-            var response = OrderHelpers.GetPackageNature(nature.Id, nature.Name, workflowContext);
+            var response = OrderHelpers.GetPackageNatureForType(nature.Id, nature.Name, workflowContext);
             if (!response.Succeeded) { response.LogAsError(workflowContext); }
 
             return response.Data == null ? null : response.Data.PackageFamily;

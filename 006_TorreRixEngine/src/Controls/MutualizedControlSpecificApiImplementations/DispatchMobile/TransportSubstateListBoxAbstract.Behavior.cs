@@ -16,7 +16,7 @@ using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.DispatchMobile
 {
-    internal static class TransportSubstateListBox
+    internal static partial class TransportSubstateListBox
     {
         #region Methods
 

@@ -9,7 +9,7 @@ using TorreRix.Engine.ViewModels;
 
 namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.DispatchQuai
 {
-    internal static class PackageStateListBox
+    internal static partial class PackageStateListBox
     {
         #region Methods
 

@@ -15,7 +15,7 @@ using TorreRix.Engine.Core.Interfaces;
 
 namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.DispatchQuai
 {
-    internal static class TransportSubstateListBox
+    internal static partial class TransportSubstateListBox
     {
         #region Methods
 

@@ -1,6 +1,6 @@
 namespace TorreRix.Engine.Controls.MutualizedControlSpecificApiImplementations.DispatchWeb
 {
-    internal static class PackageTypeListBox
+    internal static partial class PackageTypeListBox
     {
     }
 }

@@ -5,6 +5,11 @@ using TorreRix.Engine.Core.Interfaces;
 using TorreRix.Engine.Interfaces.Actions;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using TorreRix.Engine.API.DispatchUser.Appointments.Plannings;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.ViewModels;
+using TorreRix.Engine.ViewModels.DispatchUser;
 namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers.FavoriteWeek
 {
     /// <summary>
@@ -49,6 +54,19 @@ namespace TorreRix.Engine.Actions.DispatchUser.PlanningOffers.FavoriteWeek
             }
 
             return response;
+        }
+
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
+        {
+            // The offers of the planning's favorite week go to the iterator.
+            SetFavoriteWeekCommandV1Dto favorite = new SetFavoriteWeekCommandV1Dto { PlanningId = WorkflowEngine.ReplaceTagsInternal(context, IdPlanning, DataSource) };
+            WorkflowResponse<WeekV1Dto> response = DispatchApiRoutes.Send<WeekV1Dto>(RequestApiDestinationEnum.DispatchUser, favorite, typeof(WeekV1Dto), EcranAttente, context);
+            if (!response.Succeeded)
+            {
+                return OnApiResponseAuxiliary(response, context);
+            }
+
+            return ViewModelFactories.OnDownloadSucceeded<PlanningOfferV1Dto, PlanningRendezVousOfferViewModel>(this, response.Data?.PlanningOffers, context);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace TorreRix.Engine.Actions.DispatchUser.Plannings.FavoriteWeek
 	using TorreRix.Engine.Enumerations;
 	using TorreRix.Engine.Helpers;
 	using TorreRix.Engine.Interfaces.Actions;
-	using TorreRix.Engine.Localization;
+	using static TorreRix.Engine.Localization;
 	using TorreRix.Engine.Tools;
 	using TorreRix.Hub.Api.Main.V1.Planning;
 	using TorreRix.Engine.Core.ExtensionMethods;

@@ -1,0 +1,195 @@
+// Runs once the test project references 006 (TorreRix.Engine, which must then grant InternalsVisibleTo("TorreRix.Tests"))
+// and defines TORRERIX_ENGINE; until then this file compiles to nothing.
+#if TORRERIX_ENGINE
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using TorreRix.Engine;
+using TorreRix.Engine.Core;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Forms;
+using Xunit;
+
+namespace TorreRix.Tests
+{
+    /// <summary>
+    /// The engine's runtime: a workflow XML loaded through Workflow as WorkflowManager does,
+    /// compiled, a function run by name (values set, a branch taken) and a form shown through the
+    /// platform layer (a platform of the test's own).
+    /// </summary>
+    public class EngineRuntimeTests
+    {
+        // The workflow file's name is the hidden string's digits (see PLAN.md); hyphens are not
+        // used, as Workflow.NormalizeXml drops them.
+        private const string WorkflowFileName = "-2038069760";
+
+        private const string SampleWorkflow =
+            "<?xml version=\"1.0\" encoding=\"utf8\"?>" +
+            "<Workflow Nom=\"Test\" FirstForm=\"Home\">" +
+            "<Form><TestForm Name=\"Home\" /></Form>" +
+            "<Function Name=\"Main\">" +
+            "<Actions>" +
+            "<Set BusinessObject=\"VariableGlobale1\" Value=\"7\" />" +
+            "<Switch Key=\"{VariableGlobale1}\"><Case Value=\"7\" ><Set BusinessObject=\"VariableGlobale2\" Value=\"seven\" /></Case></Switch>" +
+            "<Execute Action=\"Home\" />" +
+            "</Actions>" +
+            "</Function>" +
+            "</Workflow>";
+
+        private static WorkflowEngine LoadAndCompile(TestPlatform platform, string xml)
+        {
+            var directory = Path.Combine(Path.GetTempPath(), "torrerix-engine-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(directory);
+            File.WriteAllText(Path.Combine(directory, WorkflowFileName), xml, Encoding.UTF8);
+
+            var init = WorkflowManager.Initialize<TestWorker>(platform.Proxy, TestDataBase.Create(), new List<Type> { typeof(TestForm) }, new List<Type>(), false);
+            Assert.True(init.Succeeded, init.UserFriendlyErrorMessage);
+
+            var engine = WorkflowManager.CreateWorkflowEngineEnvironment(directory);
+            engine.Compile();
+            return engine;
+        }
+
+        [Fact]
+        public void Exec_RunsTheFunction_SetsValues_TakesTheBranch_AndShowsTheForm()
+        {
+            var platform = TestPlatform.Create();
+            var engine = LoadAndCompile(platform, SampleWorkflow);
+            var context = engine.CreateWorkflowContext();
+
+            var response = WorkflowEngine.Exec("Main", context);
+
+            Assert.True(response.Succeeded, response.UserFriendlyErrorMessage);
+            Assert.Equal("7", WorkflowEngine.ReplaceTags("{VariableGlobale1}", context));
+            Assert.Equal("seven", WorkflowEngine.ReplaceTags("{VariableGlobale2}", context));
+            Assert.Equal("Home", platform.ShownForms.Count > 0 ? platform.ShownForms[platform.ShownForms.Count - 1] : null);
+        }
+
+        [Fact]
+        public void Exec_UnknownName_Fails()
+        {
+            var engine = LoadAndCompile(TestPlatform.Create(), SampleWorkflow);
+            var response = WorkflowEngine.Exec("NoSuchFunction", engine.CreateWorkflowContext());
+            Assert.False(response.Succeeded);
+        }
+
+        [Fact]
+        public void Loading_EmptyText_FailsWithItsKey()
+        {
+            var response = Workflow.LoadFromXmlText("  ", null, null);
+            Assert.False(response.Succeeded);
+            Assert.True(response.SendLogForced);
+        }
+
+        [Fact]
+        public void Response_FlowFlags_ReturnToTheCaller()
+        {
+            Assert.False(new WorkflowResponse { Succeeded = true }.ReturnThisResponseToCaller);
+            Assert.True(new WorkflowResponse { Succeeded = false }.ReturnThisResponseToCaller);
+            Assert.True(new WorkflowResponse { Succeeded = true, BreakProcess = true }.ReturnThisResponseToCaller);
+            Assert.True(new WorkflowResponse { Succeeded = true, SuspendProcess = true }.ReturnThisResponseToCaller);
+            Assert.False(new WorkflowResponse(new InvalidOperationException("x")).Succeeded);
+        }
+
+        [Fact]
+        public void Options_Defaults()
+        {
+            var options = new TorreRix.Engine.WorkflowDefinition.WorkflowOptions.CultureAndTimeZoneOptions();
+            Assert.True(options.UseIso8601WeekOfYear);
+            Assert.Equal(TorreRix.Engine.Enums.LocalDatetimeReferenceEnum.Default, options.LocaleDeReferencePourCalculDeDates);
+            Assert.Equal("fr", EmbeddedLocalization.GetCurrentLanguage(null));
+            Assert.Equal("-5", StreamStateHolder.GetString(-5));
+        }
+
+        /// <summary>
+        /// The form type the test's workflow names: drawing is the platform's, so it only records.
+        /// </summary>
+        public sealed class TestForm : FlowFormAbstract
+        {
+            public override object RootControl => null;
+
+            protected override IWorkflowResponse Build(BuildParameters parameters) => new WorkflowResponse(true);
+        }
+
+        /// <summary>
+        /// A worker that never starts a thread: queued operations stay queued.
+        /// </summary>
+        public sealed class TestWorker : WorkflowBackgroundWorker
+        {
+            protected override void StartWorker()
+            {
+            }
+
+            protected override void StopWorker()
+            {
+            }
+        }
+
+        /// <summary>
+        /// The test's platform: files come from the disk, a form shown is recorded, everything
+        /// else answers a plain success (or the default of its type).
+        /// </summary>
+        public class TestPlatform : DispatchProxy
+        {
+            public List<string> ShownForms { get; } = new List<string>();
+
+            public IPlatformSpecific Proxy => (IPlatformSpecific)(object)this;
+
+            public static TestPlatform Create() => (TestPlatform)(object)Create<IPlatformSpecific, TestPlatform>();
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                switch (targetMethod.Name)
+                {
+                    case nameof(IPlatformSpecific.DisplayForm):
+                        ShownForms.Add(((FormBaseAbstract.DisplayFormParameters)args[0]).Form.Name);
+                        return new WorkflowResponse(true);
+                    case nameof(IPlatformSpecific.FileExists):
+                        return new WorkflowResponse<bool> { Succeeded = true, Data = File.Exists((string)args[0]) };
+                    case nameof(IPlatformSpecific.GetFileContents):
+                        return File.ReadAllBytes((string)args[0]);
+                    case nameof(IPlatformSpecific.GetPlatformName):
+                        return "Test";
+                }
+
+                return DefaultOf(targetMethod.ReturnType);
+            }
+
+            internal static object DefaultOf(Type type)
+            {
+                if (type == typeof(void))
+                    return null;
+                if (type.IsAssignableFrom(typeof(WorkflowResponse)))
+                    return new WorkflowResponse(true);
+                if (type.IsGenericType && type.GetGenericArguments().Length == 1)
+                {
+                    var generic = typeof(WorkflowResponse<>).MakeGenericType(type.GetGenericArguments());
+                    if (type.IsAssignableFrom(generic))
+                    {
+                        var response = (WorkflowResponse)Activator.CreateInstance(generic);
+                        response.Succeeded = true;
+                        return response;
+                    }
+                }
+
+                return type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+        }
+
+        /// <summary>
+        /// The test's database: every call succeeds and keeps nothing.
+        /// </summary>
+        public class TestDataBase : DispatchProxy
+        {
+            public static IDataBaseSpecific Create() => Create<IDataBaseSpecific, TestDataBase>();
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                return TestPlatform.DefaultOf(targetMethod.ReturnType);
+            }
+        }
+    }
+}
+#endif
