@@ -210,6 +210,7 @@ namespace TorreRix.AndroidMobile
 					}
 					catch (Exception ex)
 					{
+						Console.WriteLine("DBGX " + ex);
 						/// Removed created states before failing
 						WorkflowManager.DeleteWorkflowEngineEnvironmentStates();
 

@@ -635,9 +635,9 @@ namespace TorreRix.Engine
             Workflow.XmlAttributeOverrides.Add(typeof(Tag), "Item", attributes2);
             Workflow.XmlAttributeOverrides.Add(typeof(global::TorreRix.Engine.Actions.Switch.SwitchCase), "Item", attributes2);
             Workflow.XmlAttributeOverrides.Add(typeof(LocalTransaction), "Item", attributes2);
-            // The "Templates" members accept the background worker types as their elements.
+            // The "Templates" members accept the template (XML contract) types as their elements.
             XmlAttributes attributes3 = new XmlAttributes();
-            foreach (Type type in WorkflowManager.BackgroundWorkerTypes)
+            foreach (Type type in WorkflowManager.GetXmlContractTypes())
                 attributes3.XmlElements.Add(new XmlElementAttribute(type));
             Workflow.XmlAttributeOverrides.Add(typeof(Workflow), "Templates", attributes3);
             Workflow.XmlAttributeOverrides.Add(typeof(TemplateDefinition), "Templates", attributes3);

@@ -14,6 +14,8 @@ using Moq;
 using TorreRix.CommonModern;
 using TorreRix.Engine;
 using TorreRix.Engine.API.DispatchMobile;
+using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.Forms;
 using TorreRix.Engine.RequestAndOperation;
 using Xunit;
 
@@ -32,11 +34,25 @@ namespace TorreRix.Tests
             protected override void StartWorker() { }
         }
 
-        readonly string root = Path.Combine(Path.GetTempPath(), "torrerix-002-" + Guid.NewGuid().ToString("N"));
-        readonly CommonModernPlatformSpecific platform = new Mock<CommonModernPlatformSpecific> { CallBase = true }.Object;
+        public sealed class TestForm : FlowFormAbstract
+        {
+            public override object RootControl => null;
 
+            protected override IWorkflowResponse Build(BuildParameters parameters) => new WorkflowResponse(true);
+        }
+
+        readonly string root = Path.Combine(Path.GetTempPath(), "torrerix-002-" + Guid.NewGuid().ToString("N"));
+        readonly CommonModernPlatformSpecific platform;
+
+        /// <summary>
+        /// The platform's own members run; of the app's device members only the platform name is
+        /// given (the driver's credential reads it).
+        /// </summary>
         public CommonModernTests()
         {
+            var mock = new Mock<CommonModernPlatformSpecific> { CallBase = true };
+            mock.Setup(p => p.GetPlatformName()).Returns("Android");
+            platform = mock.Object;
             CommonModernContext.Instance.InitDirectories(root, true);
             CommonModernContext.Instance.InitDataBase();
         }
@@ -51,7 +67,7 @@ namespace TorreRix.Tests
         /// </summary>
         WorkflowEngine StartEngine()
         {
-            var initialization = WorkflowManager.Initialize<TestWorker>(platform, new CommonModernDatabase(), new List<Type>(), new List<Type>(), false);
+            var initialization = WorkflowManager.Initialize<TestWorker>(platform, new CommonModernDatabase(), new List<Type> { typeof(TestForm) }, new List<Type>(), false);
             Assert.True(initialization.Succeeded, initialization.UserFriendlyErrorMessage);
             File.WriteAllText(Path.Combine(CommonModernContext.Instance.DefaultWorkFlowDirectoryPath, (-2038069760).ToString(CultureInfo.InvariantCulture)),
                 "<Workflow Nom=\"CommonModernTests\"><Options CodeLicence=\"LIC1\" /></Workflow>");
@@ -111,7 +127,7 @@ namespace TorreRix.Tests
 
             // A restart: the database is opened again and the engine reloads the accounts.
             CommonModernContext.Instance.InitDataBase();
-            Assert.True(WorkflowManager.Initialize<TestWorker>(platform, new CommonModernDatabase(), new List<Type>(), new List<Type>(), false).Succeeded);
+            Assert.True(WorkflowManager.Initialize<TestWorker>(platform, new CommonModernDatabase(), new List<Type> { typeof(TestForm) }, new List<Type>(), false).Succeeded);
             var reloaded = Assert.Single(WorkflowWalletManager.Accounts);
             Assert.Equal(("LIC2", "WF2", "jsmith", "secret", "LIC2", true),
                 (reloaded.LicenseCode, reloaded.WorkflowLicenseCode, reloaded.Login, reloaded.Password, reloaded.WorkFlowFilesSubDirectoryName, reloaded.IsDefault));

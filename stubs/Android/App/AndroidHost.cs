@@ -143,6 +143,8 @@ namespace Android.App
 		public static Activity Launch(Type activityType, Intent intent = null)
 		{
 			Activity activity = null;
+			// Android makes the app's own files folder (Xamarin's Environment.SpecialFolder.Personal) when it installs the app.
+			System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.DoNotVerify));
 			RunOnUiThread(() =>
 			{
 				activity = (Activity)Activator.CreateInstance(activityType, true);
