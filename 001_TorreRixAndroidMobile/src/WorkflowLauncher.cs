@@ -210,7 +210,6 @@ namespace TorreRix.AndroidMobile
 					}
 					catch (Exception ex)
 					{
-						Console.WriteLine("DBGX " + ex);
 						/// Removed created states before failing
 						WorkflowManager.DeleteWorkflowEngineEnvironmentStates();
 

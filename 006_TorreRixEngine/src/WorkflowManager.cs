@@ -258,7 +258,8 @@ namespace TorreRix.Engine
                 }
                 // Model namespace types need an XmlRoot or XmlType attribute; contract namespace
                 // types need XmlType only.
-                if (type.Namespace.SafeStartsWith(modelNamespace))
+                // The actions are model types too (the namespace above is a hidden string no namespace here carries).
+                if (type.Namespace.SafeStartsWith(modelNamespace) || typeof(ProcessAction).IsAssignableFrom(type))
                 {
                     if (ReflectionExtensions.HasAttribute<XmlRootAttribute>(type) || ReflectionExtensions.HasAttribute<XmlTypeAttribute>(type))
                     {

@@ -206,6 +206,9 @@ namespace TorreRix.Engine
 			{ "PARTIALLYFILLTIMESLOT", t => t.CouleurCreneauPartiellementPleinSurPlanning },
 			{ "PLANNINGRESERVEDSLOT", t => t.PlanningReservedSlotColor },
 			{ "PLANNINGNONRESERVABLESLOT", t => t.PlanningNonReservableSlotColor },
+			{ OkColor, t => t.ValidateButtonColor },
+			{ CancelColor, t => t.CancelButtonColor },
+			{ FormBackground, t => t.BackgroundFormColor },
 		};
 
 				public int ComputeFontSizeSp(StandardFontSizeEnum size)

@@ -72,7 +72,7 @@ namespace DispatchServer
                 Store = (JObject)seed["Store"] ?? new JObject(),
             };
             foreach (JObject entry in (JArray)seed["Transports"] ?? new JArray())
-                data.Transports.Add(new Transport { DriverId = (int)entry["DriverId"], Mission = (JObject)entry["Mission"] });
+                data.Transports.Add(new Transport { DriverId = (int)entry["DriverId"], Mission = (JObject)entry["Mission"], Tick = ++data.Tick });
             return data;
         }
 

@@ -64,6 +64,7 @@ namespace DispatchServer
                 ["GetTransports"] = (Family.Base, GetTransports),
                 ["GetPaginatedMissions"] = (Family.Type, GetPaginatedMissions),
                 ["GetTrackedPoints"] = (Family.Base, GetTrackedPoints),
+                ["GetExternalAddressCode"] = (Family.Type, GetExternalAddressCode),
                 ["MissionSetAction"] = (Family.Type, MissionSetAction),
                 ["MissionSetSubstate"] = (Family.Type, MissionSetSubstate),
                 ["MissionSetAnomaly"] = (Family.Type, MissionSetAnomaly),
@@ -239,7 +240,8 @@ namespace DispatchServer
                 .Where(t => states.Count == 0 || states.Contains((string)t.Mission["State"]))
                 .Where(t => ids.Count > 0 || (bool?)request["LoadDeliveredTransports"] == true || !IsDone(t))
                 .Select(t => Output(t, (bool?)request["LoadTransportHistory"] == true));
-            return new JObject { ["Transports"] = new JArray(found) };
+            // Transports asked by id are the notified ones (alerting): each comes flagged Modified (NotificationType 1).
+            return new JObject { ["Transports"] = new JArray(found.Select(m => { if (ids.Count > 0) m["Notification"] = 1; return m; })) };
         }
 
         private JObject GetPaginatedMissions(Call call)
@@ -260,6 +262,23 @@ namespace DispatchServer
         {
             var ids = Ints(call.Request["TrackedPointIds"]);
             return new JObject { ["TrackedPoints"] = new JArray(data.TrackedPoints.Where(p => ids.Count == 0 || ids.Contains((int)p["WayPointId"])).Select(p => p.DeepClone())) };
+        }
+
+        /// <summary>
+        /// The external codes of the asked addresses: those their transport points carry ("ExternalCodes"; none in the seed).
+        /// </summary>
+        private JObject GetExternalAddressCode(Call call)
+        {
+            var points = data.Transports.SelectMany(t => new[] { t.Mission["PickedUpPoint"], t.Mission["DeliveryPoint"] }).OfType<JObject>().ToList();
+            return new JObject
+            {
+                ["Association"] = new JArray((call.Request["Association"] as JArray ?? new JArray()).Select(a => new JObject
+                {
+                    ["Id"] = a["Id"],
+                    ["CustomerCode"] = a["CustomerCode"],
+                    ["ExternalCodes"] = new JArray(points.Where(p => (int?)p["AddressId"] == (int?)a["Id"]).SelectMany(p => p["ExternalCodes"] as JArray ?? new JArray()).Select(c => (string)c).Distinct()),
+                })),
+            };
         }
 
         /// <summary>

@@ -1,0 +1,54 @@
+// Runs once the test project references 001 (TorreRix.AndroidMobile) and stubs/Android (Mono.Android) and defines
+// TORRERIX_APP; until then this file compiles to nothing.
+#if TORRERIX_APP
+using System;
+using System.IO;
+using System.Threading;
+using Android.App;
+using TorreRix.AndroidMobile;
+using TorreRix.Engine;
+using Xunit;
+
+namespace TorreRix.Tests
+{
+    /// <summary>
+    /// Job 1: the app, started from its MainLauncher activity through the Android host stand-in on a fresh install
+    /// (an empty HOME), loads the embedded sample workflow, compiles it and shows the sign-in screen.
+    /// </summary>
+    [Collection("WorkflowEngine")]
+    public class AppStartTests
+    {
+        [Fact]
+        public void FreshInstallShowsTheSignInScreen()
+        {
+            string home = Environment.GetEnvironmentVariable("HOME");
+            Environment.SetEnvironmentVariable("HOME", Path.Combine(Path.GetTempPath(), "torrerix-start-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                string appDirectory = Path.GetDirectoryName(typeof(MainActivity).Assembly.Location);
+                AndroidHost.RegisterResources(typeof(Resource), Path.Combine(appDirectory, "Resources"));
+                AndroidHost.ReadManifest(Path.Combine(appDirectory, "AndroidManifest.xml"));
+                AndroidHost.Launch(AndroidHost.FindMainLauncher(typeof(MainActivity).Assembly));
+
+                // The workflow starts on a background task; the sign-in fragment comes when it is compiled.
+                string screen = string.Empty;
+                for (int i = 0; i < 300 && !screen.Contains("#authButton"); i++)
+                {
+                    Thread.Sleep(200);
+                    AndroidHost.WaitForIdle();
+                    screen = AndroidHost.DescribeScreen();
+                }
+                Assert.Contains("EditText #userEditText", screen);
+                Assert.Contains("EditText #passwordEditText", screen);
+                Assert.Contains("Button #authButton", screen);
+                Assert.Contains("Button #exitButton", screen);
+            }
+            finally
+            {
+                WorkflowManager.Destroy();
+                Environment.SetEnvironmentVariable("HOME", home);
+            }
+        }
+    }
+}
+#endif
