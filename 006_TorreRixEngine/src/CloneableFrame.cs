@@ -467,7 +467,7 @@ namespace TorreRix.Engine
 			CollectionConverter conversion;
 			if (CustomStringParserFactories.TryGetValue(objType, out conversion))
 			{
-				return conversion(val);
+				val = conversion(val);
 			}
 
 			var enumerator = val as IEnumerable;

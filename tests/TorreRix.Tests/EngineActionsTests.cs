@@ -24,13 +24,17 @@ namespace TorreRix.Tests
     /// server refusal, bad credentials), and a driver download action run from a loaded workflow.
     /// </summary>
     [Collection("WorkflowEngine")]
-    public class EngineActionsTests
+    public class EngineActionsTests : IDisposable
     {
+        // The sessions the test created go with it: a running engine left behind would keep the app
+        // start (AppStartTests, same collection) from launching its own.
+        public void Dispose() => WorkflowManager.Destroy();
+
         private const string Workflow =
             "<?xml version=\"1.0\"?>" +
-            "<Workflow Nom=\"Test\" FirstForm=\"Home\">" +
-            "<Form><TestForm Name=\"Home\" /></Form>" +
-            "<Function Name=\"Templates\"><Actions><DownloadSmsTemplates /></Actions></Function>" +
+            "<Workflow xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" Nom=\"Test\" FirstForm=\"Home\">" +
+            "<Form xsi:type=\"TestForm\" Name=\"Home\" />" +
+            "<Function Name=\"Templates\"><Actions><ProcessAction xsi:type=\"DownloadSmsTemplates\" /></Actions></Function>" +
             "</Workflow>";
 
         /// <summary>
@@ -60,7 +64,7 @@ namespace TorreRix.Tests
                 if (targetMethod.Name == nameof(IPlatformSpecific.GetFileContents))
                     return File.ReadAllBytes((string)args[0]);
                 if (targetMethod.Name == nameof(IPlatformSpecific.GetPlatformName))
-                    return "Test";
+                    return "Android"; // as EngineRuntimeTests.TestPlatform
                 return EngineRuntimeTests.TestPlatform.DefaultOf(targetMethod.ReturnType);
             }
         }
@@ -78,7 +82,7 @@ namespace TorreRix.Tests
         {
             var directory = Path.Combine(Path.GetTempPath(), "torrerix-actions-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(directory);
-            File.WriteAllText(Path.Combine(directory, "-2038069760"), Workflow, Encoding.UTF8);
+            EngineRuntimeTests.WriteWorkflow(directory, Workflow);
             WorkflowManager.Initialize<EngineRuntimeTests.TestWorker>(platform.Proxy, EngineRuntimeTests.TestDataBase.Create(), new List<Type> { typeof(EngineRuntimeTests.TestForm) }, new List<Type>(), false);
             var engine = WorkflowManager.CreateWorkflowEngineEnvironment(directory);
             engine.Compile();
@@ -95,7 +99,7 @@ namespace TorreRix.Tests
             Assert.Equal(route, DispatchApiRoutes.RouteOf(dto));
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void Download_PostsToTheRoute_AndReadsTheAnswer()
         {
             var platform = HttpPlatform.Create();
@@ -109,7 +113,7 @@ namespace TorreRix.Tests
             Assert.EndsWith("/GetSmsTemplates", platform.Urls[platform.Urls.Count - 1]);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void NetworkFailure_IsANetworkError()
         {
             var platform = HttpPlatform.Create();
@@ -122,7 +126,7 @@ namespace TorreRix.Tests
             Assert.True(response.IsNetworkError);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void ServerRefusal_CarriesTheServerMessage()
         {
             var platform = HttpPlatform.Create();
@@ -136,7 +140,7 @@ namespace TorreRix.Tests
             Assert.Equal("refused", response.UserFriendlyErrorMessage);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void Unauthorized_IsABadCredential()
         {
             var platform = HttpPlatform.Create();
@@ -149,7 +153,7 @@ namespace TorreRix.Tests
             Assert.True(response.IsBadCredentialError);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void DownloadAction_FromTheWorkflow_FillsTheDriverCache()
         {
             var platform = HttpPlatform.Create();
@@ -162,7 +166,7 @@ namespace TorreRix.Tests
             Assert.True(MobileDispatchHelpers.GetDriverContext(context).Cache.SmsTemplates.ContainsKey(3));
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void DownloadAction_EmptyResult_KeepsAnEmptyCache()
         {
             var platform = HttpPlatform.Create();

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Reflection;
 using System.Text;
 using TorreRix.Engine;
@@ -20,30 +21,53 @@ namespace TorreRix.Tests
     /// platform layer (a platform of the test's own).
     /// </summary>
     [Collection("WorkflowEngine")]
-    public class EngineRuntimeTests
+    public class EngineRuntimeTests : IDisposable
     {
+        // The sessions the test created go with it: a running engine left behind would keep the app
+        // start (AppStartTests, same collection) from launching its own.
+        public void Dispose() => WorkflowManager.Destroy();
+
         // The workflow file's name is the hidden string's digits (see PLAN.md); hyphens are not
         // used, as Workflow.NormalizeXml drops them.
         private const string WorkflowFileName = "-2038069760";
 
+        // Lists of abstract items (Form, Actions) take xsi:type, as 001's Assets/Workflow.xml.
         private const string SampleWorkflow =
             "<?xml version=\"1.0\"?>" +
-            "<Workflow Nom=\"Test\" FirstForm=\"Home\">" +
-            "<Form><TestForm Name=\"Home\" /></Form>" +
+            "<Workflow xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" Nom=\"Test\" FirstForm=\"Home\">" +
+            "<Form xsi:type=\"TestForm\" Name=\"Home\" />" +
             "<Function Name=\"Main\">" +
             "<Actions>" +
-            "<Set BusinessObject=\"VariableGlobale1\" Value=\"7\" />" +
-            "<Switch Key=\"{VariableGlobale1}\"><Case Value=\"7\" ><Set BusinessObject=\"VariableGlobale2\" Value=\"seven\" /></Case></Switch>" +
-            "<Execute Action=\"Home\" />" +
+            "<ProcessAction xsi:type=\"Set\" BusinessObject=\"VariableGlobale1\" Value=\"7\" />" +
+            "<ProcessAction xsi:type=\"Switch\" Key=\"{VariableGlobale1}\"><Case Value=\"7\"><Actions><ProcessAction xsi:type=\"Set\" BusinessObject=\"VariableGlobale2\" Value=\"seven\" /></Actions></Case></ProcessAction>" +
+            "<ProcessAction xsi:type=\"Execute\" Action=\"Home\" />" +
             "</Actions>" +
             "</Function>" +
             "</Workflow>";
+
+        /// <summary>
+        /// Writes the workflow file where WorkflowManager looks for it, packed as the engine reads
+        /// it (base64 of gzip, see ElementCatalog.Inflate): plain XML would lose every '-' to
+        /// Workflow.NormalizeXml, the xsi namespace with them.
+        /// </summary>
+        internal static void WriteWorkflow(string directory, string xml)
+        {
+            using (var packed = new MemoryStream())
+            {
+                using (var gzip = new GZipStream(packed, CompressionMode.Compress))
+                {
+                    var bytes = Encoding.UTF8.GetBytes(xml);
+                    gzip.Write(bytes, 0, bytes.Length);
+                }
+                File.WriteAllText(Path.Combine(directory, WorkflowFileName), Convert.ToBase64String(packed.ToArray()));
+            }
+        }
 
         private static WorkflowEngine LoadAndCompile(TestPlatform platform, string xml)
         {
             var directory = Path.Combine(Path.GetTempPath(), "torrerix-engine-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(directory);
-            File.WriteAllText(Path.Combine(directory, WorkflowFileName), xml, Encoding.UTF8);
+            WriteWorkflow(directory, xml);
 
             var init = WorkflowManager.Initialize<TestWorker>(platform.Proxy, TestDataBase.Create(), new List<Type> { typeof(TestForm) }, new List<Type>(), false);
             Assert.True(init.Succeeded, init.UserFriendlyErrorMessage);
@@ -53,7 +77,7 @@ namespace TorreRix.Tests
             return engine;
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void Exec_RunsTheFunction_SetsValues_TakesTheBranch_AndShowsTheForm()
         {
             var platform = TestPlatform.Create();
@@ -68,7 +92,7 @@ namespace TorreRix.Tests
             Assert.Equal("Home", platform.ShownForms.Count > 0 ? platform.ShownForms[platform.ShownForms.Count - 1] : null);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void Exec_UnknownName_Fails()
         {
             var engine = LoadAndCompile(TestPlatform.Create(), SampleWorkflow);
@@ -152,7 +176,8 @@ namespace TorreRix.Tests
                     case nameof(IPlatformSpecific.GetFileContents):
                         return File.ReadAllBytes((string)args[0]);
                     case nameof(IPlatformSpecific.GetPlatformName):
-                        return "Test";
+                        // A platform DriverContext.PlatformNumber knows (the credential sent to the server carries it).
+                        return "Android";
                 }
 
                 return DefaultOf(targetMethod.ReturnType);

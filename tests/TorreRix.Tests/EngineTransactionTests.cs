@@ -17,13 +17,17 @@ namespace TorreRix.Tests
     /// into requests named after their DTO (the routes the server serves), one per transport.
     /// </summary>
     [Collection("WorkflowEngine")]
-    public class EngineTransactionTests
+    public class EngineTransactionTests : IDisposable
     {
+        // The sessions the test created go with it: a running engine left behind would keep the app
+        // start (AppStartTests, same collection) from launching its own.
+        public void Dispose() => WorkflowManager.Destroy();
+
         private static WorkflowContext NewContext()
         {
             var directory = Path.Combine(Path.GetTempPath(), "torrerix-transaction-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(directory);
-            File.WriteAllText(Path.Combine(directory, "-2038069760"), "<?xml version=\"1.0\"?><Workflow Nom=\"Test\" FirstForm=\"Home\"><Form><TestForm Name=\"Home\" /></Form></Workflow>", Encoding.UTF8);
+            EngineRuntimeTests.WriteWorkflow(directory, "<?xml version=\"1.0\"?><Workflow xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" Nom=\"Test\" FirstForm=\"Home\"><Form xsi:type=\"TestForm\" Name=\"Home\" /></Workflow>");
             var platform = EngineRuntimeTests.TestPlatform.Create();
             WorkflowManager.Initialize<EngineRuntimeTests.TestWorker>(platform.Proxy, EngineRuntimeTests.TestDataBase.Create(), new List<Type> { typeof(EngineRuntimeTests.TestForm) }, new List<Type>(), false);
             var engine = WorkflowManager.CreateWorkflowEngineEnvironment(directory);
@@ -43,7 +47,7 @@ namespace TorreRix.Tests
             return operation;
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void AcceptingTwoTransports_CompilesOneMissionSetActionEach()
         {
             var context = NewContext();
@@ -61,7 +65,7 @@ namespace TorreRix.Tests
             Assert.Contains("42", operation.CompiledRequestList[0].JsonRequest);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void DeliveringPackages_CompilesChangePackageState()
         {
             var context = NewContext();
@@ -74,7 +78,7 @@ namespace TorreRix.Tests
             Assert.Equal("ChangePackageState", operation.CompiledRequestList[0].Method);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void NoEntity_SendsNothingForATransportAction_ButTheStepForAMessage()
         {
             var context = NewContext();
@@ -84,7 +88,7 @@ namespace TorreRix.Tests
             Assert.Equal("SendMessage", message.CompiledRequestList[0].Method);
         }
 
-        [Fact(Skip = "Blocked: the workflow XML cannot be read yet (action types are registered by a namespace named by a hidden string; see README)")]
+        [Fact]
         public void ClosingTheTransaction_GoesBackToTheParentFrame()
         {
             var context = NewContext();

@@ -1,7 +1,6 @@
 // Namespaces that files of Controls/ import in a using directive but from which they use no type (their
 // types live in the namespaces the files declare or import besides). Declared empty so those usings resolve.
 namespace TorreRix.Engine.API.Common { }
-namespace TorreRix.Engine.Attributes { }
 namespace TorreRix.Engine.Base { }
 namespace TorreRix.Engine.Business { }
 namespace TorreRix.Engine.BusinessObjects { }
@@ -15,7 +14,6 @@ namespace TorreRix.Engine.Core.Interfaces.Controls { }
 namespace TorreRix.Engine.Core.Object { }
 namespace TorreRix.Engine.Core.Profiles { }
 namespace TorreRix.Engine.Core.Request { }
-namespace TorreRix.Engine.Core.Resources { }
 namespace TorreRix.Engine.Core.Serialization { }
 namespace TorreRix.Engine.Core.UserErrors { }
 namespace TorreRix.Engine.Core.Xml { }
@@ -35,7 +33,6 @@ namespace TorreRix.Engine.Interfaces.DTO { }
 namespace TorreRix.Engine.Metier { }
 namespace TorreRix.Engine.Model { }
 namespace TorreRix.Engine.Navigation { }
-namespace TorreRix.Engine.Properties { }
 namespace TorreRix.Engine.StandardControls { }
 namespace TorreRix.Engine.ViewModels.Controls { }
 namespace TorreRix.Engine.Warnings { }
