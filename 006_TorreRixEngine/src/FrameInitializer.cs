@@ -49,9 +49,7 @@ internal static class FrameInitializer
                 operation.Entities.Add(frame.GetEntities());
             }
 
-            System.Console.Error.WriteLine("J9END ent=" + frame.GetEntities() + " missions=" + ((frame.GetEntities() as TorreRix.Engine.RequestAndOperation.DispatchMobile.DispatchMobileEntities)?.Missions?.Count) + " action=" + frame.ActionARealiser);
             operation.ApplyActions(context);
-            System.Console.Error.WriteLine("J9END compiled=" + operation.CompiledRequestList.Count);
             if (operation.CompiledRequestList.Count > 0)
             {
                 frame.Operations.Add(operation);

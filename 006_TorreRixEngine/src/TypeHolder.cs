@@ -54,7 +54,6 @@ namespace TorreRix.Engine
 
             if (response == null)
                 response = new WorkflowResponse(true);
-System.Console.Error.WriteLine("J9TRACE " + action.GetType().Name + " ok=" + response.Succeeded + " " + response.UserFriendlyErrorMessage + " " + (response as WorkflowResponse)?.Error);
 
             return Route(action, response, context);
         }

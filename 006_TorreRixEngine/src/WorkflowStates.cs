@@ -268,7 +268,7 @@ namespace TorreRix.Engine
             IBusySection busySection = autoWaitScreen ? WorkflowEngine.PlatformSpecific.CreateBusySection(context)?.Data : null;
             try
             {
-                var response = ResolveResponse(name, context, runState); System.Console.Error.WriteLine("J9EVENT " + name + " ok=" + response?.Succeeded + " " + response?.UserFriendlyErrorMessage);
+                var response = ResolveResponse(name, context, runState);
                 if (!response.Succeeded && !response.Handled)
                     response.LogAsError(context);
                 return response;
