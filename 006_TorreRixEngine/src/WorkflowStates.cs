@@ -245,9 +245,9 @@ namespace TorreRix.Engine
         internal static IWorkflowResponse ShowForm(FormBaseAbstract form, WorkflowContext context, ViewStateBase state)
         {
             if (form.Modal)
-                context.Screen.ModalFormName = form.Name;
+                (context.Screen.ModalFormName, context.Screen.ModalForm) = (form.Name, form);
             else
-                context.Screen.RegularFormName = form.Name;
+                (context.Screen.RegularFormName, context.Screen.RegularForm) = (form.Name, form);
 
             var parameters = new FormBaseAbstract.DisplayFormParameters(context) { Form = form };
             var response = WorkflowEngine.PlatformSpecific.DisplayForm(parameters) ?? new WorkflowResponse(true);

@@ -4,6 +4,7 @@
 //   POST /DispatchStore/{route}    the DispatchStore calls (workflow and application updates, remote options; the licence check always refuses)
 //   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
+//   POST /DispatchGeoloc/.../geodevice/{isregistred|register|replace}, POST /DrarenoMaps/{route}  devices and maps (DispatchGeoApi)
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;
 using System.IO;
@@ -24,12 +25,14 @@ namespace DispatchServer
             var data = DispatchData.Load(seedPath);
             var mobile = new DispatchMobileApi(data);
             var store = new DispatchStoreApi(data, storeDirectory);
+            var geo = new DispatchGeoApi(data);
 
             var app = builder.Build();
             app.MapPost("/DispatchMobile/{route}", (string route, HttpRequest request) => Answer(request, body => mobile.Handle(route, body, request)));
             app.MapPost("/DispatchStore/{route}", (string route, HttpRequest request) => Answer(request, body => store.Handle(route, body)));
             app.MapGet("/DispatchStore/Workflows/{file}", (string file) => store.WorkflowFile(file));
-            app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body)));
+            app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body) ?? geo.Device(path, body)));
+            app.MapPost("/DrarenoMaps/{route}", (string route, HttpRequest request) => Answer(request, body => geo.Handle(route, body)));
             app.Run();
         }
 

@@ -103,6 +103,7 @@ namespace TorreRix.AndroidMobile.Controls
                 return control;
             }
         }
+        [XmlIgnore]
         public List<MapPointViewModel> Points { get; private set; }
         [XmlIgnore]
 	    public List<Marker> Markers { get; private set; }

@@ -5,6 +5,7 @@
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   gps LAT LON [SPEED]  a fix of the device's GPS (LocationManager.SetLocation; speed in m/s, default 0)
 //   quit
 using System;
 using System.IO;
@@ -56,7 +57,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | quit");
+					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | gps LAT LON [SPEED] | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -84,6 +85,10 @@ namespace AndroidHost
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						return true;
+					case "gps" when words.Length >= 3:
+						double[] fix = string.Join(" ", words.Skip(1)).Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+						Android.Locations.LocationManager.SetLocation(fix[0], fix[1], speed: fix.Length > 2 ? (float)fix[2] : 0);
 						return true;
 					default:
 						return false;

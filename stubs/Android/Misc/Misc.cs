@@ -329,8 +329,9 @@ namespace Android.Locations
 		public float Accuracy { get; set; }
 		public bool HasAltitude => Altitude != 0;
 		public double Altitude { get; set; }
-		public bool HasSpeed => Speed != 0;
-		public float Speed { get; set; }
+		public bool HasSpeed { get; private set; }
+		public float Speed { get => speed; set { speed = value; HasSpeed = true; } }
+		float speed;
 		public long Time { get; set; }
 	}
 
@@ -483,10 +484,10 @@ namespace Android.Locations
 		public GpsStatus GetGpsStatus(GpsStatus status) => new GpsStatus(Enumerable.Range(0, satellitesInFix).Select(_ => new GpsSatellite(true)));
 
 		// A new position from the host's GPS.
-		public static void SetLocation(double latitude, double longitude, float accuracy = 5, int satellites = 8)
+		public static void SetLocation(double latitude, double longitude, float accuracy = 5, int satellites = 8, float speed = 0)
 		{
 			LocationManager manager = Instance;
-			var location = new Location(GpsProvider) { Latitude = latitude, Longitude = longitude, Accuracy = accuracy, Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+			var location = new Location(GpsProvider) { Latitude = latitude, Longitude = longitude, Accuracy = accuracy, Speed = speed, Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
 			manager.last = location;
 			manager.satellitesInFix = satellites;
 			List<ILocationListener> targets;
