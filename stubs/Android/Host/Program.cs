@@ -5,6 +5,7 @@
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   screen        print the screen again (once the app's background work has shown something)
 //   quit
 using System;
 using System.IO;
@@ -56,7 +57,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | quit");
+					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | screen | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -75,6 +76,8 @@ namespace AndroidHost
 				{
 					case "back":
 						Android.App.AndroidHost.Back();
+						return true;
+					case "screen":
 						return true;
 					case "tap" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
