@@ -46,18 +46,15 @@ internal sealed partial class LogSender
     }
 
     /// <summary>
-    /// Uploads the platform's log file followed by the engine's kept messages.
+    /// Uploads the platform's log archive (GetLogsFile gives the path of the file it made; the kept
+    /// messages went to the platform's log too).
     /// </summary>
     internal static IWorkflowResponse SendAllLogsAsync(WorkflowContext workflowContext, bool autoWaitScreen)
     {
         var file = WorkflowEngine.PlatformSpecific.GetLogsFile(workflowContext);
         if (file == null || !file.Succeeded)
             return (IWorkflowResponse)file ?? new WorkflowResponse(false);
-        var sender = workflowContext.Engine.GetCacheService();
-        string kept;
-        lock (sender._sync)
-            kept = sender._logBuffer.ToString();
-        return Upload(file.Data + kept, autoWaitScreen, workflowContext);
+        return Upload(null, autoWaitScreen, workflowContext, "SendLogs", file.Data);
     }
 
     /// <summary>
@@ -72,18 +69,19 @@ internal sealed partial class LogSender
         return Upload(TorreRix.Engine.Tools.JsonTools.Serialize(pending.Data, context), waitScreen, context, "SendOperationCache");
     }
 
-    private static IWorkflowResponse Upload(string logs, bool autoWaitScreen, WorkflowContext workflowContext, string route = "SendLogs")
+    private static IWorkflowResponse Upload(string logs, bool autoWaitScreen, WorkflowContext workflowContext, string route = "SendLogs", string filePath = null)
     {
         var storeUrl = (workflowContext.Engine.Options.ApplicationStore.URLWebServiceDrarenoStore ?? string.Empty).TrimEnd('/') + "/";
-        var upload = new HttpRawUploadRequestParameter
+        var response = filePath != null
+            ? WorkflowEngine.PlatformSpecific.UploadFileMultipart(new HttpFileUploadRequestParameter { Url = storeUrl + route, HttpMethod = HttpRequestParameter.PostHttpVerb, LocalPath = filePath, WaitScreenWithCancelButton = autoWaitScreen, MultipartFormDataParameterName = "logs" }, workflowContext)
+            : WorkflowEngine.PlatformSpecific.UploadBytesMultipart(new HttpRawUploadRequestParameter
         {
             Url = storeUrl + route,
             HttpMethod = HttpRequestParameter.PostHttpVerb,
             Bytes = Encoding.UTF8.GetBytes(logs ?? string.Empty),
             WaitScreenWithCancelButton = autoWaitScreen,
             MultipartFormDataParameterName = "logs"
-        };
-        var response = WorkflowEngine.PlatformSpecific.UploadBytesMultipart(upload, workflowContext);
+        }, workflowContext);
         if (response == null || !response.Succeeded || response.Data == null)
             return (IWorkflowResponse)response ?? new WorkflowResponse(false) { IsNetworkError = true };
         if (response.Data.StatusCode != System.Net.HttpStatusCode.OK)

@@ -2,6 +2,7 @@
 // One ASP.NET Core program on 127.0.0.1 (start it with --urls http://127.0.0.1:5080) serving
 //   POST /DispatchMobile/{route}   the DispatchMobile calls of the driver (route = the DTO's name, as the engine's DispatchApiRoutes gives it)
 //   POST /DispatchStore/{route}    the DispatchStore calls (workflow and application updates, remote options; the licence check always refuses)
+//   POST /DispatchStore/SendLogs, SendOperationCache  the log uploads (multipart, DispatchStoreLogs.cs)
 //   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
@@ -28,6 +29,8 @@ namespace DispatchServer
             var app = builder.Build();
             app.MapPost("/DispatchMobile/{route}", (string route, HttpRequest request) => Answer(request, body => mobile.Handle(route, body, request)));
             app.MapPost("/DispatchStore/{route}", (string route, HttpRequest request) => Answer(request, body => store.Handle(route, body)));
+            var logs = new DispatchStoreLogs(data);
+            app.MapPost("/DispatchStore/{route:regex(^(SendLogs|SendOperationCache)$)}", (string route, HttpRequest request) => logs.Receive(route, request));
             app.MapGet("/DispatchStore/Workflows/{file}", (string file) => store.WorkflowFile(file));
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body)));
             app.Run();
