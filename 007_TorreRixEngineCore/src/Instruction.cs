@@ -93,11 +93,13 @@ namespace TorreRix.Engine.Core
         public object[] depreacatedFields;
 
         /// <summary>
-        /// Catches unknown attributes in the same way as unknown child elements.
+        /// Catches unknown attributes in the same way as unknown child elements (not xsi:type,
+        /// which .NET's reader also hands here and its writer writes anyway).
         /// </summary>
         [XmlAnyAttribute()]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public XmlAttribute[] depreacatedAttributes;
+        public XmlAttribute[] depreacatedAttributes { get => _depreacatedAttributes; set => _depreacatedAttributes = value?.Where(a => a.NamespaceURI != System.Xml.Schema.XmlSchema.InstanceNamespace).ToArray(); }
+        private XmlAttribute[] _depreacatedAttributes;
 
         [XmlAttribute]
         public string CustomDataSource { get; set; }

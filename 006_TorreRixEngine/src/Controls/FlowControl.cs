@@ -150,10 +150,11 @@ namespace TorreRix.Engine.Controls
         [EditorBrowsable(EditorBrowsableState.Never)]
         public object[] depreacatedFields;
 
-        /// <summary>Deprecated attributes found while reading</summary>
+        /// <summary>Deprecated attributes found while reading (not xsi:type, which .NET's reader also hands here and its writer writes anyway)</summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         [XmlAnyAttribute]
-        public XmlAttribute[] depreacatedAttributes;
+        public XmlAttribute[] depreacatedAttributes { get => _depreacatedAttributes; set => _depreacatedAttributes = value?.Where(a => a.NamespaceURI != System.Xml.Schema.XmlSchema.InstanceNamespace).ToArray(); }
+        private XmlAttribute[] _depreacatedAttributes;
 
         #endregion Private Fields (Xml & Json)
 

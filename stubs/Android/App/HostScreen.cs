@@ -151,6 +151,18 @@ namespace Android.App
 			return result;
 		}
 
+		// A long press on the shown view of that id name (or text).
+		public static string Hold(string idOrText)
+		{
+			string result = null;
+			RunOnUiThread(() =>
+			{
+				View view = Find(idOrText);
+				result = view == null ? "no shown view " + idOrText : !view.Enabled ? "disabled" : view.PerformLongClick() ? "held " + view.GetType().Name : "nothing handles a long press on " + idOrText;
+			});
+			return result;
+		}
+
 		// Typing replaces the text of an edit box; on a spinner it selects the item of that text (or number).
 		public static string Type(string idOrText, string value)
 		{

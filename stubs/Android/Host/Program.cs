@@ -2,6 +2,7 @@
 // registers its resources (the aapt-made Resource class and Resources/), creates the activity marked MainLauncher and drives
 // OnCreate/OnStart/OnResume, then prints the current screen as text after each typed command:
 //   tap ID        tap the shown view of that id name (or text)
+//   hold ID       a long press on it
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
@@ -57,7 +58,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | screen | quit");
+					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -81,6 +82,9 @@ namespace AndroidHost
 						return true;
 					case "tap" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
+						return true;
+					case "hold" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Hold(string.Join(" ", words.Skip(1))));
 						return true;
 					case "type" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));

@@ -167,6 +167,15 @@ namespace Android.Views
 
 		internal bool HasClickHandlers => clickListener != null || Click != null;
 
+		// A long press: the long-click handlers.
+		public virtual bool PerformLongClick()
+		{
+			if (LongClick == null)
+				return false;
+			LongClick(this, new LongClickEventArgs(true));
+			return true;
+		}
+
 		public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
 
 		public void SetBackgroundResource(int resid) => Background = new ResourceDrawable(resid);
