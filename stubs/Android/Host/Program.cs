@@ -2,9 +2,11 @@
 // registers its resources (the aapt-made Resource class and Resources/), creates the activity marked MainLauncher and drives
 // OnCreate/OnStart/OnResume, then prints the current screen as text after each typed command:
 //   tap ID        tap the shown view of that id name (or text)
+//   hold ID       a long press on it
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   screen        print the screen again (once the app's background work has shown something)
 //   gps LAT LON [SPEED]  a fix of the device's GPS (LocationManager.SetLocation; speed in m/s, default 0)
 //   quit
 using System;
@@ -57,7 +59,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | gps LAT LON [SPEED] | quit");
+					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | gps LAT LON [SPEED] | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -77,8 +79,13 @@ namespace AndroidHost
 					case "back":
 						Android.App.AndroidHost.Back();
 						return true;
+					case "screen":
+						return true;
 					case "tap" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
+						return true;
+					case "hold" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Hold(string.Join(" ", words.Skip(1))));
 						return true;
 					case "type" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
