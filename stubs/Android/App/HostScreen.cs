@@ -152,14 +152,27 @@ namespace Android.App
 			return result;
 		}
 
-		// A long press on the shown view of that id name (or text).
+		// A long press on the shown view of that id name (or text): it lands on the innermost view at the view's first corner
+		// (its first child's first child ...), and the first of them up to the view that handles it takes it.
 		public static string Hold(string idOrText)
 		{
 			string result = null;
 			RunOnUiThread(() =>
 			{
-				View view = Find(idOrText);
-				result = view == null ? "no shown view " + idOrText : !view.Enabled ? "disabled" : view.PerformLongClick() ? "held " + view.GetType().Name : "nothing handles a long press on " + idOrText;
+				View view = Find(idOrText), under = view;
+				while (under is ViewGroup group && group.Children.FirstOrDefault(Shown) is View child)
+					under = child;
+				for (View v = under; view != null && view.Enabled; v = v.Parent as View)
+				{
+					if (v.PerformLongClick())
+					{
+						result = "held " + v.GetType().Name;
+						return;
+					}
+					if (v == view)
+						break;
+				}
+				result = view == null ? "no shown view " + idOrText : !view.Enabled ? "disabled" : "nothing handles a long press on " + idOrText;
 			});
 			return result;
 		}
