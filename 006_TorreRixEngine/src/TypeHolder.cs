@@ -44,6 +44,12 @@ namespace TorreRix.Engine
                 response = action.Validate(context);
                 if (response.Succeeded)
                     response = action.BackgroundJob ? action.RunInBackground(context) : RunWithRetries(action, context);
+                // An opened transaction runs its actions, then is closed whatever they gave (Transaction.Finally).
+                if (response != null && response.Succeeded && !action.BackgroundJob && action is Actions.Transaction transaction)
+                {
+                    try { response = WorkflowStates.ResolveResponse((object)transaction, context, null); }
+                    finally { transaction.Finally(context); }
+                }
             }
             catch (Exception ex)
             {
