@@ -41,7 +41,7 @@ namespace TorreRix.Tests
             }
         }
 
-        private AppSession(string serverArguments)
+        private AppSession(string serverArguments, Action<string> prepareHome)
         {
             string root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
@@ -52,16 +52,17 @@ namespace TorreRix.Tests
             for (int i = 0; i < 100 && !Listening(); i++)
                 Thread.Sleep(100);
             Directory.CreateDirectory(home);
+            prepareHome?.Invoke(home);
             host = Run(Path.Combine(root, "stubs", "Android", "Host", "bin", configuration, "net10.0", "AndroidHost.dll"),
                 "--sdcard " + Path.Combine(home, "sdcard"), output);
         }
 
-        /// <summary>Starts the server and the app and waits for the sign-in screen.</summary>
-        public static AppSession Start(string serverArguments = "")
+        /// <summary>Starts the server and the app (prepareHome may put files on the new device first) and waits for the sign-in screen (or waitFor).</summary>
+        public static AppSession Start(string serverArguments = "", Action<string> prepareHome = null, string waitFor = "#authButton")
         {
-            var session = new AppSession(serverArguments);
+            var session = new AppSession(serverArguments, prepareHome);
             session.Read();
-            session.WaitFor("#authButton", 60);
+            session.WaitFor(waitFor, 60);
             return session;
         }
 
