@@ -2,7 +2,8 @@
 // Store routes are the names of the engine's DispatchStore DTOs without their Request marker
 // (CheckWorkflowUpdateRequest -> CheckWorkflowUpdate); answers are StoreBaseResponse
 // (Success, Status 200 = OK, UserFriendlyErrorMessage, ErrorList). The store's licence check
-// (CheckLicense) refuses every licence: no licence is sold here.
+// (CheckLicense, and GetWorkflowInformations, through which the engine's CredentialChecker checks a
+// licence at first launch) refuses every licence: no licence is sold here.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -51,13 +52,11 @@ namespace DispatchServer
                 switch (route.ToLowerInvariant())
                 {
                     case "checklicense":
+                    case "getworkflowinformations":
                         answer = Failure(401, string.Format("The store refuses the licence '{0}'.", (string)request["License"]));
                         break;
                     case "checkworkflowupdate":
                         answer = CheckWorkflowUpdate(request);
-                        break;
-                    case "getworkflowinformations":
-                        answer = GetWorkflowInformations(request);
                         break;
                     case "checkupdate":
                         answer = CheckUpdate(request);
@@ -104,16 +103,6 @@ namespace DispatchServer
                 ["NewWorkflowRevisionNumber"] = workflow.Revision,
                 ["NewWorkflowName"] = workflow.Name,
             });
-        }
-
-        private JObject GetWorkflowInformations(JObject request)
-        {
-            if (!IsCustomer(request))
-                return Failure(401, string.Format("Unknown licence '{0}'.", (string)request["License"]));
-            var workflow = Workflows().FirstOrDefault(w => string.Equals(w.Name, (string)request["WorkflowName"], StringComparison.OrdinalIgnoreCase));
-            if (workflow.File == null)
-                return Failure(420, string.Format("The store holds no workflow named '{0}'.", (string)request["WorkflowName"]));
-            return Success(new JObject { ["LastModificationTime"] = DispatchData.MicrosoftDate(File.GetLastWriteTimeUtc(Path.Combine(storeDirectory, workflow.File))) });
         }
 
         /// <summary>

@@ -50,11 +50,11 @@ namespace TorreRix.Tests
             }, waitFor: "PermissionDisclosure");
             app.Tap("button1");
             app.WaitFor("#licenceCodeEditText");
-            app.Type("licenceCodeEditText", "TRXTEST");
+            app.Type("licenceCodeEditText", "TRXDEMO");
             app.Type("loginEditText", "driver");
             app.Type("passwordEditText", "driver123");
             app.Tap("createAccountButton");
-            Assert.Contains("Unknown licence 'TRXTEST'.", app.WaitFor("/ dialog"));
+            Assert.Contains("The store refuses the licence 'TRXDEMO'.", app.WaitFor("/ dialog"));
             Assert.Contains("POST /DispatchStore/GetWorkflowInformations 200", app.ServerLog);
         }
 
