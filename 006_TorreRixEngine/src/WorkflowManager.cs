@@ -586,7 +586,7 @@ namespace TorreRix.Engine
             }
             // Skips the marker found at index plus six characters, so the marker string is taken
             // to be six characters long; a longer or shorter marker would shift the token start.
-            string tokenPart = url.Substring(index + 6);
+            string tokenPart = url.Substring(index + StreamStateHolder.GetString(-2037945078).Length);
             if (tokenPart.IsNullOrWhiteSpace())
             {
                 throw new InvalidOperationException(StreamStateHolder.GetString(-2038066811));

@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DispatchServer
 {
-    internal sealed class DispatchMobileApi
+    internal sealed partial class DispatchMobileApi
     {
         private enum Family { Base, Type }
 
@@ -99,6 +99,7 @@ namespace DispatchServer
             {
                 routes[route] = (family, call => (JObject)Reference(route).DeepClone());
             }
+            AddRoundRoutes();
         }
 
         /// <summary>

@@ -75,18 +75,19 @@ namespace DispatchServer
         private bool IsCustomer(JObject request) => string.Equals((string)request["License"], data.CustomerCode, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>
-        /// The workflows the store holds: each file of its directory, by the name and revision its
-        /// root element carries (Workflow Nom, IdRevision).
+        /// The workflows the store holds: each file of its directory and sub-directories (a newer revision
+        /// is placed as REV/Workflow.xml), newest first, by the name and revision its root element carries
+        /// (Workflow Nom, IdRevision).
         /// </summary>
         private (string File, string Name, int Revision)[] Workflows()
         {
             if (!Directory.Exists(storeDirectory))
                 return Array.Empty<(string, string, int)>();
-            return Directory.GetFiles(storeDirectory, "*.xml").Select(path =>
+            return Directory.GetFiles(storeDirectory, "*.xml", SearchOption.AllDirectories).Select(path =>
             {
                 var root = XDocument.Load(path).Root;
-                return (Path.GetFileName(path), (string)root.Attribute("Nom"), (int?)root.Attribute("IdRevision") ?? 0);
-            }).ToArray();
+                return (Path.GetRelativePath(storeDirectory, path).Replace('\\', '/'), (string)root.Attribute("Nom"), (int?)root.Attribute("IdRevision") ?? 0);
+            }).OrderByDescending(w => w.Item3).ToArray();
         }
 
         private JObject CheckWorkflowUpdate(JObject request)
@@ -100,7 +101,7 @@ namespace DispatchServer
             var newer = workflow.Revision > ((int?)request["WorkflowRevisionId"] ?? 0);
             return Success(new JObject
             {
-                ["WorkflowFileList"] = newer ? new JArray(workflow.File) : new JArray(),
+                ["WorkflowFileList"] = newer ? new JArray("Workflows/" + workflow.File) : new JArray(),
                 ["NewWorkflowRevisionNumber"] = workflow.Revision,
                 ["NewWorkflowName"] = workflow.Name,
             });

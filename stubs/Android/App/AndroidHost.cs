@@ -275,6 +275,24 @@ namespace Android.App
 				targets = receivers.Where(r => r.Filter == null || r.Filter.HasAction(intent.Action)).ToList();
 			foreach (var target in targets)
 				Looper.MainLooper.Enqueue(() => target.Receiver.OnReceive(target.Context ?? context, intent));
+			// An intent naming its receiver class (a receiver of the manifest) reaches a new instance of it.
+			if (intent.Component?.Type is Type type && typeof(BroadcastReceiver).IsAssignableFrom(type))
+				Looper.MainLooper.Enqueue(() => ((BroadcastReceiver)Activator.CreateInstance(type, true)).OnReceive(context, intent));
+		}
+
+		// The alarms set go off now: each broadcast alarm is sent, each activity alarm started.
+		public static void FireAlarms()
+		{
+			List<PendingIntent> set;
+			lock (AlarmManager.Instance.Set)
+				set = AlarmManager.Instance.Set.ToList();
+			foreach (PendingIntent operation in set)
+			{
+				if (operation.Broadcast)
+					SendBroadcast(Application.Context, operation.Intent);
+				else
+					StartActivity(Application.Context, operation.Intent, -1);
+			}
 		}
 
 		static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service>();

@@ -685,10 +685,22 @@ namespace Android.App
 
 		internal static readonly AlarmManager Instance = new AlarmManager();
 
-		public void SetRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) =>
-			AndroidHost.Record("alarm", "repeating at " + triggerAtMillis + " every " + intervalMillis + " " + operation);
+		// The alarms set and not cancelled; AndroidHost.FireAlarms goes off with them.
+		internal readonly List<PendingIntent> Set = new List<PendingIntent>();
 
-		public void Cancel(PendingIntent operation) => AndroidHost.Record("alarm", "cancel " + operation);
+		public void SetRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation)
+		{
+			AndroidHost.Record("alarm", "repeating at " + triggerAtMillis + " every " + intervalMillis + " " + operation);
+			lock (Set)
+				Set.Add(operation);
+		}
+
+		public void Cancel(PendingIntent operation)
+		{
+			AndroidHost.Record("alarm", "cancel " + operation);
+			lock (Set)
+				Set.RemoveAll(p => p.Broadcast == operation.Broadcast && p.Intent.Component?.ClassName == operation.Intent.Component?.ClassName);
+		}
 	}
 
 	public class ActivityManager : Java.Lang.Object

@@ -5,7 +5,10 @@
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   broadcast ACTION [NAME=VALUE ...]  a system broadcast with its extras (true/false are booleans)
+//   alarm         the alarms the app set go off
 //   quit
+// --url URL starts the app as a link does (a VIEW intent with that URL).
 using System;
 using System.IO;
 using System.Linq;
@@ -43,7 +46,7 @@ namespace AndroidHost
 			}
 
 			int seen = 0;
-			Android.App.AndroidHost.Launch(launcher);
+			Android.App.AndroidHost.Launch(launcher, Option(args, "--url") is string url ? new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(url)) : null);
 			Show(ref seen);
 
 			string line;
@@ -56,7 +59,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | quit");
+					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -84,6 +87,15 @@ namespace AndroidHost
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						return true;
+					case "broadcast" when words.Length >= 2:
+						var intent = new Android.Content.Intent(words[1]);
+						foreach (string[] extra in words.Skip(2).SelectMany(w => w.Split(' ')).Select(w => w.Split('=', 2)).Where(e => e.Length == 2))
+							if (bool.TryParse(extra[1], out bool flag)) intent.PutExtra(extra[0], flag); else intent.PutExtra(extra[0], extra[1]);
+						Android.App.AndroidHost.SendBroadcast(Application.Context, intent);
+						return true;
+					case "alarm":
+						Android.App.AndroidHost.FireAlarms();
 						return true;
 					default:
 						return false;
