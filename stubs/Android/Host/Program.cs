@@ -5,6 +5,7 @@
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   screen        print the screen again (once the app's background work has shown something)
 //   broadcast ACTION [NAME=VALUE ...]  a system broadcast with its extras (true/false are booleans)
 //   alarm         the alarms the app set go off
 //   quit
@@ -59,7 +60,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
+					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | screen | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -78,6 +79,8 @@ namespace AndroidHost
 				{
 					case "back":
 						Android.App.AndroidHost.Back();
+						return true;
+					case "screen":
 						return true;
 					case "tap" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
