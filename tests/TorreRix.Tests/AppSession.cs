@@ -41,7 +41,7 @@ namespace TorreRix.Tests
             }
         }
 
-        private AppSession(string serverArguments)
+        private AppSession(string serverArguments, string hostArguments)
         {
             string root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
@@ -53,13 +53,13 @@ namespace TorreRix.Tests
                 Thread.Sleep(100);
             Directory.CreateDirectory(home);
             host = Run(Path.Combine(root, "stubs", "Android", "Host", "bin", configuration, "net10.0", "AndroidHost.dll"),
-                "--sdcard " + Path.Combine(home, "sdcard"), output);
+                "--sdcard " + Path.Combine(home, "sdcard") + " " + hostArguments, output);
         }
 
         /// <summary>Starts the server and the app and waits for the sign-in screen.</summary>
-        public static AppSession Start(string serverArguments = "")
+        public static AppSession Start(string serverArguments = "", string hostArguments = "")
         {
-            var session = new AppSession(serverArguments);
+            var session = new AppSession(serverArguments, hostArguments);
             session.Read();
             session.WaitFor("#authButton", 60);
             return session;
