@@ -584,8 +584,8 @@ namespace TorreRix.Engine
             {
                 return false;
             }
-            // Skips the marker found at index plus six characters, so the marker string is taken
-            // to be six characters long; a longer or shorter marker would shift the token start.
+            // Skips the whole marker found at index (it was taken to be six characters long, which
+            // the marker's text here is not).
             string tokenPart = url.Substring(index + StreamStateHolder.GetString(-2037945078).Length);
             if (tokenPart.IsNullOrWhiteSpace())
             {

@@ -24,6 +24,7 @@ namespace TorreRix.Tests
         public void RoundAndLinehaulAreCreatedOnTheServer()
         {
             using var app = SignedInOnStoreForm();
+            Assert.Contains("Round n° : NORTH-AM", app.Screen);
             app.Tap("Create round");
             Assert.Matches("Round [1-9][0-9]* created", app.WaitFor("created"));
             app.Tap("button1");
