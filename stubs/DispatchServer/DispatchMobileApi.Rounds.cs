@@ -2,8 +2,10 @@
 // linehaul groups some of the driver's transports; each transport keeps its round (RoundId, RoundLabel)
 // and its linehaul (Linehaul: Id, Status = LinehaulTransportStatus 1 waiting, 2 inside, 3 referent), so a
 // later GetTransports returns them. A transport id that is not the driver's is refused.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json.Linq;
 
 namespace DispatchServer
@@ -89,6 +91,27 @@ namespace DispatchServer
                 data.Touch(transport);
             }
             return answer;
+        }
+
+        /// <summary>
+        /// GET GetRoundTransportsReport?roundId=N / GetLinehaulTransportsReport?linehaulId=N: the transports of the
+        /// round or linehaul as a short RTF document; null for another route.
+        /// </summary>
+        internal IResult Report(string route, HttpRequest http)
+        {
+            Func<DispatchData.Transport, int> key;
+            string id;
+            if (string.Equals(route, "GetRoundTransportsReport", StringComparison.OrdinalIgnoreCase))
+                (key, id) = (t => (int?)t.Mission["RoundId"] ?? 0, http.Query["roundId"]);
+            else if (string.Equals(route, "GetLinehaulTransportsReport", StringComparison.OrdinalIgnoreCase))
+                (key, id) = (t => (int?)t.Mission["Linehaul"]?["Id"] ?? 0, http.Query["linehaulId"]);
+            else
+                return Results.NotFound();
+            lock (data.Lock)
+            {
+                var numbers = data.Transports.Where(t => int.TryParse(id, out var wanted) && wanted != 0 && key(t) == wanted).Select(t => (string)t.Mission["MissionNumber"]);
+                return Results.Text("{\\rtf1 " + route + " " + id + ": " + string.Join(", ", numbers) + "}", "application/rtf");
+            }
         }
 
         private JObject CreateLinehaul(Call call)

@@ -27,6 +27,7 @@ namespace DispatchServer
 
             var app = builder.Build();
             app.MapPost("/DispatchMobile/{route}", (string route, HttpRequest request) => Answer(request, body => mobile.Handle(route, body, request)));
+            app.MapGet("/DispatchMobile/{route}", (string route, HttpRequest request) => mobile.Report(route, request));
             app.MapPost("/DispatchStore/{route}", (string route, HttpRequest request) => Answer(request, body => store.Handle(route, body)));
             app.MapGet("/DispatchStore/Workflows/{**file}", (string file) => store.WorkflowFile(file));
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body)));
