@@ -7,6 +7,7 @@
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
 //   screen        print the screen again (once the app's background work has shown something)
+//   gps LAT LON [SPEED]  a fix of the device's GPS (LocationManager.SetLocation; speed in m/s, default 0)
 //   broadcast ACTION [NAME=VALUE ...]  a system broadcast with its extras (true/false are booleans)
 //   alarm         the alarms the app set go off
 //   quit
@@ -61,7 +62,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
+					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | gps LAT LON [SPEED] | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -94,6 +95,10 @@ namespace AndroidHost
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						return true;
+					case "gps" when words.Length >= 3:
+						double[] fix = string.Join(" ", words.Skip(1)).Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+						Android.Locations.LocationManager.SetLocation(fix[0], fix[1], speed: fix.Length > 2 ? (float)fix[2] : 0);
 						return true;
 					case "broadcast" when words.Length >= 2:
 						var intent = new Android.Content.Intent(words[1]);
