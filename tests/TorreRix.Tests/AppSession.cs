@@ -41,7 +41,7 @@ namespace TorreRix.Tests
             }
         }
 
-        private AppSession(string serverArguments, Action<string> prepareHome)
+        private AppSession(string serverArguments, Action<string> prepareHome, string hostArguments)
         {
             string root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
@@ -54,13 +54,13 @@ namespace TorreRix.Tests
             Directory.CreateDirectory(home);
             prepareHome?.Invoke(home);
             host = Run(Path.Combine(root, "stubs", "Android", "Host", "bin", configuration, "net10.0", "AndroidHost.dll"),
-                "--sdcard " + Path.Combine(home, "sdcard"), output);
+                "--sdcard " + Path.Combine(home, "sdcard") + " " + hostArguments, output);
         }
 
         /// <summary>Starts the server and the app (prepareHome may put files on the new device first) and waits for the sign-in screen (or waitFor).</summary>
-        public static AppSession Start(string serverArguments = "", Action<string> prepareHome = null, string waitFor = "#authButton")
+        public static AppSession Start(string serverArguments = "", Action<string> prepareHome = null, string waitFor = "#authButton", string hostArguments = "")
         {
-            var session = new AppSession(serverArguments, prepareHome);
+            var session = new AppSession(serverArguments, prepareHome, hostArguments);
             session.Read();
             session.WaitFor(waitFor, 60);
             return session;
