@@ -248,6 +248,10 @@ namespace TorreRix.Engine
                 context.Screen.ModalFormName = form.Name;
             else
                 context.Screen.RegularFormName = form.Name;
+            if (form.Modal)
+                context.Screen.ModalForm = form;
+            else
+                context.Screen.RegularForm = form;
 
             var parameters = new FormBaseAbstract.DisplayFormParameters(context) { Form = form };
             var response = WorkflowEngine.PlatformSpecific.DisplayForm(parameters) ?? new WorkflowResponse(true);

@@ -73,6 +73,7 @@ namespace DispatchServer
             };
             foreach (JObject entry in (JArray)seed["Transports"] ?? new JArray())
                 data.Transports.Add(new Transport { DriverId = (int)entry["DriverId"], Mission = (JObject)entry["Mission"], Tick = ++data.Tick });
+            data.Messages.AddRange(((JArray)seed["Messages"] ?? new JArray()).Cast<JObject>());
             return data;
         }
 

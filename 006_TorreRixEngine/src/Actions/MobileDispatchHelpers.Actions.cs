@@ -34,7 +34,7 @@ internal static partial class MobileDispatchHelpers
     /// </summary>
     internal static WorkflowResponse SendRequest(IRequestTypeBase request, bool autoWaitScreen, WorkflowContext context)
     {
-        return SendRequest<ResponseTypeBase>(request, autoWaitScreen, context);
+        return request is RequestType ? SendRequest<ResponseType>(request, autoWaitScreen, context) : SendRequest<ResponseTypeBase>(request, autoWaitScreen, context);
     }
 
     /// <summary>
