@@ -45,8 +45,12 @@ namespace TorreRix.Tests
             app.Tap("Messages");
             app.WaitFor("(Message)");
             app.Tap("Check");
-            Assert.Contains("#tvContactname \"Dispatch desk\"", app.WaitFor("Dispatch desk"));
+            app.WaitFor("#tvContactname \"Dispatch desk\"");
             Assert.Contains("> notify:", app.Output);
+            app.Tap("Dispatch desk");
+            app.WaitFor("#lMessageLabel \"Call the depot before noon\"");
+            app.Tap("Back");
+            app.WaitFor("Dispatch desk");
             app.Tap("Back");
             app.WaitFor("(Message)");
             app.Type("(Message)", "Hello dispatch");

@@ -459,6 +459,13 @@ namespace Android.Widget
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
 			Orientation == Orientation.Horizontal ? new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent) : new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
 
+		// As Android's addView: a child's params of another layout become this layout's own (checkLayoutParams / generateLayoutParams).
+		public override void AddView(View child, int index, ViewGroup.LayoutParams @params)
+		{
+			var p = @params ?? child.LayoutParameters;
+			base.AddView(child, index, p == null || p is LayoutParams ? p : new LayoutParams(p));
+		}
+
 		public new class LayoutParams : MarginLayoutParams
 		{
 			public LayoutParams(int width, int height)
