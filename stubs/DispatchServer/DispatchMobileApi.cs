@@ -588,7 +588,7 @@ namespace DispatchServer
 
         private JObject GetLastChats(Call call)
         {
-            var last = DriverMessages(call).GroupBy(m => (int?)m["TargetId"]).Select(g => g.Last()).Select(Shown);
+            var last = DriverMessages(call).GroupBy(m => (int?)m["FromUserId"] ?? (int?)m["FromPersonId"]).Select(g => g.Last()).Select(Shown);
             return new JObject { ["Messages"] = new JArray(last) };
         }
 
