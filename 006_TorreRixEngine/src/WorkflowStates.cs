@@ -68,9 +68,29 @@ namespace TorreRix.Engine
 
                 if (holder.Actions != null)
                 {
+                    // An Else / ElseIf runs only when no If / ElseIf before it in its chain was true.
+                    bool branchTaken = false;
+                    var dataSource = context.GetVariableBag()?.GetDataSource();
                     foreach (var action in holder.Actions)
                     {
-                        var response = TypeHolder.Run(action, context);
+                        var condition = action as IConditionEvaluator;
+                        if (condition != null && condition.Condition != ConditionEnum.Si && branchTaken)
+                            continue;
+                        // An action of the workflow works on the data of its run (a function's initial data, a branch's).
+                        var lent = action.DataSource == null ? dataSource : null;
+                        action.DataSource = action.DataSource ?? lent;
+                        IWorkflowResponse response;
+                        try
+                        {
+                            response = TypeHolder.Run(action, context);
+                        }
+                        finally
+                        {
+                            if (lent != null)
+                                action.DataSource = null;
+                        }
+                        if (condition != null)
+                            branchTaken = condition.LastResult;
                         if (response.ReturnThisResponseToCaller)
                         {
                             if (response.Succeeded && (response.ReturnToParentProcess || response.BreakProcess) && !(holder is ProcessAction))
@@ -245,9 +265,15 @@ namespace TorreRix.Engine
         internal static IWorkflowResponse ShowForm(FormBaseAbstract form, WorkflowContext context, ViewStateBase state)
         {
             if (form.Modal)
+            {
                 context.Screen.ModalFormName = form.Name;
+                context.Screen.ModalForm = form;
+            }
             else
+            {
                 context.Screen.RegularFormName = form.Name;
+                context.Screen.RegularForm = form;
+            }
 
             var parameters = new FormBaseAbstract.DisplayFormParameters(context) { Form = form };
             var response = WorkflowEngine.PlatformSpecific.DisplayForm(parameters) ?? new WorkflowResponse(true);

@@ -4,6 +4,7 @@
 //   POST /DispatchStore/{route}    the DispatchStore calls (workflow and application updates, remote options; the licence check always refuses)
 //   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
+//   POST /FormDemo/Echo    a plain web service for the workflow's HttpRequest (FormDemoApi.cs)
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;
 using System.IO;
@@ -30,6 +31,7 @@ namespace DispatchServer
             app.MapPost("/DispatchStore/{route}", (string route, HttpRequest request) => Answer(request, body => store.Handle(route, body)));
             app.MapGet("/DispatchStore/Workflows/{file}", (string file) => store.WorkflowFile(file));
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body)));
+            FormDemoApi.Map(app);
             app.Run();
         }
 

@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 namespace TorreRix.Engine.Actions
 {
     [XmlRoot("If", Namespace = "", IsNullable = false)]
+    [XmlType("If")]
     [XmlInclude(typeof(CompareMode))]
     public class TextMatcher : ProcessAction, IActionsHolder, IConditionEvaluator, IAuthenticationAction, IScreenAction, IOperandComparison
     {

@@ -239,6 +239,19 @@ namespace Android.Text
 	{
 	}
 
+	// A text without spans; a view whose whole text is set hands its filters an empty one as the destination, as Android does.
+	public sealed class SpannedString : Java.Lang.Object, ISpanned
+	{
+		readonly string text;
+
+		public SpannedString(string text)
+		{
+			this.text = text ?? "";
+		}
+
+		public override string ToString() => text;
+	}
+
 	public interface IInputFilter : IJavaObject
 	{
 		Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);

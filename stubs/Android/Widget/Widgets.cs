@@ -55,7 +55,7 @@ namespace Android.Widget
 				string before = text;
 				string filtered = value ?? "";
 				foreach (IInputFilter filter in filters)
-					filtered = filter.FilterFormatted(new Java.Lang.String(filtered), 0, filtered.Length, null, 0, 0)?.ToString() ?? filtered;
+					filtered = filter.FilterFormatted(new Java.Lang.String(filtered), 0, filtered.Length, new SpannedString(""), 0, 0)?.ToString() ?? filtered;
 				text = filtered;
 				TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, before.Length, text.Length));
 			}
