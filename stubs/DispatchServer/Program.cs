@@ -5,6 +5,7 @@
 //   POST /DispatchStore/SendLogs, SendOperationCache  the log uploads (multipart, DispatchStoreLogs.cs)
 //   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
+//   POST /DispatchGeoloc/.../geodevice/{isregistred|register|replace}, POST /DrarenoMaps/{route}  devices and maps (DispatchGeoApi)
 //   POST /FormDemo/Echo    a plain web service for the workflow's HttpRequest (FormDemoApi.cs)
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;
@@ -26,6 +27,7 @@ namespace DispatchServer
             var data = DispatchData.Load(seedPath);
             var mobile = new DispatchMobileApi(data);
             var store = new DispatchStoreApi(data, storeDirectory);
+            var geo = new DispatchGeoApi(data);
 
             var app = builder.Build();
             app.MapPost("/DispatchMobile/{route}", (string route, HttpRequest request) => Answer(request, body => mobile.Handle(route, body, request)));
@@ -33,7 +35,8 @@ namespace DispatchServer
             var logs = new DispatchStoreLogs(data);
             app.MapPost("/DispatchStore/{route:regex(^(SendLogs|SendOperationCache)$)}", (string route, HttpRequest request) => logs.Receive(route, request));
             app.MapGet("/DispatchStore/Workflows/{file}", (string file) => store.WorkflowFile(file));
-            app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body)));
+            app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body) ?? geo.Device(path, body)));
+            app.MapPost("/DrarenoMaps/{route}", (string route, HttpRequest request) => Answer(request, body => geo.Handle(route, body)));
             FormDemoApi.Map(app);
             app.Run();
         }

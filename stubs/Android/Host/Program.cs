@@ -7,6 +7,7 @@
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
 //   screen        print the screen again (once the app's background work has shown something)
+//   gps LAT LON [SPEED]  a fix of the device's GPS (LocationManager.SetLocation; speed in m/s, default 0)
 //   quit
 using System;
 using System.IO;
@@ -58,7 +59,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | quit");
+					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | gps LAT LON [SPEED] | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -91,6 +92,10 @@ namespace AndroidHost
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						return true;
+					case "gps" when words.Length >= 3:
+						double[] fix = string.Join(" ", words.Skip(1)).Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+						Android.Locations.LocationManager.SetLocation(fix[0], fix[1], speed: fix.Length > 2 ? (float)fix[2] : 0);
 						return true;
 					default:
 						return false;
