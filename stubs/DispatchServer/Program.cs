@@ -6,6 +6,7 @@
 //   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
 //   POST /DispatchGeoloc/.../geodevice/{isregistred|register|replace}, POST /DrarenoMaps/{route}  devices and maps (DispatchGeoApi)
+//   POST /FormDemo/Echo    a plain web service for the workflow's HttpRequest (FormDemoApi.cs)
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;
 using System.IO;
@@ -37,6 +38,7 @@ namespace DispatchServer
             app.MapGet("/DispatchStore/Workflows/{**file}", (string file) => store.WorkflowFile(file));
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body) ?? geo.Device(path, body)));
             app.MapPost("/DrarenoMaps/{route}", (string route, HttpRequest request) => Answer(request, body => geo.Handle(route, body)));
+            FormDemoApi.Map(app);
             app.Run();
         }
 
