@@ -272,7 +272,7 @@ internal sealed partial class ActionRealiserRegistry3
 
         internal string RealiseModifierParametreEDIOrdre(object value, WorkflowContext context) => NotRealised(ActionARealiserEnum.ModifierParametreEDIOrdre, value, context);
 
-        internal string RealiseCreerMission(object value, WorkflowContext context) => NotRealised(ActionARealiserEnum.CreerMission, value, context);
+        internal string RealiseCreerMission(object value, WorkflowContext context) => ForEachMission(value, context, m => m.InternalMissionID > 0 ? null : new CreateMissionRequest { Mission = m, AssignToDriver = true });
 
         internal string RealiseModifierVehiculeOrdre(object value, WorkflowContext context) => NotRealised(ActionARealiserEnum.ModifierVehiculeOrdre, value, context);
 

@@ -259,7 +259,7 @@ internal static partial class ShipmentReferenceConversion
 {
 }
 
-internal static class MissionCleanup
+internal static partial class MissionCleanup
 {
 }
 

@@ -67,9 +67,9 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            // The base run gets a new context bound to this action, keeping the engine, components
-            // and reference data source.
-            return base.Validate(new WorkflowContext(context.Engine, this, context.Components, context.ReferenceDataSource));
+            // This version's context holds no components or reference data source of its own: the
+            // base run gets the context as it is.
+            return base.Validate(context);
         }
         #endregion
 
