@@ -4,6 +4,7 @@
 //   POST /DispatchStore/{route}    the DispatchStore calls (workflow and application updates, remote options; the licence check always refuses)
 //   GET  /DispatchStore/Workflows/{file}  a workflow file the store hands out (packed: base64 of the GZip of its XML)
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
+//   POST /DispatchWeb, /DispatchApi, /DispatchOrderer, /DispatchScan/{route}  the other roles' calls (DispatchRolesApi.cs)
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;
 using System.IO;
@@ -30,6 +31,7 @@ namespace DispatchServer
             app.MapPost("/DispatchStore/{route}", (string route, HttpRequest request) => Answer(request, body => store.Handle(route, body)));
             app.MapGet("/DispatchStore/Workflows/{file}", (string file) => store.WorkflowFile(file));
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body)));
+            DispatchRolesApi.Map(app, data, seedPath);
             app.Run();
         }
 
@@ -37,7 +39,7 @@ namespace DispatchServer
         /// Reads the JSON body, lets the handler answer it, and writes the answer as JSON the way the
         /// engine reads it (Newtonsoft, Microsoft dates). A handler that answers null knows no such call.
         /// </summary>
-        private static async Task<IResult> Answer(HttpRequest request, Func<string, string> handler)
+        internal static async Task<IResult> Answer(HttpRequest request, Func<string, string> handler)
         {
             string body;
             using (var reader = new StreamReader(request.Body))

@@ -35,15 +35,26 @@ namespace TorreRix.Engine.Actions
         }
 
         /// <summary>
-        /// OnGetItems runs with the item as data source; the items it leaves in the screen's
-        /// iterator are the collection.
+        /// OnGetItems runs with the item as data source and the iterating control or loop as the
+        /// screen's iterator (as AutocompleteBaseAbstract does); the items it leaves there are the collection.
         /// </summary>
         private static WorkflowResponse<List<object>> ProcessToEnumerable(WorkflowContext context, IDataSourceSettings foreachContract, object item)
         {
-            var response = WorkflowEngine.Exec(foreachContract.OnGetItems, context, item);
+            IDataSourceProxy previous = context.GetScreenHistory();
+            IDataSourceProxy iterator = foreachContract as IDataSourceProxy ?? previous;
+            context.SetScreenHistory(iterator);
+            IWorkflowResponse response;
+            try
+            {
+                response = WorkflowEngine.Exec(foreachContract.OnGetItems, context, item);
+            }
+            finally
+            {
+                context.SetScreenHistory(previous);
+            }
             if (!response.Succeeded)
                 return new WorkflowResponse<List<object>>(response) { Succeeded = false };
-            var items = context.GetScreenHistory()?.ViewModels;
+            var items = iterator?.ViewModels;
             return new WorkflowResponse<List<object>> { Succeeded = true, Data = items == null ? new List<object>() : items.Cast<object>().ToList() };
         }
 

@@ -166,7 +166,7 @@ namespace TorreRix.Engine.Controls
             // Data-bound rows are appended after the fixed Items, so fixed entries always come
             // first. A failed iteration is only logged, and the rows added before the failure are
             // kept.
-            if (IteratorSource != IterateurSourceEnum.NonDefini || !Source.IsNullOrWhiteSpace())
+            if (IteratorSource != IterateurSourceEnum.NonDefini || !Source.IsNullOrWhiteSpace() || !OnGetItems.IsNullOrWhiteSpace())
             {
                 var doIterationResponse = Foreach.IterateSourceItems(workflowContext, this, DataSource, (item, totalItems) =>
                 {
