@@ -3,12 +3,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using TorreRix.Engine;
 using TorreRix.Engine.API;
 using TorreRix.Engine.API.DispatchMobile;
 using TorreRix.Engine.Core;
 using TorreRix.Engine.Core.API;
 using TorreRix.Engine.Core.Interfaces;
+using TorreRix.Engine.RequestAndOperation;
+using TorreRix.Engine.RequestAndOperation.DispatchMobile;
 using Xunit;
 
 namespace TorreRix.Tests
@@ -28,11 +31,32 @@ namespace TorreRix.Tests
             "<Form xsi:type=\"TestForm\" Name=\"Home\" />" +
             "<Function Name=\"Apply\"><Actions><ProcessAction xsi:type=\"Set\" BusinessObject=\"AttributReference1\" Value=\"R-9\" />" +
             "<ProcessAction xsi:type=\"ApplyOnTransports\" Api=\"DispatchMobile\" TransportIds=\"5001\" BusinessObjectsToChange=\"AttributReference1\" /></Actions></Function>" +
+            "<Function Name=\"Fetch\"><Actions><ProcessAction xsi:type=\"DownloadFile\" DispatchStoreFilename=\"docs/guide.pdf\" /></Actions></Function>" +
             "<Function Name=\"Clear\"><Actions><ProcessAction xsi:type=\"ClearLocalCache\" Api=\"DispatchMobile\" Type=\"Missions\" /></Actions></Function>" +
             "</Workflow>";
 
+        /// <summary>
+        /// The test's platform, which also records the files it is asked to download.
+        /// </summary>
+        public class FilePlatform : EngineActionsTests.HttpPlatform
+        {
+            public List<string> Downloads { get; } = new List<string>();
+
+            public static FilePlatform CreateFiles() => (FilePlatform)(object)DispatchProxy.Create<IPlatformSpecific, FilePlatform>();
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                if (targetMethod.Name != nameof(IPlatformSpecific.DownloadFileLocally))
+                    return base.Invoke(targetMethod, args);
+                var request = (HttpFileDownloadRequestParameter)args[0];
+                Downloads.Add(request.Url + " > " + request.Filename);
+                return new WorkflowResponse { Succeeded = true };
+            }
+        }
+
         private static WorkflowContext NewContext(EngineActionsTests.HttpPlatform platform)
         {
+            platform.Handler = platform.Handler ?? (request => Answer(HttpStatusCode.NotFound, string.Empty));
             var directory = Path.Combine(Path.GetTempPath(), "torrerix-actions2-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(directory);
             EngineRuntimeTests.WriteWorkflow(directory, Workflow);
@@ -79,11 +103,40 @@ namespace TorreRix.Tests
         }
 
         [Fact]
+        public void CreateMission_CompilesTheMissionBeingCreated()
+        {
+            var context = NewContext(EngineActionsTests.HttpPlatform.Create());
+            var begin = FrameInitializer.CreateFrameFromBeginAction(context, ActionARealiserEnum.CreerMission, SensActionARealiserEnum.Courant, false, 0);
+            context.PropagateFrame(begin.Data);
+            var entities = new DispatchMobileEntities(context.Engine);
+            entities.Missions.Add(new Mission { InternalMissionID = -5 });
+            entities.Missions.Add(new Mission { InternalMissionID = 5001 });
+            var operation = new Operation(context);
+            operation.Entities.Add(entities);
+
+            operation.ApplyActions(context);
+
+            Assert.Single(operation.CompiledRequestList);
+            Assert.Equal("CreateMission", operation.CompiledRequestList[0].Method);
+            Assert.Contains("\"InternalMissionID\":-5", operation.CompiledRequestList[0].JsonRequest);
+        }
+
+        [Fact]
+        public void DownloadFile_FetchesTheStoreFileUnderItsOwnName()
+        {
+            var platform = FilePlatform.CreateFiles();
+            var context = NewContext(platform);
+
+            var response = WorkflowEngine.Exec("Fetch", context);
+
+            Assert.True(response.Succeeded, response.UserFriendlyErrorMessage);
+            Assert.EndsWith("/docs/guide.pdf > guide.pdf", Assert.Single(platform.Downloads));
+        }
+
+        [Fact]
         public void ClearLocalCache_EmptiesTheDriversTransports()
         {
-            var platform = EngineActionsTests.HttpPlatform.Create();
-            platform.Handler = request => Answer(HttpStatusCode.NotFound, string.Empty);
-            var context = NewContext(platform);
+            var context = NewContext(EngineActionsTests.HttpPlatform.Create());
 
             var response = WorkflowEngine.Exec("Clear", context);
 
