@@ -42,6 +42,8 @@ namespace TorreRix.Engine.Actions
         {
             IDataSourceProxy previous = context.GetScreenHistory();
             IDataSourceProxy iterator = foreachContract as IDataSourceProxy ?? previous;
+            if (iterator != previous)
+                iterator.ViewModels = null;
             context.SetScreenHistory(iterator);
             IWorkflowResponse response;
             try
