@@ -31,10 +31,11 @@ namespace DispatchServer
 
             var app = builder.Build();
             app.MapPost("/DispatchMobile/{route}", (string route, HttpRequest request) => Answer(request, body => mobile.Handle(route, body, request)));
+            app.MapGet("/DispatchMobile/{route}", (string route, HttpRequest request) => mobile.Report(route, request));
             app.MapPost("/DispatchStore/{route}", (string route, HttpRequest request) => Answer(request, body => store.Handle(route, body)));
             var logs = new DispatchStoreLogs(data);
             app.MapPost("/DispatchStore/{route:regex(^(SendLogs|SendOperationCache)$)}", (string route, HttpRequest request) => logs.Receive(route, request));
-            app.MapGet("/DispatchStore/Workflows/{file}", (string file) => store.WorkflowFile(file));
+            app.MapGet("/DispatchStore/Workflows/{**file}", (string file) => store.WorkflowFile(file));
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body) ?? geo.Device(path, body)));
             app.MapPost("/DrarenoMaps/{route}", (string route, HttpRequest request) => Answer(request, body => geo.Handle(route, body)));
             DispatchRolesApi.Map(app, data, seedPath);
