@@ -78,7 +78,7 @@ namespace TorreRix.Tests
         {
             var platform = EngineActionsTests.HttpPlatform.Create();
             string body = null;
-            platform.Handler = request => { body = request.Body; return Answer(HttpStatusCode.OK, "{\"Status\":0}"); };
+            platform.Handler = request => { body = request.Body; return Answer(HttpStatusCode.OK, "{\"Status\":200}"); };
             var context = NewContext(platform);
 
             var response = WorkflowEngine.Exec("Apply", context);
