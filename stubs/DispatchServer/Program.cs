@@ -7,6 +7,7 @@
 //   POST /DispatchGeoloc/.../dispatchlegacygeolocation/geodevice/position/put  the geolocation push
 //   POST /DispatchGeoloc/.../geodevice/{isregistred|register|replace}, POST /DrarenoMaps/{route}  devices and maps (DispatchGeoApi)
 //   POST /FormDemo/Echo    a plain web service for the workflow's HttpRequest (FormDemoApi.cs)
+//   POST /DispatchWeb, /DispatchApi, /DispatchOrderer, /DispatchScan/{route}  the other roles' calls (DispatchRolesApi.cs)
 // Its data lives in memory, seeded from seed.json beside it (or --seed PATH).
 using System;
 using System.IO;
@@ -39,6 +40,7 @@ namespace DispatchServer
             app.MapPost("/DispatchGeoloc/{**path}", (string path, HttpRequest request) => Answer(request, body => store.PushPositions(path, body) ?? geo.Device(path, body)));
             app.MapPost("/DrarenoMaps/{route}", (string route, HttpRequest request) => Answer(request, body => geo.Handle(route, body)));
             FormDemoApi.Map(app);
+            DispatchRolesApi.Map(app, data, seedPath);
             app.Run();
         }
 
@@ -46,7 +48,7 @@ namespace DispatchServer
         /// Reads the JSON body, lets the handler answer it, and writes the answer as JSON the way the
         /// engine reads it (Newtonsoft, Microsoft dates). A handler that answers null knows no such call.
         /// </summary>
-        private static async Task<IResult> Answer(HttpRequest request, Func<string, string> handler)
+        internal static async Task<IResult> Answer(HttpRequest request, Func<string, string> handler)
         {
             string body;
             using (var reader = new StreamReader(request.Body))
