@@ -46,13 +46,13 @@ internal sealed partial class HandlerRegistry4
     }
 
     /// <summary>
-    /// Reads the barcode from the frame's business object, cleans it as asked and matches it with
+    /// Reads the barcode from the frame (the scanned one, AttributCodeABarres), cleans it as asked and matches it with
     /// the first known format whose pattern matches it (the first group, or the whole match, is the
     /// value of the format's Reference). No match runs OnBarcodeDecodingFailed when set.
     /// </summary>
     internal WorkflowResponse<IDispatchMobileEntities> DecodeBarcode(ElementMetierState settings, WorkflowContext context)
     {
-        var value = context.GetCurrentFrame().GetValue(context, settings.BarcodeEntityBusinessObject);
+        var value = context.GetCurrentFrame().GetValue(context, TorreRix.Engine.ElementMetierEnum.AttributCodeABarres);
         var barcode = value.Succeeded && value.Data != null ? Convert.ToString(value.Data, CultureInfo.InvariantCulture) : null;
         if (string.IsNullOrEmpty(barcode))
         {

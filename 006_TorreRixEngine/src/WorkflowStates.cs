@@ -68,9 +68,29 @@ namespace TorreRix.Engine
 
                 if (holder.Actions != null)
                 {
+                    // An Else / ElseIf runs only when no If / ElseIf before it in its chain was true.
+                    bool branchTaken = false;
+                    var dataSource = context.GetVariableBag()?.GetDataSource();
                     foreach (var action in holder.Actions)
                     {
-                        var response = TypeHolder.Run(action, context);
+                        var condition = action as IConditionEvaluator;
+                        if (condition != null && condition.Condition != ConditionEnum.Si && branchTaken)
+                            continue;
+                        // An action of the workflow works on the data of its run (a function's initial data, a branch's).
+                        var lent = action.DataSource == null ? dataSource : null;
+                        action.DataSource = action.DataSource ?? lent;
+                        IWorkflowResponse response;
+                        try
+                        {
+                            response = TypeHolder.Run(action, context);
+                        }
+                        finally
+                        {
+                            if (lent != null)
+                                action.DataSource = null;
+                        }
+                        if (condition != null)
+                            branchTaken = condition.LastResult;
                         if (response.ReturnThisResponseToCaller)
                         {
                             if (response.Succeeded && (response.ReturnToParentProcess || response.BreakProcess) && !(holder is ProcessAction))
@@ -245,9 +265,9 @@ namespace TorreRix.Engine
         internal static IWorkflowResponse ShowForm(FormBaseAbstract form, WorkflowContext context, ViewStateBase state)
         {
             if (form.Modal)
-                context.Screen.ModalFormName = form.Name;
+                (context.Screen.ModalFormName, context.Screen.ModalForm) = (form.Name, form);
             else
-                context.Screen.RegularFormName = form.Name;
+                (context.Screen.RegularFormName, context.Screen.RegularForm) = (form.Name, form);
 
             var parameters = new FormBaseAbstract.DisplayFormParameters(context) { Form = form };
             var response = WorkflowEngine.PlatformSpecific.DisplayForm(parameters) ?? new WorkflowResponse(true);
@@ -264,6 +284,10 @@ namespace TorreRix.Engine
             var runState = state ?? new BusyState(context.GetVariableBag());
             if (runState.GetDataSource() == null && sender is FlowControl control)
                 runState.SetDataSource(control.DataSource);
+            // A scan event's barcode is the frame's scanned barcode while the event runs.
+            var scan = (runState as BusyState)?.GetFrameState();
+            if (scan != null && scan.GetBarcode() != null)
+                (scan.GetFrame() ?? context.GetCurrentFrame()).SetText(ElementMetierEnum.AttributCodeABarres, scan.GetBarcode());
 
             IBusySection busySection = autoWaitScreen ? WorkflowEngine.PlatformSpecific.CreateBusySection(context)?.Data : null;
             try

@@ -30,10 +30,13 @@ internal static partial class MobileDispatchHelpers
     }
 
     /// <summary>
-    /// Sends a request whose answer carries no data the caller keeps.
+    /// Sends a request whose answer carries no data the caller keeps (a RequestType is answered
+    /// as a ResponseType, any other request as a ResponseTypeBase).
     /// </summary>
     internal static WorkflowResponse SendRequest(IRequestTypeBase request, bool autoWaitScreen, WorkflowContext context)
     {
+        if (request is RequestType)
+            return SendRequest<ResponseType>(request, autoWaitScreen, context);
         return SendRequest<ResponseTypeBase>(request, autoWaitScreen, context);
     }
 
