@@ -40,6 +40,27 @@ namespace TorreRix.Tests
             Assert.Contains("POST /DispatchMobile/ChangePackageState 200", app.ServerLog);
         }
 
+        // Job 11: the Photo control of a transaction on the scanned package's transport takes the camera's picture (a file
+        // the test makes); the transaction sends it to the server (MissionUploadFile).
+        [Fact]
+        public void PhotoOfTheScannedTransportIsUploaded()
+        {
+            string picture = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(picture, System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            System.Environment.SetEnvironmentVariable("ANDROID_HOST_CAMERA_PICTURE", picture);
+            using var app = OpenScan();
+            System.Environment.SetEnvironmentVariable("ANDROID_HOST_CAMERA_PICTURE", null);
+            app.Key("3760000001001");
+            app.WaitFor("Package 1001 scanned");
+            app.Tap("button1");
+            app.Tap("Proof");
+            app.WaitFor("Send proof");
+            Assert.Contains("IMAGE_CAPTURE", app.Tap("ImageView"));
+            app.Tap("Send proof");
+            app.WaitFor("Proof sent");
+            Assert.Contains("POST /DispatchMobile/MissionUploadFile 200", app.ServerLog);
+        }
+
         // Rule: a barcode of no package of the driver's transports takes FindPackage's not-found way; no state is sent.
         [Fact]
         public void UnknownBarcodeChangesNoPackage()

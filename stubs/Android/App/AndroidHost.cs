@@ -31,7 +31,7 @@ namespace Android.App
 		public static bool Killed { get; internal set; }
 
 		// The photo (a JPEG file) the device's camera takes next, set by the host or a test.
-		public static string CameraPictureFile { get; set; }
+		public static string CameraPictureFile { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_HOST_CAMERA_PICTURE");
 
 		// What the app asked of the system, one line each ("kind: detail"): intents, notifications, alarms, toasts ...
 		public static IReadOnlyList<string> Records
@@ -206,6 +206,13 @@ namespace Android.App
 			lock (StartedIntents)
 				StartedIntents.Add((intent, requestCode));
 			Record(requestCode >= 0 ? "startActivityForResult(" + requestCode + ")" : "startActivity", intent.ToString());
+			// The camera app: the picture it takes is the host's picture file, written where the intent asks; the result is OK.
+			if (intent.Action == Android.Provider.MediaStore.ActionImageCapture && requestCode >= 0 && CameraPictureFile != null && intent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput) is Android.Net.Uri output)
+			{
+				File.Copy(CameraPictureFile, output.Scheme == "content" ? output.Path.Substring(output.Path.IndexOf("/files/") + 6) : output.Path, true);
+				Looper.MainLooper.Enqueue(() => CurrentActivity?.PerformActivityResult(requestCode, Result.Ok, null));
+				return;
+			}
 			Type type = intent.Component?.Type;
 			if (type == null || !typeof(Activity).IsAssignableFrom(type))
 				return;

@@ -81,7 +81,7 @@ namespace Android.App
 			return text.ToString();
 		}
 
-		// A shown view by its id name, else by its text.
+		// A shown view by its id name, else by its text, else the first of that type (a view with neither: ImageView).
 		static View Find(string idOrText)
 		{
 			View top = TopView();
@@ -91,7 +91,8 @@ namespace Android.App
 			return views.FirstOrDefault(v => IdName(v) == idOrText)
 				?? views.FirstOrDefault(v => string.Equals(IdName(v), idOrText, StringComparison.OrdinalIgnoreCase))
 				?? views.FirstOrDefault(v => Text(v) == idOrText)
-				?? views.FirstOrDefault(v => string.Equals(Text(v)?.Trim(), idOrText.Trim(), StringComparison.OrdinalIgnoreCase));
+				?? views.FirstOrDefault(v => string.Equals(Text(v)?.Trim(), idOrText.Trim(), StringComparison.OrdinalIgnoreCase))
+				?? views.FirstOrDefault(v => v.GetType().Name == idOrText);
 		}
 
 		// A tap: a popup menu item, a list's item, or the view (or the first clickable view above it). Returns what happened.
