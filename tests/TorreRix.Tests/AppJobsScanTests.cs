@@ -8,14 +8,25 @@ namespace TorreRix.Tests
     [Collection("App")]
     public class AppJobsScanTests
     {
-        private static AppSession OpenScan()
+        // The app with the camera's picture (a file the test makes) given to the host, or the page in the scanner's feeder.
+        private static AppSession OpenScan(string picture = null, string device = "ANDROID_HOST_CAMERA_PICTURE")
         {
+            System.Environment.SetEnvironmentVariable(device, picture);
             var app = AppSession.Start();
+            System.Environment.SetEnvironmentVariable(device, null);
             app.SignIn();
             app.WaitFor("\"Scan\"", 60);
             app.Tap("Scan");
             app.WaitFor("Camera scan");
             return app;
+        }
+
+        // The server got that request (the transaction's operations are sent in the background).
+        private static void ServerGot(AppSession app, string request)
+        {
+            for (int i = 0; i < 50 && !app.ServerLog.Contains(request); i++)
+                System.Threading.Thread.Sleep(200);
+            Assert.Contains(request, app.ServerLog);
         }
 
         // Job 10: a wedge scan of a package's barcode runs the form's OnScan: BarcodeToEntities, FindPackage, ChangePackageState.
@@ -25,7 +36,7 @@ namespace TorreRix.Tests
             using var app = OpenScan();
             app.Key("3760000001001");
             app.WaitFor("Package 1001 scanned");
-            Assert.Contains("POST /DispatchMobile/ChangePackageState 200", app.ServerLog);
+            ServerGot(app, "POST /DispatchMobile/ChangePackageState 200");
         }
 
         // Job 10 by camera: Syscall ReadBarcode opens the scanner activity, whose camera reads the typed code.
@@ -37,7 +48,7 @@ namespace TorreRix.Tests
             app.WaitFor("ZxingActivity");
             app.Key("3760000001002");
             app.WaitFor("Package 1002 scanned");
-            Assert.Contains("POST /DispatchMobile/ChangePackageState 200", app.ServerLog);
+            ServerGot(app, "POST /DispatchMobile/ChangePackageState 200");
         }
 
         // Job 11: the Photo control of a transaction on the scanned package's transport takes the camera's picture (a file
@@ -47,9 +58,7 @@ namespace TorreRix.Tests
         {
             string picture = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllBytes(picture, System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
-            System.Environment.SetEnvironmentVariable("ANDROID_HOST_CAMERA_PICTURE", picture);
-            using var app = OpenScan();
-            System.Environment.SetEnvironmentVariable("ANDROID_HOST_CAMERA_PICTURE", null);
+            using var app = OpenScan(picture);
             app.Key("3760000001001");
             app.WaitFor("Package 1001 scanned");
             app.Tap("button1");
@@ -58,7 +67,54 @@ namespace TorreRix.Tests
             Assert.Contains("IMAGE_CAPTURE", app.Tap("ImageView"));
             app.Tap("Send proof");
             app.WaitFor("Proof sent");
-            Assert.Contains("POST /DispatchMobile/MissionUploadFile 200", app.ServerLog);
+            ServerGot(app, "POST /DispatchMobile/MissionUploadFile 200");
+        }
+
+        // Job 12: a Photo in document mode opens PhotoDocumentFragment; the camera previews a page on a dark table (a picture
+        // the test draws), a tap takes it, 005 finds its corners, a touch on the confirm band crops it; the transaction uploads it.
+        [Fact]
+        public void ScannedDocumentIsUploaded()
+        {
+            var page = Android.Graphics.Bitmap.CreateBitmap(500, 400, Android.Graphics.Bitmap.Config.Argb8888);
+            for (int y = 0; y < 400; y++)
+                for (int x = 0; x < 500; x++)
+                    page.SetPixel(x, y, x > 100 && x < 400 && y > 80 && y < 320 ? unchecked((int)0xFFEBEBE6) : unchecked((int)0xFF322D28));
+            string picture = System.IO.Path.GetTempFileName() + ".png";
+            using (var file = System.IO.File.Create(picture))
+                page.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, file);
+            using var app = OpenScan(picture);
+            app.Key("3760000001003");
+            app.WaitFor("Package 1003 scanned");
+            app.Tap("button1");
+            app.Tap("Document");
+            app.WaitFor("Send document");
+            app.Tap("ImageView");
+            app.WaitFor("TextureView");
+            System.Threading.Thread.Sleep(3000);
+            app.Tap("DocumentOverlayView");
+            System.Threading.Thread.Sleep(3000);
+            Assert.Contains("touched", app.Send("touch DocumentOverlayView 540 1850"));
+            app.WaitUntil(s => !s.Contains("TextureView"));
+            System.Threading.Thread.Sleep(2000);
+            app.Tap("Send document");
+            app.WaitFor("Proof sent");
+            ServerGot(app, "POST /DispatchMobile/MissionUploadFile 200");
+        }
+
+        // Job 13: Syscall RemoteScanDocument -> RendatixScanJobController -> 008 -> the scanner stand-in scans the page in its
+        // feeder (a file the test makes); OnDocumentScanned puts the page file in the transaction, which uploads it.
+        [Fact]
+        public void RemoteScannedDocumentIsUploaded()
+        {
+            string page = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(page, System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            using var app = OpenScan(page, "ANDROID_HOST_SCANNER_PAGE");
+            app.Key("3760000001001");
+            app.WaitFor("Package 1001 scanned");
+            app.Tap("button1");
+            Assert.Contains("> scanner: scan", app.Tap("Remote scan"));
+            app.WaitFor("Document sent");
+            ServerGot(app, "POST /DispatchMobile/MissionUploadFile 200");
         }
 
         // Rule: a barcode of no package of the driver's transports takes FindPackage's not-found way; no state is sent.

@@ -152,6 +152,19 @@ namespace Android.App
 			return result;
 		}
 
+		// A touch (down, then up) at x, y of a shown view: what a finger does where a tap's place matters.
+		public static string Touch(string idOrText, float x, float y)
+		{
+			string result = null;
+			RunOnUiThread(() =>
+			{
+				View view = Find(idOrText);
+				result = view == null ? "no shown view " + idOrText : view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, x, y))
+					& view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, x, y)) ? "touched " + view.GetType().Name : "nothing handles a touch on " + idOrText;
+			});
+			return result;
+		}
+
 		// Typing replaces the text of an edit box; on a spinner it selects the item of that text (or number).
 		public static string Type(string idOrText, string value)
 		{

@@ -5,6 +5,7 @@
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   touch ID X Y  a finger's touch at X, Y of that view (where a tap's place matters: the document scanner's confirm)
 //   screen        print the screen again (once the app's background work has shown something)
 //   quit
 using System;
@@ -57,7 +58,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | screen | quit");
+					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | touch ID X Y | screen | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -84,6 +85,9 @@ namespace AndroidHost
 						return true;
 					case "type" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
+						return true;
+					case "touch" when words.Length == 3 && words[2].Split(' ') is { Length: 2 } at:
+						Console.WriteLine(Android.App.AndroidHost.Touch(words[1], float.Parse(at[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(at[1], System.Globalization.CultureInfo.InvariantCulture)));
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));

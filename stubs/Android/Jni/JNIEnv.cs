@@ -206,7 +206,7 @@ namespace Android.Runtime
 		{
 		}
 
-		public static unsafe IntPtr CallObjectMethod (IntPtr handle, IntPtr method, JValue* args) => IntPtr.Zero;
+		public static unsafe IntPtr CallObjectMethod (IntPtr handle, IntPtr method, JValue* args) => ScannerDevice.Call (ObjectOf (handle).ClassName, (string) Get (method), handle) is IntPtr h ? h : IntPtr.Zero;
 
 		public static IntPtr CallObjectMethod (IntPtr handle, IntPtr method, params JValue[] args) => IntPtr.Zero;
 

@@ -738,8 +738,9 @@ namespace Android.Media
 
 namespace Android.Hardware
 {
-	// The host's camera: one, at the back; its preview shows no frames; a picture taken is the photo file the host holds
-	// (AndroidHost.CameraPictureFile), handed to the JPEG callback; the torch switches.
+	// The host's camera: one, at the back; while it previews, its frames (NV21, PreviewSize) show the photo file the host
+	// holds (AndroidHost.CameraPictureFile), none without one; a picture taken is that file, handed to the JPEG callback;
+	// the torch switches.
 	public class Camera : Java.Lang.Object
 	{
 		Parameters parameters = new Parameters();
@@ -754,8 +755,34 @@ namespace Android.Hardware
 		{
 		}
 
+		IPreviewCallback previewCallback;
+		System.Threading.Timer preview;
+
 		public void SetPreviewCallbackWithBuffer(IPreviewCallback cb)
 		{
+			previewCallback = cb;
+		}
+
+		// The photo file as one NV21 frame of the preview size (nearest pixel; Y plane, then V/U pairs).
+		byte[] PreviewFrame(string file)
+		{
+			var picture = Android.Graphics.BitmapFactory.DecodeFile(file);
+			int width = parameters.PreviewSize.Width, height = parameters.PreviewSize.Height;
+			var frame = new byte[width * height * 3 / 2];
+			for (int y = 0; y < height; y++)
+				for (int x = 0; x < width; x++)
+				{
+					int argb = picture.GetPixel(x * picture.Width / width, y * picture.Height / height);
+					int r = (argb >> 16) & 0xff, g = (argb >> 8) & 0xff, b = argb & 0xff;
+					frame[y * width + x] = (byte)Math.Clamp((int)(0.299 * r + 0.587 * g + 0.114 * b), 0, 255);
+					if ((x & 1) == 0 && (y & 1) == 0)
+					{
+						int uv = width * height + (y / 2) * width + x;
+						frame[uv] = (byte)Math.Clamp((int)(0.5 * r - 0.419 * g - 0.081 * b + 128), 0, 255);
+						frame[uv + 1] = (byte)Math.Clamp((int)(-0.169 * r - 0.331 * g + 0.5 * b + 128), 0, 255);
+					}
+				}
+			return frame;
 		}
 
 		public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg)
@@ -778,10 +805,18 @@ namespace Android.Hardware
 
 		public void StartPreview()
 		{
+			string file = AndroidHost.CameraPictureFile;
+			if (file == null || previewCallback == null || preview != null)
+				return;
+			byte[] frame = PreviewFrame(file);
+			preview = new System.Threading.Timer(_ => previewCallback?.OnPreviewFrame((byte[])frame.Clone(), this), null, 500, System.Threading.Timeout.Infinite);
+			preview.Change(500, 1000);
 		}
 
 		public void StopPreview()
 		{
+			preview?.Dispose();
+			preview = null;
 		}
 
 		public void Release()
