@@ -51,23 +51,32 @@ namespace TorreRix.Tests
             ServerGot(app, "POST /DispatchMobile/ChangePackageState 200");
         }
 
-        // Job 11: the Photo control of a transaction on the scanned package's transport takes the camera's picture (a file
-        // the test makes); the transaction sends it to the server (MissionUploadFile).
+        // Job 11: on the scanned package's transport, a Photo (the camera's picture, a file the test makes), a Signature (a touch
+        // on the pad) and a FileUpload (the file picker's file), each in its transaction, are uploaded (MissionUploadFile).
         [Fact]
-        public void PhotoOfTheScannedTransportIsUploaded()
+        public void PhotoSignatureAndFileOfTheScannedTransportAreUploaded()
         {
             string picture = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllBytes(picture, System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            System.Environment.SetEnvironmentVariable("ANDROID_HOST_PICKED_FILE", picture);
             using var app = OpenScan(picture);
+            System.Environment.SetEnvironmentVariable("ANDROID_HOST_PICKED_FILE", null);
             app.Key("3760000001001");
             app.WaitFor("Package 1001 scanned");
             app.Tap("button1");
-            app.Tap("Proof");
-            app.WaitFor("Send proof");
-            Assert.Contains("IMAGE_CAPTURE", app.Tap("ImageView"));
-            app.Tap("Send proof");
-            app.WaitFor("Proof sent");
-            ServerGot(app, "POST /DispatchMobile/MissionUploadFile 200");
+            foreach (var (form, control, send) in new[] { ("Proof", "ImageView", "Send proof"), ("Sign", "SignatureView", "Send signature"), ("File", "ImageView", "Send file") })
+            {
+                app.Tap(form);
+                app.WaitFor(send);
+                Assert.Contains(control == "SignatureView" ? "touched" : "startActivityForResult", control == "SignatureView" ? app.Send("touch SignatureView 300 150") : app.Tap(control));
+                app.Tap(send);
+                app.WaitFor("Proof sent");
+                app.Tap("button1");
+                app.WaitFor("Remote scan");
+            }
+            for (int i = 0; i < 50 && app.ServerLog.Split("POST /DispatchMobile/MissionUploadFile 200").Length < 4; i++)
+                System.Threading.Thread.Sleep(200);
+            Assert.Equal(4, app.ServerLog.Split("POST /DispatchMobile/MissionUploadFile 200").Length);
         }
 
         // Job 12: a Photo in document mode opens PhotoDocumentFragment; the camera previews a page on a dark table (a picture

@@ -33,6 +33,9 @@ namespace Android.App
 		// The photo (a JPEG file) the device's camera takes next, set by the host or a test.
 		public static string CameraPictureFile { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_HOST_CAMERA_PICTURE");
 
+		// The file the device's file picker hands back (GET_CONTENT), set by the host or a test.
+		public static string PickedFile { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_HOST_PICKED_FILE");
+
 		// What the app asked of the system, one line each ("kind: detail"): intents, notifications, alarms, toasts ...
 		public static IReadOnlyList<string> Records
 		{
@@ -211,6 +214,12 @@ namespace Android.App
 			{
 				File.Copy(CameraPictureFile, output.Scheme == "content" ? output.Path.Substring(output.Path.IndexOf("/files/") + 6) : output.Path, true);
 				Looper.MainLooper.Enqueue(() => CurrentActivity?.PerformActivityResult(requestCode, Result.Ok, null));
+				return;
+			}
+			// The file picker: the file picked is the host's file.
+			if (intent.Action == Intent.ActionGetContent && requestCode >= 0 && PickedFile != null)
+			{
+				Looper.MainLooper.Enqueue(() => CurrentActivity?.PerformActivityResult(requestCode, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(PickedFile)))));
 				return;
 			}
 			Type type = intent.Component?.Type;
