@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DispatchServer
 {
-    internal sealed class DispatchMobileApi
+    internal sealed partial class DispatchMobileApi
     {
         private enum Family { Base, Type }
 
@@ -99,6 +99,7 @@ namespace DispatchServer
             {
                 routes[route] = (family, call => (JObject)Reference(route).DeepClone());
             }
+            AddRoundRoutes();
         }
 
         /// <summary>
@@ -588,7 +589,7 @@ namespace DispatchServer
 
         private JObject GetLastChats(Call call)
         {
-            var last = DriverMessages(call).GroupBy(m => (int?)m["TargetId"]).Select(g => g.Last()).Select(Shown);
+            var last = DriverMessages(call).GroupBy(m => (int?)m["FromUserId"] ?? (int?)m["FromPersonId"]).Select(g => g.Last()).Select(Shown);
             return new JObject { ["Messages"] = new JArray(last) };
         }
 

@@ -2,7 +2,8 @@
 // Store routes are the names of the engine's DispatchStore DTOs without their Request marker
 // (CheckWorkflowUpdateRequest -> CheckWorkflowUpdate); answers are StoreBaseResponse
 // (Success, Status 200 = OK, UserFriendlyErrorMessage, ErrorList). The store's licence check
-// (CheckLicense) refuses every licence: no licence is sold here.
+// (CheckLicense, and GetWorkflowInformations, through which the engine's CredentialChecker checks a
+// licence at first launch) refuses every licence: no licence is sold here.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -51,13 +52,11 @@ namespace DispatchServer
                 switch (route.ToLowerInvariant())
                 {
                     case "checklicense":
+                    case "getworkflowinformations":
                         answer = Failure(401, string.Format("The store refuses the licence '{0}'.", (string)request["License"]));
                         break;
                     case "checkworkflowupdate":
                         answer = CheckWorkflowUpdate(request);
-                        break;
-                    case "getworkflowinformations":
-                        answer = GetWorkflowInformations(request);
                         break;
                     case "checkupdate":
                         answer = CheckUpdate(request);
@@ -75,18 +74,19 @@ namespace DispatchServer
         private bool IsCustomer(JObject request) => string.Equals((string)request["License"], data.CustomerCode, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>
-        /// The workflows the store holds: each file of its directory, by the name and revision its
-        /// root element carries (Workflow Nom, IdRevision).
+        /// The workflows the store holds: each file of its directory and sub-directories (a newer revision
+        /// is placed as REV/Workflow.xml), newest first, by the name and revision its root element carries
+        /// (Workflow Nom, IdRevision).
         /// </summary>
         private (string File, string Name, int Revision)[] Workflows()
         {
             if (!Directory.Exists(storeDirectory))
                 return Array.Empty<(string, string, int)>();
-            return Directory.GetFiles(storeDirectory, "*.xml").Select(path =>
+            return Directory.GetFiles(storeDirectory, "*.xml", SearchOption.AllDirectories).Select(path =>
             {
                 var root = XDocument.Load(path).Root;
-                return (Path.GetFileName(path), (string)root.Attribute("Nom"), (int?)root.Attribute("IdRevision") ?? 0);
-            }).ToArray();
+                return (Path.GetRelativePath(storeDirectory, path).Replace('\\', '/'), (string)root.Attribute("Nom"), (int?)root.Attribute("IdRevision") ?? 0);
+            }).OrderByDescending(w => w.Item3).ToArray();
         }
 
         private JObject CheckWorkflowUpdate(JObject request)
@@ -100,20 +100,10 @@ namespace DispatchServer
             var newer = workflow.Revision > ((int?)request["WorkflowRevisionId"] ?? 0);
             return Success(new JObject
             {
-                ["WorkflowFileList"] = newer ? new JArray(workflow.File) : new JArray(),
+                ["WorkflowFileList"] = newer ? new JArray("Workflows/" + workflow.File) : new JArray(),
                 ["NewWorkflowRevisionNumber"] = workflow.Revision,
                 ["NewWorkflowName"] = workflow.Name,
             });
-        }
-
-        private JObject GetWorkflowInformations(JObject request)
-        {
-            if (!IsCustomer(request))
-                return Failure(401, string.Format("Unknown licence '{0}'.", (string)request["License"]));
-            var workflow = Workflows().FirstOrDefault(w => string.Equals(w.Name, (string)request["WorkflowName"], StringComparison.OrdinalIgnoreCase));
-            if (workflow.File == null)
-                return Failure(420, string.Format("The store holds no workflow named '{0}'.", (string)request["WorkflowName"]));
-            return Success(new JObject { ["LastModificationTime"] = DispatchData.MicrosoftDate(File.GetLastWriteTimeUtc(Path.Combine(storeDirectory, workflow.File))) });
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace Android.App
 			return text.ToString();
 		}
 
-		// A shown view by its id name, else by its text, else the first of that type (a view with neither: ImageView).
+		// A shown view by its id name, else by its text, else the first of that type (an input box's EditText has no id).
 		static View Find(string idOrText)
 		{
 			View top = TopView();
@@ -148,6 +148,31 @@ namespace Android.App
 					}
 				}
 				result = "nothing handles a tap on " + idOrText;
+			});
+			return result;
+		}
+
+		// A long press on the shown view of that id name (or text): it lands on the innermost view at the view's first corner
+		// (its first child's first child ...), and the first of them up to the view that handles it takes it.
+		public static string Hold(string idOrText)
+		{
+			string result = null;
+			RunOnUiThread(() =>
+			{
+				View view = Find(idOrText), under = view;
+				while (under is ViewGroup group && group.Children.FirstOrDefault(Shown) is View child)
+					under = child;
+				for (View v = under; view != null && view.Enabled; v = v.Parent as View)
+				{
+					if (v.PerformLongClick())
+					{
+						result = "held " + v.GetType().Name;
+						return;
+					}
+					if (v == view)
+						break;
+				}
+				result = view == null ? "no shown view " + idOrText : !view.Enabled ? "disabled" : "nothing handles a long press on " + idOrText;
 			});
 			return result;
 		}

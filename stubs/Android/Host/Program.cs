@@ -2,12 +2,17 @@
 // registers its resources (the aapt-made Resource class and Resources/), creates the activity marked MainLauncher and drives
 // OnCreate/OnStart/OnResume, then prints the current screen as text after each typed command:
 //   tap ID        tap the shown view of that id name (or text)
+//   hold ID       a long press on it
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
 //   touch ID X Y  a finger's touch at X, Y of that view (where a tap's place matters: the document scanner's confirm)
 //   screen        print the screen again (once the app's background work has shown something)
+//   gps LAT LON [SPEED]  a fix of the device's GPS (LocationManager.SetLocation; speed in m/s, default 0)
+//   broadcast ACTION [NAME=VALUE ...]  a system broadcast with its extras (true/false are booleans)
+//   alarm         the alarms the app set go off
 //   quit
+// --url URL starts the app as a link does (a VIEW intent with that URL).
 using System;
 using System.IO;
 using System.Linq;
@@ -45,7 +50,7 @@ namespace AndroidHost
 			}
 
 			int seen = 0;
-			Android.App.AndroidHost.Launch(launcher);
+			Android.App.AndroidHost.Launch(launcher, Option(args, "--url") is string url ? new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(url)) : null);
 			Show(ref seen);
 
 			string line;
@@ -58,7 +63,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | type ID TEXT | back | key TEXT | touch ID X Y | screen | quit");
+					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | touch ID X Y | screen | gps LAT LON [SPEED] | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -83,6 +88,9 @@ namespace AndroidHost
 					case "tap" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Tap(string.Join(" ", words.Skip(1))));
 						return true;
+					case "hold" when words.Length >= 2:
+						Console.WriteLine(Android.App.AndroidHost.Hold(string.Join(" ", words.Skip(1))));
+						return true;
 					case "type" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
 						return true;
@@ -91,6 +99,19 @@ namespace AndroidHost
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
+						return true;
+					case "gps" when words.Length >= 3:
+						double[] fix = string.Join(" ", words.Skip(1)).Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(n => double.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+						Android.Locations.LocationManager.SetLocation(fix[0], fix[1], speed: fix.Length > 2 ? (float)fix[2] : 0);
+						return true;
+					case "broadcast" when words.Length >= 2:
+						var intent = new Android.Content.Intent(words[1]);
+						foreach (string[] extra in words.Skip(2).SelectMany(w => w.Split(' ')).Select(w => w.Split('=', 2)).Where(e => e.Length == 2))
+							if (bool.TryParse(extra[1], out bool flag)) intent.PutExtra(extra[0], flag); else intent.PutExtra(extra[0], extra[1]);
+						Android.App.AndroidHost.SendBroadcast(Application.Context, intent);
+						return true;
+					case "alarm":
+						Android.App.AndroidHost.FireAlarms();
 						return true;
 					default:
 						return false;

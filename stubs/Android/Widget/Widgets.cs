@@ -55,7 +55,7 @@ namespace Android.Widget
 				string before = text;
 				string filtered = value ?? "";
 				foreach (IInputFilter filter in filters)
-					filtered = filter.FilterFormatted(new Java.Lang.String(filtered), 0, filtered.Length, null, 0, 0)?.ToString() ?? filtered;
+					filtered = filter.FilterFormatted(new Java.Lang.String(filtered), 0, filtered.Length, new SpannedString(""), 0, 0)?.ToString() ?? filtered;
 				text = filtered;
 				TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, before.Length, text.Length));
 			}
@@ -458,6 +458,13 @@ namespace Android.Widget
 
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
 			Orientation == Orientation.Horizontal ? new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent) : new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
+
+		// As Android's addView: a child's params of another layout become this layout's own (checkLayoutParams / generateLayoutParams).
+		public override void AddView(View child, int index, ViewGroup.LayoutParams @params)
+		{
+			var p = @params ?? child.LayoutParameters;
+			base.AddView(child, index, p == null || p is LayoutParams ? p : new LayoutParams(p));
+		}
 
 		public new class LayoutParams : MarginLayoutParams
 		{
