@@ -284,6 +284,10 @@ namespace TorreRix.Engine
             var runState = state ?? new BusyState(context.GetVariableBag());
             if (runState.GetDataSource() == null && sender is FlowControl control)
                 runState.SetDataSource(control.DataSource);
+            // A scan event's barcode is the frame's scanned barcode while the event runs.
+            var scan = (runState as BusyState)?.GetFrameState();
+            if (scan != null && scan.GetBarcode() != null)
+                (scan.GetFrame() ?? context.GetCurrentFrame()).SetText(ElementMetierEnum.AttributCodeABarres, scan.GetBarcode());
 
             IBusySection busySection = autoWaitScreen ? WorkflowEngine.PlatformSpecific.CreateBusySection(context)?.Data : null;
             try

@@ -6,6 +6,7 @@
 //   type ID TEXT  type TEXT into that view
 //   back          the back key
 //   key TEXT      TEXT from a keyboard-wedge scanner (each key, then Enter)
+//   touch ID X Y  a finger's touch at X, Y of that view (where a tap's place matters: the document scanner's confirm)
 //   screen        print the screen again (once the app's background work has shown something)
 //   gps LAT LON [SPEED]  a fix of the device's GPS (LocationManager.SetLocation; speed in m/s, default 0)
 //   broadcast ACTION [NAME=VALUE ...]  a system broadcast with its extras (true/false are booleans)
@@ -62,7 +63,7 @@ namespace AndroidHost
 					return 0;
 				if (!Run(words))
 				{
-					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | screen | gps LAT LON [SPEED] | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
+					Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | key TEXT | touch ID X Y | screen | gps LAT LON [SPEED] | broadcast ACTION [NAME=VALUE ...] | alarm | quit");
 					continue;
 				}
 				Show(ref seen);
@@ -92,6 +93,9 @@ namespace AndroidHost
 						return true;
 					case "type" when words.Length >= 2:
 						Console.WriteLine(Android.App.AndroidHost.Type(words[1], words.Length > 2 ? words[2] : ""));
+						return true;
+					case "touch" when words.Length == 3 && words[2].Split(' ') is { Length: 2 } at:
+						Console.WriteLine(Android.App.AndroidHost.Touch(words[1], float.Parse(at[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(at[1], System.Globalization.CultureInfo.InvariantCulture)));
 						return true;
 					case "key" when words.Length >= 2:
 						Android.App.AndroidHost.Keys(string.Join(" ", words.Skip(1)));
