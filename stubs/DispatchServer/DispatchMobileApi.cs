@@ -47,6 +47,9 @@ namespace DispatchServer
         // OrderStateEnum of the engine, by value.
         private static readonly string[] OrderStates = { "None", "Saisi", "PreAttributionb", "PreAttributionB", "Attribue", "Enleve", "Livre", "Termine", "Facture", "Annule", "Desattribue", "Suspendu", "Litige", "PreFacture" };
 
+        // Mission.State as the app reads it (MissionSummaryViewModel: to pick up, to deliver; IsDelivered: Livre); the other states keep their name.
+        private static readonly Dictionary<string, string> MissionStates = new Dictionary<string, string> { ["Attribue"] = "ToBeTransported", ["Enleve"] = "ToDeliverAndTransported" };
+
         // RequestMissionSetAction.EnumState of the engine, by value: the state each action leaves the transport in.
         private static readonly string[] ActionStates = { "Desattribue", "Attribue", "Enleve", "Livre", "Attribue" };
 
@@ -224,6 +227,8 @@ namespace DispatchServer
             var mission = (JObject)transport.Mission.DeepClone();
             if (!withHistory)
                 mission.Remove("HistoryLines");
+            if (MissionStates.TryGetValue((string)mission["State"] ?? "", out var state))
+                mission["State"] = state;
             return mission;
         }
 

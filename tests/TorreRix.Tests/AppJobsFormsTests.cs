@@ -34,6 +34,9 @@ namespace TorreRix.Tests
             app.Tap("Echo");
             Assert.Contains("Server answered 200 OK: \"Alice\"", app.WaitFor("Server answered"));
             Assert.Contains("POST /FormDemo/Echo 200", app.ServerLog);
+            app.Tap("button1");
+            app.Back();
+            app.WaitFor("#mission_number \"5001\"");
         }
 
         [Fact]

@@ -87,8 +87,8 @@ namespace TorreRix.Tests
             app.Tap("Back");
             app.WaitFor("#mission_number \"5003\"");
             app.Tap("Refresh");
-            // Picked up, 5001 shows its delivery point alone.
-            app.WaitFor("#address \"3 Avenue du Parc (Paris)\"");
+            // Picked up, 5001 shows its delivery point alone and the delivery state.
+            Assert.Matches("\"3 Avenue du Parc \\(Paris\\)\"\\s+TextView #mission_state \"DeliveryValue\"", app.WaitFor("#address \"3 Avenue du Parc (Paris)\""));
         }
     }
 }
