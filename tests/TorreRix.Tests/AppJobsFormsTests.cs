@@ -47,5 +47,14 @@ namespace TorreRix.Tests
             Assert.Contains("Please fill the \"VariableGlobale2\" field.", app.WaitFor("/ dialog"));
             Assert.DoesNotContain("Hello", app.Screen);
         }
+
+        [Fact]
+        public void BottomToolBarCancel_ShowsItsIcon_AndRunsActionAnnuler()
+        {
+            using var app = OpenFormDemo();
+            app.WaitFor("ImageView #imageCancel");
+            app.Tap("imageCancel");
+            Assert.DoesNotContain("customNavigationBar", app.WaitFor("5001"));
+        }
     }
 }
