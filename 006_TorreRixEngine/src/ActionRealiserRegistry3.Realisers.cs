@@ -272,7 +272,7 @@ internal sealed partial class ActionRealiserRegistry3
 
         internal string RealiseModifierParametreEDIOrdre(object value, WorkflowContext context) => NotRealised(ActionARealiserEnum.ModifierParametreEDIOrdre, value, context);
 
-        internal string RealiseCreerMission(object value, WorkflowContext context) => ForEachMission(value, context, m => m.InternalMissionID > 0 ? null : new CreateMissionRequest { Mission = m, AssignToDriver = true });
+        internal string RealiseCreerMission(object value, WorkflowContext context) => ForEachMission(value, context, m => m.InternalMissionID > 0 ? null : new CreateMissionRequest { Mission = WithPoints(m, context), AssignToDriver = true });
 
         internal string RealiseModifierVehiculeOrdre(object value, WorkflowContext context) => NotRealised(ActionARealiserEnum.ModifierVehiculeOrdre, value, context);
 
@@ -467,6 +467,34 @@ internal sealed partial class ActionRealiserRegistry3
             }
 
             return route;
+        }
+
+        /// <summary>
+        /// The mission being created takes the pickup and delivery address the frame holds (name, street number,
+        /// street, postal code, city), where one is given.
+        /// </summary>
+        private static Mission WithPoints(Mission mission, WorkflowContext context)
+        {
+            mission.PickedUpPoint = WithAddress(mission.PickedUpPoint, context, ElementMetierEnum.NomEnlevement, ElementMetierEnum.NumeroRueEnlevement, ElementMetierEnum.RueEnlevement, ElementMetierEnum.CodePostalEnlevement, ElementMetierEnum.VilleEnlevement);
+            mission.DeliveryPoint = WithAddress(mission.DeliveryPoint, context, ElementMetierEnum.NomLivraison, ElementMetierEnum.NumeroRueLivraison, ElementMetierEnum.RueLivraison, ElementMetierEnum.CodePostalLivraison, ElementMetierEnum.VilleLivraison);
+            return mission;
+        }
+
+        private static Point WithAddress(Point point, WorkflowContext context, params ElementMetierEnum[] tags)
+        {
+            var values = tags.Select(t => Text(t, context)).ToArray();
+            if (values.All(string.IsNullOrEmpty))
+            {
+                return point;
+            }
+
+            point = point ?? new Point();
+            point.Name = values[0] ?? point.Name;
+            point.StreetNumber = values[1] ?? point.StreetNumber;
+            point.Street = values[2] ?? point.Street;
+            point.PostalCode = values[3] ?? point.PostalCode;
+            point.City = values[4] ?? point.City;
+            return point;
         }
 
         private static string ForStep(object value, WorkflowContext context, Func<object> build)

@@ -103,6 +103,7 @@ namespace DispatchServer
                 routes[route] = (family, call => (JObject)Reference(route).DeepClone());
             }
             AddRoundRoutes();
+            AddMissionRoutes();
         }
 
         /// <summary>

@@ -141,8 +141,9 @@ namespace TorreRix.Engine.RequestAndOperation
 
       internal bool HasActionOfRealiser( ActionARealiserEnum actionARealiser )
       {
-         return !EntityActions.IsCollectionNullOrEmpty()
-             && EntityActions.Any( a => a.ActionARealiser == actionARealiser );
+         return ( !EntityActions.IsCollectionNullOrEmpty()
+             && EntityActions.Any( a => a.ActionARealiser == actionARealiser ) )
+             || CompiledRequestList.Any( r => r.ActionARealiser == actionARealiser );
       }
 
       internal void ProcessEntity( WorkflowContext context
