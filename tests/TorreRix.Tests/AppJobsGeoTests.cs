@@ -27,6 +27,10 @@ namespace TorreRix.Tests
             app.Send("hold 1001"); // the picker's map: the second map container of this app run (MapFragmentContainer ids)
             app.WaitFor("#TextViewMap \" 40 Boulevard Voltaire 75011 Paris FR\"");
             Assert.Contains("POST /DrarenoMaps/ReverseGeocode 200", app.ServerLog);
+            app.Back();
+            app.WaitFor("Start GPS");
+            app.Back();
+            app.WaitFor("#mission_number \"5001\"");
         }
 
         [Fact]

@@ -64,6 +64,10 @@ namespace TorreRix.Tests
             app.Key("3760000001001");
             app.WaitFor("Package 1001 scanned");
             app.Tap("button1");
+            app.Tap("Proof");
+            app.WaitFor("Send proof");
+            app.Back(); // cancels its transaction: nothing is uploaded
+            app.WaitFor("Remote scan");
             foreach (var (form, control, send) in new[] { ("Proof", "ImageView", "Send proof"), ("Sign", "SignatureView", "Send signature"), ("File", "ImageView", "Send file") })
             {
                 app.Tap(form);

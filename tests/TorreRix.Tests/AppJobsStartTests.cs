@@ -1,8 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
-using System.IO.Compression;
-using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -35,19 +32,8 @@ namespace TorreRix.Tests
         [Fact]
         public void FirstLaunchEndsAtTheStoreRefusal()
         {
-            // A device whose workflow carries no licence code (Options CodeLicence) starts on the first-launch screen.
-            using var app = AppSession.Start(prepareHome: home =>
-            {
-                string root = AppContext.BaseDirectory;
-                while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
-                    root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-                string xml = File.ReadAllText(Path.Combine(root, "001_TorreRixAndroidMobile", "Assets", "Workflow.xml")).Replace(" CodeLicence=\"TRXDEMO\"", "");
-                using var packed = new MemoryStream();
-                using (var gzip = new GZipStream(packed, CompressionLevel.Optimal, true))
-                    gzip.Write(Encoding.UTF8.GetBytes(xml));
-                Directory.CreateDirectory(Path.Combine(home, "Documents", "Workflow"));
-                File.WriteAllText(Path.Combine(home, "Documents", "Workflow", "-2038069760"), Convert.ToBase64String(packed.ToArray()));
-            }, waitFor: "PermissionDisclosure");
+            // A fresh install: the built-in workflow carries no licence code (Options CodeLicence).
+            using var app = AppSession.Start(fresh: true, waitFor: "PermissionDisclosure");
             app.Tap("button1");
             app.WaitFor("#licenceCodeEditText");
             app.Type("licenceCodeEditText", "TRXDEMO");

@@ -45,10 +45,12 @@ namespace TorreRix.Tests
                 app.Tap("Application update");
                 app.WaitFor("An application update is available");
                 app.Tap("button1");
+                // The store's revision of the customer's workflow, with its licence code as on the provisioned device.
                 string root = AppContext.BaseDirectory;
                 while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
                     root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-                File.WriteAllText(Path.Combine(store, "2", "Workflow.xml"), File.ReadAllText(Path.Combine(root, "001_TorreRixAndroidMobile", "Assets", "Workflow.xml")).Replace("IdRevision=\"1\"", "IdRevision=\"2\""));
+                File.WriteAllText(Path.Combine(store, "2", "Workflow.xml"), File.ReadAllText(Path.Combine(root, "001_TorreRixAndroidMobile", "Assets", "Workflow.xml")).Replace("IdRevision=\"1\"", "IdRevision=\"2\"")
+                    .Replace("<Options ", "<Options CodeLicence=\"TRXDEMO\" "));
                 app.Tap("Workflow update");
                 app.WaitFor("Workflow checked", 60);
                 app.Tap("button1");

@@ -29,6 +29,10 @@ namespace TorreRix.Tests
             app.WaitFor("#txtDeclaration");
             app.Tap("Absence");
             app.WaitFor("Sick leave");
+            app.Back();
+            app.WaitFor("Start work");
+            app.Tap("Absence");
+            app.WaitFor("Sick leave");
             app.Tap("Sick leave");
             app.Tap("Declare");
             app.WaitFor("Start work");

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -12,7 +13,8 @@ namespace TorreRix.Tests
 {
     /// <summary>
     /// The app as a user runs it (README, Start): the server stand-in on 127.0.0.1:5080 with fresh seed data, and the app
-    /// started from its MainLauncher activity by the Android host program on a fresh HOME, driven by typed commands.
+    /// started from its MainLauncher activity by the Android host program on a new HOME, driven by typed commands. The HOME is a
+    /// provisioned device (README's provisioning command: the workflow as a successful first launch saves it), or a fresh install.
     /// </summary>
     internal sealed class AppSession : IDisposable
     {
@@ -41,7 +43,7 @@ namespace TorreRix.Tests
             }
         }
 
-        private AppSession(string serverArguments, Action<string> prepareHome, string hostArguments)
+        private AppSession(string serverArguments, bool fresh, string hostArguments)
         {
             string root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
@@ -51,16 +53,23 @@ namespace TorreRix.Tests
                 "--urls http://127.0.0.1:5080 " + serverArguments, serverLog);
             for (int i = 0; i < 100 && !Listening(); i++)
                 Thread.Sleep(100);
-            Directory.CreateDirectory(home);
-            prepareHome?.Invoke(home);
+            Directory.CreateDirectory(Path.Combine(home, "Documents", "Workflow"));
+            if (!fresh)
+            {
+                string xml = File.ReadAllText(Path.Combine(root, "001_TorreRixAndroidMobile", "Assets", "Workflow.xml"));
+                using var packed = new MemoryStream();
+                using (var gzip = new GZipStream(packed, CompressionLevel.Optimal, true))
+                    gzip.Write(Encoding.UTF8.GetBytes(xml.Replace("<Options ", "<Options CodeLicence=\"TRXDEMO\" ")));
+                File.WriteAllText(Path.Combine(home, "Documents", "Workflow", "-2038069760"), Convert.ToBase64String(packed.ToArray()));
+            }
             host = Run(Path.Combine(root, "stubs", "Android", "Host", "bin", configuration, "net10.0", "AndroidHost.dll"),
                 "--sdcard " + Path.Combine(home, "sdcard") + " " + hostArguments, output);
         }
 
-        /// <summary>Starts the server and the app (prepareHome may put files on the new device first) and waits for the sign-in screen (or waitFor).</summary>
-        public static AppSession Start(string serverArguments = "", Action<string> prepareHome = null, string waitFor = "#authButton", string hostArguments = "")
+        /// <summary>Starts the server and the app (on a fresh install when asked) and waits for the sign-in screen (or waitFor).</summary>
+        public static AppSession Start(string serverArguments = "", bool fresh = false, string waitFor = "#authButton", string hostArguments = "")
         {
-            var session = new AppSession(serverArguments, prepareHome, hostArguments);
+            var session = new AppSession(serverArguments, fresh, hostArguments);
             session.Read();
             session.WaitFor(waitFor, 60);
             return session;

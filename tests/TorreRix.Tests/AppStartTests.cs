@@ -13,13 +13,14 @@ namespace TorreRix.Tests
 {
     /// <summary>
     /// Job 1: the app, started from its MainLauncher activity through the Android host stand-in on a fresh install
-    /// (an empty HOME), loads the embedded sample workflow, compiles it and shows the sign-in screen.
+    /// (an empty HOME), loads the embedded sample workflow, compiles it and starts the first launch (its permission notice;
+    /// the built-in workflow carries no licence code).
     /// </summary>
     [Collection("WorkflowEngine")]
     public class AppStartTests
     {
         [Fact]
-        public void FreshInstallShowsTheSignInScreen()
+        public void FreshInstallShowsTheFirstLaunchScreen()
         {
             string home = Environment.GetEnvironmentVariable("HOME");
             Environment.SetEnvironmentVariable("HOME", Path.Combine(Path.GetTempPath(), "torrerix-start-" + Guid.NewGuid().ToString("N")));
@@ -30,18 +31,16 @@ namespace TorreRix.Tests
                 AndroidHost.ReadManifest(Path.Combine(appDirectory, "AndroidManifest.xml"));
                 AndroidHost.Launch(AndroidHost.FindMainLauncher(typeof(MainActivity).Assembly));
 
-                // The workflow starts on a background task; the sign-in fragment comes when it is compiled.
+                // The workflow starts on a background task; the first launch's notice comes when it is compiled.
                 string screen = string.Empty;
-                for (int i = 0; i < 300 && !screen.Contains("#authButton"); i++)
+                for (int i = 0; i < 300 && !screen.Contains("PermissionDisclosure"); i++)
                 {
                     Thread.Sleep(200);
                     AndroidHost.WaitForIdle();
                     screen = AndroidHost.DescribeScreen();
                 }
-                Assert.Contains("EditText #userEditText", screen);
-                Assert.Contains("EditText #passwordEditText", screen);
-                Assert.Contains("Button #authButton", screen);
-                Assert.Contains("Button #exitButton", screen);
+                Assert.Contains("TextView \"TorreRixSample\"", screen);
+                Assert.Contains("Permission.Android.PermissionDisclosure", screen);
             }
             finally
             {
