@@ -107,8 +107,7 @@ namespace TorreRix.AndroidMobile.Adapters
 		}
 
 		/// <summary>
-		/// The header is hidden when there is no header text, but the list view itself is left
-		/// untouched in that case.
+		/// The header and the list view are hidden when there is no header text.
 		/// </summary>
 		private void SetAnomalyAddresses(int position, View view)
 		{
@@ -123,6 +122,7 @@ namespace TorreRix.AndroidMobile.Adapters
 
 				if (listNfeAnomalies != null)
 				{
+					listNfeAnomalies.Visibility = ViewStates.Visible;
 					var nfeAnomaliesAdapter = new StringListViewAdapter(view.Context, AddressViewModel[position].AddressAnomalies, Android.Graphics.Color.Red);
 					listNfeAnomalies.Adapter = nfeAnomaliesAdapter;
 
@@ -134,6 +134,11 @@ namespace TorreRix.AndroidMobile.Adapters
 			else
 			{
 				tvAddressAnomaliesHeader.Visibility = ViewStates.Gone;
+				var listNfeAnomalies = view.GetViewById<ListView>(Resource.Id.listViewAddressAnomalies);
+				if (listNfeAnomalies != null)
+				{
+					listNfeAnomalies.Visibility = ViewStates.Gone;
+				}
 			}
 		}
 
@@ -150,6 +155,7 @@ namespace TorreRix.AndroidMobile.Adapters
 				
 				if (listNfeAnomalies != null)
 				{
+					listNfeAnomalies.Visibility = ViewStates.Visible;
 					var nfeAnomaliesAdapter = new StringListViewAdapter(view.Context, AddressViewModel[position].PackageAnomalies, Android.Graphics.Color.Red);
 					listNfeAnomalies.Adapter = nfeAnomaliesAdapter;
 
@@ -159,6 +165,11 @@ namespace TorreRix.AndroidMobile.Adapters
 			else
 			{
 				tvPackageAnomaliesHeader.Visibility = ViewStates.Gone;
+				var listNfeAnomalies = view.GetViewById<ListView>(Resource.Id.listViewPackageAnomalies);
+				if (listNfeAnomalies != null)
+				{
+					listNfeAnomalies.Visibility = ViewStates.Gone;
+				}
 			}
 		}
 
