@@ -68,6 +68,10 @@ namespace TorreRix.AndroidMobile.Adapters
                     {
                         headerTextView.SetTextAndVisibility(this.ListPackagesViewModel[position].Header);
                     }
+                    else
+                    {
+                        headerTextView.Visibility = ViewStates.Gone;
+                    }
 
                     var subHeaderTextView = view.GetViewById<Android.Widget.TextView>(Resource.Id.PackageSynthesisSubHeader);
 
@@ -75,9 +79,12 @@ namespace TorreRix.AndroidMobile.Adapters
                     {
                         subHeaderTextView.SetTextAndVisibility(this.ListPackagesViewModel[position].SubHeader);
                     }
+                    else
+                    {
+                        subHeaderTextView.Visibility = ViewStates.Gone;
+                    }
 
-                    // An empty or null synthesis leaves any nested adapter from a recycled row in
-                    // place.
+                    // An empty or null synthesis clears any nested adapter from a recycled row.
                     if (this.ListPackagesViewModel[position].Synthesis != null && this.ListPackagesViewModel[position].Synthesis.Count > 0)
                     {
                         var listView = view.GetViewById<Android.Widget.ListView>(Resource.Id.ListSynthesisOfProductType);
@@ -87,6 +94,13 @@ namespace TorreRix.AndroidMobile.Adapters
                             var listViewAdapter = new StringListViewAdapter(view.Context, this.ListPackagesViewModel[position].Synthesis, Color.Red);
                             listView.Adapter = listViewAdapter;
                         }
+                    }
+                    else
+                    {
+                        var emptyListView = view.GetViewById<Android.Widget.ListView>(Resource.Id.ListSynthesisOfProductType);
+
+                        if (emptyListView != null)
+                            emptyListView.Adapter = null;
                     }
                 }
                 else
