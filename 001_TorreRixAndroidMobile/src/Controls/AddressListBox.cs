@@ -235,12 +235,9 @@ namespace TorreRix.AndroidMobile.Controls
                     throw new ArgumentNullException("view", "AddressListBox : View is null");
                 }
                 var headerView = view.GetControl<TextView>(Resource.Id.tvHeader);
-                // The header is only written when it has text, so an empty header leaves the view
-                // as the layout or a recycled row left it.
-                if (!string.IsNullOrEmpty(item.Header))
-                {
-                    headerView.SetTextAndVisibility(item.Header);
-                }
+                // The header is written whether or not it has text, so that an empty header also
+                // updates the text and visibility a recycled row left behind.
+                headerView.SetTextAndVisibility(item.Header);
                 // The two detail lines are always written, so that SetTextAndVisibility can adjust
                 // visibility even for empty values.
                 view.GetControl<TextView>(Resource.Id.tvDetail1).SetTextAndVisibility(item.DetailsLine1);
