@@ -96,12 +96,12 @@ namespace TorreRix.AndroidMobile.Controls
 
         protected override void BeforeRemovingAllChildren(WorkflowContext workflowContext)
         {
-            // control is the ScrollView or the inner layout itself; clearing a wrapper ScrollView
-            // removes the inner layout with it.
+            // control is the ScrollView or the inner layout itself; children live in the inner
+            // layout, so it is cleared while a wrapper ScrollView keeps holding it.
             if (this.control == null)
             { return; }
 
-            AndroidContext.Instance.RunOnUiThread(() => { this.control.RemoveAllViews(); }, false).EnsureSuccess(workflowContext);
+            AndroidContext.Instance.RunOnUiThread(() => { this.linearLayout?.RemoveAllViews(); }, false).EnsureSuccess(workflowContext);
         }
 
         protected override void Dettach(DettachParameters dettachParameters)
