@@ -69,7 +69,8 @@ namespace TorreRix.AndroidMobile.Controls
 
                 // Runs after control may be nulled, so click handlers are only wired while
                 // children exist.
-                this.SetClickEvents();
+                if (control != null)
+                { this.SetClickEvents(); }
             }, false);
             if (!controlResponse.Succeeded)
             { return controlResponse; }
@@ -191,7 +192,7 @@ namespace TorreRix.AndroidMobile.Controls
 
         protected override void SetActiveState(bool isEnabled, WorkflowContext workflowContext)
         {
-            AndroidContext.Instance.RunOnUiThread(() => { control.Enabled = isEnabled; }, false).EnsureSuccess(workflowContext);
+            AndroidContext.Instance.RunOnUiThread(() => { if (control != null) { control.Enabled = isEnabled; } }, false).EnsureSuccess(workflowContext);
         }
 
         private void ScrollViewLayoutChange(object sender, View.LayoutChangeEventArgs e)
