@@ -213,15 +213,15 @@ namespace TorreRix.AndroidMobile.Controls
                                                  dateTimePicker.GetMinute(),
                                                  0);
 
-                // Minutes are not zero-padded, so 9:05 is displayed as "9:5". Both branches print
+                // Minutes are zero-padded to two digits, so 9:05 is displayed as "9:05". Both branches print
                 // the 0–23 hour.
                 if (dateTimePicker.Is24HourView())
                 {
-                    this.GetViewById<TextView>(Resource.Id.txt_SelectedValueTimePicker).Text = dateTimePicker.GetHourOfDay().ToString(CultureInfo.InvariantCulture) + ":" + dateTimePicker.GetMinute().ToString(CultureInfo.InvariantCulture);
+                    this.GetViewById<TextView>(Resource.Id.txt_SelectedValueTimePicker).Text = dateTimePicker.GetHourOfDay().ToString(CultureInfo.InvariantCulture) + ":" + dateTimePicker.GetMinute().ToString("00", CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    this.GetViewById<TextView>(Resource.Id.txt_SelectedValueTimePicker).Text = dateTimePicker.GetHourOfDay().ToString(CultureInfo.InvariantCulture) + ":" + dateTimePicker.GetMinute().ToString(CultureInfo.InvariantCulture) + " ";
+                    this.GetViewById<TextView>(Resource.Id.txt_SelectedValueTimePicker).Text = dateTimePicker.GetHourOfDay().ToString(CultureInfo.InvariantCulture) + ":" + dateTimePicker.GetMinute().ToString("00", CultureInfo.InvariantCulture) + " ";
                 }
                 if (modalDialog.IsShowing)
                 {
