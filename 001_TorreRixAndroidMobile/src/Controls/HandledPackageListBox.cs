@@ -120,14 +120,14 @@ namespace TorreRix.AndroidMobile.Controls
                             (int)MathAndUnitTools.PixelToSp(9), Engine.CreateWorkflowContext(), ImageTools.GetColor(color)), false);
 						// A transparent background leaves only the tinted icon visible.
 						deleteImageTableRow.SetBackgroundColor(Color.Transparent);
-						deleteImageTableRow.Click += (sender, args) =>
+						deleteImageTableRow.SetOnClickListener(new ClickListener(() =>
                         {
 							// Delete package on background
                             RunTask(() =>
                             {
                                 DeletePackage(item);
                             }, "Delete Package");
-                        };
+                        }));
                     }
                 }
 			}
