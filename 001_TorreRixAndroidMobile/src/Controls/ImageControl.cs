@@ -177,8 +177,9 @@ namespace TorreRix.AndroidMobile.Controls
     {
       AndroidContext.Instance.RunOnUiThread(new Action(() =>
       {
-        // This assumes Attach created the view; with NO_IMAGE the field is null.
-        control.Enabled = isEnabled;
+        // With NO_IMAGE the field is null and there is no view to update.
+        if (control != null)
+          control.Enabled = isEnabled;
       }), false).EnsureSuccess(workflowContext);
     }
 
