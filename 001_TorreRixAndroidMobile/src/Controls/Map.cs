@@ -598,15 +598,22 @@ namespace TorreRix.AndroidMobile.Controls
 	    {
 	        if (pointsToDisplay.IsCollectionNullOrEmpty())
 	            return;
-            this.Points = pointsToDisplay;
+            this.Points = pointsToDisplay.OrderBy(p => p.PointIndex).ToList();
 
             if (AfficherLaNavigation)
-                mapNavigationViewModel?.UpdatePoints(pointsToDisplay);
+                mapNavigationViewModel?.UpdatePoints(this.Points);
 
 	        AndroidContext.Instance.RunOnUiThread(() =>
 	        {
-	            this.map.Clear(); 
-	            this.FillMapMarkersAndRoutes();
+	            if (this.map != null)
+	            {
+	                this.map.Clear(); 
+	                this.FillMapMarkersAndRoutes();
+	            }
+	            if (AfficherLaNavigation && this.mapNavigationViewModel == null && this.view != null)
+	            {
+	                this.InitNavigationBar(this.CreateWorkflowContext());
+	            }
 	            this.RefreshNavigationBar(this.CreateWorkflowContext());
 	        }, true).EnsureSuccess();
 	    }
