@@ -51,11 +51,14 @@ namespace TorreRix.AndroidMobile.Controls
             /// </summary>
             public Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
             { 
+                // A deletion inserts nothing and is accepted, so the field can still be emptied.
+                if (start == end)
+                    return null;
                 try
                 {
                     // Any text that cannot become a number, such as a lone "-" or ".", throws and
                     // lands in the catch, so the keystroke is rejected.
-                    FlowNumeric input = ((FlowNumeric)dest.ToString().Insert(dstart, source.ToString())).TruncateDecimal(decimalPlace);
+                    FlowNumeric input = ((FlowNumeric)dest.ToString().Remove(dstart, dend - dstart).Insert(dstart, source.ToString())).TruncateDecimal(decimalPlace);
                     if (IsInRange(min, max, (decimal)input))
                         return null;                    
                 } 
