@@ -237,6 +237,7 @@ namespace TorreRix.AndroidMobile.Controls
                 {
                     PackageSynthesisListViewAdapter adapter = new PackageSynthesisListViewAdapter(view.Context, ((PackageTypeGlobalSynthesisViewModel)item).PackageTypeSynthesis);
                     details.Adapter = adapter;
+                    details.SetHeightBasedOnChildren();
                 }
 
                 TextView globalHeaderTextView = view.GetViewById<TextView>(Resource.Id.package_synthesis_global_header);
@@ -293,6 +294,12 @@ namespace TorreRix.AndroidMobile.Controls
                         // inside another list row and would otherwise not show all its alerts.
                         globalDetails.SetHeightBasedOnChildren();
                     }
+                }
+                else
+                {
+                    ListView globalDetails = view.GetViewById<ListView>(Resource.Id.package_synthesis_global_details);
+                    if (globalDetails != null)
+                        globalDetails.Adapter = null;
                 }
             }
         }
