@@ -102,6 +102,7 @@ namespace TorreRix.AndroidMobile.Controls
 				// The list is replaced on every call, so GetSelectedDates reads only the spinners
 				// built by the latest refresh.
 				listRoundChoicerCustomControls = new List<RoundChoicerCustomControl> ();
+				parent.RemoveAllViews ();
 				// Each view model gets its own block: a label on top and one spinner of its dates.
 				foreach (RoundAvailableDatesViewModel viewModel in customParameters)
 				{
@@ -271,7 +272,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				// The cast relies on the adapter holding only JavaWrapperRoundDateViewModel items.
 				// A spinner with no selection returns null here.
-				return ((JavaWrapperRoundDateViewModel)spinnerControl.SelectedItem).ViewModelDate;
+				return ((JavaWrapperRoundDateViewModel)spinnerControl.SelectedItem)?.ViewModelDate;
 			}
 		}
 		#endregion
