@@ -199,7 +199,7 @@ namespace TorreRix.AndroidMobile.Controls
                     return;
                 }
 
-                AndroidContext.Instance.RunOnUiThread(() =>
+                var innerResponse = AndroidContext.Instance.RunOnUiThread(() =>
                 {
                     // SaveSignatureToFile reads the bitmap and canvas fields, so it must run on
                     // the UI thread like the drawing code that changes them.
@@ -211,6 +211,10 @@ namespace TorreRix.AndroidMobile.Controls
                         this.AddTemporaryFile(tempFile.Data.AbsolutePath);
                     }
                 });
+                if (!innerResponse.Succeeded)
+                {
+                    saveSignatureResponse = innerResponse;
+                }
             });
 
             // The save result is checked first. When the outer UI call fails, the save never ran
@@ -305,6 +309,11 @@ namespace TorreRix.AndroidMobile.Controls
             /// <summary>
             /// 
             /// </summary>
+            private readonly bool isErasable;
+
+            /// <summary>
+            /// 
+            /// </summary>
             private Bitmap deleteBmp;
 
             /// <summary>
@@ -354,6 +363,7 @@ namespace TorreRix.AndroidMobile.Controls
             {
                 //////////////////// source : http://adndevblog.typepad.com/cloud_and_mobile/2015/05/how-to-create-a-simple-custom-signature-control-for-xamarinandroid.html
                 this.allowClear = allowUserClear;
+                this.isErasable = allowUserClear;
                 // A workflow engine is required because CheckState uses it to build a context for
                 // loading the delete icon.
                 this.Engine = workflowEngine ?? throw new ArgumentNullException(nameof(workflowEngine));
@@ -499,6 +509,7 @@ namespace TorreRix.AndroidMobile.Controls
                             ReloadCurrentForm = true,
                             StopUserInterface = true
                         };
+                    var bitmapToSave = this.bitmap;
                     using (var fileStream = System.IO.File.Open(p, FileMode.Create, FileAccess.Write, FileShare.Read))
                     {
                         // The crop runs only when the bitmap still matches the canvas size and at
@@ -546,10 +557,10 @@ namespace TorreRix.AndroidMobile.Controls
 
                             try
                             {
-                                // After this line the bitmap field holds the cropped image, not
-                                // the full pad. A crop failure is only logged, and the uncropped
-                                // bitmap is saved instead.
-                                this.bitmap = Bitmap.CreateBitmap(this.bitmap, (int) this.minX, (int) this.minY, cropWidth, cropHeight);
+                                // After this line bitmapToSave holds the cropped image, while the
+                                // bitmap field keeps the full pad. A crop failure is only logged,
+                                // and the uncropped bitmap is saved instead.
+                                bitmapToSave = Bitmap.CreateBitmap(this.bitmap, (int) this.minX, (int) this.minY, cropWidth, cropHeight);
                             }
                             catch (Exception arrayIndexOutOfBoundsException)
                             {
@@ -572,7 +583,7 @@ namespace TorreRix.AndroidMobile.Controls
                         }
 
                         //////////////////// resize Bitmap
-                        var resizeBitmap = ImageTools.ResizeBitmap(this.bitmap, 1024, 1024);
+                        var resizeBitmap = ImageTools.ResizeBitmap(bitmapToSave, 1024, 1024);
                         if (resizeBitmap.Succeeded)
                         {
                             // The image is scaled to fit within 1024x1024 before saving. PNG is
@@ -583,7 +594,12 @@ namespace TorreRix.AndroidMobile.Controls
                         {
                             //////////////////// The signature can be not resized for unknown reasons (no signature? or it is null?)
                             //////////////////// anyway we don't have to throw an exception for that
-                            this.bitmap?.Compress(Bitmap.CompressFormat.Png, 100, fileStream);
+                            bitmapToSave?.Compress(Bitmap.CompressFormat.Png, 100, fileStream);
+                        }
+
+                        if (bitmapToSave != this.bitmap)
+                        {
+                            bitmapToSave.SafeDispose();
                         }
 
                         return new WorkflowResponse
@@ -746,9 +762,9 @@ namespace TorreRix.AndroidMobile.Controls
                             break;
 
                         case MotionEventActions.Up:
-                            // allowClear is set back to true before TouchUp, which lets a lift
-                            // inside the icon square clear the pad.
-                            this.allowClear = true;
+                            // allowClear is restored to the pad's setting before TouchUp, which
+                            // lets a lift inside the icon square clear an erasable pad.
+                            this.allowClear = this.isErasable;
                             this.TouchUp(touchX, touchY);
                             this.Invalidate();
                             break;
