@@ -170,7 +170,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{ }
 
 			public SpinnerAdapter(Context context, List<JavaWrapperFixedValueViewModel> items, WorkflowEngine workflowEngine)
-				: base(context, Resource.Layout.spinnercustomcontrol)
+				: base(context, Resource.Layout.spinnercustomcontrol, items ?? new List<JavaWrapperFixedValueViewModel>())
 			{
 				this.context = context;
 				this.items = items;
@@ -300,7 +300,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				spinnerControl.SetSelection(index);
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				LoggingTools.LogError($"{nameof(SpinnerCustomControl)}::{nameof(SetSelectedIndex)}({index})", e);
 			}
@@ -325,7 +325,7 @@ namespace TorreRix.AndroidMobile.Controls
 					SetSelectedIndex(index);
 				}
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				LoggingTools.LogError("SpinnerCustomControl::SetSelectedValue(" + value + ")", e);
 			}
@@ -349,7 +349,7 @@ namespace TorreRix.AndroidMobile.Controls
 					SetSelectedIndex(index);
 				}
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				LoggingTools.LogError($"{nameof(SpinnerCustomControl)}::{nameof(SetSelectedValue)}({value})", e);
 			}
@@ -363,7 +363,7 @@ namespace TorreRix.AndroidMobile.Controls
 				// logged.
 				return ((JavaWrapperFixedValueViewModel)spinnerControl.SelectedItem)?.ValueString;
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				LoggingTools.LogError("SpinnerCustomControl::GetSelectedValueString()", e);
 			}
@@ -376,7 +376,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				return ((JavaWrapperFixedValueViewModel)spinnerControl.SelectedItem)?.Value;
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				LoggingTools.LogError("SpinnerCustomControl::GetSelectedValue()", e);
 			}
@@ -389,7 +389,7 @@ namespace TorreRix.AndroidMobile.Controls
 			{
 				return ((JavaWrapperFixedValueViewModel)spinnerControl.SelectedItem)?.Item;
 			}
-			catch (Exception e)
+			catch (System.Exception e)
 			{
 				LoggingTools.LogError("SpinnerCustomControl::GetSelectedItem()", e);
 			}
