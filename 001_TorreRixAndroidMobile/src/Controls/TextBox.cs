@@ -253,9 +253,9 @@ namespace TorreRix.AndroidMobile.Controls
 
                 case FormatageTexteEnum.EntierPositif:
                     this.textbox.SetRawInputType(InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned);
-                    // The numeric format replaces the filter list directly, and the call further
-                    // down then overwrites it again whenever a length limit was added.
-                    this.textbox.SetFilters(new IInputFilter[] { new NumericTextBox.InputFilterMinMax(0, int.MaxValue, 0) });
+                    // The numeric format adds its min/max filter to the list, so it is applied
+                    // together with any length limit by the call further down.
+                    filters.Add(new NumericTextBox.InputFilterMinMax(0, int.MaxValue, 0));
                     break;
             }
 
@@ -287,7 +287,14 @@ namespace TorreRix.AndroidMobile.Controls
 
         protected override void SetActiveState(bool isEnabled, WorkflowContext workflowContext)
         {
-            AndroidContext.Instance.RunOnUiThread(() => this.control.Enabled = isEnabled, false)
+            AndroidContext.Instance.RunOnUiThread(() =>
+            {
+                this.control.Enabled = isEnabled;
+                for (int i = 0; i < this.control.ChildCount; i++)
+                {
+                    this.control.GetChildAt(i).Enabled = isEnabled;
+                }
+            }, false)
                 .EnsureSuccess(workflowContext);
         }
 
