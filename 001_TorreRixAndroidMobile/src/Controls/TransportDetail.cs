@@ -191,8 +191,7 @@ namespace TorreRix.AndroidMobile.Controls
 		public class MissionDetailAdapter : TorreRix.AndroidMobile.Tools.ListAdapterBaseClass<ViewModel, TorreRix.AndroidMobile.Tools.PresenterBaseClass>
 		{
 		    /// <summary>
-		    /// Holds the last item filled; the parent order click reads this field when it runs,
-		    /// not the item of the row it was set up on.
+		    /// Holds the last item filled.
 		    /// </summary>
 		    private ViewModel viewModel;
 
@@ -341,6 +340,12 @@ namespace TorreRix.AndroidMobile.Controls
                     
 	                }
     	        }
+            	else
+            	{
+                	ListView listComments = view.GetViewById<ListView>(TorreRix.AndroidMobile.Resource.Id.MissionDetail_Comments);
+                	if (listComments != null)
+                    	listComments.Adapter = null;
+            	}
         	}
 
 			/// <summary>
@@ -512,13 +517,13 @@ namespace TorreRix.AndroidMobile.Controls
 
 	                    // Tapping the email runs the send on a background task through the
 	                    // platform layer instead of on the UI thread.
-	                    ordererEmail.Click += (sender, args) =>
+	                    ordererEmail.SetOnClickListener(new ClickListener(() =>
 	                    {
 	                        MiscTools.RunTask(() =>
 	                        {
 	                            WorkflowEngine.PlatformSpecific.SendEmailTo(item.OrdererEmail, workflowContext); //Lancer l'envoie de l'email
 	                        }, "send email");
-	                    };
+	                    }));
 	                }
 	                else
 	                {
@@ -748,6 +753,10 @@ namespace TorreRix.AndroidMobile.Controls
                     commentsListView.Adapter = commentAdapter;
                     commentsListView.SetHeightBasedOnChildren();
                 }             
+                else
+                {
+                    view.GetViewById<ListView>(TorreRix.AndroidMobile.Resource.Id.PickupComments).Adapter = null;
+                }
 
                 //Parent Order
                 Android.Widget.TextView fragmentParentButton = view.GetViewById<Android.Widget.TextView>(TorreRix.AndroidMobile.Resource.Id.MissionDetail_FragmentParent);
@@ -760,16 +769,15 @@ namespace TorreRix.AndroidMobile.Controls
                     fragmentParentButton.MovementMethod = LinkMovementMethod.Instance;
                     fragmentParentButton.PaintFlags = PaintFlags.UnderlineText;
 
-                    fragmentParentButton.Click += (sender, args) =>
+                    fragmentParentButton.SetOnClickListener(new ClickListener(() =>
                     {
                         MiscTools.RunTask(() =>
                         {
-                            // This passes the viewModel field, so it uses whichever item was
-                            // filled last when the tap runs.
-                            DoShowParentOrderClick(viewModel);
+                            // This passes the item of the row the link was set up on.
+                            DoShowParentOrderClick(item);
                         }, "Parent ordre clic");
 
-                    };
+                    }));
                 }
                 else
                 {
@@ -788,10 +796,8 @@ namespace TorreRix.AndroidMobile.Controls
 
                 Android.Widget.TextView actionAndDate = view.GetViewById<Android.Widget.TextView>(TorreRix.AndroidMobile.Resource.Id.MissionDetail_Header);
                 actionAndDate.TextSize = MathAndUnitTools.PixelToSp((FlowNumeric)TransportOrderHeaderFontSize);
-                // A null ActionAndDate keeps the header as the layout defines it; only the font
-                // size is set.
-                if (pointViewModel.ActionAndDate != null) //Affiche l'entête d'informations
-                    actionAndDate.SetTextAndVisibility(pointViewModel.ActionAndDate);
+                // A null ActionAndDate hides the header, so a recycled row shows no earlier one.
+                actionAndDate.SetTextAndVisibility(pointViewModel.ActionAndDate); //Affiche l'entête d'informations
             }
 
             /// <summary>
@@ -866,14 +872,14 @@ namespace TorreRix.AndroidMobile.Controls
                 {
                     mapLink.TextSize = MathAndUnitTools.PixelToSp((FlowNumeric)TransportOrderAdditionnalInformationFontSize);
                     mapLink.SetTextAndVisibility(EmbeddedLocalization.GetTranslation("Dispatch.Cartography.Actions.SeeOnMap", workflowContext));
-                    mapLink.Click += (sender, args) =>
+                    mapLink.SetOnClickListener(new ClickListener(() =>
                     {
                         // The link is parsed only when tapped, so a malformed link is caught only
                         // at that moment.
                         Android.Net.Uri uri = Android.Net.Uri.Parse(pointViewModel.GoogleMapsLink);
                         Android.Content.Intent intent = new Android.Content.Intent(Android.Content.Intent.ActionView, uri);
                         AndroidContext.Instance.MainActivity.StartActivity(intent);
-                    };
+                    }));
                 }
                 else
                     mapLink.Visibility = ViewStates.Gone;
@@ -939,7 +945,7 @@ namespace TorreRix.AndroidMobile.Controls
                     navigateToTextView.TextSize = fontSize;
 
                     //Go To onClick
-                    navigateToLinearLayout.Click += (sender, args) =>
+                    navigateToLinearLayout.SetOnClickListener(new ClickListener(() =>
                     {
                         // The navigation action runs as a background task so the UI thread does
                         // not wait for it.
@@ -947,7 +953,7 @@ namespace TorreRix.AndroidMobile.Controls
                         {
                             DoNavigationIconClick(item, pointViewModel);
                         }, "navigateToTextView");
-                    };
+                    }));
                 }
             }
 
@@ -1006,7 +1012,7 @@ namespace TorreRix.AndroidMobile.Controls
                     contactPhoneTextView.SetTextAndVisibility(contactPhone);
                     contactPhoneTextView.TextSize = MathAndUnitTools.PixelToSp((FlowNumeric)TransportOrderAdditionnalInformationFontSize);
 
-                    contactPhoneTextView.Click += (sender, args) =>
+                    contactPhoneTextView.SetOnClickListener(new ClickListener(() =>
                         {
                             MiscTools.RunTask(() =>
                             {
@@ -1014,7 +1020,7 @@ namespace TorreRix.AndroidMobile.Controls
                                 // with the number captured when the row was filled.
                                 WorkflowEngine.PlatformSpecific.CallPhoneNumber(contactPhone, workflowContext);
                             }, "Call contact");
-                        };
+                        }));
 
                     // From API 19 on, the number gets a white to light blue gradient from left to
                     // right; older devices keep the layout background.
