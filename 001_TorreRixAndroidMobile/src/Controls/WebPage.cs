@@ -24,8 +24,8 @@ namespace TorreRix.AndroidMobile.Controls
         [XmlIgnore] WebPageClient client;
 
         /// <summary>
-        /// JavaScript, DOM storage and content access are on. File access and universal access from
-        /// file URLs stay off, while file URLs may read other file URLs, so local workflow pages
+        /// JavaScript, DOM storage, content access and file access are on. Universal access from
+        /// file URLs stays off, while file URLs may read other file URLs, so local workflow pages
         /// can load their sibling resources.
         /// </summary>
         internal static WebView CreateWebView(bool isGeoLocated)
@@ -41,7 +41,7 @@ namespace TorreRix.AndroidMobile.Controls
                     JavaScriptEnabled = true,
                     JavaScriptCanOpenWindowsAutomatically = true,
                     AllowContentAccess = true,
-                    AllowFileAccess = false,
+                    AllowFileAccess = true,
                     AllowFileAccessFromFileURLs = true,
                     BuiltInZoomControls = true,
                     AllowUniversalAccessFromFileURLs = false,
@@ -62,7 +62,7 @@ namespace TorreRix.AndroidMobile.Controls
             {
                 // LoadData is given HTML with an explicit UTF-8 charset so non-ASCII text renders
                 // correctly.
-                this.control.LoadData(html, "text/html; charset=utf-8", "UTF-8");
+                this.control.LoadData(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(html)), "text/html; charset=utf-8", "base64");
             });
             if (!operationWorkflowResponse.Succeeded)
                 return operationWorkflowResponse;
