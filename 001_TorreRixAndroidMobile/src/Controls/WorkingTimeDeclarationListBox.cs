@@ -247,8 +247,10 @@ namespace TorreRix.AndroidMobile.Controls
                     var staticTitle = view.GetControl<TextView>(Resource.Id.txtDeclareValuesStaticTitle);
                     staticTitle.SetTextAndVisibility(null);
                     staticTitle.TextSize = textSize;
-                    // The names view is not reset in this branch, so a recycled row could keep
-                    // names from an earlier item.
+                    // The names view is reset here too, so a recycled row shows no earlier names.
+                    var txtNames = view.GetControl<TextView>(Resource.Id.txtDeclaredValueNames);
+                    txtNames.SetTextAndVisibility(null);
+                    txtNames.TextSize = textSize;
                     var txtValues = view.GetControl<TextView>(Resource.Id.txtDeclaredValues);
                     txtValues.SetTextAndVisibility(null);
                     txtValues.TextSize = textSize;
