@@ -268,7 +268,7 @@ namespace TorreRix.AndroidMobile.Fragments
                                 var itemToDelete = this.items.FirstOrDefault(accnt => accnt.LicenseCode == account.LicenseCode);
                                 if (itemToDelete != null)
                                 {
-                                    this.items.Remove(itemToDelete);
+                                    AndroidContext.Instance.MainActivity.RunOnUiThread(() => this.items.Remove(itemToDelete));
                                 }
 
 #if OTHER_VERSION_INFORMATION_HANDLERS // device info handlers and hooks are not part of this version of the engine
@@ -290,7 +290,7 @@ namespace TorreRix.AndroidMobile.Fragments
                             if (!deleteResult.Succeeded) deleteResult.LogAsError(workflowContext);
                             // Refreshes the list even after a failure, so rows rebind from the
                             // current items.
-                            this.NotifyDataSetChanged();
+                            AndroidContext.Instance.MainActivity.RunOnUiThread(() => this.NotifyDataSetChanged());
                         },
                     "HandleDeleteAccountClick");
             }
