@@ -654,7 +654,7 @@ namespace TorreRix.AndroidMobile
 
         AndroidContext.Instance.RunOnUiThread(() =>
         { if (AndroidContext.Instance?.GetCurrentFragment() is AndroidWorkflowFragment fragmentWithGtid && fragmentWithGtid.IsNavigationAvailable)
-          { AndroidWorkflowFragment.navigationDrawer.ToggleDrawer();
+          { fragmentWithGtid.navigationDrawer.ToggleDrawer();
           }
         }, false).EnsureSuccess(workflowContext); 
       });

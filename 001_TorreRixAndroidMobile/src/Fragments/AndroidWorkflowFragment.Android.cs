@@ -42,16 +42,15 @@ namespace TorreRix.AndroidMobile.Fragments
         /// </summary>
         internal bool IsNavigationAvailable
         {
-            // True only when the menu set-up succeeded and the shared drawer exists, so a stale
-            // flag cannot expose a null drawer.
+            // True only when the menu set-up succeeded and this fragment's drawer exists, so a
+            // stale flag cannot expose a null drawer.
             get => isNavigationDrawerInstanciated && navigationDrawer != null;
             set => isNavigationDrawerInstanciated = value;
         }
         /// <summary>
-        /// Shared by every fragment instance: the first fragment with a menu creates it and later
-        /// fragments only rebind their own menu content to it.
+        /// This fragment's own drawer, created when it has a menu; it is then its main view.
         /// </summary>
-        internal static SfNavigationDrawer navigationDrawer;
+        internal SfNavigationDrawer navigationDrawer;
 
         private bool isNavigationDrawerInstanciated = false;
 
@@ -140,11 +139,8 @@ namespace TorreRix.AndroidMobile.Fragments
             }
             else
             {
-                // The drawer is created once and reused, so its width is taken from the menu used
-                // on first creation.
-                var response = navigationDrawer == null
-                    ? CreateNavigationDrawer(menu)
-                    : BindNavigationDrawerView();
+                // Each fragment gets its own drawer, sized from its own menu.
+                var response = CreateNavigationDrawer(menu);
                 if (!response.Succeeded)
                 {
                     response.LogAsError();
@@ -158,9 +154,8 @@ namespace TorreRix.AndroidMobile.Fragments
 
             if (IsNavigationAvailable == true)
             {
-                // Uses the static drawer, which was checked as non-null through
+                // Uses this fragment's drawer, which was checked as non-null through
                 // IsNavigationAvailable.
-                navigationDrawer.ContentView = ContentView;
                 MainView = navigationDrawer;
             }
             else
@@ -172,14 +167,6 @@ namespace TorreRix.AndroidMobile.Fragments
             CipherLabTruncatedScreenPatch();
         }
 
-        private IWorkflowResponse BindNavigationDrawerView()
-        {
-            // The drawer is a live view, so its content is swapped on the UI thread.
-            return AndroidContext.Instance.RunOnUiThread(() =>
-            {
-                navigationDrawer.DrawerContentView = NavContentView;
-            });
-        }
         private IWorkflowResponse CreateNavigationDrawer(FlowFormAbstract menu)
         {
             // Display width in pixels; with 80 percent on a 1080 px screen the drawer gets 864 px
@@ -194,7 +181,8 @@ namespace TorreRix.AndroidMobile.Fragments
                     Transition = global::Com.Syncfusion.Navigationdrawer.Transition.SlideOnTop,
                     DrawerWidth = AndroidExtensionMethods.PixelsToDip(width * (menu.MenuWidthPercent / 100f)),
                     TouchThreshold = FlowFormAbstract.DefaultMenuTouchThreshold,
-                    DrawerContentView = NavContentView
+                    DrawerContentView = NavContentView,
+                    ContentView = this.ContentView
                 };
             });
         }
