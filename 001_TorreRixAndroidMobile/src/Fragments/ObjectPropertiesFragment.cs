@@ -185,7 +185,7 @@ namespace TorreRix.AndroidMobile.Fragments
 			{
 				return propertyName;
 			}
-			return objectToDisplay.GetType().Name;
+			return objectToDisplay?.GetType().Name ?? string.Empty;
 		}
 
         /// <summary>
