@@ -93,27 +93,28 @@ namespace TorreRix.AndroidMobile
                 intent.PutExtra(NotificationIndentActionExtra, OnClickAction);
                 intent.PutExtra(NotificationIndentGuidExtra, ViewModel.CreateWorkflowContext().Engine.Guid);
 
+                var notificationId = (int)DateTime.Now.Ticks;
                 // From Android 12 a PendingIntent must declare its mutability or creation throws.
                 if (Build.VERSION.SdkInt >= Build.VERSION_CODES.S)
                 {
-                    // Request code 0 with UpdateCurrent means all alerts share one PendingIntent,
-                    // whose extras are replaced by the newest alert's.
+                    // The notification id is used as request code so each alert keeps its own
+                    // PendingIntent and extras.
                     l.SetContentIntent(PendingIntent.GetActivity(AndroidContext.GetAndroidContentContext(),
-                        0,
+                        notificationId,
                         intent,
                         PendingIntentFlags.UpdateCurrent|PendingIntentFlags.Mutable));
                 }
                 else
                 {
                     l.SetContentIntent(PendingIntent.GetActivity(AndroidContext.GetAndroidContentContext(),
-                        0,
+                        notificationId,
                         intent,
                         PendingIntentFlags.UpdateCurrent));
                 }
 
                 // Truncated tick count gives each alert a new id (negative values allowed), so a
                 // later alert is added beside earlier ones instead of replacing them.
-                notificationManager.Notify((int)DateTime.Now.Ticks, l.Build());
+                notificationManager.Notify(notificationId, l.Build());
                 return new WorkflowResponse(true);
             }
             catch (Exception ex)
