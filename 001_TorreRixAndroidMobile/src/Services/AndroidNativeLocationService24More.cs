@@ -34,9 +34,9 @@ namespace TorreRix.AndroidMobile.Services
                     }
 
                     var usedCount = 0;
-                    // Indices are probed up to 512 until the status throws for an index past its
-                    // satellite count; a status with 12 satellites ends the loop at index 12.
-                    for (var i = 0; i < 512; i++)
+                    // Indices are probed up to the status's satellite count, at most 512; a status
+                    // with 12 satellites ends the loop at index 12.
+                    for (var i = 0; i < 512 && i < status.SatelliteCount; i++)
                     {
                         try
                         {
