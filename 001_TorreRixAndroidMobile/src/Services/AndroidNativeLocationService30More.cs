@@ -33,9 +33,8 @@ namespace TorreRix.AndroidMobile.Services
                     }
 
                     var usedCount = 0;
-                    // The loop stops at the first index the status rejects, which is taken as the
-                    // end of its satellite list.
-                    for (var i = 0; i < 512; i++)
+                    // The loop covers each satellite the status reports.
+                    for (var i = 0; i < status.SatelliteCount; i++)
                     {
                         try
                         {
