@@ -199,6 +199,12 @@ namespace TorreRix.AndroidMobile.Tools
 					return;
 				}
 
+				if (onlyCameraScanner && WorkflowEngine.PlatformSpecific.HasCamera())
+				{
+					InitZXing();
+					return;
+				}
+
 				var terminalType = WorkflowEngine.PlatformSpecific.GetTerminalType().SafeToUpper();
 				switch (terminalType)
 				{
