@@ -156,12 +156,8 @@ namespace TorreRix.AndroidMobile.Tools
 
 		private static string GetExternalStorageDirectoryAbsolutePath()
 		{
-			// From Android 10 the app's own external files folder is used as the base for primary
-			// storage paths.
-			if (Build.VERSION.SdkInt >= BuildVersionCodes.Q)
-				return AndroidContext.Instance.MainActivity.GetExternalFilesDir(null).AbsolutePath;
-			else
-				return global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+			// Primary storage paths are based on the external storage root on every version.
+			return global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
 		}
 
 		private static string GetRealPathFromExternalStorageDocumenttUri(Uri uri)
@@ -218,7 +214,7 @@ namespace TorreRix.AndroidMobile.Tools
 					break;
 
 				case "document":
-					contentUri = MediaStore.GetDocumentUri(AndroidContext.GetAndroidContentContext(), uri);
+					contentUri = MediaStore.Files.GetContentUri("external");
 					break;
 
 				default:
@@ -286,8 +282,8 @@ namespace TorreRix.AndroidMobile.Tools
 				{
 					foreach (ZipEntry entry in GetZipFiles(zipfile))
 					{
-						// Directory entries are skipped and parent folders are not created here,
-						// so entries in subfolders need those folders to exist already.
+						// Directory entries are skipped; parent folders are created when a file
+						// inside them is written.
 						if (!entry.IsDirectory)
 						{
 							using (var zipStream = zipfile.GetInputStream(entry))
@@ -299,6 +295,7 @@ namespace TorreRix.AndroidMobile.Tools
 								if (!IsInsideFolder(destinationPath, outputFileName))
 									throw new IOException("Zip entry is outside of the destination folder: " + entry.Name);
 
+								Directory.CreateDirectory(Path.GetDirectoryName(outputFileName));
 								result.Data.Add(outputFileName);
 
 								// FileMode.Create overwrites an existing file of the same name.

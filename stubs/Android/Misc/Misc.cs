@@ -968,7 +968,10 @@ namespace Android.Provider
 		public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
 		public const string ExtraOutput = "output";
 
-		public static Android.Net.Uri GetDocumentUri(Context context, Android.Net.Uri mediaUri) => mediaUri;
+		public static class Files
+		{
+			public static Android.Net.Uri GetContentUri(string volumeName) => Android.Net.Uri.Parse("content://media/" + volumeName + "/file");
+		}
 
 		public static class Images
 		{
