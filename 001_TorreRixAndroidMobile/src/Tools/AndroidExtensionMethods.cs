@@ -290,7 +290,7 @@ namespace TorreRix.AndroidMobile.Tools
 			}
 			ViewGroup.LayoutParams layoutParameters = listView.LayoutParameters;
 			// Dividers sit only between rows, so there are Count - 1 of them.
-			layoutParameters.Height = num + listView.DividerHeight * (adapter.Count - 1);
+			layoutParameters.Height = num + listView.DividerHeight * Math.Max(adapter.Count - 1, 0);
 			listView.LayoutParameters = layoutParameters;
 			listView.RequestLayout();
 		}
