@@ -15,7 +15,7 @@ namespace TorreRix.AndroidMobile.Tools
 	{
 		#region Fields
 		
-		private bool isConnected;
+		private static bool isConnected;
 
 		#endregion
 
@@ -35,12 +35,13 @@ namespace TorreRix.AndroidMobile.Tools
 
 		#region Methods
 
-		// Power broadcasts can repeat, so isConnected lets each dock notification fire only on a
-		// real state change. The state lives in this receiver instance, so a new instance starts
-		// out disconnected.
+		// Power and USB state broadcasts can repeat, so isConnected lets each dock notification
+		// fire only on a real state change. The state is shared by all receiver instances, so a
+		// new instance keeps the last known state. Power broadcasts carry no extras: their action
+		// gives the state; the USB state broadcast gives it in its "connected" extra.
 		public override void OnReceive(Context context, Intent intent)
 		{
-			if (intent.Extras.GetBoolean("connected"))
+			if (intent.Action == Intent.ActionPowerConnected || (intent.Extras?.GetBoolean("connected") ?? false))
 			{
 				if (isConnected)
 					return;

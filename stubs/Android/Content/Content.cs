@@ -171,6 +171,7 @@ namespace Android.Content
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionSendto = "android.intent.action.SENDTO";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
+		public const string ActionPowerConnected = "android.intent.action.ACTION_POWER_CONNECTED";
 		public const string CategoryDefault = "android.intent.category.DEFAULT";
 		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 		public const string ExtraEmail = "android.intent.extra.EMAIL";
