@@ -274,7 +274,7 @@ namespace TorreRix.AndroidMobile.Tools
                 var layout = new LinearLayout(parent.Context);
                 var control = this.CreateEmptyView(parent.Context, this[position], parent);
                 control.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
-                this.FillView(control, this[position], this.checkedStates[position]);
+                this.FillView(control, this[position], position < this.checkedStates.Count && this.checkedStates[position]);
                 layout.AddView(control);
                 return layout;
             }
@@ -295,7 +295,7 @@ namespace TorreRix.AndroidMobile.Tools
                     var control = ((LinearLayout)convertView).GetChildAt(0) as TViewType;
                     this.FillView(control,
                                   this[position],
-                                  this.checkedStates[position]);
+                                  position < this.checkedStates.Count && this.checkedStates[position]);
                     return convertView;
                 }
                 return this.CreateNewView(position, parent);
