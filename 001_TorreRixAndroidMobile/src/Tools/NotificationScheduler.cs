@@ -42,7 +42,7 @@ namespace TorreRix.AndroidMobile.Tools
 
             // Request code 0 and the same receiver intent as DeleteCurrentReminder, so both
             // address the same alarm and a new call replaces the old one's extras.
-            var pendingIntent = PendingIntent.GetBroadcast(context, 0, intent, PendingIntentFlags.UpdateCurrent); // PendingIntentFlags.CancelCurrent flag appears to not cancel the workflow service
+            var pendingIntent = PendingIntent.GetBroadcast(context, 0, intent, Build.VERSION.SdkInt >= BuildVersionCodes.S ? PendingIntentFlags.Immutable | PendingIntentFlags.UpdateCurrent : PendingIntentFlags.UpdateCurrent); // PendingIntentFlags.CancelCurrent flag appears to not cancel the workflow service
 
             var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
             // The engine's message and title are saved, not the message and title arguments.
@@ -112,7 +112,7 @@ namespace TorreRix.AndroidMobile.Tools
             var notificationIntent = new Intent(AndroidContext.GetAndroidContentContext(), typeof(AlarmReceiver));
             // Must match the intent and request code from SetReminder for Cancel to find the
             // alarm.
-            var alarmIntent = PendingIntent.GetBroadcast(AndroidContext.GetAndroidContentContext(), 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
+            var alarmIntent = PendingIntent.GetBroadcast(AndroidContext.GetAndroidContentContext(), 0, notificationIntent, Build.VERSION.SdkInt >= BuildVersionCodes.S ? PendingIntentFlags.Immutable | PendingIntentFlags.UpdateCurrent : PendingIntentFlags.UpdateCurrent);
             var mAlarmManager = (AlarmManager)AndroidContext.GetAndroidContentContext().GetSystemService(Context.AlarmService);
             mAlarmManager.Cancel(alarmIntent);
             alarmIntent.Cancel();
