@@ -56,6 +56,9 @@ namespace TorreRix.AndroidMobile
     { static byte[] notifySoundBytes = null;
       static byte[] beepSoundBytes = null;
       static byte[] invalidSoundBytes = null;
+      static AudioTrack notifyTone = null;
+      static AudioTrack beepTone = null;
+      static AudioTrack invalidTone = null;
 
       public override Boolean IsApplicationSelfUpdateAvailable()
       { return false; }
@@ -183,6 +186,7 @@ namespace TorreRix.AndroidMobile
                                 AudioTrackMode.Stream
                                );
         }
+        Interlocked.Exchange(ref notifyTone, tone)?.Release();
          
         // SetVolume exists from API 21. Older devices need the stereo call with the same value on
         // both channels.
@@ -193,7 +197,7 @@ namespace TorreRix.AndroidMobile
         // Play is started before Write because the track is in stream mode. The buffer is sized to
         // the whole clip, so one Write queues it all.
         tone.Play();
-        // Each call builds a new AudioTrack; overlapping calls play on separate tracks.
+        // Each call builds a new AudioTrack and releases the one the call before it built.
         tone.Write(notifySoundBytes, 0, notifySoundBytes.Length);
       }
       catch (Java.Lang.RuntimeException)
@@ -239,6 +243,7 @@ namespace TorreRix.AndroidMobile
         // 88200 is twice the 44100 Hz sample rate, so the beep plays at double speed: one octave
         // higher and half as long as the raw data.
         tone.SetPlaybackRate(88200);
+        Interlocked.Exchange(ref beepTone, tone)?.Release();
          
         if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
           tone.SetVolume(AudioTrack.MaxVolume);
@@ -287,6 +292,7 @@ namespace TorreRix.AndroidMobile
                                 AudioTrackMode.Stream
                                );
         }
+        Interlocked.Exchange(ref invalidTone, tone)?.Release();
          
         if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
           tone.SetVolume(AudioTrack.MaxVolume);
@@ -836,7 +842,8 @@ namespace TorreRix.AndroidMobile
           else
             toReturn = DisplayRegularForm(parameters, newFragment);
         }
-        toReturn = fBuildResult;
+        if (toReturn == null || toReturn.Succeeded)
+          toReturn = fBuildResult;
       });
       return toReturn ?? commonResult;
     }
@@ -1529,9 +1536,10 @@ namespace TorreRix.AndroidMobile
         }
       }
       else
-      { var camera = Android.Hardware.Camera.Open();
+      { var camera = legacyCamera ?? Android.Hardware.Camera.Open();
         if (camera == null)
           return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "Camera not available" };
+        legacyCamera = camera;
         var camParam = camera.GetParameters();
         if (camParam != null) 
         { if (turnOn)
@@ -1543,6 +1551,8 @@ namespace TorreRix.AndroidMobile
           { camParam.FlashMode = Android.Hardware.Camera.Parameters.FlashModeOff;
             camera.SetParameters(camParam);
             camera.StopPreview();
+            camera.Release();
+            legacyCamera = null;
           }
         }
       }
@@ -1563,6 +1573,7 @@ namespace TorreRix.AndroidMobile
       public bool IsFlashLightOn { get; set; } = false;
     }
     FlashLightCallback flashLightCallback = null;
+    Android.Hardware.Camera legacyCamera = null;
 
     public override Boolean IsFlashLightAvailable()
     { return AndroidContext.Instance.MainActivity.PackageManager?.HasSystemFeature(Android.Content.PM.PackageManager.FeatureCameraFlash) ?? false;
@@ -2179,7 +2190,8 @@ namespace TorreRix.AndroidMobile
         { var handle = new Handler(AndroidContext.GetLooper());
           try
           { handle.PostDelayed(() =>
-            { var intentOpenFile = new Android.Content.Intent(Android.Content.Intent.ActionView);
+            { try
+              { var intentOpenFile = new Android.Content.Intent(Android.Content.Intent.ActionView);
               intentOpenFile.SetFlags(ActivityFlags.NoHistory);
               // A chooser is shown whenever a MIME type is set. Http and https links have no type
               // and open directly.
@@ -2191,6 +2203,10 @@ namespace TorreRix.AndroidMobile
               else
               { intentOpenFile.SetData(uri);
                 AndroidContext.Instance.MainActivity.StartActivity(intentOpenFile);
+              }
+              }
+              catch (Android.Content.ActivityNotFoundException)
+              { Toast.MakeText(AndroidContext.GetAndroidContentContext(), "Merci d'installer une application capable de lire ce format", ToastLength.Long).Show();
               }
             }, 200);
           }

@@ -637,6 +637,10 @@ namespace Android.Media
 	{
 		public static float MaxVolume => 1f;
 
+		public void Release()
+		{
+		}
+
 		public AudioTrack(Stream streamType, int sampleRateInHz, ChannelOut channelConfig, Encoding audioFormat, int bufferSizeInBytes, AudioTrackMode mode)
 		{
 		}

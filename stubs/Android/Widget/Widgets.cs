@@ -14,6 +14,27 @@ using Android.Views.InputMethods;
 
 namespace Android.Widget
 {
+	public enum ToastLength
+	{
+		Short = 0,
+		Long = 1,
+	}
+
+	// A toast is recorded: the host has no screen to show it on.
+	public class Toast : Java.Lang.Object
+	{
+		readonly string text;
+
+		Toast(string text)
+		{
+			this.text = text;
+		}
+
+		public static Toast MakeText(Android.Content.Context context, string text, ToastLength duration) => new Toast(text);
+
+		public void Show() => Android.App.AndroidHost.Record("toast", text);
+	}
+
 	public enum Orientation
 	{
 		Horizontal = 0,
