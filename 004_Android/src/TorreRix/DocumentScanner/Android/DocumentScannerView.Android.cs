@@ -182,6 +182,11 @@ namespace TorreRix.DocumentScanner.Android
 
                 var doc = scannerManager.Scan(imageToProcess.GetImageMat(), null, applyTransformation);
 
+                if (imageToProcess != bitmap)
+                {
+                    imageToProcess.Dispose();
+                }
+
                 SetLastDocument(doc);
 
                 // The overlay is updated only when a document is found, so it keeps the last
@@ -439,7 +444,14 @@ namespace TorreRix.DocumentScanner.Android
         /// </summary>
         private void ProcessImage(object image)
         {
-            DetectDocument((Bitmap)image, false);
+            try
+            {
+                DetectDocument((Bitmap)image, false);
+            }
+            catch (System.Exception ex)
+            {
+                ReportUnhandledException(this, ERROR_DSV_ONPREVIEWFRAME_LISTENER, ex);
+            }
         }
 
         public enum DetectionModeEnum
