@@ -493,6 +493,7 @@ namespace TorreRix.DocumentScanner.Core
                             cannyConf.InvalidateComputedValues(true);
 
                             DocumentAnalyze analyze2 = new DocumentAnalyze();
+                            ResetDocumentEdgeSmoothingCache();
                             try
                             {
                                 // Passing the profile makes Scan run one configuration with no
