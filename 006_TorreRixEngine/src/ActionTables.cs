@@ -205,8 +205,8 @@ internal static class ActionTables
         #region  (34) Tasks TrackAndTraceHistoricIfNoResultsV2Task
         { ActionARealiserEnum.TrackAndTraceHistoricIfNoResultsV2Task ,
             new FlowDictionary<RequestApiDestinationEnum, ResultHandler>() {
-                { RequestApiDestinationEnum.DispatchMobile, LookupHelpers.BuildGetAgentLocalizations },
-                { RequestApiDestinationEnum.DispatchWeb, ColumnConverters.BuildWebGetAgentLocalizations }
+                { RequestApiDestinationEnum.DispatchMobile, LookupHelpers.BuildTrackAndTraceHistoricV2 },
+                { RequestApiDestinationEnum.DispatchWeb, ColumnConverters.BuildWebTrackAndTraceHistoricV2 }
             }
         },
         #endregion
