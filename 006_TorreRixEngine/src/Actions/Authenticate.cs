@@ -251,7 +251,7 @@ namespace TorreRix.Engine.Actions
 
         MiscTools.RunTask(() =>
          {
-           ooresponse = this.AuthenticateWeb(workflowContext, false);
+           ooresponse = this.AuthenticateAsOrderer(workflowContext, false);
            resetAzure.SafeClose();
          }, nameof(AuthenticateWebOrderer));
 
@@ -290,7 +290,7 @@ namespace TorreRix.Engine.Actions
       }
 
       // Latest only goes straight to the web API. Legacy only goes through
-      // AuthenticateAsExploitant.
+      // AuthenticateAsOrderer.
       if (!this.UseLegacyOrdererApi)
         return this.AuthenticateWeb(workflowContext, true);
 
