@@ -385,12 +385,17 @@ namespace TorreRix.Engine.Actions.DispatchMobile {
 
                         // Order matters: the old notification tick moves to CurrentTransportTick
                         // before the new server tick replaces it.
+                        var previousCurrentTransportTick = agent.sessionState.CurrentTransportTick;
+                        var previousTransportNotificationTick = agent.sessionState.TransportNotificationTick;
                         agent.sessionState.CurrentTransportTick = agent.sessionState.TransportNotificationTick;
                         agent.sessionState.TransportNotificationTick = responseData.LastNotificationTickForTransports;
 
                         var res = DownloadTransportsAsNeeded(context, downloadLists, agent);
                         if (!res.Succeeded)
                         {
+                            // Restores the previous ticks so the next pass downloads again.
+                            agent.sessionState.CurrentTransportTick = previousCurrentTransportTick;
+                            agent.sessionState.TransportNotificationTick = previousTransportNotificationTick;
                             return res;
                         }
                                         
