@@ -67,6 +67,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             {
                 // Matches are gathered first and cancelled afterwards, because cancelling removes
                 // entities from the collection being enumerated.
+                Operation currentOperation = workflowContext.GetCurrentFrame().Operations[indexOfOperation];
                 var entities = new List<IDispatchMobileEntities>();
                 foreach (IEntities monEntities in workflowContext.GetCurrentFrame().Operations[indexOfOperation].Entities)
                 {
@@ -95,6 +96,10 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                         // package.
                         CancelEntityPackage(workflowContext, entitiesFound, null);
                     }
+                }
+                if (!workflowContext.GetCurrentFrame().Operations.Contains(currentOperation))
+                {
+                    indexOfOperation--;
                 }
             }
 
