@@ -198,7 +198,10 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             if (!ComputeType.Any(
                 OrigineEtDestinationDistancierEnum.PositionCouranteVersIdAdresseCustom,
                 OrigineEtDestinationDistancierEnum.EnlevementVersIdAdresseCustom,
-                OrigineEtDestinationDistancierEnum.LivraisonVersIdAdresseCustom))
+                OrigineEtDestinationDistancierEnum.LivraisonVersIdAdresseCustom,
+                OrigineEtDestinationDistancierEnum.IdAdresseCustomVersEnlevement,
+                OrigineEtDestinationDistancierEnum.IdAdresseCustomVersLivraison,
+                OrigineEtDestinationDistancierEnum.IdAdresseCustomVersPositionCourante))
             {
                 // Store the distance and duration obtained.
                 SaveDistanceAndDuration(mission, distanceAndDurationResponse.Data, ref areMissionsGeolocationsAlreadyUpToDate, context);
@@ -235,7 +238,10 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             if (ComputeType.Any(
                 OrigineEtDestinationDistancierEnum.PositionCouranteVersIdAdresseCustom,
                 OrigineEtDestinationDistancierEnum.EnlevementVersIdAdresseCustom,
-                OrigineEtDestinationDistancierEnum.LivraisonVersIdAdresseCustom))
+                OrigineEtDestinationDistancierEnum.LivraisonVersIdAdresseCustom,
+                OrigineEtDestinationDistancierEnum.IdAdresseCustomVersEnlevement,
+                OrigineEtDestinationDistancierEnum.IdAdresseCustomVersLivraison,
+                OrigineEtDestinationDistancierEnum.IdAdresseCustomVersPositionCourante))
             {
                 return true;
             }
