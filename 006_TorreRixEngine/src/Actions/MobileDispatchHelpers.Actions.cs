@@ -462,7 +462,7 @@ internal static partial class MobileDispatchHelpers
     }
 
     /// <summary>
-    /// The transports the driver handled in the period (either end may be open): delivered ones
+    /// The transports the driver handled in the period (bounds in UTC, either may be open): delivered ones
     /// included (GetTransports).
     /// </summary>
     internal static WorkflowResponse<List<Mission>> GetPastTransports(NullableDateRange range, WorkflowContext context)
@@ -470,7 +470,7 @@ internal static partial class MobileDispatchHelpers
         GetTransportsRequest request = new GetTransportsRequest
         {
             LoadDeliveredTransports = true,
-            TransportDateFilter = new TransportDateFilter { FromDateUtc = range.FromLocal.LocalToUtc(context), ToDateUtc = range.ToLocal.LocalToUtc(context) }
+            TransportDateFilter = new TransportDateFilter { FromDateUtc = range.FromLocal, ToDateUtc = range.ToLocal }
         };
         WorkflowResponse<GetTransportsResponse> response = SendRequest<GetTransportsResponse>(request, range.AutoWaitScreen, context);
         if (!response.Succeeded)

@@ -163,13 +163,17 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
             else
             {
-                // The start date is converted to UTC; the end date below is passed without that
+                // The start date is converted to UTC; the end date below gets the same
                 // conversion.
                 from = from.Value.ToUtcWithDaylightSavingTimeSupport(context);
             }
             // A missing or unparseable end date stays null and is sent that way as an open-ended
             // range.
             DateTime? to = WorkflowEngine.ReplaceTagsInternal(context, this.ToLocal, this.DataSource).ToDateTime(context);
+            if (to.HasValue)
+            {
+                to = to.Value.ToUtcWithDaylightSavingTimeSupport(context);
+            }
 
             // Request api data
             var downloadResponse = MobileDispatchHelpers.GetPastTransports(new MobileDispatchHelpers.NullableDateRange
