@@ -80,10 +80,15 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 }
             }
 
+            var nonDeletedEntities =
+                pushedEntities
+                    .Where(point => !point.Deleted)
+                    .ToList();
+
             var callOnNewTrackedPackageAnnouncedResult = CallOnNewTrackedPackageAnnounced(
-                pushedEntities,
+                nonDeletedEntities,
                 existingPoints,
-                deleteEntities,
+                nonDeletedEntities,
                 context);
 
             if (!callOnNewTrackedPackageAnnouncedResult.Succeeded)
@@ -109,8 +114,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
         }
 
         /// <summary>
-        /// Arguments arrive in a different order from the caller: nonDeletedTrackedPoints receives
-        /// every pushed point, and pushedEntities receives the deleted ones.
+        /// Both nonDeletedTrackedPoints and pushedEntities receive the pushed points that are not
+        /// deleted.
         /// </summary>
         private IWorkflowResponse CallOnNewTrackedPackageAnnounced(
             IEnumerable<WayPoint> nonDeletedTrackedPoints,
@@ -132,7 +137,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             }
 
             // For each point, a merged point that has announced packages is looked up by external
-            // address id, or else by address id, or else by a change in position when it has no
+            // address id, or else by address id, or else by the same position when it has no
             // closest address.
             foreach (var currentPoint in nonDeletedTrackedPoints)
             {
@@ -144,7 +149,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                               ) ||
                               (p.ExternalAddressId.IsNullOrEmpty() && !(p.AddressId != currentPoint.AddressId) ||
                               (p.ClosestAddressId == null || p.ClosestAddressId <= 0) &&
-                              (p.Latitude != currentPoint.Latitude || p.Longitude != currentPoint.Longitude)
+                              (p.Latitude == currentPoint.Latitude && p.Longitude == currentPoint.Longitude)
                           )));
 
                 // If there are not final tracked pointer announced, skip
