@@ -54,7 +54,10 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             // when the id was set but not positive, or when tags resolved to blank.
             if (externalAddressCode.IsNullOrWhiteSpace())
             {
-                throw new InvalidOperationException();
+                return new WorkflowResponse<Address> {
+                    Succeeded = false,
+                    UserFriendlyErrorMessage = "emb_dw_error_addr_download_no_code"
+                };
             }
 
             // The agency code is passed even when blank after tag replacement.
