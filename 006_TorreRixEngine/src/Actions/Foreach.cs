@@ -578,8 +578,9 @@ namespace TorreRix.Engine.Actions
 		private static bool InclusionExclusion(IAggregationSettings filter, string inclusion, string exclusion, object item, WorkflowContext context)
 		{
 			// Iterator sources that read CSV files filter on the named column of the table line
-			// directly. Every other source resolves FilterBy as a tag expression on the item.
-			string test = filter.IteratorSource.Any(IterateurSourceEnum.FichierCsvAvecEntete, IterateurSourceEnum.FichierCsvSansEntete) ? ((TableViewModel.TableLineViewModel)item).Colonnes[filter.FilterBy] :
+			// directly when the item is a table line. Every other item resolves FilterBy as a tag
+			// expression on the item.
+			string test = filter.IteratorSource.Any(IterateurSourceEnum.FichierCsvAvecEntete, IterateurSourceEnum.FichierCsvSansEntete) && item is TableViewModel.TableLineViewModel tableLine ? tableLine.Colonnes[filter.FilterBy] :
 				WorkflowEngine.ReplaceTagsInternal(context, filter.FilterBy, item);
 
 			// In contains mode an empty include or exclude value is ignored. In token mode only
