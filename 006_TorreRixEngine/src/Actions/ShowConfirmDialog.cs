@@ -87,7 +87,7 @@ namespace TorreRix.Engine.Actions
                         d = a.Engine.DisplayName;
                     }
 
-                    var e = WorkflowEngine.PlatformSpecific.ModalYesNoMessageBox(t, d, WorkflowEngine.ReplaceTagsInternal(a, u, this.DataSource), WorkflowEngine.ReplaceTagsInternal(a, v, this.DataSource), a);
+                    var e = WorkflowEngine.PlatformSpecific.ModalYesNoMessageBox(t, d, WorkflowEngine.ReplaceTagsInternal(a, u, this.DataSource), WorkflowEngine.ReplaceTagsInternal(a, v, this.DataSource), b);
 
                     // When the platform hands the response back to the caller, the step is left
                     // not completed, so a later replay shows the dialog again.
