@@ -441,6 +441,7 @@ namespace TorreRix.Engine
 
         void Do_BackgroundTimer_Tick(BackgroundWorkerContext context)
         {
+            var acquired = false;
             try
             {
                 //Check for thread lock
@@ -453,6 +454,7 @@ namespace TorreRix.Engine
                     // flood the log.
                     return;
                 }
+                acquired = true;
 
                 // A worker whose engine is no longer initialized stops itself instead of failing
                 // on every tick.
@@ -488,9 +490,10 @@ namespace TorreRix.Engine
             finally
             {
                 // This clears the flag even after a failure or an early return. Without it every
-                // later tick would see 1 and be skipped. It also runs after losing the race, which
-                // leaves the flag at 0 while the winning caller may still be inside DoWork.
-                Interlocked.Exchange(ref _inTimer, 0);
+                // later tick would see 1 and be skipped. A caller that lost the race leaves the
+                // flag to the winning caller.
+                if (acquired)
+                    Interlocked.Exchange(ref _inTimer, 0);
             }
         }
 
