@@ -57,14 +57,14 @@ namespace TorreRix.Engine
 			{ typeof (char).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableChar(s))},
 			{ typeof (bool).GetTypeHandle(), ((s, b, w) => ParsingTools.GetBool(s))},
 			{ typeof (bool?).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableBool(s))},
-			{ typeof (FlowBoolean).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableBool(s) == null ? default : FlowBoolean.True)},
+			{ typeof (FlowBoolean).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableBool(s) == null ? default : FlowBoolean.FromObject(ParsingTools.GetNullableBool(s)))},
 			{ typeof (decimal).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDecimal(s))},
 			{ typeof (decimal?).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDecimal(s))},
 			{ typeof (float).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableFloat(s))},
 			{ typeof (float?).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableFloat(s))},
 			{ typeof (double).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDouble(s))},
 			{ typeof (double?).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDouble(s))},
-			{ typeof (FlowNumeric).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDouble(s) == null ? default : FlowNumeric.NaN)},
+			{ typeof (FlowNumeric).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDouble(s) == null ? default : FlowNumeric.FromObject(ParsingTools.GetNullableDouble(s)))},
 			{ typeof (DateTime?).GetTypeHandle(), ((s, b, w) => ParsingTools.GetNullableDateTime(s))}
 		};
 
@@ -74,10 +74,10 @@ namespace TorreRix.Engine
 		/// </summary>
 		private static readonly IDictionary<RuntimeTypeHandle, CollectionConverter> CustomStringParserFactories = new Dictionary<RuntimeTypeHandle, CollectionConverter>
 		{
-			{ typeof (List<int>).GetTypeHandle(), o => ((List<string>) o).ConvertAll(int.Parse)},
+			{ typeof (List<int>).GetTypeHandle(), o => ((List<int>) o).ConvertAll(i => i.ToString(CultureInfo.InvariantCulture))},
 			{ typeof (List<string>).GetTypeHandle(), o => ((List<string>) o).ConvertAll(s => s)},
-			{ typeof (DateTime?).GetTypeHandle(), o => ((string) o).ParseDateTimeResolved()},
-			{ typeof (DateTime).GetTypeHandle(), o => ((string) o).ParseDateTimeResolved()}
+			{ typeof (DateTime?).GetTypeHandle(), o => o is string ? (object) ((string) o).ParseDateTimeResolved() : o},
+			{ typeof (DateTime).GetTypeHandle(), o => o is string ? (object) ((string) o).ParseDateTimeResolved() : o}
 		};
 
 		/// <summary>

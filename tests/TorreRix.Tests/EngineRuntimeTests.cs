@@ -101,6 +101,26 @@ namespace TorreRix.Tests
         }
 
         [Fact]
+        public void Exec_IntegerListElement_ReadsBackAsJoinedText()
+        {
+            const string xml =
+                "<?xml version=\"1.0\"?>" +
+                "<Workflow xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" Nom=\"Test\" FirstForm=\"Home\">" +
+                "<Form xsi:type=\"TestForm\" Name=\"Home\" />" +
+                "<Function Name=\"Main\"><Actions>" +
+                "<ProcessAction xsi:type=\"Set\" BusinessObject=\"WayPointId\" Value=\"12\u00a434\" />" +
+                "<ProcessAction xsi:type=\"Set\" BusinessObject=\"VariableGlobale1\" Value=\"{WayPointId}\" />" +
+                "</Actions></Function>" +
+                "</Workflow>";
+            var context = LoadAndCompile(TestPlatform.Create(), xml).CreateWorkflowContext();
+
+            var response = WorkflowEngine.Exec("Main", context);
+
+            Assert.True(response.Succeeded, response.UserFriendlyErrorMessage);
+            Assert.Equal("12\u00a434", WorkflowEngine.ReplaceTags("{VariableGlobale1}", context));
+        }
+
+        [Fact]
         public void Loading_EmptyText_FailsWithItsKey()
         {
             var response = Workflow.LoadFromXmlText("  ", null, null);
