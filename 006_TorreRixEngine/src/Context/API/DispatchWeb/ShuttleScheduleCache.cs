@@ -14,7 +14,7 @@ namespace TorreRix.Engine.Context.API.DispatchWeb
         /// <summary>
         /// Gets or sets the delivery address I.D.
         /// </summary>
-        public int DeliveryAddressId { get; set; } = 1;
+        public int DeliveryAddressId { get; set; } = -1;
         /// <summary>
         /// Gets or sets the shuttle schedule trip group I.D.
         /// </summary>
