@@ -39,7 +39,7 @@ namespace TorreRix.Engine.Controllers.API.DrarenoMaps
             // Invariant culture keeps the numbers free of locale separators, for example
             // "/12/34/5.png".
             request.SetPath(string.Format(CultureInfo.InvariantCulture, "/{0}/{1}/{2}.png", x, y, z));
-            request.SetQueryString(string.Format(CultureInfo.InvariantCulture, "?tilewidth={0}&tileheight={1}", workflowContext.Engine.GetCurrentScreenId(), tileWidth, tileHeight));
+            request.SetQueryString(string.Format(CultureInfo.InvariantCulture, "?websiteid={0}&tilewidth={1}&tileheight={2}", workflowContext.Engine.GetCurrentScreenId(), tileWidth, tileHeight));
             // Tile fetches allow 60 for the timeout, the same as overlay requests.
             request.SetTimeout(60);
 
