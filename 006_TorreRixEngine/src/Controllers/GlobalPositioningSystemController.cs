@@ -374,8 +374,8 @@ namespace TorreRix.Engine.Controllers
 		{
 			// The bounds only tighten the settings. A minimum speed above 0 or a maximum below 200
 			// is left as set.
-			if (MinimumSatellite < 5)
-				MinimumSatellite = 5;
+			if (MinimumSatellite < 4)
+				MinimumSatellite = 4;
 			if (this.GetMinimumSpeed() < 0)
 				this.SetMinimumSpeed(0);
 			if (this.GetMaximumSpeed() > 200)
@@ -680,7 +680,7 @@ namespace TorreRix.Engine.Controllers
 
 			// Once the minimum is already 4 or reception has recovered, the saved minimum is
 			// restored, or 5 if none was saved. ResetAlgorithmSettingsToBounds raises any value
-			// below 5 back to 5 on every fix, so a lowered 4 lasts only until that reset runs.
+			// below 4 back to 4 on every fix, so a lowered 4 is kept by that reset.
 			MinimumSatellite = this._minimumSatellite5 ?? 5;
 			if (this.IsDebugMode())
 				LoggingTools.LogDebug($@"Le Gps s'est amélioré, on hausse le niveau de précision à {MinimumSatellite}", context);
