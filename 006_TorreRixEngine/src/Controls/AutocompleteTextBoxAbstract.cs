@@ -375,10 +375,10 @@ namespace TorreRix.Engine.Controls
         {
             string text, suggestion;
             var value = GetAutocompleteViewModelValueFromObject(item, workflowContext);
-            // TextPath and SuggestionPath are resolved exactly as set, using the same tag
+            // TextPath and SuggestionPath fall back to ValuePath when not set, using the same tag
             // replacement as the value.
-            text = WorkflowEngine.ReplaceTagsInternal(workflowContext, TextPath, item);
-            suggestion = WorkflowEngine.ReplaceTagsInternal(workflowContext, SuggestionPath, item);
+            text = WorkflowEngine.ReplaceTagsInternal(workflowContext, TextPath ?? ValuePath, item);
+            suggestion = WorkflowEngine.ReplaceTagsInternal(workflowContext, SuggestionPath ?? ValuePath, item);
             // Object keeps the source item so a later selection can put it back as the data
             // source.
             return new AutocompleteViewModel(value, text, suggestion) { Object = item };
