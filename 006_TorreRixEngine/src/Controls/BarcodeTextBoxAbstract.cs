@@ -106,13 +106,13 @@ namespace TorreRix.Engine.Controls
 
 
             // These assignments come after the copy loop, so they replace whatever was copied. The
-            // box always binds to the barcode attribute, and AllowScanUsingPhoto ends up true
-            // whatever this control's own setting is.
+            // box always binds to the barcode attribute, and AllowScanUsingPhoto keeps this
+            // control's own setting.
             ElementMetierEnum elmDefault = ElementMetierEnum.AttributCodeABarres;
             control.BusinessObjectValue = elmDefault.ToString();
             control.InitialTextInitializationType = TypeInitialisationEnum.ObjetMetier;
             control.IgnoreEmptyValue = true;
-            control.AllowScanUsingPhoto = true;
+            control.AllowScanUsingPhoto = AllowScanUsingPhoto;
 
             // The copied value wins. "validate" applies only when that value is null, empty or
             // whitespace.
