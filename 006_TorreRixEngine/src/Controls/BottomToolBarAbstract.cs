@@ -148,6 +148,11 @@ namespace TorreRix.Engine.Controls {
         private bool _activerRafraichirSiNouvelleMission = false;
 
         /// <summary>
+        /// Set when a new mission arrives in ActiverRafraichirSiNouvelleMission mode, cleared on refresh click.
+        /// </summary>
+        private bool _newMissionPending;
+
+        /// <summary>
         /// Active le Refresh si une nouvelle mission est disponible
         /// </summary>
         [XmlAttribute]
@@ -226,6 +231,10 @@ namespace TorreRix.Engine.Controls {
         }
 
         public void NewMissionsAvailableEvent(WorkflowContext workflowContext) {
+            if (this.ActiverRafraichirSiNouvelleMission && !this.ActionRafraichir.IsNullOrWhiteSpace()) {
+                _newMissionPending = true;
+            }
+
             if (!this.ControlVisible) {
                 return;
             }
@@ -301,6 +310,7 @@ namespace TorreRix.Engine.Controls {
             // Once refresh is clicked, the new-mission highlight is cleared. This only applies in
             // the mode where new missions light the button.
             if (this.ActiverRafraichirSiNouvelleMission) {
+                _newMissionPending = false;
                 SetRefreshButtonState(false);
             }
         }
@@ -374,10 +384,10 @@ namespace TorreRix.Engine.Controls {
         }
 
         private void UpdateButtonsState(WorkflowContext workflowContext) {
-            // Refresh starts disabled whenever ActiverRafraichirSiNouvelleMission is set, so only
-            // NewMissionsAvailableEvent can light it later. It also stays disabled while the
+            // Refresh starts disabled whenever ActiverRafraichirSiNouvelleMission is set, unless a
+            // new mission from NewMissionsAvailableEvent is still pending. It also stays disabled while the
             // action name still contains one of the VariableMarkers.
-            this.SetRefreshButtonState(!this.ActiverRafraichirSiNouvelleMission && !this.ActionRafraichir.Any(VariableMarkers) );
+            this.SetRefreshButtonState((!this.ActiverRafraichirSiNouvelleMission || _newMissionPending) && !this.ActionRafraichir.Any(VariableMarkers) );
 
             this.SetNewMessagesState(CommunicationRegistry.GetNewMessages(workflowContext));
 
