@@ -183,7 +183,7 @@ namespace TorreRix.Engine.Controls
             string textToDisplay = default(string);
             if (!this.ControlVisible)
             {
-                base.UpdateAndRefresh(workflowContext);
+                return base.UpdateAndRefresh(workflowContext);
             }
             bool refreshed = false;
             string previousText = this.currentText;
