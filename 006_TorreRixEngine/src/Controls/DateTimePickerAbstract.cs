@@ -424,13 +424,12 @@ namespace TorreRix.Engine.Controls
         public string Mandatory { get; set; }
 
         /// <summary>
-        /// Mandatory is serialized only when it holds something other than blank or the literal
-        /// "false".
+        /// Mandatory is serialized only when it holds something other than blank.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeMandatory()
         {
-            return !Mandatory.IsNullOrWhiteSpace() && Mandatory != "false";
+            return !Mandatory.IsNullOrWhiteSpace();
         }
 
         /// <summary>
