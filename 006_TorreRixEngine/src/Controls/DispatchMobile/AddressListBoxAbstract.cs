@@ -130,9 +130,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 					? WorkflowEngine.ReplaceTagsInternal(this.CreateWorkflowContext(), this.Mandatory, this.DataSource)
 					: this.Mandatory;
 
-				// An empty or unparsable value falls back to true, so the control counts as
-				// mandatory unless Mandatory resolves to false.
-				return (bool)FlowBoolean.FromString(computedMandatory, (FlowBoolean)true);
+				// An empty or unparsable value falls back to false, so the control counts as
+				// mandatory only when Mandatory resolves to true.
+				return (bool)FlowBoolean.FromString(computedMandatory, (FlowBoolean)false);
 			}
 		}
 
