@@ -174,9 +174,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
                                 : WorkflowEngine.ReplaceTagsInternal(CreateWorkflowContext(),
                                                              Mandatory,
                                                              this.DataSource);
-                // The second argument of FromString is passed as true; an empty Mandatory
+                // The second argument of FromString is passed as false; an empty Mandatory
                 // therefore resolves through that value.
-                return (bool)FlowBoolean.FromString(value, true);
+                return (bool)FlowBoolean.FromString(value, false);
             }
         }
 
