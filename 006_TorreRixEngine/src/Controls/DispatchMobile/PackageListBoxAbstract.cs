@@ -273,8 +273,8 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 			if (sourceColisageEnum == SourceColisageEnum.Automatique)
 			{
 				// Automatique is resolved on every call from the current frame's action. When that
-				// action is a waypoint action the list reads orders, otherwise it reads waypoints.
-				sourceColisageEnum = (Extension.IsWaypointAction(workflowContext.GetCurrentFrame().ActionARealiser) ? SourceColisageEnum.Ordre : SourceColisageEnum.PointDePassage);
+				// action is a waypoint action the list reads waypoints, otherwise it reads orders.
+				sourceColisageEnum = (Extension.IsWaypointAction(workflowContext.GetCurrentFrame().ActionARealiser) ? SourceColisageEnum.PointDePassage : SourceColisageEnum.Ordre);
 			}
 			WorkflowResponse<List<ViewModel>> response;
             switch (sourceColisageEnum)
