@@ -100,7 +100,7 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 
             OrderStateLabels.SetOrders(workflowContext, new List<Mission>()
             {
-                vm.Mission.FragmentParent
+                vm.Mission
             });
 
             var parameters = new WorkflowStates.BusyState(null);
