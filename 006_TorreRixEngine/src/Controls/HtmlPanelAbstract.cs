@@ -34,7 +34,7 @@ namespace TorreRix.Engine.Controls
         {
             // Fills data tags in Content from the data source before handing the HTML to the
             // concrete panel.
-            return SetHtmlContent(WorkflowEngine.ReplaceTagsInternal(workflowContext, Content, DataSource));
+            return SetHtmlContent(ReplaceTags ? WorkflowEngine.ReplaceTagsInternal(workflowContext, Content, DataSource) : Content);
         }
         protected abstract IWorkflowResponse SetHtmlContent(string content);
 
