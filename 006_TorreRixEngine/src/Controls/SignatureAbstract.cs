@@ -33,10 +33,10 @@ namespace TorreRix.Engine.Controls
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public bool ShouldSerializeMandatory()
 		{
-			// Mandatory is serialized only when it is set and is not the literal "false"; any
-			// other text, including an expression, is written out.
+			// Mandatory is serialized whenever it is set; any text, including "false" or an
+			// expression, is written out.
 			if (!Mandatory.IsNullOrWhiteSpace())
-				return Mandatory != "false";
+				return true;
 
 			return false;
 		}
