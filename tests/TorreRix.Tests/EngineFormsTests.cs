@@ -82,6 +82,20 @@ namespace TorreRix.Tests
         }
 
         [Fact]
+        public void TextBox_DeclaredNotMandatory_KeepsThatInTheSavedWorkflow()
+        {
+            var context = Start();
+            var textBox = (TestTextBox)((FlowFormAbstract)context.Engine.Workflow.Form.First(f => f.Name == "Home")).Contenu[0];
+            textBox.Mandatory = "false";
+
+            var saved = Workflow.SerializeToText(context.Engine.Workflow, false);
+
+            // A saved text box without Mandatory reads back as mandatory (see the test above).
+            Assert.True(saved.Succeeded, saved.UserFriendlyErrorMessage);
+            Assert.Contains("Mandatory=\"false\"", saved.Data);
+        }
+
+        [Fact]
         public void TransportListBox_IsFilledFromTheDriversCache()
         {
             var context = Start();

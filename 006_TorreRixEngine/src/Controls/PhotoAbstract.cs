@@ -164,7 +164,7 @@ namespace TorreRix.Engine.Controls
             {
                 return false;
             }
-            return Mandatory != "False";
+            return true;
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

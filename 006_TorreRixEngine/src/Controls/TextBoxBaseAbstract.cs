@@ -44,9 +44,9 @@ namespace TorreRix.Engine.Controls
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeMandatory()
         {
-            // Only a declared value other than the flow false literal is written back, so a field
-            // left unset or explicitly not mandatory stays out of the saved definition.
-            return !string.IsNullOrWhiteSpace(Mandatory) && Mandatory != FlowBoolean.False;
+            // Any declared value is written back, so only a field
+            // left unset stays out of the saved definition.
+            return !string.IsNullOrWhiteSpace(Mandatory);
         }
 
         /// <summary>

@@ -61,9 +61,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public bool ShouldSerializeMandatory()
 		{
-			// Mandatory is serialized only when it holds a non-blank value other than the false
-			// literal. An unset or false flag is left out of the XML.
-			return Mandatory.IsNullOrWhiteSpace() == false && (Mandatory != FlowBoolean.False);
+			// Mandatory is serialized whenever it holds a non-blank value, so a false flag survives
+			// a save and reload. An unset flag is left out of the XML.
+			return Mandatory.IsNullOrWhiteSpace() == false;
 		}
 
 		/// <summary>

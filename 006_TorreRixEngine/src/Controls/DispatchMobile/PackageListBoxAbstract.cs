@@ -130,9 +130,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeMandatory()
         {
-            // Mandatory is written only when it holds a value other than the false literal, so an
-            // unset or false value keeps the serialized form minimal.
-            return !this.Mandatory.IsNullOrWhiteSpace() && Mandatory != FlowBoolean.False;
+            // Mandatory is written whenever it holds a value, so a false value survives a save and
+            // reload; an unset value keeps the serialized form minimal.
+            return !this.Mandatory.IsNullOrWhiteSpace();
         }
 
 		[JsonIgnore]

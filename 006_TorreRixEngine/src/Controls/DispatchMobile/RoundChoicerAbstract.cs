@@ -171,9 +171,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeMandatory()
         {
-            // Mandatory is written out only when it holds a value other than the false string,
-            // which keeps the default out of the markup.
-            return !Mandatory.IsNullOrWhiteSpace() && Mandatory != FlowBoolean.FalseString;
+            // Mandatory is written out whenever it holds a value, so a false value survives a save
+            // and reload.
+            return !Mandatory.IsNullOrWhiteSpace();
         }
 
         [XmlIgnore]

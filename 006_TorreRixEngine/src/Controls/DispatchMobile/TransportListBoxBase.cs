@@ -70,11 +70,9 @@ namespace TorreRix.Engine.Controls.DispatchMobile
         [EditorBrowsable(EditorBrowsableState.Never)]
         public bool ShouldSerializeMandatory()
         {
-            // Null, blank and the exact text "False" are left out of the serialized output. The
-            // comparison is case-sensitive, so "false" or "FALSE" is still written out. Any other
-            // text, including a tag expression, is kept so it can be evaluated later by
-            // ComputedMandatory.
-            return !Mandatory.IsNullOrWhiteSpace() && Mandatory != "False";
+            // Null and blank are left out of the serialized output. Any other text, "False" or a
+            // tag expression included, is kept so it can be evaluated later by ComputedMandatory.
+            return !Mandatory.IsNullOrWhiteSpace();
         }
 
         /// <summary>
