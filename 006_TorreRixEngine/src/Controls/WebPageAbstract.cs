@@ -206,7 +206,7 @@ namespace TorreRix.Engine.Controls
             {
                 //modification for Google docs input: if the file is a google doc then we add a Google URL
                 //at the beginning to view as a document.
-                if ((!this.DisableGoogleDocsSupport) && IsGoogleDocCompatibleDocument(new Uri(url)))
+                if ((!this.DisableGoogleDocsSupport) && IsGoogleDocCompatibleDocument(new Uri(url, UriKind.RelativeOrAbsolute)))
                     url = string.Format(CultureInfo.InvariantCulture, "https://docs.google.com/viewer?embedded=true&url={0}", RequestDispatcher.UrlEncode(url));
                 else
                     url = Uri.EscapeUriString(url);
