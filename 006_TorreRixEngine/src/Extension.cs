@@ -161,10 +161,14 @@ namespace TorreRix.Engine
 					catch (NullReferenceException ex5)
 					{
 						ex5.IgnoreThisException();
+						currentException = currentException.InnerException;
+						num++;
 					}
 					catch (OutOfMemoryException ex6)
 					{
 						ex6.IgnoreThisException();
+						currentException = currentException.InnerException;
+						num++;
 					}
 				}
 				return stringBuilder.ToString();
@@ -296,7 +300,7 @@ namespace TorreRix.Engine
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		internal static bool HasValue(this KeyValuePairOfstringstring a)
 		{
-			return a == null || a.value.IsNullOrWhiteSpace();
+			return a != null && !a.value.IsNullOrWhiteSpace();
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
