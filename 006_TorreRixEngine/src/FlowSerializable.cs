@@ -290,9 +290,9 @@ namespace TorreRix.Engine
                 c.ActiveStateHandling(ctx, null);
                 if (!fcret.ReturnThisResponseToCaller)
                 {
-                    // Only the last child that did not ask to return its response decides
-                    // reloadCurrent; a later handled child clears a flag set by an earlier one.
-                    reloadCurrent = !fcret.Handled;
+                    // Any child that did not ask to return its response and was not handled
+                    // sets reloadCurrent; a later handled child leaves it set.
+                    reloadCurrent |= !fcret.Handled;
                 }
                 return fcret;
             }, true, false);

@@ -278,9 +278,9 @@ namespace TorreRix.Engine.Controls
 							return response;
 						}
 						currentControl.ActiveStateHandling(workflowContext, null);
-						// Each child that does not ask to be returned to the caller overwrites the
-						// flag. Only the last such child decides the Handled value of the result.
-						if( !response.ReturnThisResponseToCaller ) { isControlHandled = !response.Handled; }
+						// Any child that does not ask to be returned to the caller and was not
+						// handled sets the flag; a later handled child leaves it set.
+						if( !response.ReturnThisResponseToCaller ) { isControlHandled |= !response.Handled; }
 					}
 					return new WorkflowResponse()
 					{
