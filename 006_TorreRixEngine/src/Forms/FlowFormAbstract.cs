@@ -129,7 +129,7 @@ namespace TorreRix.Engine.Forms
             {
                 FlowControl control = list[i];
 
-                if (!control.ControlVisible)
+                if (control is null || !control.ControlVisible)
                 {
                     continue;
                 }
@@ -167,8 +167,8 @@ namespace TorreRix.Engine.Forms
 
             var sizableControlList = new List<ISizableControl>();
 
-            int height = (parentControl is AutoFillPanelAbstract) ? 0 : InternalSumControlHeight(list, sizableControlList);
-            int remainingHeight = parentControl.ControlHeight - height;
+            int height = InternalSumControlHeight(list, sizableControlList);
+            int remainingHeight = parentControl.ControlHeight - ((parentControl is AutoFillPanelAbstract) ? 0 : height);
 
             // With no flexible children or no free height, positions and heights are left
             // untouched and the recursion below is skipped as well.
