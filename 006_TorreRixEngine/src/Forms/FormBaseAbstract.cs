@@ -271,9 +271,8 @@ namespace TorreRix.Engine.Forms
         {
             if(Modal)
             {
-                // Both close actions set together makes the modal invalid; with only one set, or
-                // none, the check passes.
-                if(!OnModalClosedByUser.IsNullOrWhiteSpace() && !OnModalClosed.IsNullOrWhiteSpace())
+                // A modal needs at least one close action; with neither set the check fails.
+                if(OnModalClosedByUser.IsNullOrWhiteSpace() && OnModalClosed.IsNullOrWhiteSpace())
                     return new WorkflowResponse() { Succeeded = false, UserFriendlyErrorMessage = "Cannot have a Modal form without onModalClosedByUser or onModalClosed action" };
 
                 // A modal form is rejected when it has display actions.
@@ -436,7 +435,12 @@ namespace TorreRix.Engine.Forms
 
         public ScanHandlingResponse ScanHandling(string barCode)
         {
-            return this.HandleScan(barCode, CreateWorkflowContext());
+            WorkflowContext workflowContext = CreateWorkflowContext();
+
+            if(!IsScanEnabled(workflowContext))
+                return new ScanHandlingResponse(workflowContext, false, false);
+
+            return this.HandleScan(barCode, workflowContext);
         }
 
         private ScanHandlingResponse HandleScan(string barCode2, WorkflowContext workflowContext)
@@ -570,7 +574,7 @@ namespace TorreRix.Engine.Forms
                 return;
 
             RemoveVirtualControls(container, context);
-            context.Screen.Form.InternalDettach(context, true);
+            ((FlowControl)container).InternalDettach(context, true);
         }
 
         private void DetachPreviousForm(INamed container, WorkflowContext context)
@@ -613,13 +617,13 @@ namespace TorreRix.Engine.Forms
             }
 
             // The workflow-wide form changing action runs before this form's own load actions;
-            // unless its response asks to be passed through to the caller, it ends the load and
-            // its response is returned as is, even on success.
+            // when its response asks to be passed through to the caller, it ends the load and
+            // its response is returned as is.
             if(!workflowContext.Engine.Workflow.OnFormChanging.IsNullOrWhiteSpace())
             {
                 IWorkflowResponse result = WorkflowEngine.Exec(workflowContext.Engine.Workflow.OnFormChanging, workflowContext, DataSource);
 
-                if(!result.ReturnThisResponseToCaller)
+                if(result.ReturnThisResponseToCaller)
                 {
                     return result;
                 }
