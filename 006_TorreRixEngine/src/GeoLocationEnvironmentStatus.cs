@@ -554,43 +554,43 @@ namespace TorreRix.Engine
         internal void CloseOpenPeriods()
         {
             // An open period is closed at the last read time, not at now, and only when it began
-            // strictly before it. The since value is then cleared, so the state reads as neither
-            // on nor off until the next setter call. The matching off or disabled value is left
+            // strictly before it. The since value is then reopened at now, so the state stays open
+            // until the next setter call and the time between is not counted. The matching off or disabled value is left
             // untouched. No lock is taken here, unlike the setters.
             if (GpsDeviceOnSince.HasValue && GpsDeviceOnSince.Value < _lastReadTime)
             {
                 GpsDeviceOnPeriod.Add(new GeoLocationEnvironmentPeriod(GpsDeviceOnSince.Value, _lastReadTime));
-                GpsDeviceOnSince = null;
+                GpsDeviceOnSince = DateTime.Now;
             }
             if (GpsPermissionEnabledSince.HasValue && GpsPermissionEnabledSince.Value < _lastReadTime)
             {
                 GpsPermissionEnabledPeriod.Add(new GeoLocationEnvironmentPeriod(GpsPermissionEnabledSince.Value, _lastReadTime));
-                GpsPermissionEnabledSince = null;
+                GpsPermissionEnabledSince = DateTime.Now;
             }
             if (GpsOptionEnabledSince.HasValue && GpsOptionEnabledSince.Value < _lastReadTime)
             {
                 GpsOptionEnabledPeriod.Add(new GeoLocationEnvironmentPeriod(GpsOptionEnabledSince.Value, _lastReadTime));
-                GpsOptionEnabledSince = null;
+                GpsOptionEnabledSince = DateTime.Now;
             }
             if (PowerSavingModeDisabledSince.HasValue && PowerSavingModeDisabledSince.Value < _lastReadTime)
             {
                 PowerSavingModeDisabledPeriod.Add(new GeoLocationEnvironmentPeriod(PowerSavingModeDisabledSince.Value, _lastReadTime));
-                PowerSavingModeDisabledSince = null;
+                PowerSavingModeDisabledSince = DateTime.Now;
             }
             if (PrivacyModeDisabledSince.HasValue && PrivacyModeDisabledSince.Value < _lastReadTime)
             {
                 PrivacyModeDisabledPeriod.Add(new GeoLocationEnvironmentPeriod(PrivacyModeDisabledSince.Value, _lastReadTime));
-                PrivacyModeDisabledSince = null;
+                PrivacyModeDisabledSince = DateTime.Now;
             }
             if (UserLoggedSince.HasValue && UserLoggedSince.Value < _lastReadTime)
             {
                 UserLoggedPeriod.Add(new GeoLocationEnvironmentPeriod(UserLoggedSince.Value, _lastReadTime));
-                UserLoggedSince = null;
+                UserLoggedSince = DateTime.Now;
             }
             if (ApplicationRunningSince.HasValue && ApplicationRunningSince.Value < _lastReadTime)
             {
                 ApplicationRunningPeriod.Add(new GeoLocationEnvironmentPeriod(ApplicationRunningSince.Value, _lastReadTime));
-                ApplicationRunningSince = null;
+                ApplicationRunningSince = DateTime.Now;
             }
         }
 
