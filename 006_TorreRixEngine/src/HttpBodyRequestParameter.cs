@@ -28,15 +28,15 @@ namespace TorreRix.Engine
 					return content;
 				}
 
-				// Example: "a=1&b" gives a = "1" and b = "" (empty). A second "a" makes Add throw
-				// on the duplicate key.
+				// Example: "a=1&b" gives a = "1" and b = "" (empty). A second "a" replaces
+				// the earlier value for that key.
 				List<string> contentLists = Body.SplitStrings('&');
 
 				foreach (string contentList in contentLists)
 				{
 					List<string> keyValue = contentList.SplitStrings('=');
 
-					content.Add(keyValue[0], keyValue.Count > 1 ? keyValue[1] : string.Empty);
+					content[keyValue[0]] = keyValue.Count > 1 ? keyValue[1] : string.Empty;
 				}
 
 				return content;
