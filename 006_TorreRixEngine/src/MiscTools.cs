@@ -494,7 +494,7 @@ namespace TorreRix.Engine
             if (string.IsNullOrEmpty(expr)) return (FlowNumeric)0;
 
             // Simple character replace for decimal separator
-            if (expr.Contains(".")) expr = expr.Replace(',', '.');
+            if (expr.Contains(",")) expr = expr.Replace(',', '.');
 
             // Use a simple DataTable compute
             DataTable dt = new DataTable()
