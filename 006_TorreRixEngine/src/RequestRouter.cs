@@ -9,7 +9,7 @@ using System.Globalization;
 /// </summary>
 internal sealed class RequestRouter<T> : IRequestBuilder<T>
 {
-    private RequestApiDestinationEnum destination;
+    private RequestApiDestinationEnum destination = RequestApiDestinationEnum.NotSet;
     /// <summary>
     /// Keyed by destination. A second registration for the same key is rejected rather than
     /// replacing the first handler.
