@@ -45,7 +45,7 @@ namespace TorreRix.Engine
             List<T> outInstance = new List<T>();
             foreach (SerializationWrapper sw in instance)
             {
-                outInstance.Add(sw.GetObject<T>());
+                outInstance.Add(sw?.GetObject<T>());
             }
 
             return outInstance;
