@@ -58,9 +58,9 @@ namespace TorreRix.Engine.SessionPreservation
                 property.SetValue(obj, newObj);
             }
 
-                // Runs only after every property has been set, with a fresh workflow context.
+                // Runs only after every property has been set, with a fresh workflow context when one was given.
                 if (obj is IAfterSnapshotRestoration afterSnapshotRestoration)
-                    afterSnapshotRestoration.AfterSnapshotRestoration(workflowContext.CreateWorkflowContext());
+                    afterSnapshotRestoration.AfterSnapshotRestoration(workflowContext?.CreateWorkflowContext());
         }
 
         internal static RequestTypeHolder CaptureSnapshot(object obj, RuntimeTypeHandle type, int? category, JsonSerializerSettings serializerSettings)
