@@ -172,7 +172,8 @@ namespace TorreRix.Engine {
 
             var containsResult = true;
             var bufferSb = sb.ToString();
-            // No bounds check: text running past the buffer end throws instead of returning false.
+            // Text running past the buffer end does not match.
+            if (startIndex + text.Length > bufferSb.Length) return false;
             for (int i = startIndex; i < (startIndex + text.Length); ++i) {
                 if (!ignoreCase && bufferSb[i] != text[i - startIndex]) {
                     containsResult = false;
