@@ -226,8 +226,8 @@ namespace TorreRix.Engine.Templates.DispatchMobile
                     Succeeded = false,
                     UserFriendlyErrorMessage =
                         string.Format(CultureInfo.InvariantCulture,
-                            "Pour ce mode de fonctionnement, le type du code à Barres doit être de type {0} ou {1}",
-                            TypeCodeABarres)
+                            "Pour ce mode de fonctionnement, le type du code à Barres doit être de type {0}, {1} ou {2}",
+                            ElementMetierEnum.UnColis, ElementMetierEnum.UnOrdre, ElementMetierEnum.UneAdresse)
                 };
             }
 
