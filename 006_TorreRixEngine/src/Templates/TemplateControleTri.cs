@@ -37,9 +37,9 @@ namespace TorreRix.Engine.Templates
         {
             FlowDictionary<string, string> modele = new FlowDictionary<string, string>();
             modele.Add("SymboleAscendantEvalue", ParsingTools.FirstNonBlank(new string[] { SymboleAscendant, "SymboleAscendantDefaut" }));
-            modele.Add("SymboleDescendantEvalue", ParsingTools.FirstNonBlank(new string[] { SymboleDescendant, "SymboleAscendantDefaut" }));
-            modele.Add("SymbolePasDeTriEvalue", ParsingTools.FirstNonBlank(new string[] { SymbolePasDeTri, "SymboleAscendantDefaut" }));
-            modele.Add("CouleurPictogrammeEvalue", ParsingTools.FirstNonBlank(new string[] { CouleurPictogramme, "SymboleAscendantDefaut" }));
+            modele.Add("SymboleDescendantEvalue", ParsingTools.FirstNonBlank(new string[] { SymboleDescendant, "SymboleDescendantDefaut" }));
+            modele.Add("SymbolePasDeTriEvalue", ParsingTools.FirstNonBlank(new string[] { SymbolePasDeTri, "SymbolePasDeTriDefaut" }));
+            modele.Add("CouleurPictogrammeEvalue", ParsingTools.FirstNonBlank(new string[] { CouleurPictogramme, "CouleurPictogrammeDefaut" }));
 
             return modele;
         }
