@@ -42,7 +42,7 @@ namespace TorreRix.Engine.Templates
             TailleTexteChips = 8;
             TailleTexteBindingList = 8;
             TailleTexteLibelleBoutonSupprimerToutChips = 8;
-            HauteurAutomatiqueConteneurChips = false;
+            HauteurAutomatiqueConteneurChips = true;
             TailleImageToutSupprimerChips = 20;
         }
 
