@@ -41,9 +41,9 @@ namespace TorreRix.Engine.ViewModels.Calendar
                 WorkflowContext currentWelcomeModel = CreateWorkflowContext();
                 // The format text is the translated word followed by placeholders {1} to {3}, so
                 // the translation passed as argument {0} is not placed; a translation containing
-                // braces would break the format. The begin date uses the time pattern while the
-                // end uses the full date format.
-                return String.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("locWeek", currentWelcomeModel) + " {1} : {2} - {3}", EmbeddedLocalization.GetTranslation("locWeek", currentWelcomeModel), WeekNumber, BeginDateTime.FormatInvariant(DateTimeTools.TimePattern), EndDateTime.FormatInvariant(DateTimeTools.FullDateFormat));
+                // braces would break the format. The begin and end dates both use the full date
+                // format.
+                return String.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("locWeek", currentWelcomeModel) + " {1} : {2} - {3}", EmbeddedLocalization.GetTranslation("locWeek", currentWelcomeModel), WeekNumber, BeginDateTime.FormatInvariant(DateTimeTools.FullDateFormat), EndDateTime.FormatInvariant(DateTimeTools.FullDateFormat));
             }
         }
 
