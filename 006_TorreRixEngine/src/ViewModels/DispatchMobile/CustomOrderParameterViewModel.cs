@@ -30,7 +30,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         /// </summary>
         private static readonly Dictionary<CustomParameterType, string> Types = new Dictionary<CustomParameterType, string>
         {
-            { CustomParameterType.DateTime, "boolean" },
+            { CustomParameterType.DateTime, "date" },
             { CustomParameterType.Varchar, TextType },
             { CustomParameterType.Integer, "numerique" },
             { CustomParameterType.Decimal, "decimal" },
