@@ -134,7 +134,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         {
             // The amount is formatted with the invariant culture, so decimals always use a dot
             // whatever the device language. A missing currency symbol falls back to €.
-            CashOnDeliveryPaymentMode = string.Format(CultureInfo.InvariantCulture, "{0} : {1}  ({2})",
+            CashOnDeliveryPaymentMode = string.Format(CultureInfo.InvariantCulture, "{0} : {1}  ({2}){3}",
                 EmbeddedLocalization.GetTranslation("CASHONDELIVERY", workflowContext),
                 Mission.CashOnDeliveryAmount,
                 this.Mission.SellCurrencySymbol ?? "€",
@@ -377,8 +377,8 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
         public string BuyingPriceDetail { get; set; }
 
         /// <summary>
-        /// The cash on delivery line holds the translated label, the amount and the currency
-        /// symbol.
+        /// The cash on delivery line holds the translated label, the amount, the currency
+        /// symbol and the payment mode when one is set.
         /// </summary>
         public string CashOnDeliveryPaymentMode { get; set; }
 
