@@ -162,7 +162,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             if (this.Mission.CustomCommentFields.IsCollectionNullOrEmpty())
                 return;
             for (int i = 0; i < 8 && i < this.Mission.CustomCommentFields.Length; i++)
-                if (!Extension.HasValue(this.Mission.CustomCommentFields[i])) this.Comments.Add(string.Format(CultureInfo.InvariantCulture, Resources.Resource.CommentFormat, this.Mission.GetCommentLabel(i, workflowContext), this.Mission.GetRawComment(i)).SafeTrim());
+                if (Extension.HasValue(this.Mission.CustomCommentFields[i])) this.Comments.Add(string.Format(CultureInfo.InvariantCulture, Resources.Resource.CommentFormat, this.Mission.GetCommentLabel(i, workflowContext), this.Mission.GetRawComment(i)).SafeTrim());
         }
 
         /// <summary>
