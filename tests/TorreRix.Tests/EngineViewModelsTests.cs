@@ -140,6 +140,15 @@ namespace TorreRix.Tests
         }
 
         [Fact]
+        public void PointDisplay_AnUnorderedStop_SortsTheSameWhicheverSideItIsOn()
+        {
+            var mission = new Mission();
+            var unordered = new PointDisplayViewModel { Point = new Point { Index = TorreRix.Engine.Controls.MapAbstract.NonOrderedPointIndex }, RefDate = new DateTime(2026, 12, 1, 8, 0, 0), InnerMission = mission };
+            var ordered = new PointDisplayViewModel { Point = new Point { Index = 3 }, RefDate = new DateTime(2026, 12, 1, 9, 0, 0), InnerMission = mission };
+            Assert.Equal(-Math.Sign(unordered.CompareTo(ordered)), Math.Sign(ordered.CompareTo(unordered)));
+        }
+
+        [Fact]
         public void RequiredIf_RequiresAContactNumberOnlyWhenAllTheOthersAreMissing()
         {
             var contact = new TransportStepContactDto();

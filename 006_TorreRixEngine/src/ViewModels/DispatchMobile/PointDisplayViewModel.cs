@@ -10,9 +10,8 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
     {
         public int CompareTo(PointDisplayViewModel other)
         {
-            // Position is skipped when this point's Index is 100000 or time sorting is on; the
-            // check reads only this side, so swapping the arguments can give a different answer.
-            if (Point.Index == 100000 || ShipmentSortMode == ShipmentSortMode.Time ||
+            // Position is skipped when either point's Index is 100000 or time sorting is on.
+            if (Point.Index == 100000 || other.Point.Index == 100000 || ShipmentSortMode == ShipmentSortMode.Time ||
                 Point.Index.CompareTo(other.Point.Index) == 0)
             {
                 // With equal reference times, order falls to job order and then stop type.
