@@ -290,7 +290,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
             for (int index = 0; index < 8 && index < Point.CustomCommentFields.Length; index++)
             {
                 var field = Point.CustomCommentFields[index];
-                if (Extension.HasValue(field))
+                if (!Extension.HasValue(field))
                 {
                     continue;
                 }
