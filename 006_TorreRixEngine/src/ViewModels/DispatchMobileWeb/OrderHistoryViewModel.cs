@@ -49,11 +49,11 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
                 case API.DispatchWeb.Status.PickedUpWithAnomaly:
                     CodeEtatOrdre = TagIds.OrderStatePickupConfirm;
                     break;
-                // Delivered statuses map to the pickup request tag, so their generic comment is
-                // the pickup request text.
+                // Delivered statuses map to the delivery confirm tag, so their generic comment is
+                // the delivery confirm text.
                 case API.DispatchWeb.Status.Delivered:
                 case API.DispatchWeb.Status.DeliveredWithAnomaly:
-                    CodeEtatOrdre = TagIds.OrderStatePickupRequest;
+                    CodeEtatOrdre = TagIds.OrderStateDeliveryConfirm;
                     break;
                 case API.DispatchWeb.Status.Canceled:
                     CodeEtatOrdre = TagIds.OrderStateRequestMailCancelation;
@@ -75,7 +75,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
 
             // A missing local date falls back to the current local time, so the entry always has a
             // date.
-            DateTime? dt = history.LocalDate.Value;
+            DateTime? dt = history.LocalDate?.Value;
             Date = dt ?? DateTimeTools.GetLocal(workflowContext);
 
             DateFormatee = Date.ToString(DateTimeTools.FullDateAndTimeFormat, EmbeddedLocalization.FrenchCultureInfo);
