@@ -171,7 +171,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
             // de 0 à 7 donc 8 champs max
             for (int i = 0; i < 8 && i < this.Address.CustomCommentFields.Length; i++)
             {
-                if (!this.Address.CustomCommentFields[i].HasValue())
+                if (this.Address.CustomCommentFields[i].HasValue())
                 {
                     string key = this.Address.CustomCommentFields[i].key;
                     // A blank key is replaced by the translated label plus a 1-based index, e.g.
