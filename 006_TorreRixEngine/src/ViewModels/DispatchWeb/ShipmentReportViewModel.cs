@@ -58,9 +58,9 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
         /// <returns>URL.</returns>
         private string BuildUrl(WorkflowContext workflowContext, FlowBoolean directDownload)
         {
-            // Invariant culture keeps the query string free of culture-specific formatting. Values
-            // are inserted as is, without URL encoding, so a file name containing '&', '?' or
-            // spaces changes the query.
+            // Invariant culture keeps the query string free of culture-specific formatting. Other
+            // values are inserted as is; the file name is URL encoded so that '&', '?', '#' or
+            // spaces stay part of its value.
             return string.Format(
               System.Globalization.CultureInfo.InvariantCulture,
               "{0}{1}?trackId={2}&Guid={3}&Filename={4}&DirectDownload={5}",
@@ -68,7 +68,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
               "/Services/api/file/DownloadFromFtpFile",
               this.TrackId,
               this.DownloadGuid,
-              this.Filename,
+              this.Filename == null ? null : Uri.EscapeDataString(this.Filename),
               directDownload.ToBooleanEnglishName());
         }
 
