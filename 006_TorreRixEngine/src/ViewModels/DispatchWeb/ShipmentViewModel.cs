@@ -383,7 +383,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
                 // yields more than one line.
                 for (var i = 0; i < 8 && i < this.Shipment.CustomCommentFields.Length; i++)
                 {
-                    if (!this.Shipment.CustomCommentFields[i].HasValue())
+                    if (this.Shipment.CustomCommentFields[i].HasValue())
                     {
                         // Formatting uses the invariant culture so the output does not depend on
                         // the server locale. The trim removes the trailing space left by "{0} :
@@ -399,7 +399,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
                     }
 
                     if (this.Shipment.FromAddress != null && this.Shipment.FromAddress.CustomCommentFields != null &&
-                        !this.Shipment.FromAddress.CustomCommentFields[i].HasValue())
+                        this.Shipment.FromAddress.CustomCommentFields[i].HasValue())
                     {
                         this.Comments.Add(string.Format(
                             CultureInfo.InvariantCulture,
@@ -410,7 +410,7 @@ namespace TorreRix.Engine.ViewModels.DispatchWeb
                     }
 
                     if (this.Shipment.ToAddress != null && this.Shipment.ToAddress.CustomCommentFields != null &&
-                        !this.Shipment.ToAddress.CustomCommentFields[i].HasValue())
+                        this.Shipment.ToAddress.CustomCommentFields[i].HasValue())
                     {
                         this.Comments.Add(string.Format(
                             CultureInfo.InvariantCulture,
