@@ -554,7 +554,7 @@ namespace TorreRix.Engine
                 // Note that the copy is not gonna use the same list of background worker
                 List<BackgroundWorker> backgroundWorkerList = work.BackgroundWorkers.SafeCopy();
                 if (backgroundWorkerList.IsCollectionNullOrEmpty())
-                    return;
+                    continue;
                 foreach (var backgroundWorker in backgroundWorkerList)
                 {
                     if (backgroundWorker.IsDue())
@@ -570,7 +570,7 @@ namespace TorreRix.Engine
                 // The list is copied so actions can be removed from work.Actions while looping.
                 List<ProcessAction> processActionList = work.Actions.SafeCopy();
                 if (processActionList.IsCollectionNullOrEmpty())
-                    return;
+                    continue;
                 foreach (ProcessAction currentAction in processActionList)
                 {
                     if (!IsRunning) return;
