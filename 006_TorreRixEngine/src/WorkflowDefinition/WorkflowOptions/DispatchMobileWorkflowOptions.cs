@@ -133,9 +133,9 @@ namespace TorreRix.Engine.WorkflowDefinition.WorkflowOptions
 		/// </summary>
 		public Boolean UseAzureArchitectureThroughProxy()
 		{
-			if (((this.ForcerArchitectureMobile == MobileArchitectureEnum.AzureProxy)
-				||(this.ForcerArchitectureMobile == MobileArchitectureEnum.Auto))
-				&& this.UtiliserAzureRelayProxy)
+			if ((this.ForcerArchitectureMobile == MobileArchitectureEnum.AzureProxy)
+				||((this.ForcerArchitectureMobile == MobileArchitectureEnum.Auto)
+				&& this.UtiliserAzureRelayProxy))
 			{
 				return true;
 			}
