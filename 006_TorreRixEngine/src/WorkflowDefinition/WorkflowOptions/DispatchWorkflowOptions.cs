@@ -72,7 +72,7 @@ namespace TorreRix.Engine.WorkflowDefinition.WorkflowOptions
 
         public string GetClientAppSecret()
         {
-            return this.DispatchApiClientApplicationSecret ?? "1E538429-B2B8-4365-9BD5-FE2062DB18F6";
+            return this.DispatchApiClientApplicationSecret;
         }
     }
 }
