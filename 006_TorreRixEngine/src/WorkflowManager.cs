@@ -345,11 +345,13 @@ namespace TorreRix.Engine
             IWorkflowResponse<bool> sessionDownload = StoreCaches.DownloadWorkflow(session.Engine, licenseCode, workflowLicenseCode, workflowName, workflowPath);
             if (!sessionDownload.Succeeded)
             {
+                RemoveSession(session);
                 sessionDownload.ThrowInvalidOperation(sessionContext);
             }
             WorkflowResponse<Workflow> sessionWorkflow = Workflow.LoadWorkflowByMode(workflowPath, true, sessionContext);
             if (!sessionWorkflow.Succeeded)
             {
+                RemoveSession(session);
                 sessionWorkflow.ThrowInvalidOperation(sessionContext);
             }
             session.Engine.SetWorkflow(sessionWorkflow.Data);
