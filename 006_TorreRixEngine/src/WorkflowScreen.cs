@@ -464,11 +464,11 @@ namespace TorreRix.Engine
             }
             // Casting -1 to uint gives uint.MaxValue, so when no refresh is required Math.Min
             // keeps the shortest worker interval. Example: active workers at 5 s and 10 s give 5,
-            // which SecondToMs turns into the returned value.
-            return (int)Tools.MathAndUnitTools.SecondToMs(Math.Min((uint)(RequiresRefresh(context)
+            // which SecondToMs turns into milliseconds before the comparison.
+            return (int)Math.Min((uint)(RequiresRefresh(context)
                     ? (int)context.Engine.Options.HardwareAndSystem.PendingDownloadFormRefreshIntervalMs
                     : -1),
-                minUInt32));
+                (uint)(decimal)Tools.MathAndUnitTools.SecondToMs(minUInt32));
         }
 
         internal List<BackgroundWorker> GetBackgroundWorkers() => _backgroundWorkers;
