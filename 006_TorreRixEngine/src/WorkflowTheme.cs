@@ -291,7 +291,7 @@ namespace TorreRix.Engine
 				/// </summary>
 				public WorkflowTheme ToLightTheme()
 				{
-					this.HideAllHorizontalLines = true;
+					this.HideAllHorizontalLines = false;
 					return this;
 				}
 
