@@ -284,9 +284,9 @@ namespace TorreRix.Engine
                     throw new InvalidOperationException("La logique de la gestion des wallets a été modifiée et semble ne pas respecter le fonctionnement attendu. Veuillez contacter le service client.");
                 }
                 var workflowPath = Path.Combine(WorkflowEngine.PlatformSpecific.ResolveWorkflowDirectoryPath(walletAccount.WorkFlowFilesSubDirectoryName), Workflow.WorkflowFileName);
-                // The callback is invoked from inside this lambda, so a null callback on this path
-                // makes the reload throw.
-                var reloadWorkflowResult = Workflow.LoadAndUpdateOptions(workflowPath, cancelWhenModificationAttempted => callback(cancelWhenModificationAttempted), null, true, Extension.CreateWorkflowContext(engine, discardCachedData: true, fromForm: engine.ScreenController.Model));
+                // The callback, when one is given, is invoked from inside this lambda; a null
+                // callback is skipped.
+                var reloadWorkflowResult = Workflow.LoadAndUpdateOptions(workflowPath, cancelWhenModificationAttempted => callback?.Invoke(cancelWhenModificationAttempted), null, true, Extension.CreateWorkflowContext(engine, discardCachedData: true, fromForm: engine.ScreenController.Model));
                 if (!reloadWorkflowResult.Succeeded)
                 {
                     return reloadWorkflowResult;
