@@ -643,6 +643,10 @@ namespace TorreRix.Engine.Core
                 }
                 // A token's value is turned into a FlowNumeric through FromObject, which throws
                 // ArgumentException for unsupported values.
+                if (reader.Value is long)
+                {
+                    return (FlowNumeric)(decimal)(long)reader.Value;
+                }
                 return FromObject(reader.Value);
             }
 

@@ -27,6 +27,7 @@ namespace TorreRix.Tests
             Assert.Equal("-0.25", ((FlowNumeric)(-0.25m)).ToString());
             Assert.Equal("\"1.5\"", JsonConvert.SerializeObject((FlowNumeric)1.5m));
             Assert.Equal(12.75m, JsonConvert.DeserializeObject<FlowNumeric>("\"12,75\"").Value);
+            Assert.Equal(new[] { 3m, -4m }, JsonConvert.DeserializeObject<List<FlowNumeric>>("[3, -4]").ConvertAll(n => n.Value));
         }
 
         [Fact]
