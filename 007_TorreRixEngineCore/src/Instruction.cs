@@ -157,6 +157,11 @@ namespace TorreRix.Engine.Core
                 to.OnNetworkFailure = from.OnNetworkFailure;
             }
 
+            if (!keepExistingValues || to.OnDiskFull.IsNullOrWhiteSpace())
+            {
+                to.OnDiskFull = from.OnDiskFull;
+            }
+
             if (!keepExistingValues || to.OnUnhandledError.IsNullOrWhiteSpace())
             {
                 to.OnUnhandledError = from.OnUnhandledError;
