@@ -189,11 +189,11 @@ namespace Android.Runtime
 				return NewObject (((JavaClass) handles [classRef]).Name);
 		}
 
-		public static unsafe void FinishCreateInstance (IntPtr handle, IntPtr constructor, JValue* args)
+		public static unsafe void FinishCreateInstance (IntPtr handle, IntPtr classRef, IntPtr constructor, JValue* args)
 		{
 		}
 
-		public static void FinishCreateInstance (IntPtr handle, IntPtr constructor, params JValue[] args)
+		public static void FinishCreateInstance (IntPtr handle, IntPtr classRef, IntPtr constructor, params JValue[] args)
 		{
 		}
 

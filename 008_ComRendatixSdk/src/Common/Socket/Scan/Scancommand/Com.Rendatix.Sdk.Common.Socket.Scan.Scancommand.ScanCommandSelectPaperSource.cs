@@ -81,7 +81,7 @@ namespace Com.Rendatix.Sdk.Common.Socket.Scan.Scancommand {
 				SetHandle (
 						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_rendatix_sdk_common_device_scanner_ScanPaperSource_, __args),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (Handle, id_ctor_Lcom_rendatix_sdk_common_device_scanner_ScanPaperSource_, __args);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_rendatix_sdk_common_device_scanner_ScanPaperSource_, __args);
 			} finally {
 				// Keeps paperSource alive until the Java constructor has read its handle.
 				global::System.GC.KeepAlive (paperSource);
