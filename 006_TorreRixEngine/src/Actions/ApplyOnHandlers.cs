@@ -73,12 +73,12 @@ namespace TorreRix.Engine.Actions
         }
     }
 
-    internal static class PackageFilters
+    internal static class WebPackageApply
     {
         /// <summary>
         /// DispatchWeb: the packages of the frame's shipments.
         /// </summary>
-        internal static WorkflowResponse<IEntities> fww(ApplyOnPackages action, WorkflowContext context)
+        internal static WorkflowResponse<IEntities> ApplyOnWebPackages(ApplyOnPackages action, WorkflowContext context)
         {
             var entities = context.GetCurrentFrame().GetEntities() as DispatchWebEntities;
             var packages = FrameFieldValues.Selected(entities?.WebPackages, action, action.PackageId, p => p.InternalPackageId.ToString(CultureInfo.InvariantCulture), context);
@@ -118,13 +118,13 @@ namespace TorreRix.Engine.Actions
         }
     }
 
-    internal static class PackageSizeFilters
+    internal static class MobilePackageApply
     {
         /// <summary>
         /// DispatchMobile: the packages of the frame; those of created transports are sent by
         /// transport (UpdateMissionPackages) when a field changed, or always with AlwaysCreateOperation.
         /// </summary>
-        internal static WorkflowResponse<IEntities> geq(ApplyOnPackages action, WorkflowContext context)
+        internal static WorkflowResponse<IEntities> ApplyOnMobilePackages(ApplyOnPackages action, WorkflowContext context)
         {
             var entities = context.GetCurrentFrame().GetEntities() as IDispatchMobileEntities;
             var packages = FrameFieldValues.Selected(entities?.Packages, action, action.PackageId, p => p.Id.ToString(CultureInfo.InvariantCulture), context);
@@ -176,13 +176,13 @@ namespace TorreRix.Engine.Actions
         }
     }
 
-    internal static class MissionFilters2
+    internal static class MobileTransportApply
     {
         /// <summary>
         /// DispatchMobile: the transports of TransportIds (MissionLoader), or the frame's one being
         /// created; the changed fields of created ones are sent (UpdateMissionFields).
         /// </summary>
-        internal static WorkflowResponse<IEntities> fis(WorkflowContext context, ApplyOnTransports action)
+        internal static WorkflowResponse<IEntities> ApplyOnMobileTransports(WorkflowContext context, ApplyOnTransports action)
         {
             WorkflowResponse<List<Mission>> missions = MissionLoader.GetMissions(action, action.ApplyOnMissionBeingCreated ? null : action.TransportIds, context);
             if (!missions.Succeeded)
@@ -231,13 +231,13 @@ namespace TorreRix.Engine.Actions
         }
     }
 
-    internal static class ShipmentSelectors
+    internal static class WebShipmentApply
     {
         /// <summary>
         /// DispatchWeb: the shipments the action names (ShipmentHelpers2) get the references and the
         /// receipt; a shipment holds no planned dates or time conditions of its own.
         /// </summary>
-        internal static WorkflowResponse<IEntities> htv(WorkflowContext context, ApplyOnTransports action)
+        internal static WorkflowResponse<IEntities> ApplyOnWebShipments(WorkflowContext context, ApplyOnTransports action)
         {
             WorkflowResponse<List<Shipment>> shipments = ShipmentHelpers2.ProcessXmlTrees(action, context);
             if (!shipments.Succeeded)

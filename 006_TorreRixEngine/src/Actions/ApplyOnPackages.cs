@@ -60,8 +60,8 @@ namespace TorreRix.Engine.Actions
 		/// </summary>
 		private static readonly Dictionary<RequestApiDestinationEnum, PackageInvokeHandler> mapDispatchType = new Dictionary<RequestApiDestinationEnum, PackageInvokeHandler>
 		{
-			{ RequestApiDestinationEnum.DispatchWeb, PackageFilters.fww },
-			{ RequestApiDestinationEnum.DispatchMobile, PackageSizeFilters.geq }
+			{ RequestApiDestinationEnum.DispatchWeb, WebPackageApply.ApplyOnWebPackages },
+			{ RequestApiDestinationEnum.DispatchMobile, MobilePackageApply.ApplyOnMobilePackages }
 		};
 
 		/// <summary>
@@ -118,7 +118,7 @@ namespace TorreRix.Engine.Actions
 					return result;
 				}
 
-				// Entities are handed to Frame.tjg before being stored on the current frame; keep
+				// Entities are handed to Frame.AddEntities before being stored on the current frame; keep
 				// this order when changing the steps.
 				Frame.AddEntities(context, result.Data, context.SendsOperationsImmediately);
 				context.GetCurrentFrame().SetEntities(result.Data);

@@ -59,8 +59,8 @@ namespace TorreRix.Engine.Actions
 		/// </summary>
 		private static readonly Dictionary<RequestApiDestinationEnum, TransportInvokeHandler> mapDispatchType = new Dictionary<RequestApiDestinationEnum, TransportInvokeHandler>
 		{
-			{ RequestApiDestinationEnum.DispatchMobile, MissionFilters2.fis },
-			{ RequestApiDestinationEnum.DispatchWeb, ShipmentSelectors.htv }
+			{ RequestApiDestinationEnum.DispatchMobile, MobileTransportApply.ApplyOnMobileTransports },
+			{ RequestApiDestinationEnum.DispatchWeb, WebShipmentApply.ApplyOnWebShipments }
 		};
 
 		/// <summary>
@@ -108,7 +108,7 @@ namespace TorreRix.Engine.Actions
 					return result;
 				}
 
-				// Entities go to Frame.tjg first, then onto the current frame, as in the package
+				// Entities go to Frame.AddEntities first, then onto the current frame, as in the package
 				// action.
 				Frame.AddEntities(context, result.Data, context.SendsOperationsImmediately);
 				context.GetCurrentFrame().SetEntities(result.Data);
