@@ -234,12 +234,12 @@ namespace TorreRix.Engine.Actions
     internal static class WebShipmentApply
     {
         /// <summary>
-        /// DispatchWeb: the shipments the action names (ShipmentHelpers2) get the references and the
+        /// DispatchWeb: the shipments the action names (ShipmentHelpers) get the references and the
         /// receipt; a shipment holds no planned dates or time conditions of its own.
         /// </summary>
         internal static WorkflowResponse<IEntities> ApplyOnWebShipments(WorkflowContext context, ApplyOnTransports action)
         {
-            WorkflowResponse<List<Shipment>> shipments = ShipmentHelpers2.ProcessXmlTrees(action, context);
+            WorkflowResponse<List<Shipment>> shipments = ShipmentHelpers.GetActionShipments(action, context);
             if (!shipments.Succeeded)
                 return new WorkflowResponse<IEntities>(shipments);
             if (shipments.Data.Count == 0)

@@ -44,14 +44,14 @@ namespace TorreRix.Engine.Actions
     }
 
     /// <summary>
-    /// ReplaceTransportService on DispatchWeb: the shipments the action names (ShipmentHelpers2)
+    /// ReplaceTransportService on DispatchWeb: the shipments the action names (ShipmentHelpers)
     /// take the service code (tags replaced); the shipment carries it to the server.
     /// </summary>
     internal static class SetWebServiceTransportMethod
     {
         internal static IWorkflowResponse ProcessDispatchWeb(WorkflowContext context, string transportIds, ReplaceTransportService action)
         {
-            var shipments = ShipmentHelpers2.ProcessXmlTrees(action, context);
+            var shipments = ShipmentHelpers.GetActionShipments(action, context);
             if (!shipments.Succeeded)
             {
                 return shipments;

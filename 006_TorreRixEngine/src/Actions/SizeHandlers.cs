@@ -103,14 +103,14 @@ internal static class MobilePackageActions
 internal static class UnitQuantityClosures
 {
     /// <summary>
-    /// The shipments the action names (ShipmentHelpers2) get the size in their totals by unit.
+    /// The shipments the action names (ShipmentHelpers) get the size in their totals by unit.
     /// </summary>
     internal static IWorkflowResponse SetTransportsSize(WorkflowContext context, SetTransportsSize action)
     {
         WorkflowResponse<Size> size = SizeSettingsValues.Read(action, action, context);
         if (!size.Succeeded)
             return size;
-        var shipments = ShipmentHelpers2.ProcessXmlTrees(action, context);
+        var shipments = ShipmentHelpers.GetActionShipments(action, context);
         if (!shipments.Succeeded)
             return shipments;
         foreach (Shipment shipment in shipments.Data)

@@ -89,7 +89,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             if (!context.Engine.GetLocalizationService().GetRestClient(RequestApiDestinationEnum.DispatchWeb).IsLogged)
                 return new WorkflowResponse { Succeeded = true };
 
-            var missionsResponse = ShipmentHelpers2.GetShipmentsOrCreateMission(this, context);
+            var missionsResponse = ShipmentHelpers.GetShipmentsOrCreateMission(this, context);
             if (!missionsResponse.Succeeded)
                 return missionsResponse;
 

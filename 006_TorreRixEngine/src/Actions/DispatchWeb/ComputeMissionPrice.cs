@@ -40,7 +40,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
                 };
             }
             
-            var shipments = ShipmentHelpers2.ProcessXmlTrees<ComputeMissionPrice>(this, context);
+            var shipments = ShipmentHelpers.GetActionShipments<ComputeMissionPrice>(this, context);
 
             // A failed selection is returned as is and no shipment is priced.
             if (!shipments.Succeeded)

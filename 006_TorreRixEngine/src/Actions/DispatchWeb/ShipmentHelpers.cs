@@ -11,9 +11,9 @@ namespace TorreRix.Engine.Actions.DispatchWeb
     /// entities), the one being created (no Id yet) with ApplyOnMissionBeingCreated, otherwise the
     /// created ones whose Id is in TransportIds (comma separated, tags replaced; blank = all).
     /// </summary>
-    internal static class ShipmentHelpers2
+    internal static class ShipmentHelpers
     {
-        internal static WorkflowResponse<List<Shipment>> ProcessXmlTrees<T>(T action, WorkflowContext context)
+        internal static WorkflowResponse<List<Shipment>> GetActionShipments<T>(T action, WorkflowContext context)
             where T : ProcessAction, ITransportMissionSettings
         {
             var entities = context.GetCurrentFrame() == null ? null : context.GetCurrentFrame().GetEntities() as DispatchWebEntities;
@@ -37,7 +37,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         internal static WorkflowResponse<List<Shipment>> GetShipmentsOrCreateMission<T>(T action, WorkflowContext context)
             where T : ProcessAction, ITransportMissionSettings
         {
-            return ProcessXmlTrees(action, context);
+            return GetActionShipments(action, context);
         }
 
         /// <summary>
