@@ -19,7 +19,7 @@ internal static partial class DispatchWebModels
     {
         private TorreRix.Engine.API.DispatchWeb.OrderingParty orderingParty;
 
-        private bool flag;
+        private bool alreadyExists;
     }
 
     /// <summary>

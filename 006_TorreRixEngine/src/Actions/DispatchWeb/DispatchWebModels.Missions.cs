@@ -36,7 +36,7 @@ internal static partial class DispatchWebModels
     /// Creates the orderer's account (UserAccountRegistration). When the creation fails, the
     /// answer's holder says whether an account of that email already exists (ExistUser).
     /// </summary>
-    internal static WorkflowResponse<OrderingPartyHolder> deh(bool autoWaitScreen, UserAccountRegistration registration, WorkflowContext context)
+    internal static WorkflowResponse<OrderingPartyHolder> RegisterOrdererAccount(bool autoWaitScreen, UserAccountRegistration registration, WorkflowContext context)
     {
         var response = Execute<UserAccountRegistrationResponse>(new UserAccountRegistrationRequest { UserAccountRegistration = registration }, autoWaitScreen, context);
         if (response.Succeeded)
@@ -52,12 +52,12 @@ internal static partial class DispatchWebModels
     {
         internal OrderingPartyHolder(bool alreadyExists = false)
         {
-            flag = alreadyExists;
+            this.alreadyExists = alreadyExists;
         }
 
         /// <summary>
         /// The orderer already has an account.
         /// </summary>
-        internal bool ztd() => flag;
+        internal bool AlreadyExists() => alreadyExists;
     }
 }

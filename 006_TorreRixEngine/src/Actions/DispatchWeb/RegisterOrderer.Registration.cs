@@ -8,7 +8,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// <summary>
         /// The registration from the action's attributes (tags replaced).
         /// </summary>
-        private UserAccountRegistration aapp(WorkflowContext context)
+        private UserAccountRegistration ReadRegistration(WorkflowContext context)
         {
             Gender gender;
             return new UserAccountRegistration
@@ -29,7 +29,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// <summary>
         /// The registration's address: its city (IdVille), the company (or the name) and the email.
         /// </summary>
-        private void aapr(UserAccountRegistration registration, WorkflowContext context)
+        private void FillRegistrationAddress(UserAccountRegistration registration, WorkflowContext context)
         {
             int cityId;
             registration.Address = new Address

@@ -59,8 +59,8 @@ namespace TorreRix.Engine.Actions.DispatchWeb
 
             // The registration is built first and then filled in a second step. Validation reads
             // the filled object, so it has to come after both.
-            TorreRix.Engine.API.DispatchWeb.UserAccountRegistration registration = aapp(  context  );
-            aapr(  registration, context  );
+            TorreRix.Engine.API.DispatchWeb.UserAccountRegistration registration = ReadRegistration(  context  );
+            FillRegistrationAddress(  registration, context  );
             // Validation runs before the create call, so an incomplete registration never reaches
             // DispatchWeb.
             TorreRix.Engine.Core.Interfaces.IWorkflowResponse validation = ValidateRegistration(  registration, context  );
@@ -70,12 +70,12 @@ namespace TorreRix.Engine.Actions.DispatchWeb
             }
 
             // EcranAttente is passed through so the creation call can show the wait screen.
-            WorkflowResponse<DispatchWebModels.OrderingPartyHolder> createResponse = DispatchWebModels.deh(  EcranAttente, registration, context  );
+            WorkflowResponse<DispatchWebModels.OrderingPartyHolder> createResponse = DispatchWebModels.RegisterOrdererAccount(  EcranAttente, registration, context  );
             if  (  !  createResponse.Succeeded  )
             {
                 // A failed creation is treated as an already existing orderer only when it carries
-                // data and that data's ztd() holds. Any other failure is returned as is.
-                if  (  (  createResponse.Data != null  )  && (  createResponse.Data.ztd(  )  )  )
+                // data and that data's AlreadyExists() holds. Any other failure is returned as is.
+                if  (  (  createResponse.Data != null  )  && (  createResponse.Data.AlreadyExists(  )  )  )
                 {
                     return HandleExistingOrderer( context );
                 }

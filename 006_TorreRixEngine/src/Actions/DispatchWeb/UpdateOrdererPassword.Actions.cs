@@ -11,7 +11,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// Lost password: the server sends a reset link to the orderer found by its email (or its
         /// login when EmailEtLoginDifferent) and phone, tags replaced.
         /// </summary>
-        private IWorkflowResponse qdw(WorkflowContext context)
+        private IWorkflowResponse AskForPasswordResetLink(WorkflowContext context)
         {
             var login = new LoginType
             {
@@ -25,7 +25,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// <summary>
         /// The signed-in orderer's password changes from the old one to the new one (tags replaced).
         /// </summary>
-        private IWorkflowResponse qdv(WorkflowContext context)
+        private IWorkflowResponse ChangePassword(WorkflowContext context)
         {
             var request = new UpdatePasswordRequest
             {

@@ -42,10 +42,10 @@ namespace TorreRix.Engine.Actions.DispatchWeb
 
             if  (  MotDePassePerdu  )
             {
-                return qdw( context );
+                return AskForPasswordResetLink( context );
             }
 
-            return qdv(  context  );
+            return ChangePassword(  context  );
         }
 
         /// <summary>
