@@ -19,7 +19,7 @@ internal static class CompiledRequestHelpers
     /// <summary>
     /// Runs a sequence (the background worker's tick).
     /// </summary>
-    internal static void bxq(OperationSequence sequence, WorkflowContext context)
+    internal static void RunSequence(OperationSequence sequence, WorkflowContext context)
     {
         sequence.Exec(context);
     }
@@ -35,13 +35,11 @@ internal static class CompiledRequestHelpers
 
         internal void Initialize(IEnumerable<Operation> value) => operations = value == null ? new List<Operation>() : value.ToList();
 
-        internal void byc(IEnumerable<Operation> value) => Initialize(value);
-
         /// <summary>
         /// The operations' engine is known to the worker; otherwise they are sent with another
         /// engine's context and their results are not applied to a screen.
         /// </summary>
-        internal void bye(bool value) => engineFound = value;
+        internal void SetEngineFound(bool value) => engineFound = value;
 
         internal void SetAutoWait(bool value) => autoWait = value;
 

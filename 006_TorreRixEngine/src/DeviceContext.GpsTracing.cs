@@ -6,8 +6,6 @@ namespace TorreRix.Engine
         /// The record of the GPS use (GeoLocationEnvironmentStatus) the engine keeps when the
         /// workflow asks to trace it (DispatchGeoloc.TracerUtilisationDuGps).
         /// </summary>
-        internal GeoLocationEnvironmentStatus zkp => GeoLocationStatus;
-
         internal GeoLocationEnvironmentStatus GPSTracker => GeoLocationStatus;
     }
 
@@ -16,18 +14,16 @@ namespace TorreRix.Engine
         /// <summary>
         /// The application runs (the background worker started) or stopped.
         /// </summary>
-        internal void tmf(bool value) => SetApplicationRunningState(value);
+        internal void SetApplicationRunning(bool value) => SetApplicationRunningState(value);
 
         /// <summary>
         /// The workflow's GPS option is on or off.
         /// </summary>
-        internal void tmc(bool value) => SetGpsOptionState(value);
-
         internal void SetEnabled(bool value) => SetGpsOptionState(value);
 
         /// <summary>
         /// A user is signed in or not (false when the background worker stops).
         /// </summary>
-        internal void tme(bool value) => SetUserLoggedState(value);
+        internal void SetUserLogged(bool value) => SetUserLoggedState(value);
     }
 }

@@ -221,8 +221,8 @@ namespace TorreRix.Engine
 
             if (context.Engine.Options.DispatchGeoloc.TracerUtilisationDuGps)
             {
-                WorkflowEngine.CurrentDeviceContext.zkp.tmf(true);
-                WorkflowEngine.CurrentDeviceContext.zkp.tmc(context.Engine.Options.DispatchGeoloc.ActiverGPS);
+                WorkflowEngine.CurrentDeviceContext.GPSTracker.SetApplicationRunning(true);
+                WorkflowEngine.CurrentDeviceContext.GPSTracker.SetEnabled(context.Engine.Options.DispatchGeoloc.ActiverGPS);
             }
 
             if (context.Engine.Options.Diagnostic.Debug)
@@ -249,8 +249,8 @@ namespace TorreRix.Engine
                 {
                     if (engine.Engine.Options.DispatchGeoloc.TracerUtilisationDuGps)
                     {
-                        WorkflowEngine.CurrentDeviceContext.zkp.tme(false);
-                        WorkflowEngine.CurrentDeviceContext.zkp.tmf(false);
+                        WorkflowEngine.CurrentDeviceContext.GPSTracker.SetUserLogged(false);
+                        WorkflowEngine.CurrentDeviceContext.GPSTracker.SetApplicationRunning(false);
 
                         var c = Extension.CreateWorkflowContext(engine.Engine, false, engine.Engine.ScreenController.CurrentScreenId);
                         PackageStorage.dwk(c);
@@ -629,9 +629,9 @@ namespace TorreRix.Engine
 
             var sequence = new CompiledRequestHelpers.OperationSequence();
             // Operations are sent by their order value, then by date within the same order.
-            sequence.byc(operations.OrderBy(GetOperationOrder).ThenBy(GetOperationDate));
-            sequence.bye(engineFound);
-            CompiledRequestHelpers.bxq(sequence, context);
+            sequence.Initialize(operations.OrderBy(GetOperationOrder).ThenBy(GetOperationDate));
+            sequence.SetEngineFound(engineFound);
+            CompiledRequestHelpers.RunSequence(sequence, context);
 
             // The cache is flagged as changed only when the cleanup actually removed something
             // after sending.
