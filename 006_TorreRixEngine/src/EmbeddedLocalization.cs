@@ -94,10 +94,5 @@ namespace TorreRix.Engine
             var value = businessObject as Enum;
             return value != null ? GetEnumTranslation(value, workflowContext) : Convert.ToString(businessObject, CultureInfo.InvariantCulture);
         }
-
-        public static string tdl(object businessObject, IWorkflowContext workflowContext)
-        {
-            return GetBusinessObjectTranslation(businessObject, workflowContext);
-        }
     }
 }

@@ -53,7 +53,7 @@ namespace TorreRix.Engine
         /// <summary>
         /// Marks the form as changed (to be drawn again), or not.
         /// </summary>
-        internal void fqm(bool formChanged) => FormChanged = formChanged;
+        internal void SetFormChanged(bool formChanged) => FormChanged = formChanged;
 
         internal void ShowErrorMessage(string message) => UserFriendlyErrorMessage = message;
 

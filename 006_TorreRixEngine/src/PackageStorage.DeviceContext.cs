@@ -6,7 +6,7 @@ namespace TorreRix.Engine
         /// Saves the device context, whose geolocation status (GPS usage tracing) the background worker
         /// has just closed on stopping; a failure is logged.
         /// </summary>
-        internal static void dwk(WorkflowContext context)
+        internal static void SaveDeviceContext(WorkflowContext context)
         {
             if (WorkflowEngine.CurrentDeviceContext == null)
                 return;

@@ -5,7 +5,7 @@ namespace TorreRix.Engine
         /// <summary>
         /// Sets the GPS status of the context's session (its GPS controller); nothing without one.
         /// </summary>
-        internal static void dwi(GpsStatusEnum status, WorkflowContext context)
+        internal static void SetGpsStatus(GpsStatusEnum status, WorkflowContext context)
         {
             context?.GetGpsController()?.SetGpsStatus(status);
         }

@@ -39,7 +39,7 @@ namespace TorreRix.Engine
         /// <summary>
         /// The next number of the sequence.
         /// </summary>
-        internal int fph()
+        internal int NextNumber()
         {
             return Interlocked.Increment(ref lastId);
         }
@@ -49,7 +49,7 @@ namespace TorreRix.Engine
         /// </summary>
         internal string Generate(bool isVirtualControl)
         {
-            return (isVirtualControl ? VirtualAutoIdPrefix : AutoIdPrefix) + fph().ToString(CultureInfo.InvariantCulture);
+            return (isVirtualControl ? VirtualAutoIdPrefix : AutoIdPrefix) + NextNumber().ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>

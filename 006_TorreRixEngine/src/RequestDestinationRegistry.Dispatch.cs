@@ -9,7 +9,7 @@ internal static partial class RequestDestinationRegistry
     /// Before operations are stored (WorkflowBackgroundWorker.SaveOperations), each compiled request
     /// goes to the handler its API's table holds under the request's method, when there is one.
     /// </summary>
-    internal static void esk(List<Operation> operations, WorkflowContext context)
+    internal static void PrepareOperations(List<Operation> operations, WorkflowContext context)
     {
         foreach (var operation in operations)
         {

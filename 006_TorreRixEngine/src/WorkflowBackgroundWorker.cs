@@ -253,7 +253,7 @@ namespace TorreRix.Engine
                         WorkflowEngine.CurrentDeviceContext.GPSTracker.SetApplicationRunning(false);
 
                         var c = Extension.CreateWorkflowContext(engine.Engine, false, engine.Engine.ScreenController.CurrentScreenId);
-                        PackageStorage.dwk(c);
+                        PackageStorage.SaveDeviceContext(c);
                     }
 
                     if (engine.Engine.Options != null && engine.Engine.Options.Diagnostic.Debug)
@@ -347,7 +347,7 @@ namespace TorreRix.Engine
                 if (context.Engine.Options.Diagnostic.Debug)
                     LoggingTools.LogDebug($"ActivateNextTicks {operations.SafeListCount()}", context);
 
-                RequestDestinationRegistry.esk(operations, context);
+                RequestDestinationRegistry.PrepareOperations(operations, context);
                 // Response texts are dropped before the operations are stored, to limit the size
                 // of what is persisted and kept.
                 FreeStorageUsedForCompiledRequests(operations);

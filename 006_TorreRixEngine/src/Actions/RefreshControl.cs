@@ -132,7 +132,7 @@ namespace TorreRix.Engine.Actions
                     
                 }
 
-                workflowContext.GetRunOptions().fqm(true);
+                workflowContext.GetRunOptions().SetFormChanged(true);
 
                 workflowContext.CurrentControl = flowDto;
 

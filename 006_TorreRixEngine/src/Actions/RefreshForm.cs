@@ -101,7 +101,7 @@ namespace TorreRix.Engine.Actions
 
             if (response.Succeeded)
             {
-                workflowContext.GetRunOptions().fqm(true);
+                workflowContext.GetRunOptions().SetFormChanged(true);
             }
 
             return response;

@@ -164,7 +164,7 @@ namespace TorreRix.Engine.Actions
             // DisableFormAutoRefresh is on.
             if (responseRefresh.Succeeded && !DisableFormAutoRefresh)
             {
-                workflowContext.GetRunOptions().fqm(false);
+                workflowContext.GetRunOptions().SetFormChanged(false);
             }
 
             return responseRefresh;

@@ -709,7 +709,7 @@ namespace TorreRix.Engine.Controllers
 			{
 				// Storing a status of OffOrFailed, clearing the list and re-arming collection
 				// means the next slow fix starts a fresh average.
-				PackageStorage.dwi(GpsStatusEnum.OffOrFailed, context);
+				PackageStorage.SetGpsStatus(GpsStatusEnum.OffOrFailed, context);
 				this._algorithme_pipGpsList.Clear();
 				this.SetCollecting(true);
 			}
@@ -727,7 +727,7 @@ namespace TorreRix.Engine.Controllers
 		{
 			try
 			{
-				PackageStorage.dwi(GpsStatusEnum.OffOrNorReady, context);
+				PackageStorage.SetGpsStatus(GpsStatusEnum.OffOrNorReady, context);
 				this._algorithme_pipGpsList.Clear();
 				this.SetCollecting(true);
 			}
@@ -787,7 +787,7 @@ namespace TorreRix.Engine.Controllers
 					// A rejected fix drops an active receiver back to Fixing, while an
 					// OffOrNorReady receiver keeps that status.
 					if (this.GetGpsStatus() != GpsStatusEnum.OffOrNorReady)
-						PackageStorage.dwi(GpsStatusEnum.Fixing, context);
+						PackageStorage.SetGpsStatus(GpsStatusEnum.Fixing, context);
 					return;
 				}
 
@@ -824,7 +824,7 @@ namespace TorreRix.Engine.Controllers
 				// other status are left unchanged.
 				if (Extension.Any(this.GetGpsStatus(), GpsStatusEnum.OffOrNorReady, GpsStatusEnum.Fixing))
 				{
-					PackageStorage.dwi(GpsStatusEnum.FixAcquired, context);
+					PackageStorage.SetGpsStatus(GpsStatusEnum.FixAcquired, context);
 				}
 
 				// The acquisition date is recorded only once the fix has passed the filters. A

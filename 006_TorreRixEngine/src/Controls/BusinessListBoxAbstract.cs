@@ -33,7 +33,7 @@ namespace TorreRix.Engine.Controls
             // A missing value is rejected only when input validation is on and the control is
             // required. The message names the business element this control edits.
             if (!workflowContext.DisableInputValidity && this.ComputedMandatory && value == null)
-                return ShowDialog.ShowErrorDialog(workflowContext, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation(Function.EVALUATE_INVALID_INPUT_LIST, workflowContext), EmbeddedLocalization.tdl(this.BusinessObject, workflowContext)));
+                return ShowDialog.ShowErrorDialog(workflowContext, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation(Function.EVALUATE_INVALID_INPUT_LIST, workflowContext), EmbeddedLocalization.GetBusinessObjectTranslation(this.BusinessObject, workflowContext)));
 
             // Tags in the chosen value are not replaced, so the code is stored exactly as
             // selected.

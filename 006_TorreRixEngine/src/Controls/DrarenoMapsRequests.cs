@@ -92,7 +92,7 @@ internal static partial class AddressTypeFilters
             return new WorkflowResponse<MutualizedAddressViewModel>(response) { Succeeded = false };
         var found = response.Data.BestMatch ?? (response.Data.ScoredAddresses ?? new List<Maps.ScoredAddress>()).FirstOrDefault();
         if (found == null)
-            return new WorkflowResponse<MutualizedAddressViewModel> { Succeeded = false, UserFriendlyErrorMessage = string.Format(System.Globalization.CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("{0} invalide.", context), EmbeddedLocalization.tdl(ElementMetierEnum.UneAdresse, context)) };
+            return new WorkflowResponse<MutualizedAddressViewModel> { Succeeded = false, UserFriendlyErrorMessage = string.Format(System.Globalization.CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("{0} invalide.", context), EmbeddedLocalization.GetBusinessObjectTranslation(ElementMetierEnum.UneAdresse, context)) };
         return new WorkflowResponse<MutualizedAddressViewModel>
         {
             Succeeded = true,

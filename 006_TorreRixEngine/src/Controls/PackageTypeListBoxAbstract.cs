@@ -107,7 +107,7 @@ namespace TorreRix.Engine.Controls {
             // A mandatory control with nothing chosen shows an error dialog unless input
             // validation is turned off; an optional one goes on and writes nulls.
             if (ComputedMandatory && packageType == null && !workflowContext.DisableInputValidity)
-                return ShowDialog.ShowErrorDialog(workflowContext, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("{0} invalide.", workflowContext), EmbeddedLocalization.tdl(ElementMetierEnum.IdTypeColis, workflowContext)));
+                return ShowDialog.ShowErrorDialog(workflowContext, string.Format(CultureInfo.InvariantCulture, EmbeddedLocalization.GetTranslation("{0} invalide.", workflowContext), EmbeddedLocalization.GetBusinessObjectTranslation(ElementMetierEnum.IdTypeColis, workflowContext)));
 
             // The id is written with invariant culture, so 1234 is always stored as "1234".
             Set setPackageTypeId = new Set { BusinessObject = ElementMetierEnum.IdTypeColis, Value = packageType==null ? null : packageType.Id.ToString(CultureInfo.InvariantCulture), ReplaceTags = false, DataSource = DataSource };

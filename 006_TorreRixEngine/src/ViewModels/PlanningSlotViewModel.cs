@@ -40,7 +40,7 @@ namespace TorreRix.Engine.ViewModels
         /// </summary>
         [JsonIgnore]
         [XmlIgnore]
-        public int Id => id ?? (id = CreateWorkflowContext().Engine.GetTestScenario().fph()).Value;
+        public int Id => id ?? (id = CreateWorkflowContext().Engine.GetTestScenario().NextNumber()).Value;
 
 		/// <summary>
 		/// Couleur du libellé en ARGB
