@@ -15,6 +15,6 @@ internal static class ApiCachePreloader
 
     private static void Preload(RequestApiDestinationEnum destination, WorkflowContext workflowContext)
     {
-        workflowContext.Engine.GetLocalizationService().zrp(destination);
+        workflowContext.Engine.GetLocalizationService().GetSession(destination);
     }
 }

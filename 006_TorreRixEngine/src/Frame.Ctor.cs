@@ -17,7 +17,7 @@ namespace TorreRix.Engine
         /// </summary>
         private static ISessionCacheContext Session(WorkflowContext context, RequestApiDestinationEnum destination)
         {
-            return context.Engine.GetLocalizationService().zrp(destination);
+            return context.Engine.GetLocalizationService().GetSession(destination);
         }
     }
 }

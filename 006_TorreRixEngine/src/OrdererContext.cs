@@ -435,7 +435,7 @@ namespace TorreRix.Engine
 			/// </summary>
 			public void Run()
 			{
-				var session = Context.Engine.GetLocalizationService().zrp(RequestApiDestinationEnum.DispatchOrderer) as OrdererContext;
+				var session = Context.Engine.GetLocalizationService().GetSession(RequestApiDestinationEnum.DispatchOrderer) as OrdererContext;
 				if (session == null)
 					throw new InvalidOperationException("The engine has no orderer session.");
 				session.Orderer = Party;

@@ -24,7 +24,7 @@ internal sealed partial class SessionCacheContextStore
     /// <summary>
     /// The session of an API, made on first use.
     /// </summary>
-    internal ISessionCacheContext zrp(RequestApiDestinationEnum destination)
+    internal ISessionCacheContext GetSession(RequestApiDestinationEnum destination)
     {
         return _memoryObject.GetOrAdd(destination, d => new SessionCacheContextEntry { SessionCacheContext = CreateSession(d) }).SessionCacheContext;
     }
@@ -54,15 +54,15 @@ internal sealed partial class SessionCacheContextStore
         return _memoryObject.TryGetValue(destination, out entry) && entry.SessionCacheContext != null ? entry.SessionCacheContext : CreateSession(destination);
     }
 
-    internal ISessionCacheContext GetCurrentApiServer(RequestApiDestinationEnum destination) => zrp(destination);
+    internal ISessionCacheContext GetCurrentApiServer(RequestApiDestinationEnum destination) => GetSession(destination);
 
-    internal ISessionCacheContext GetRestClient(RequestApiDestinationEnum destination) => zrp(destination);
+    internal ISessionCacheContext GetRestClient(RequestApiDestinationEnum destination) => GetSession(destination);
 
-    internal ISessionCacheContext GetWebsiteCompanySession(RequestApiDestinationEnum destination) => zrp(destination);
+    internal ISessionCacheContext GetWebsiteCompanySession(RequestApiDestinationEnum destination) => GetSession(destination);
 
-    internal ISessionCacheContext GetRequesterConnection(RequestApiDestinationEnum destination) => zrp(destination);
+    internal ISessionCacheContext GetRequesterConnection(RequestApiDestinationEnum destination) => GetSession(destination);
 
-    internal ISessionCacheContext GetApiAccessToken(RequestApiDestinationEnum destination) => zrp(destination);
+    internal ISessionCacheContext GetApiAccessToken(RequestApiDestinationEnum destination) => GetSession(destination);
 
     /// <summary>
     /// The APIs the engine has a session for.
@@ -81,8 +81,6 @@ internal sealed partial class SessionCacheContextStore
     /// Positions may be kept only while no signed-in session asks for privacy.
     /// </summary>
     internal bool IsTrackingAllowed() => !ListAllSessionsCacheItems().Any(c => c.IsLogged && c.GeolocationPrivacyMode);
-
-    internal bool cyh() => IsTrackingAllowed();
 
     /// <summary>
     /// Requests to the servers need a signed-in session.
@@ -125,7 +123,7 @@ internal sealed partial class SessionCacheContextStore
     /// <summary>
     /// Background worker tick: each session does its periodic work.
     /// </summary>
-    internal void cyi(WorkflowContext workflowContext)
+    internal void OnWorkerTick(WorkflowContext workflowContext)
     {
         foreach (var session in ListAllSessionsCacheItems())
             session.OnWorkflowBackgroundWorkerTick(workflowContext);
@@ -134,7 +132,7 @@ internal sealed partial class SessionCacheContextStore
     /// <summary>
     /// After operations were sent: each session brings its local cache up to date.
     /// </summary>
-    internal void cyj(WorkflowContext workflowContext)
+    internal void OnOperationsSent(WorkflowContext workflowContext)
     {
         foreach (var session in ListAllSessionsCacheItems())
             session.SynchronizeLocalCacheAfterSendingOperations(workflowContext);
@@ -143,7 +141,7 @@ internal sealed partial class SessionCacheContextStore
     /// <summary>
     /// After the user worked with no screen left: each session brings its local cache up to date.
     /// </summary>
-    internal void cyk(WorkflowContext workflowContext)
+    internal void OnNoScreenLeft(WorkflowContext workflowContext)
     {
         foreach (var session in ListAllSessionsCacheItems())
             session.SynchronizeLocalCacheAfterUserWorking(workflowContext);

@@ -99,7 +99,7 @@ namespace TorreRix.Engine
 
                 step = 7;
                 foreach (EngineState work in _toDo.Values)
-                    work.Engine.GetLocalizationService().cyi(Extension.CreateWorkflowContext(work.Engine, false, work.Engine.ScreenController.CurrentScreenId));
+                    work.Engine.GetLocalizationService().OnWorkerTick(Extension.CreateWorkflowContext(work.Engine, false, work.Engine.ScreenController.CurrentScreenId));
                 step = 8;
                 ReduceMemoryUsageIfPending();
 
@@ -640,7 +640,7 @@ namespace TorreRix.Engine
 
             UpdatePendingRequestCacheState(true);
             if (engineFound)
-                e.GetLocalizationService().cyj(context);
+                e.GetLocalizationService().OnOperationsSent(context);
         }
 
         private static void DeleteOperationRelatedToEngine(WorkflowEngine engine)
@@ -650,7 +650,7 @@ namespace TorreRix.Engine
             // is made only for an engine with no screen.
             engine.ScreenController.ForEachScreen((screenId, screen) => callbackInvoked = true);
             if (!callbackInvoked)
-                engine.GetLocalizationService().cyk(Extension.CreateWorkflowContext(engine, false, (string)null));
+                engine.GetLocalizationService().OnNoScreenLeft(Extension.CreateWorkflowContext(engine, false, (string)null));
         }
 
         internal void EnsureEngineState(WorkflowContext context)

@@ -259,7 +259,7 @@ namespace TorreRix.Engine.Controllers
 				return;
 			}
 
-			if (context.Engine.GetLocalizationService().zrp(RequestApiDestinationEnum.DispatchMobile).GeolocationPrivacyMode)
+			if (context.Engine.GetLocalizationService().GetSession(RequestApiDestinationEnum.DispatchMobile).GeolocationPrivacyMode)
 			{
 				if (WorkflowConfiguration.GeolocationVerboseMode)
 					LoggingTools.LogDebug(StreamStateHolder.GetString(-2038024013), context);
@@ -281,7 +281,7 @@ namespace TorreRix.Engine.Controllers
 
 			if (GeolocationDeviceId > 0 && _onPushPositionHandling != null)
 			{
-				if (!context.Engine.GetLocalizationService().cyh())
+				if (!context.Engine.GetLocalizationService().IsTrackingAllowed())
 				{
 					this.LogPositionIgnored(position, StreamStateHolder.GetString(-2038024084), context);
 					return;

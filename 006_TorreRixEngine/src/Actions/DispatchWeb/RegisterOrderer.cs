@@ -42,12 +42,12 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         {
             // Without a logged-in DispatchWeb session, the action ends as a success and nothing is
             // registered.
-            if  (  !  (  context.Engine.GetLocalizationService(  )  .zrp(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )  )
+            if  (  !  (  context.Engine.GetLocalizationService(  )  .GetSession(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )  )
             {
                 return new WorkflowResponse(  ) {Succeeded = true};
             }
 
-            if  (  !  (  context.Engine.GetLocalizationService(  )  .zrp(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )  )
+            if  (  !  (  context.Engine.GetLocalizationService(  )  .GetSession(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )  )
             {
                 TorreRix.Engine.Core.Interfaces.IWorkflowResponse authResponse = Authenticate.RunAnonymousAuthentication(  context, EcranAttente  );
                 if  (  !  authResponse.Succeeded  )

@@ -35,7 +35,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         {
             // Without a logged-in DispatchWeb session, the action ends as a success and no
             // password is changed.
-            if  (  !  context.Engine.GetLocalizationService(  )  .zrp(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )
+            if  (  !  context.Engine.GetLocalizationService(  )  .GetSession(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )
             {
                 return new WorkflowResponse(  ) {Succeeded = true};
             }
