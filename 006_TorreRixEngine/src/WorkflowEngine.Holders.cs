@@ -5,16 +5,6 @@ namespace TorreRix.Engine
     public sealed partial class WorkflowEngine
     {
         /// <summary>
-        /// The Dispatch server's time zone converter (DateTimeExtensions' server conversions).
-        /// </summary>
-        internal Tools.DispatchDateTimeConverter zmz => DispatchTimeZoneConverter;
-
-        /// <summary>
-        /// The client's time zone converter (DateTimeExtensions' client conversions).
-        /// </summary>
-        internal Tools.DispatchDateTimeConverter zna => ClientTimeZoneConverter;
-
-        /// <summary>
         /// The engine's API sessions (GetApi(destination).IsLogged).
         /// </summary>
         internal SessionCacheContextStore GetRequestApis() => GetLocalizationService();

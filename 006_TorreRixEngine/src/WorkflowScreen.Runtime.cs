@@ -154,13 +154,6 @@ namespace TorreRix.Engine.Controllers
 {
     public partial class WorkflowScreenController
     {
-        /// <summary>
-        /// The screen the engine shows (the id a new context is made for).
-        /// </summary>
-        internal string FormManager => CurrentScreenId;
-
-        internal string zkn => CurrentScreenId;
-
         internal string CurrentScreenCode => CurrentScreenId;
 
         /// <summary>

@@ -195,8 +195,6 @@ namespace TorreRix.Engine
 
         internal static IWorkflowResponse ExecuteProcess(string name, bool autoWaitScreen, object sender, WorkflowContext context, ViewStateBase state) => RunEvent(name, autoWaitScreen, sender, context, state);
 
-        internal static IWorkflowResponse gqs(string name, bool autoWaitScreen, object sender, WorkflowContext context, ViewStateBase state) => RunEvent(name, autoWaitScreen, sender, context, state);
-
         /// <summary>
         /// Stops a background worker (StopBackgroundWorker, a screen being removed).
         /// </summary>
@@ -402,8 +400,6 @@ namespace TorreRix.Engine
             internal void SetData(object value) => data = value;
 
             internal void SetParameter(object value) => parameter = value;
-
-            internal void gyb(object value) => SetDataSource(value);
 
             internal void Add(object value) => viewModels.Add(value);
 

@@ -208,7 +208,7 @@ namespace TorreRix.Engine.Actions
 
 				var engine = WorkflowManager.FindEngineFromWalletAccount(WorkflowWalletManager.DefaultWallet);
 				WorkflowManager.SetCurrentEngine(engine);
-				context = engine.CreateWorkflowContext(true, engine.ScreenController.FormManager);
+				context = engine.CreateWorkflowContext(true, engine.ScreenController.CurrentScreenId);
 			}
 			else if (!context.Engine.Options.ActiverAuthentificationStandard)
 			{
@@ -278,7 +278,7 @@ namespace TorreRix.Engine.Actions
 					var engine = WorkflowManager.FindEngineFromWalletAccount(w);
 					if (engine != null)
 					{
-						WorkerRegistry.PurgeQueue(engine.CreateWorkflowContext(context.GetUseEngineCache(), engine.ScreenController.FormManager));
+						WorkerRegistry.PurgeQueue(engine.CreateWorkflowContext(context.GetUseEngineCache(), engine.ScreenController.CurrentScreenId));
 						engine.ScreenController.HideForms();
 					}
 				}

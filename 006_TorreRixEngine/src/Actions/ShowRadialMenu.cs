@@ -348,7 +348,7 @@ namespace TorreRix.Engine.Actions
 				{
 					// Engine is set only by GetImageType or Validate, so reading this before
 					// either has run throws on the null Engine.
-					WorkflowContext c = Extension.CreateWorkflowContext(Engine, true, Engine.ScreenController.zkn);
+					WorkflowContext c = Extension.CreateWorkflowContext(Engine, true, Engine.ScreenController.CurrentScreenId);
 					// A fresh context is built on each read, so the expression is re-evaluated
 					// against the current data every time.
 					var backgroundColor = WorkflowEngine.ReplaceTagsInternal(c, this.BackgroundColor, DataSource).ToNullableArgb(c);
@@ -365,7 +365,7 @@ namespace TorreRix.Engine.Actions
 			{
 				get
 				{
-					WorkflowContext c = Extension.CreateWorkflowContext(Engine, true, Engine.ScreenController.zkn);
+					WorkflowContext c = Extension.CreateWorkflowContext(Engine, true, Engine.ScreenController.CurrentScreenId);
 					var color = WorkflowEngine.ReplaceTagsInternal(c, this.AlternativeLabelColor, DataSource).ToNullableArgb(c);
 					// Falls back to the native text colour rather than a radial-specific default.
 					return color ?? WorkflowTheme.DefaultNativeTextColor;
@@ -380,15 +380,15 @@ namespace TorreRix.Engine.Actions
 			public WorkflowStateChangeResult Click()
 			{
 				// Requires Engine to be set, as for the computed colours.
-				WorkflowContext workflowContext = Extension.CreateWorkflowContext(Engine, true, Engine.ScreenController.zkn);
+				WorkflowContext workflowContext = Extension.CreateWorkflowContext(Engine, true, Engine.ScreenController.CurrentScreenId);
 				string flowId = OnClick;
 				bool showWaitScreen = AutoWaitScreen;
 				FlowControl flowControl = null;
 				// The busy state carries the item's DataSource into the launched sub-flow.
 				WorkflowStates.BusyState state = new WorkflowStates.BusyState(null);
-				state.gyb(DataSource);
+				state.SetDataSource(DataSource);
 
-				WorkflowStates.gqs(flowId, showWaitScreen, flowControl, workflowContext, state);
+				WorkflowStates.ExecuteAction(flowId, showWaitScreen, flowControl, workflowContext, state);
 				// The result wraps the new context, not the one the menu was shown with.
 				return new WorkflowStateChangeResult(workflowContext);
 			}

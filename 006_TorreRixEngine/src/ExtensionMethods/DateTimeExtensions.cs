@@ -73,7 +73,7 @@ namespace TorreRix.Engine.ExtensionMethods
         #region Daylight saving time
 
         /// <summary>
-        /// The checks run in order zmz, then zna, then the machine clock. zmz therefore wins when
+        /// The checks run in order DispatchTimeZoneConverter, then ClientTimeZoneConverter, then the machine clock. DispatchTimeZoneConverter therefore wins when
         /// both are set, even for a client context.
         /// </summary>
         public static DateTime ToUtcWithDaylightSavingTimeSupport(this DateTime local, WorkflowContext workflowContext)
@@ -85,15 +85,15 @@ namespace TorreRix.Engine.ExtensionMethods
                 return local.ToUniversalTime();
             }
 
-            if (workflowContext.Engine.zmz != null)
+            if (workflowContext.Engine.DispatchTimeZoneConverter != null)
             {
-                return workflowContext.Engine.zmz
+                return workflowContext.Engine.DispatchTimeZoneConverter
                        .LocalTimeZoneToUtc(local);
             }
 
-            if (workflowContext.Engine.zna != null)
+            if (workflowContext.Engine.ClientTimeZoneConverter != null)
             {
-                return workflowContext.Engine.zna
+                return workflowContext.Engine.ClientTimeZoneConverter
                        .LocalTimeZoneToUtc(local);
             }
 
@@ -109,23 +109,23 @@ namespace TorreRix.Engine.ExtensionMethods
         /// </summary>
         public static DateTime UtcToClientLocal(this DateTime utc, WorkflowContext workflowContext)
         {
-            if (null == workflowContext.Engine.zna)
+            if (null == workflowContext.Engine.ClientTimeZoneConverter)
             {
                 return utc.ToLocalTime();
             }
 
-            return workflowContext.Engine.zna
+            return workflowContext.Engine.ClientTimeZoneConverter
                 .UtcToDestinationTimeZone(utc);
         }
 
         public static DateTime ClientLocalToUtc(this DateTime local, WorkflowContext workflowContext)
         {
-            if (null == workflowContext.Engine.zna)
+            if (null == workflowContext.Engine.ClientTimeZoneConverter)
             {
                 return local.ToUniversalTime();
             }
 
-            return workflowContext.Engine.zna
+            return workflowContext.Engine.ClientTimeZoneConverter
                 .DestinationTimeZoneToUtc(local);
         }
 
@@ -135,23 +135,23 @@ namespace TorreRix.Engine.ExtensionMethods
 
         public static DateTime UtcToServerLocal(this DateTime utc, WorkflowContext workflowContext)
         {
-            if (null == workflowContext.Engine.zmz)
+            if (null == workflowContext.Engine.DispatchTimeZoneConverter)
             {
                 return utc.ToLocalTime();
             }
 
-            return workflowContext.Engine.zmz
+            return workflowContext.Engine.DispatchTimeZoneConverter
                 .UtcToDestinationTimeZone(utc);
         }
 
         public static DateTime ServerLocalToUtc(this DateTime local, WorkflowContext workflowContext)
         {
-            if (null == workflowContext.Engine.zmz)
+            if (null == workflowContext.Engine.DispatchTimeZoneConverter)
             {
                 return local.ToUniversalTime();
             }
 
-            return workflowContext.Engine.zmz
+            return workflowContext.Engine.DispatchTimeZoneConverter
                 .DestinationTimeZoneToUtc(local);
         }
 
@@ -161,23 +161,23 @@ namespace TorreRix.Engine.ExtensionMethods
 
         public static DateTime UtcToCurrentLocal(this DateTime utc, WorkflowContext workflowContext)
         {
-            if (null == workflowContext.Engine.zmz)
+            if (null == workflowContext.Engine.DispatchTimeZoneConverter)
             {
                 return utc.ToLocalTime();
             }
 
-            return workflowContext.Engine.zmz
+            return workflowContext.Engine.DispatchTimeZoneConverter
                 .UtcToLocalTimeZone(utc);
         }
 
         public static DateTime CurrentLocalToUtc(this DateTime local, WorkflowContext workflowContext)
         {
-            if (null == workflowContext.Engine.zmz)
+            if (null == workflowContext.Engine.DispatchTimeZoneConverter)
             {
                 return local.ToUniversalTime();
             }
 
-            return workflowContext.Engine.zmz
+            return workflowContext.Engine.DispatchTimeZoneConverter
                 .LocalTimeZoneToUtc(local);
         }
 
@@ -187,23 +187,23 @@ namespace TorreRix.Engine.ExtensionMethods
 
         internal static DateTime ConvertUnspecifiedFromServer(this DateTime dateTime, WorkflowContext workflowContext)
         {
-            // Without zmz, Kind and clock time are left as they are.
-            if (null == workflowContext.Engine.zmz)
+            // Without DispatchTimeZoneConverter, Kind and clock time are left as they are.
+            if (null == workflowContext.Engine.DispatchTimeZoneConverter)
                 return dateTime;
 
-            return workflowContext.Engine.zmz
+            return workflowContext.Engine.DispatchTimeZoneConverter
                        .UnspecifiedToDestinationTimeZone(dateTime);
         }
 
         internal static DateTime ConvertUnspecifiedFromClient(this DateTime dateTime, WorkflowContext workflowContext)
         {
-            // Without zna, the value goes through the server conversion instead. If zmz is also
+            // Without ClientTimeZoneConverter, the value goes through the server conversion instead. If DispatchTimeZoneConverter is also
             // null, the value comes back unchanged.
-            if (null == workflowContext.Engine.zna)
+            if (null == workflowContext.Engine.ClientTimeZoneConverter)
                 // Si le client n'a spécifié aucun fuseau horaire, on utilise le fuseau horaire courant du serveur
                 return dateTime.ConvertUnspecifiedFromServer(workflowContext);
 
-            return workflowContext.Engine.zna
+            return workflowContext.Engine.ClientTimeZoneConverter
                        .UnspecifiedToDestinationTimeZone(dateTime);
         }
 
