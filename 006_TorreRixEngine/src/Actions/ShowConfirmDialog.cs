@@ -25,16 +25,16 @@ namespace TorreRix.Engine.Actions
         /// marked complete, so a replayed run skips the dialog and goes straight to the Yes or No
         /// branch.
         /// </summary>
-        internal override IWorkflowResponse RunCore(WorkflowContext a)
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            var b = a;
+            var currentContext = context;
 
             // With environment swapping, the dialog is shown on the current engine's screen rather
             // than the one that started the step; on ASP.NET Core such a swap is refused with
             // NotSupportedException.
             if (WorkflowWalletManager.AllowEnvironmentSwapping)
             {
-                if (a.Engine != WorkflowManager.CurrentEngine)
+                if (context.Engine != WorkflowManager.CurrentEngine)
                 {
                     if (PlatformSpecificTools.IsAspNetCore)
                     {
@@ -42,108 +42,106 @@ namespace TorreRix.Engine.Actions
                     }
                     else
                     {
-                        b = WorkflowManager.CurrentEngine.CreateWorkflowContext(a.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
+                        currentContext = WorkflowManager.CurrentEngine.CreateWorkflowContext(context.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
                     }
                 }
             }
 
-            // Text and button labels are resolved against the original context a, while blocking
-            // and replay state use b, which may be the swapped context.
-            var t = WorkflowEngine.ReplaceTagsInternal(a, this.Text, this.DataSource);
-            var u = this.YesText ?? EmbeddedLocalization.GetTranslation("YesCommand", a);
-            var v = this.NoText  ?? EmbeddedLocalization.GetTranslation("NoCommand", a);
+            // Text and button labels are resolved against the original context, while blocking
+            // and replay state use currentContext, which may be the swapped context.
+            var text = WorkflowEngine.ReplaceTagsInternal(context, this.Text, this.DataSource);
+            var yesText = this.YesText ?? EmbeddedLocalization.GetTranslation("YesCommand", context);
+            var noText = this.NoText  ?? EmbeddedLocalization.GetTranslation("NoCommand", context);
 
             // A ConfirmDialogState left in the variable bag means this step is being replayed;
             // only when none exists is the previous answer cleared and a fresh state started as
             // not completed.
-            var c = b.GetVariableBag().GetReplayContext() as ConfirmDialogState;
+            var dialogState = currentContext.GetVariableBag().GetReplayContext() as ConfirmDialogState;
 
-            if (c == null)
+            if (dialogState == null)
             {
                 this.lastResult = null;
-                c = new ConfirmDialogState(b.GetVariableBag());
-                c.SetCompletedStep(false);
-                c.SetDataSource(this.DataSource);
+                dialogState = new ConfirmDialogState(currentContext.GetVariableBag());
+                dialogState.SetCompletedStep(false);
+                dialogState.SetDataSource(this.DataSource);
             }
 
-            if (!c.GetCompletedStep())
+            if (!dialogState.GetCompletedStep())
             {
                 // The screen stays blocked while the modal is up; the finally unblocks it even
                 // when the response goes back to the caller early.
-                b.Screen.Block();
+                currentContext.Screen.Block();
                 try
                 {
-                    var d = string.Empty;
+                    var title = string.Empty;
 
                     if (!this.Title.IsNullOrWhiteSpace())
                     {
-                        d = WorkflowEngine.ReplaceTagsInternal(a, this.Title, this.DataSource);
+                        title = WorkflowEngine.ReplaceTagsInternal(context, this.Title, this.DataSource);
                     }
 
                     // A title that is empty after tag replacement falls back to the engine display
                     // name, so the box never has a blank title.
-                    if (d.IsNullOrWhiteSpace())
+                    if (title.IsNullOrWhiteSpace())
                     {
-                        d = a.Engine.DisplayName;
+                        title = context.Engine.DisplayName;
                     }
 
-                    var e = WorkflowEngine.PlatformSpecific.ModalYesNoMessageBox(t, d, WorkflowEngine.ReplaceTagsInternal(a, u, this.DataSource), WorkflowEngine.ReplaceTagsInternal(a, v, this.DataSource), b);
+                    var answer = WorkflowEngine.PlatformSpecific.ModalYesNoMessageBox(text, title, WorkflowEngine.ReplaceTagsInternal(context, yesText, this.DataSource), WorkflowEngine.ReplaceTagsInternal(context, noText, this.DataSource), currentContext);
 
                     // When the platform hands the response back to the caller, the step is left
                     // not completed, so a later replay shows the dialog again.
-                    if (e.ReturnThisResponseToCaller)
+                    if (answer.ReturnThisResponseToCaller)
                     {
-                        return e;
+                        return answer;
                     }
 
-                    c.SetCompletedStep(true);
+                    dialogState.SetCompletedStep(true);
                     
-                    this.lastResult = (FlowBoolean)e.Data;
+                    this.lastResult = (FlowBoolean)answer.Data;
                 }
                 finally
                 {
-                    b.Screen.Unblock();
+                    currentContext.Screen.Unblock();
                 }
             }
 
             // On replay lastResult holds the answer recorded before the step was marked complete.
             if (this.lastResult)
             {
-                return Perform_OnYesClick(a, t, u, c);
+                return Perform_OnYesClick(context, text, yesText, dialogState);
             }
 
-            return Perform_OnNoClick(a, t, v, c);
+            return Perform_OnNoClick(context, text, noText, dialogState);
         }
 
         /// <summary>
         /// The No branch runs OnNoClick through a LabelState nested in the dialog state; when it
         /// resolves successfully, the step still returns a handled user error instead of success.
         /// </summary>
-        private IWorkflowResponse Perform_OnNoClick(WorkflowContext a, string s, string t, ConfirmDialogState r)
+        private IWorkflowResponse Perform_OnNoClick(WorkflowContext context, string text, string answerText, ConfirmDialogState dialogState)
         {
-            if (a.Engine.Options.Diagnostic.Debug)
+            if (context.Engine.Options.Diagnostic.Debug)
             {
-                LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "Message ShowConfirmDialog ({0}) avec réponse [{1}]", s, t), a);
+                LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "Message ShowConfirmDialog ({0}) avec réponse [{1}]", text, answerText), context);
             }
 
             if (!this.OnNoClick.IsNullOrWhiteSpace())
             {
-                var x = this.OnNoClick;
-                var y = a;
-                var z = r.GetReplayContext() as WorkflowStates.LabelState;
+                var labelState = dialogState.GetReplayContext() as WorkflowStates.LabelState;
 
-                if (z == null)
+                if (labelState == null)
                 {
-                    z = new WorkflowStates.LabelState(r);
-                    z.SetDataSource(this.DataSource);
+                    labelState = new WorkflowStates.LabelState(dialogState);
+                    labelState.SetDataSource(this.DataSource);
                 }
 
                 // Only a failed resolution is passed on unchanged.
-                var w = WorkflowStates.ResolveResponse(x, y, z);
+                var response = WorkflowStates.ResolveResponse(this.OnNoClick, context, labelState);
 
-                if (!w.Succeeded)
+                if (!response.Succeeded)
                 {
-                    return w;
+                    return response;
                 }
 
                 return new WorkflowResponse
@@ -162,47 +160,43 @@ namespace TorreRix.Engine.Actions
         /// Child Actions take precedence over OnYesClick; Validate rejects having both, so only one
         /// of them is ever set.
         /// </summary>
-        private IWorkflowResponse Perform_OnYesClick(WorkflowContext a, string s, string t, ConfirmDialogState r)
+        private IWorkflowResponse Perform_OnYesClick(WorkflowContext context, string text, string answerText, ConfirmDialogState dialogState)
         {
-            if (a.Engine.Options.Diagnostic.Debug)
+            if (context.Engine.Options.Diagnostic.Debug)
             {
-                LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "Message ShowConfirmDialog ({0}) avec réponse [{1}]", s, t), a);
+                LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "Message ShowConfirmDialog ({0}) avec réponse [{1}]", text, answerText), context);
             }
 
             // The step itself is handed over as the container, so its Actions run under a
             // FlagState kept for replay.
             if (!this.Actions.IsCollectionNullOrEmpty())
             {
-                var x = this;
-                var y = a;
-                var z = r.GetReplayContext() as WorkflowStates.FlagState;
+                var flagState = dialogState.GetReplayContext() as WorkflowStates.FlagState;
 
-                if (z == null)
+                if (flagState == null)
                 {
-                    z = new WorkflowStates.FlagState(r);
-                    z.SetDataSource(this.DataSource);
+                    flagState = new WorkflowStates.FlagState(dialogState);
+                    flagState.SetDataSource(this.DataSource);
                 }
 
-                return WorkflowStates.ResolveResponse(x, y, z);
+                return WorkflowStates.ResolveResponse(this, context, flagState);
             }
 
             if (!this.OnYesClick.IsNullOrWhiteSpace())
             {
-                var p = this.OnYesClick;
-                var s1 = a;
-                var t1 = r.GetReplayContext() as WorkflowStates.LabelState;
+                var labelState = dialogState.GetReplayContext() as WorkflowStates.LabelState;
 
-                if (t1 == null)
+                if (labelState == null)
                 {
-                    t1 = new WorkflowStates.LabelState(r);
-                    t1.SetDataSource(this.DataSource);
+                    labelState = new WorkflowStates.LabelState(dialogState);
+                    labelState.SetDataSource(this.DataSource);
                 }
 
-                var q = WorkflowStates.ResolveResponse(p, s1, t1);
+                var response = WorkflowStates.ResolveResponse(this.OnYesClick, context, labelState);
 
-                if (!q.Succeeded)
+                if (!response.Succeeded)
                 {
-                    return q;
+                    return response;
                 }
 
                 return new WorkflowResponse
@@ -222,9 +216,9 @@ namespace TorreRix.Engine.Actions
         /// combined with OnYesClick; the first child whose validation fails is returned before base
         /// validation runs.
         /// </summary>
-        internal override IWorkflowResponse Validate(WorkflowContext a)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
-            IWorkflowResponse u = null;
+            IWorkflowResponse failure = null;
 
             if (this.BackgroundJob)
             {
@@ -236,24 +230,24 @@ namespace TorreRix.Engine.Actions
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = "Attribut conflictuel entre OnYesClick et SubActions" };
             }
 
-            foreach (var b1 in this.Actions)
+            foreach (var action in this.Actions)
             {
-                var i = b1.Validate(a);
+                var validation = action.Validate(context);
 
-                if (!i.Succeeded)
+                if (!validation.Succeeded)
                 {
-                    u = i;
+                    failure = validation;
 
                     break;
                 }
             }
 
-            if (u != null)
+            if (failure != null)
             {
-                return u;
+                return failure;
             }
 
-            return base.Validate(a);
+            return base.Validate(context);
         }
 
         public List<ProcessAction> Actions { get; set; }

@@ -18,35 +18,34 @@ namespace TorreRix.Engine.Actions
         /// Shows an error or info box with a tag-resolved text and title, blocking the screen until
         /// it closes.
         /// </summary>
-        internal override IWorkflowResponse RunCore(WorkflowContext a)
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            string t;
-            var b = a;
+            string text;
+            var currentContext = context;
 
             if (WorkflowWalletManager.AllowEnvironmentSwapping)
             {
-                if (b.Engine != WorkflowManager.CurrentEngine)
+                if (currentContext.Engine != WorkflowManager.CurrentEngine)
                 {
-                    b = WorkflowManager.CurrentEngine.CreateWorkflowContext(a.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
+                    currentContext = WorkflowManager.CurrentEngine.CreateWorkflowContext(context.GetUseEngineCache(), WorkflowManager.CurrentEngine.ScreenController.CurrentScreenId);
                 }
             }
 
-            b.Screen.Block();
+            currentContext.Screen.Block();
 
             try
             {
-                var s = WorkflowEngine.ReplaceTagsInternal(b, this.Text, this.DataSource);
-                t = s;
-                var d = string.Empty;
+                text = WorkflowEngine.ReplaceTagsInternal(currentContext, this.Text, this.DataSource);
+                var title = string.Empty;
 
                 if (!this.Title.IsNullOrWhiteSpace())
                 {
-                    d = WorkflowEngine.ReplaceTagsInternal(b, this.Title, this.DataSource);
+                    title = WorkflowEngine.ReplaceTagsInternal(currentContext, this.Title, this.DataSource);
                 }
 
-                if (d.IsNullOrWhiteSpace())
+                if (title.IsNullOrWhiteSpace())
                 {
-                    d = b.Engine.DisplayName;
+                    title = currentContext.Engine.DisplayName;
                 }
 
                 // With environment swapping, the licence code of the calling engine is appended to
@@ -54,7 +53,7 @@ namespace TorreRix.Engine.Actions
                 // raised it.
                 if (WorkflowWalletManager.AllowEnvironmentSwapping)
                 {
-                    d = string.Format(CultureInfo.InvariantCulture, "{0} ({1})", d, a.Engine.Options.CodeLicence);
+                    title = string.Format(CultureInfo.InvariantCulture, "{0} ({1})", title, context.Engine.Options.CodeLicence);
                 }
 
                 // DoNotChangeLocalData returns success without showing anything, though the text
@@ -64,11 +63,11 @@ namespace TorreRix.Engine.Actions
                     return new WorkflowResponse { Succeeded = true };
                 }
 
-                return this.ShowErrorIcon ? WorkflowEngine.PlatformSpecific.ModalErrorMessageBox(t, d, b) : WorkflowEngine.PlatformSpecific.ModalInfoMessageBox(t, d, b);
+                return this.ShowErrorIcon ? WorkflowEngine.PlatformSpecific.ModalErrorMessageBox(text, title, currentContext) : WorkflowEngine.PlatformSpecific.ModalInfoMessageBox(text, title, currentContext);
             }
             finally
             {
-                b.Screen.Unblock();
+                currentContext.Screen.Unblock();
             }
         }
 
@@ -76,93 +75,89 @@ namespace TorreRix.Engine.Actions
         /// Failures from showing the box are logged only when they are not already handled, so
         /// nothing is logged twice.
         /// </summary>
-        internal static IWorkflowResponse ShowInfoMessage(WorkflowContext a, string s, object d)
+        internal static IWorkflowResponse ShowInfoMessage(WorkflowContext context, string message, object dataSource)
         {
-            var s1 = new ShowDialog { ShowErrorIcon = false, Text = s, Title = a.Engine.DisplayName, DataSource = d };
-            var s2 = s1.Do(a);
-            var q = s2;
+            var response = new ShowDialog { ShowErrorIcon = false, Text = message, Title = context.Engine.DisplayName, DataSource = dataSource }.Do(context);
 
-            if (!q.Succeeded)
+            if (!response.Succeeded)
             {
-                if (!q.Handled)
+                if (!response.Handled)
                 {
-                    q.LogAsError(a);
+                    response.LogAsError(context);
                 }
             }
 
-            return q;
+            return response;
         }
 
-        internal static WorkflowResponse ShowInfoMessage(WorkflowContext a, string b)
+        internal static WorkflowResponse ShowInfoMessage(WorkflowContext context, string message)
         {
-            return ShowInfoFailure(a, b, null);
+            return ShowInfoFailure(context, message, null);
         }
 
         /// <summary>
         /// Shows the message and then always reports a user-error failure carrying the same text,
         /// so callers can return it directly.
         /// </summary>
-        internal static WorkflowResponse ShowInfoFailure(WorkflowContext a, string b, object d)
+        internal static WorkflowResponse ShowInfoFailure(WorkflowContext context, string message, object dataSource)
         {
-            ShowInfoMessage(a, b, d);
+            ShowInfoMessage(context, message, dataSource);
 
-            return new WorkflowResponse { Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = b };
+            return new WorkflowResponse { Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = message };
         }
 
-        internal static IWorkflowResponse ShowErrorMessage(WorkflowContext a, string b)
+        internal static IWorkflowResponse ShowErrorMessage(WorkflowContext context, string message)
         {
-            return ShowErrorDialog(a, b, null);
+            return ShowErrorDialog(context, message, null);
         }
 
-        internal static IWorkflowResponse ShowErrorDialog(WorkflowContext a, string b, object d)
+        internal static IWorkflowResponse ShowErrorDialog(WorkflowContext context, string message, object dataSource)
         {
             // When the platform has its own error display, the message goes there and no dialog
             // step runs.
             if (WorkflowEngine.PlatformSpecific.UsePlateformSpecificErrorDisplay())
             {
-                a.GetRunOptions().DisplayError(b);
+                context.GetRunOptions().DisplayError(message);
 
                 return new WorkflowResponse { Succeeded = true };
             }
 
-            var s = new ShowDialog { ShowErrorIcon = true, Text = b, Title = a.Engine.DisplayName, DataSource = d };
-            var s1 = s.Do(a);
-            var q = s1;
+            var response = new ShowDialog { ShowErrorIcon = true, Text = message, Title = context.Engine.DisplayName, DataSource = dataSource }.Do(context);
 
-            if (!q.Succeeded)
+            if (!response.Succeeded)
             {
-                if (!q.Handled)
+                if (!response.Handled)
                 {
-                    q.LogAsError(a);
+                    response.LogAsError(context);
                 }
             }
 
-            return q;
+            return response;
         }
 
-        internal static WorkflowResponse ShowErrorDialog(WorkflowContext a, string b)
+        internal static WorkflowResponse ShowErrorDialog(WorkflowContext context, string message)
         {
-            return ShowErrorFailure(a, b, null);
+            return ShowErrorFailure(context, message, null);
         }
 
         /// <summary>
         /// Handled is true only when the dialog was shown; a message sent to the platform display
         /// stays unhandled so that the caller can still process it.
         /// </summary>
-        internal static WorkflowResponse ShowErrorFailure(WorkflowContext a, string b, object d)
+        internal static WorkflowResponse ShowErrorFailure(WorkflowContext context, string message, object dataSource)
         {
-            var u = WorkflowEngine.PlatformSpecific.UsePlateformSpecificErrorDisplay();
+            var platformDisplay = WorkflowEngine.PlatformSpecific.UsePlateformSpecificErrorDisplay();
 
-            if (u)
+            if (platformDisplay)
             {
-                a.GetRunOptions().DisplayError(b);
+                context.GetRunOptions().DisplayError(message);
             }
             else
             {
-                ShowErrorDialog(a, b, d);
+                ShowErrorDialog(context, message, dataSource);
             }
 
-            return new WorkflowResponse { Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = b, Handled = !u };
+            return new WorkflowResponse { Succeeded = false, IsUserError = true, UserFriendlyErrorMessage = message, Handled = !platformDisplay };
         }
 
         [XmlAttribute]
