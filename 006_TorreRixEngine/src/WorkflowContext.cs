@@ -331,10 +331,10 @@ namespace TorreRix.Engine
 				if (GetCurrentFrame().Index - 1 > 0)
 				{
 					LoggingTools.LogWarn(string.Format(CultureInfo.InvariantCulture, "previousFrame == null case for Frame {0} with Index {1}", GetCurrentFrame().ActionARealiser, GetCurrentFrame().Index), this);
-					var issue1 = Screen.WorkflowContexts.Frames
+					var previousByIndex = Screen.WorkflowContexts.Frames
 						.SafeFirstOrDefault(_ => _.Index == GetCurrentFrame().Index - 1);
-					if (issue1 != null)
-						return issue1;
+					if (previousByIndex != null)
+						return previousByIndex;
 				}
 
 				var previousFrameCounter = Screen.WorkflowContexts.Frames.IndexOf(GetCurrentFrame());

@@ -29,7 +29,7 @@ namespace TorreRix.Engine.Actions
         }
         #region Override of Process
 
-        internal override IWorkflowResponse Validate(WorkflowContext c)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Only a single action, the current frame, or the current frame together with child
             // contexts are accepted; any other target is rejected before any other rule is
@@ -72,7 +72,7 @@ namespace TorreRix.Engine.Actions
                 return new WorkflowResponse { Succeeded = false, UserFriendlyErrorMessage = Resources.Language.LocalTransactionDoNotChangeLocalDataBlocked };
             }
 
-            return base.Validate(c);
+            return base.Validate(context);
         }
 
         /// <summary>
@@ -81,12 +81,12 @@ namespace TorreRix.Engine.Actions
         /// flushes them. A suspended run returns without reverting, so the transaction can resume
         /// from the saved view state.
         /// </summary>
-        internal override IWorkflowResponse RunCore(WorkflowContext c)
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
             var stopwatch = default(Stopwatch);
             // Timing only runs when the slowdown finder option is on; the finally block then logs
             // any run longer than 250 ms.
-            if (c.Engine.Options.Diagnostic.HardcoreSlowdownFinder)
+            if (context.Engine.Options.Diagnostic.HardcoreSlowdownFinder)
             {
                 stopwatch = new Stopwatch();
                 stopwatch.Start();
@@ -97,62 +97,59 @@ namespace TorreRix.Engine.Actions
                 // A holder already in the view state means this transaction is resuming after a
                 // suspension, so the frame built on the first pass is reused rather than created
                 // again.
-                var clr = c.GetVariableBag().GetViewState() as TransactionContextHolder;
-                if (clr == null)
+                var holder = context.GetVariableBag().GetViewState() as TransactionContextHolder;
+                if (holder == null)
                 {
                     // IdemParent takes the action from the enclosing frame, so the new frame acts
                     // on the same action as its parent.
-                    var xxActionARealiser = this.Action == ActionARealiserEnum.IdemParent
-                        ? c.GetCurrentFrame().ActionARealiser
+                    var actionARealiser = this.Action == ActionARealiserEnum.IdemParent
+                        ? context.GetCurrentFrame().ActionARealiser
                         : this.Action;
 
                     // With inheritance the frame is derived from the current one and chained to
                     // it; without it a standalone frame gets no parent and a fixed index of 1.
-                    var xxOldFrame = this.EnableInheritance
-                        ? c.GetCurrentFrame().CreateFrame(
-                            xxActionARealiser,
+                    var newFrame = this.EnableInheritance
+                        ? context.GetCurrentFrame().CreateFrame(
+                            actionARealiser,
                             ApplyOn,
                             0,
-                            c)
-                        : new Frame(xxActionARealiser, ApplyOn);
+                            context)
+                        : new Frame(actionARealiser, ApplyOn);
 
-                    var xxNewFrame = xxOldFrame;
-                    xxNewFrame.ParentFrame = this.EnableInheritance ? c.GetCurrentFrame() : null;
+                    newFrame.ParentFrame = this.EnableInheritance ? context.GetCurrentFrame() : null;
                     // With inheritance the index is the count of frames already described on the
                     // screen.
-                    xxNewFrame.Index = this.EnableInheritance ? c.Screen.WorkflowContexts.Frames.Count : 1;
+                    newFrame.Index = this.EnableInheritance ? context.Screen.WorkflowContexts.Frames.Count : 1;
 
-                    var xxNewFrameMemory = new TransactionContextHolder(c.GetVariableBag());
-                    xxNewFrameMemory.SetDataSource(DataSource);
+                    holder = new TransactionContextHolder(context.GetVariableBag());
+                    holder.SetDataSource(DataSource);
 
                     // A child context keeps the caller's frame untouched while the children run
                     // against the new frame.
-                    var xxNewContextCourant = new WorkflowContext(c);
-                    xxNewContextCourant.SetCurrentFrame(xxNewFrame);
+                    var newContext = new WorkflowContext(context);
+                    newContext.SetCurrentFrame(newFrame);
 
-                    xxNewFrameMemory.SetWorkflowContext(xxNewContextCourant);
+                    holder.SetWorkflowContext(newContext);
 
-                    clr = xxNewFrameMemory;
-
-                    if (clr.GetWorkflowContext().Engine.Options.Diagnostic.Debug)
+                    if (holder.GetWorkflowContext().Engine.Options.Diagnostic.Debug)
                     {
-                        LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} to create : {1} -> {2}", this, clr.GetWorkflowContext().GetCurrentFrame().ActionARealiser, clr.GetWorkflowContext().GetCurrentFrame().SensAction), clr.GetWorkflowContext());
+                        LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} to create : {1} -> {2}", this, holder.GetWorkflowContext().GetCurrentFrame().ActionARealiser, holder.GetWorkflowContext().GetCurrentFrame().SensAction), holder.GetWorkflowContext());
                     }
 
                     // These per-transaction settings are copied onto the frame so the operations
                     // queued by the children can read them when they are executed.
-                    clr.GetWorkflowContext().GetCurrentFrame().DelegateActionToAssignedPerson = DelegateActionToAssignedUser;
-                    clr.GetWorkflowContext().GetCurrentFrame().CreateEntityInDispatchIfNotFound = CreateEntityInDestinationSoftwareIfNotFound;
-                    clr.GetWorkflowContext().GetCurrentFrame().UseActionClosingDate = this.UseTransactionCloseDateAsActionDate;
-                    clr.GetWorkflowContext().GetCurrentFrame().UseLocalCredentials = this.UseLocalCredentials;
-                    clr.GetWorkflowContext().GetCurrentFrame().SendTransactionImmediately = this.SendOperationsImmediately;
+                    holder.GetWorkflowContext().GetCurrentFrame().DelegateActionToAssignedPerson = DelegateActionToAssignedUser;
+                    holder.GetWorkflowContext().GetCurrentFrame().CreateEntityInDispatchIfNotFound = CreateEntityInDestinationSoftwareIfNotFound;
+                    holder.GetWorkflowContext().GetCurrentFrame().UseActionClosingDate = this.UseTransactionCloseDateAsActionDate;
+                    holder.GetWorkflowContext().GetCurrentFrame().UseLocalCredentials = this.UseLocalCredentials;
+                    holder.GetWorkflowContext().GetCurrentFrame().SendTransactionImmediately = this.SendOperationsImmediately;
 
                     #region OnBeforeRequestSending - OnRequestSent
 
                     // The hooks are resolved with tag replacement once, at frame creation, so a
                     // resumed run keeps the values resolved on the first pass.
-                    clr.GetWorkflowContext().GetCurrentFrame().ActionBeforeSendingRequest = WorkflowEngine.ReplaceTagsInternal(clr.GetWorkflowContext(), OnBeforeRequestSending, DataSource);
-                    clr.GetWorkflowContext().GetCurrentFrame().ActionAfterSendingRequest = WorkflowEngine.ReplaceTagsInternal(clr.GetWorkflowContext(), OnRequestSent, DataSource);
+                    holder.GetWorkflowContext().GetCurrentFrame().ActionBeforeSendingRequest = WorkflowEngine.ReplaceTagsInternal(holder.GetWorkflowContext(), OnBeforeRequestSending, DataSource);
+                    holder.GetWorkflowContext().GetCurrentFrame().ActionAfterSendingRequest = WorkflowEngine.ReplaceTagsInternal(holder.GetWorkflowContext(), OnRequestSent, DataSource);
 
                     #endregion OnBeforeRequestSending - OnRequestSent
                 }
@@ -163,16 +160,16 @@ namespace TorreRix.Engine.Actions
                 {
                     // The flag state from an earlier suspended pass is reused so the children
                     // resume where they stopped.
-                    var flagState = clr.GetWorkflowContext().GetVariableBag().GetViewState() as WorkflowStates.FlagState;
+                    var flagState = holder.GetWorkflowContext().GetVariableBag().GetViewState() as WorkflowStates.FlagState;
                     if (flagState == null)
                     {
-                        flagState = new WorkflowStates.FlagState(clr.GetWorkflowContext().GetVariableBag());
+                        flagState = new WorkflowStates.FlagState(holder.GetWorkflowContext().GetVariableBag());
                         flagState.SetAssemblyDataSet(DataSource);
                     }
 
                     var result = WorkflowStates.ResolveResponse(
                         this,
-                        clr.GetWorkflowContext(),
+                        holder.GetWorkflowContext(),
                         flagState);
 
                     // Suspension is checked before failure so a paused transaction keeps its
@@ -184,19 +181,19 @@ namespace TorreRix.Engine.Actions
 
                     if (!result.Succeeded || result.StopProcess)
                     {
-                        if (clr.GetWorkflowContext().Engine.Options != null
-                            && clr.GetWorkflowContext().Engine.Options.Diagnostic.Debug)
+                        if (holder.GetWorkflowContext().Engine.Options != null
+                            && holder.GetWorkflowContext().Engine.Options.Diagnostic.Debug)
                         {
-                            LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} KO : Transaction terminate {1} {2}.", this, this.Action, this.ApplyOn), clr.GetWorkflowContext());
+                            LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} KO : Transaction terminate {1} {2}.", this, this.Action, this.ApplyOn), holder.GetWorkflowContext());
                         }
 
                         // The operations are copied first so that reverting cannot change the
                         // collection that is being walked.
-                        var operations = new List<Operation>(clr.GetWorkflowContext().GetCurrentFrame().Operations);
+                        var operations = new List<Operation>(holder.GetWorkflowContext().GetCurrentFrame().Operations);
 
                         for (var i = 0; i < operations.Count; i++)
                         {
-                            operations[i].Revert(clr.GetWorkflowContext());
+                            operations[i].Revert(holder.GetWorkflowContext());
                         }
 
                         return result;
@@ -205,14 +202,14 @@ namespace TorreRix.Engine.Actions
 
                 // A failed execution is returned without flushing, which leaves the operations on
                 // the frame.
-                var responseTransaction = clr.GetWorkflowContext().GetCurrentFrame().ExecuteOperations();
+                var responseTransaction = holder.GetWorkflowContext().GetCurrentFrame().ExecuteOperations();
                 if (!responseTransaction.Succeeded)
                 {
                     return responseTransaction;
                 }
 
                 // Flushing runs only after every operation has executed successfully.
-                clr.GetWorkflowContext().GetCurrentFrame().FlushOperations(clr.GetWorkflowContext());
+                holder.GetWorkflowContext().GetCurrentFrame().FlushOperations(holder.GetWorkflowContext());
 
                 return new WorkflowResponse { Succeeded = true };
             }
@@ -226,9 +223,9 @@ namespace TorreRix.Engine.Actions
 
                     if (stopwatch.ElapsedMilliseconds > 250)
                     {
-                        var xxName = $"{GetType().Name} - {c.ActionId}";
+                        var name = $"{GetType().Name} - {context.ActionId}";
 
-                        LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} Execution Time was {1}ms", xxName, stopwatch.ElapsedMilliseconds), c);
+                        LoggingTools.LogDebug(string.Format(CultureInfo.InvariantCulture, "{0} Execution Time was {1}ms", name, stopwatch.ElapsedMilliseconds), context);
                     }
                 }
             }

@@ -93,14 +93,14 @@ namespace TorreRix.Engine.Actions
         /// <summary>
         /// Replaces tags in the message against DataSource, then writes it at the chosen level.
         /// </summary>
-        internal override IWorkflowResponse RunCore(WorkflowContext c)
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
             // When only the dispatch store is wanted and the platform is not ASP.NET Core, the
             // message goes to the application log in the cache service and the level is ignored.
             // On ASP.NET Core it falls through to the normal level logging.
             if (OnlyInDispatchStore && !PlatformSpecificTools.IsAspNetCore)
             {
-                c.Engine.GetCacheService().AddApplicationLog(WorkflowEngine.ReplaceTagsInternal(c, Message, DataSource), c);
+                context.Engine.GetCacheService().AddApplicationLog(WorkflowEngine.ReplaceTagsInternal(context, Message, DataSource), context);
 
                 return new WorkflowResponse { Succeeded = true };
             }
@@ -108,19 +108,19 @@ namespace TorreRix.Engine.Actions
             switch (Level)
             {
                 case LogLevel.Fatal:
-                    WorkflowEngine.PlatformSpecific.LogFatal(c, WorkflowEngine.ReplaceTagsInternal(c, Message, DataSource));
+                    WorkflowEngine.PlatformSpecific.LogFatal(context, WorkflowEngine.ReplaceTagsInternal(context, Message, DataSource));
                     break;
                 case LogLevel.Info:
-                    WorkflowEngine.PlatformSpecific.LogInfo(c, WorkflowEngine.ReplaceTagsInternal(c, Message, DataSource));
+                    WorkflowEngine.PlatformSpecific.LogInfo(context, WorkflowEngine.ReplaceTagsInternal(context, Message, DataSource));
                     break;
                 case LogLevel.Error:
-                    WorkflowEngine.PlatformSpecific.LogError(c, WorkflowEngine.ReplaceTagsInternal(c, Message, DataSource));
+                    WorkflowEngine.PlatformSpecific.LogError(context, WorkflowEngine.ReplaceTagsInternal(context, Message, DataSource));
                     break;
                 case LogLevel.Warn:
-                    WorkflowEngine.PlatformSpecific.LogWarn(c, WorkflowEngine.ReplaceTagsInternal(c, Message, DataSource));
+                    WorkflowEngine.PlatformSpecific.LogWarn(context, WorkflowEngine.ReplaceTagsInternal(context, Message, DataSource));
                     break;
                 case LogLevel.Debug:
-                    LoggingTools.LogDebug(WorkflowEngine.ReplaceTagsInternal(c, Message, DataSource), c);
+                    LoggingTools.LogDebug(WorkflowEngine.ReplaceTagsInternal(context, Message, DataSource), context);
                     break;
                 // Reached only for values outside the declared levels, such as an integer cast
                 // into the enum.

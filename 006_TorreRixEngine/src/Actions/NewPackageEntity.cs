@@ -76,11 +76,11 @@ namespace TorreRix.Engine.Actions
         /// The temporary package id has its tags replaced before dispatch, so it can come from
         /// workflow data.
         /// </summary>
-        internal override IWorkflowResponse RunCore(WorkflowContext c)
+        internal override IWorkflowResponse RunCore(WorkflowContext context)
         {
-            var xxApi = ApiDestinationResolver.GetApiDestination(this, c);
-            var xxForcedTemporaryPackageId = WorkflowEngine.ReplaceTagsInternal(c, ForcedTemporaryPackageId, DataSource);
-            return DispatchToApi(c, CreatePackingLineForeachQuantity, xxApi, xxForcedTemporaryPackageId, SearchPackageEntityAccrossAllOperations);
+            var api = ApiDestinationResolver.GetApiDestination(this, context);
+            var forcedTemporaryPackageId = WorkflowEngine.ReplaceTagsInternal(context, ForcedTemporaryPackageId, DataSource);
+            return DispatchToApi(context, CreatePackingLineForeachQuantity, api, forcedTemporaryPackageId, SearchPackageEntityAccrossAllOperations);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace TorreRix.Engine.Actions
         /// response always reports success once the handler returns, so failures can only surface
         /// as exceptions.
         /// </summary>
-        internal static IWorkflowResponse DispatchToApi(WorkflowContext c, bool createPackingLineForeachQty, RequestApiDestinationEnum api, string forcedTemporaryPackgeid, bool searchPackageEntityAccrossAllOperations)
+        internal static IWorkflowResponse DispatchToApi(WorkflowContext context, bool createPackingLineForeachQty, RequestApiDestinationEnum api, string forcedTemporaryPackgeid, bool searchPackageEntityAccrossAllOperations)
         {
             // An api with no handler throws instead of returning a failed response.
             if (!Dictionary.ContainsKey(api))
@@ -97,11 +97,11 @@ namespace TorreRix.Engine.Actions
             }
 
             // ReSharper disable once PossibleNullReferenceException
-            Dictionary[api](c, createPackingLineForeachQty, forcedTemporaryPackgeid, searchPackageEntityAccrossAllOperations);
+            Dictionary[api](context, createPackingLineForeachQty, forcedTemporaryPackgeid, searchPackageEntityAccrossAllOperations);
             return new WorkflowResponse { Succeeded = true };
         }
 
-        internal override IWorkflowResponse Validate(WorkflowContext c)
+        internal override IWorkflowResponse Validate(WorkflowContext context)
         {
             // Creating one packing line per quantity and forcing a single temporary package id are
             // mutually exclusive.
@@ -126,7 +126,7 @@ namespace TorreRix.Engine.Actions
                 };
             }
 
-            return base.Validate(c);
+            return base.Validate(context);
         }
 
         #endregion Overrides

@@ -17,21 +17,21 @@ namespace TorreRix.Engine.Actions
 		[DefaultValue(false)]
 		public bool DisableInputValidityCheck { get; set; }
 
-		internal override   IWorkflowResponse RunCore( WorkflowContext c)
+		internal override   IWorkflowResponse RunCore( WorkflowContext context)
 		{
 
 			// With environment swapping, a step from an engine other than the current one succeeds
 			// without touching the form.
-			if (WorkflowWalletManager .AllowEnvironmentSwapping && c .Engine !=WorkflowManager .CurrentEngine )
+			if (WorkflowWalletManager .AllowEnvironmentSwapping && context .Engine !=WorkflowManager .CurrentEngine )
 			{
 				//dont try to evaluate anything if the screen/form is not the current
 				return new WorkflowResponse(){Succeeded = true};
 			}
-			var form = c.Screen.Form;
+			var form = context.Screen.Form;
 			if (form == null)
 				return new WorkflowResponse() {Succeeded = true};
 
-			var fillData = new FillDataContext(c);
+			var fillData = new FillDataContext(context);
 			fillData.DisableInputValidity = this.DisableInputValidityCheck;
 			return form.FillData(fillData);
 		}

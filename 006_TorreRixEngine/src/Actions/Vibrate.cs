@@ -22,10 +22,10 @@ namespace TorreRix.Engine.Actions
 			DurationMs = 500;
 		}
 
-		internal override IWorkflowResponse RunCore( WorkflowContext c)
+		internal override IWorkflowResponse RunCore( WorkflowContext context)
 		{
 			// Vibration is delegated to the platform layer, and the step always reports success.
-			WorkflowEngine .PlatformSpecific  .Vibrate ( DurationMs,  c);
+			WorkflowEngine .PlatformSpecific  .Vibrate ( DurationMs,  context);
 			return new WorkflowResponse{Succeeded = true };
 			
 		}
