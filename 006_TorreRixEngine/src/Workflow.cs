@@ -1029,7 +1029,7 @@ namespace TorreRix.Engine
         internal IWorkflowResponse DeleteCompiledFile(WorkflowContext workflowContext)
         {
             if (this.Path.IsNullOrWhiteSpace())
-                return (IWorkflowResponse)new WorkflowResponse()
+                return new WorkflowResponse()
                 {
                     Succeeded = true
                 };

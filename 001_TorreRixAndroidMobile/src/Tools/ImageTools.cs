@@ -314,14 +314,13 @@ namespace TorreRix.AndroidMobile.Tools
 
         internal static Bitmap GetImage(byte[] bytes, int? heightInDip, int? widthInDip, bool adjustToTextSize)
         {
-            var bytes1 = bytes;
             int? heightInPx = null;
             if (heightInDip.HasValue)
                 heightInPx = GetImageSizeInPx(heightInDip.Value, adjustToTextSize);
             int? widthInPx = null;
             if (widthInDip.HasValue)
                 widthInPx = GetImageSizeInPx(widthInDip.Value, adjustToTextSize);
-            return GetImage(bytes1, heightInPx, widthInPx);
+            return GetImage(bytes, heightInPx, widthInPx);
         }
 
 
@@ -405,8 +404,8 @@ namespace TorreRix.AndroidMobile.Tools
             // ReSharper restore EmptyGeneralCatchClause
             { e.IgnoreThisException(); }
 
-            // Dividing by 240 scales relative to a 240 dpi baseline on top of the dip conversion.
-            return (int)(sizeInPx * (displayDensityDpi / 240));
+            // Dividing by StandardAndroidDensity scales relative to a 240 dpi baseline on top of the dip conversion.
+            return (int)(sizeInPx * (displayDensityDpi / AndroidContext.StandardAndroidDensity));
         }
 
         public static WorkflowResponse<Bitmap> LoadScaledBitmap(string filePath, int targetedWidth)

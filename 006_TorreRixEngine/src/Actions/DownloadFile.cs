@@ -216,27 +216,26 @@ namespace TorreRix.Engine.Actions
                     UserFriendlyErrorMessage = string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037961473), filename)
                 };
             }
-            WorkflowResponse workflowResponse2 = workflowResponse;
             // When the platform does not ask to hand the response back, it is returned right away;
             // the temporary mark and follow-up step are skipped, and network errors other than
             // HTTP protocol errors are flagged.
-            if (!workflowResponse2.ReturnThisResponseToCaller)
+            if (!workflowResponse.ReturnThisResponseToCaller)
             {
-                if (workflowResponse2.Error != null && WorkflowEngine.PlatformSpecific.IsNetworkException(workflowResponse2.Error) && !workflowResponse2.Error.IsHttpProtocolException())
+                if (workflowResponse.Error != null && WorkflowEngine.PlatformSpecific.IsNetworkException(workflowResponse.Error) && !workflowResponse.Error.IsHttpProtocolException())
                 {
-                    workflowResponse2.IsNetworkError = true;
+                    workflowResponse.IsNetworkError = true;
                 }
-                return workflowResponse2;
+                return workflowResponse;
             }
-            if (workflowResponse2.Succeeded && this.IsTemporaryFile)
+            if (workflowResponse.Succeeded && this.IsTemporaryFile)
             {
                 context.Screen.AddTemporaryFile(filename);
             }
             // A failure with no message gets the generic message naming the file; the follow-up
             // step runs only when the download did not fail that way.
-            if (!workflowResponse2.Succeeded && string.IsNullOrWhiteSpace(workflowResponse2.UserFriendlyErrorMessage))
+            if (!workflowResponse.Succeeded && string.IsNullOrWhiteSpace(workflowResponse.UserFriendlyErrorMessage))
             {
-                workflowResponse2.UserFriendlyErrorMessage = string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037961473), filename);
+                workflowResponse.UserFriendlyErrorMessage = string.Format(CultureInfo.InvariantCulture, StreamStateHolder.GetString(-2037961473), filename);
             }
             else if (!string.IsNullOrWhiteSpace(this.OnFileDownloaded))
             {
@@ -248,7 +247,7 @@ namespace TorreRix.Engine.Actions
                     workflowResponse3.LogAsError(context);
                 }
             }
-            return workflowResponse2;
+            return workflowResponse;
         }
         /// <summary>
         /// Filename and Url are required only for the plain URL download, since the transport and

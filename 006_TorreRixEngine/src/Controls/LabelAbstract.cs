@@ -202,8 +202,8 @@ namespace TorreRix.Engine.Controls
     {
       // Both caches are cleared before attaching so that the first refresh after attach always
       // applies the text and ignores any previously forced value.
-      this.lastText = (string) null;
-      this.forcedText = (string) null;
+      this.lastText = null;
+      this.forcedText = null;
       base.ResetInternalFlagsBeforeAttach(workflowContext);
     }
 

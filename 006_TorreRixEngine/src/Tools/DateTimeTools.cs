@@ -588,9 +588,7 @@ namespace TorreRix.Engine.Tools
 		/// </summary>
 		private static long GetCUnixDtNouvellePrecisionParTimestamp(this DateTime dt, TimeSpan ecartTimestamp)
 		{
-			DateTime dateTime0 = dt;
-			TimeSpan timeStamp = ecartTimestamp;
-			return TicksToUnixMilliseconds(GetUtcTicks(dateTime0, timeStamp));
+			return TicksToUnixMilliseconds(GetUtcTicks(dt, ecartTimestamp));
 		}
 
 		/// <summary>

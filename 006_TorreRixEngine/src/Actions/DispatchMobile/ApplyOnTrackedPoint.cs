@@ -32,40 +32,39 @@ namespace TorreRix.Engine.Actions.DispatchMobile
 
     internal override IWorkflowResponse RunCore(WorkflowContext context)
     {
-      WorkflowContext context1 = context;
       TrackingFilters.TrackingOptions parameters = new TrackingFilters.TrackingOptions();
       // The boolean option is set before the status filter; both go into the same options object
       // passed to FetchWayPoints.
       parameters.Set(true);
       parameters.Set(this.TrackedStatus);
-      WorkflowResponse<List<WayPoint>> wayPoints = TrackingFilters.FetchWayPoints(context1, parameters);
+      WorkflowResponse<List<WayPoint>> wayPoints = TrackingFilters.FetchWayPoints(context, parameters);
       // A failed fetch is returned as is, so the caller sees the fetch error rather than the
       // not-found message.
       if (wayPoints.IsNotSucceeded())
-        return (IWorkflowResponse) wayPoints;
+        return wayPoints;
       // A null list and an empty list are treated alike and end the step as a failure with a
       // translated message.
       if (CollectionExtensions.IsCollectionNullOrEmpty<WayPoint>(wayPoints.Data))
-        return (IWorkflowResponse) new WorkflowResponse()
+        return new WorkflowResponse()
         {
           Succeeded = (FlowBoolean) false,
           UserFriendlyErrorMessage = EmbeddedLocalization.GetTranslation("MobileDispatchActions_DataNotFound", (IWorkflowContext) context)
         };
       if (context.Engine.Options.Diagnostic.Debug)
         LoggingTools.LogDebug(string.Format((IFormatProvider) CultureInfo.InvariantCulture, "_wayPointsToProceed.WayPoints.Count = {0}", (object) CollectionExtensions.JoinValues<int>(wayPoints.Data.Select<WayPoint, int>((Func<WayPoint, int>) (wp => wp.WayPointId)))), (IWorkflowContext) context);
-      IDispatchMobileEntities local1 = (IDispatchMobileEntities) new DispatchMobileEntities(context.Engine)
+      IDispatchMobileEntities entities = (IDispatchMobileEntities) new DispatchMobileEntities(context.Engine)
       {
         WayPoints = wayPoints.Data,
         RecherchePointDePassageFaite = true
       };
       // Default references are set before the details load, which fills this same entities object.
-      local1.InitDefaultReferences(context);
-      SearchTrackedPointEntities.LoadTrackedPointDetails(context, local1);
+      entities.InitDefaultReferences(context);
+      SearchTrackedPointEntities.LoadTrackedPointDetails(context, entities);
       // Registration happens before the frame takes the entities; the last argument passes through
       // the context's immediate-send setting.
-      Frame.AddEntities(context, (IEntities) local1, context.SendsOperationsImmediately);
-      context.GetCurrentFrame().SetEntities((IEntities) local1);
-      return (IWorkflowResponse) new WorkflowResponse()
+      Frame.AddEntities(context, (IEntities) entities, context.SendsOperationsImmediately);
+      context.GetCurrentFrame().SetEntities((IEntities) entities);
+      return new WorkflowResponse()
       {
         Succeeded = (FlowBoolean) true
       };
