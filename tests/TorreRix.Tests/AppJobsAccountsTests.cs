@@ -3,7 +3,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Jobs 4-5 from the start: the hidden menu (a long press on the sign-in logo, the account screen in its hidden-menu
+    /// From the start: the hidden menu (a long press on the sign-in logo, the account screen in its hidden-menu
     /// mode, behind the sample workflow's menu password 4321) and the log upload (the sample's "Send logs" button).
     /// </summary>
     [Collection("App")]

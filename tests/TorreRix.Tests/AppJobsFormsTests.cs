@@ -3,7 +3,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Job 7 through the host: the sample workflow's "Form demo" (generic controls bound to context values, generic actions).
+    /// Through the host: the sample workflow's "Form demo" (generic controls bound to context values, generic actions).
     /// </summary>
     [Collection("App")]
     public class AppJobsFormsTests

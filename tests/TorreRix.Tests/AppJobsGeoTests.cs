@@ -3,7 +3,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Jobs 14-15 from the start, on the sample's "Location" form: the GPS started, fixes typed to the host's GPS pushed
+    /// From the start, on the sample's "Location" form: the GPS started, fixes typed to the host's GPS pushed
     /// to the geolocation server and picked on the map (reverse geocoding); an address looked up on the map server and
     /// a navigation to a transport's delivery point handed to the navigation app.
     /// </summary>

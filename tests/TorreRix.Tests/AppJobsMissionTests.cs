@@ -3,7 +3,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Issue 4, CreateMission from the start: the sample's "New transport" form runs BeginTransaction CreerMission,
+    /// CreateMission from the start: the sample's "New transport" form runs BeginTransaction CreerMission,
     /// NewTransportEntity and CreateMission; the stand-in keeps the transport, and the refreshed list shows it.
     /// </summary>
     [Collection("App")]

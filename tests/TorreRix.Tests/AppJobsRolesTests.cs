@@ -5,7 +5,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Job 22 from the start, on the sample's "Other roles" form: one action of each other role against the
+    /// From the start, on the sample's "Other roles" form: one action of each other role against the
     /// server stand-in (DispatchWeb points of interest, DispatchUser plannings, DispatchOrderer reservations,
     /// DispatchQuai dock scan), and the dock scan of a barcode no transport carries.
     /// </summary>

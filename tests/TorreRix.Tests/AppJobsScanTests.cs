@@ -3,7 +3,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Jobs 10-13 through the app host and the server stand-in: the sample workflow's "Scan" form (from Transports).
+    /// Through the app host and the server stand-in: the sample workflow's "Scan" form (from Transports).
     /// </summary>
     [Collection("App")]
     public class AppJobsScanTests
@@ -29,7 +29,7 @@ namespace TorreRix.Tests
             Assert.Contains(request, app.ServerLog);
         }
 
-        // Job 10: a wedge scan of a package's barcode runs the form's OnScan: BarcodeToEntities, FindPackage, ChangePackageState.
+        // A wedge scan of a package's barcode runs the form's OnScan: BarcodeToEntities, FindPackage, ChangePackageState.
         [Fact]
         public void WedgeScanChangesThePackageState()
         {
@@ -39,7 +39,7 @@ namespace TorreRix.Tests
             ServerGot(app, "POST /DispatchMobile/ChangePackageState 200");
         }
 
-        // Job 10 by camera: Syscall ReadBarcode opens the scanner activity, whose camera reads the typed code.
+        // By camera: Syscall ReadBarcode opens the scanner activity, whose camera reads the typed code.
         [Fact]
         public void CameraScanChangesThePackageState()
         {
@@ -51,7 +51,7 @@ namespace TorreRix.Tests
             ServerGot(app, "POST /DispatchMobile/ChangePackageState 200");
         }
 
-        // Job 11: on the scanned package's transport, a Photo (the camera's picture, a file the test makes), a Signature (a touch
+        // On the scanned package's transport, a Photo (the camera's picture, a file the test makes), a Signature (a touch
         // on the pad) and a FileUpload (the file picker's file), each in its transaction, are uploaded (MissionUploadFile).
         [Fact]
         public void PhotoSignatureAndFileOfTheScannedTransportAreUploaded()
@@ -83,7 +83,7 @@ namespace TorreRix.Tests
             Assert.Equal(4, app.ServerLog.Split("POST /DispatchMobile/MissionUploadFile 200").Length);
         }
 
-        // Job 12: a Photo in document mode opens PhotoDocumentFragment; the camera previews a page on a dark table (a picture
+        // A Photo in document mode opens PhotoDocumentFragment; the camera previews a page on a dark table (a picture
         // the test draws), a tap takes it, 005 finds its corners, a touch on the confirm band crops it; the transaction uploads it.
         [Fact]
         public void ScannedDocumentIsUploaded()
@@ -114,7 +114,7 @@ namespace TorreRix.Tests
             ServerGot(app, "POST /DispatchMobile/MissionUploadFile 200");
         }
 
-        // Job 13: Syscall RemoteScanDocument -> RendatixScanJobController -> 008 -> the scanner stand-in scans the page in its
+        // Syscall RemoteScanDocument -> RendatixScanJobController -> 008 -> the scanner stand-in scans the page in its
         // feeder (a file the test makes); OnDocumentScanned puts the page file in the transaction, which uploads it.
         [Fact]
         public void RemoteScannedDocumentIsUploaded()

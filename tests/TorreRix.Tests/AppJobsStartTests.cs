@@ -6,7 +6,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Jobs 2, 3, 8, 9 (sign-in, first launch, transports, state changes) as a user runs them: README, Start.
+    /// Sign-in, first launch, transports and state changes as a user runs them: README, Start.
     /// </summary>
     [Collection("App")]
     public class AppJobsStartTests

@@ -1,4 +1,4 @@
-// Jobs 18-21 as a user runs them (README, Start): form "Rounds and store" of the sample workflow, the link and the
+// Rounds, store updates and device events as a user runs them (README, Start): form "Rounds and store" of the sample workflow, the link and the
 // device events, through the host and the server stand-ins.
 #if TORRERIX_APP
 using System;

@@ -4,7 +4,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Jobs 16-17 from the start: the sample's "Working time" form (a working-time event and an absence
+    /// From the start: the sample's "Working time" form (a working-time event and an absence
     /// declared to the server) and its "Messages" form (a message sent; the dispatch message the server
     /// holds, found by Alerting, downloaded and shown; the transport alert notified).
     /// </summary>

@@ -1,5 +1,3 @@
-// Runs once the test project references 001 (TorreRix.AndroidMobile) and stubs/Android (Mono.Android) and defines
-// TORRERIX_APP; until then this file compiles to nothing.
 #if TORRERIX_APP
 using System;
 using System.IO;
@@ -12,7 +10,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// Job 1: the app, started from its MainLauncher activity through the Android host stand-in on a fresh install
+    /// The app, started from its MainLauncher activity through the Android host stand-in on a fresh install
     /// (an empty HOME), loads the embedded sample workflow, compiles it and starts the first launch (its permission notice;
     /// the built-in workflow carries no licence code).
     /// </summary>

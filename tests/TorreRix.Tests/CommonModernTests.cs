@@ -1,5 +1,3 @@
-// Runs once the test project references 002 (TorreRix.CommonModern, and so 006) and defines
-// TORRERIX_COMMONMODERN; until then this file compiles to nothing.
 #if TORRERIX_COMMONMODERN
 using System;
 using System.Collections.Generic;

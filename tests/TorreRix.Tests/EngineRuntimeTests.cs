@@ -1,5 +1,3 @@
-// Runs once the test project references 006 (TorreRix.Engine, which must then grant InternalsVisibleTo("TorreRix.Tests"))
-// and defines TORRERIX_ENGINE; until then this file compiles to nothing.
 #if TORRERIX_ENGINE
 using System;
 using System.Collections.Generic;
@@ -27,7 +25,7 @@ namespace TorreRix.Tests
         // start (AppStartTests, same collection) from launching its own.
         public void Dispose() => WorkflowManager.Destroy();
 
-        // The workflow file's name is the hidden string's digits (see PLAN.md); hyphens are not
+        // The workflow file's name is the hidden string's digits; hyphens are not
         // used, as Workflow.NormalizeXml drops them.
         private const string WorkflowFileName = "-2038069760";
 

@@ -1,4 +1,3 @@
-// Runs once the test project references 006 and defines TORRERIX_ENGINE (as EngineRuntimeTests).
 #if TORRERIX_ENGINE
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-// Runs once the test project references 006 (TorreRix.Engine, which must then grant InternalsVisibleTo("TorreRix.Tests"))
-// and defines TORRERIX_ENGINE; until then this file compiles to nothing.
 #if TORRERIX_ENGINE
 using System;
 using System.Collections.Generic;
