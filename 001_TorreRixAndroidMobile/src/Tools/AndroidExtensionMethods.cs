@@ -339,61 +339,61 @@ namespace TorreRix.AndroidMobile.Tools
 			float hue = color.GetHue();
 			float saturation = color.GetSaturation();
 			// Lowers the brightness by a percentage: 20 percent on a brightness of 0.5 gives 0.4.
-			float num = color.GetBrightness() * (1f - (float)percent / 100f);
-			int num2;
-			int num3;
-			int num4;
+			float brightness = color.GetBrightness() * (1f - (float)percent / 100f);
+			int red;
+			int green;
+			int blue;
 			// Zero saturation is a grey, so all three channels take the same value.
 			if (Math.Abs(saturation) < float.Epsilon)
 			{
-				int num5 = (int)Math.Round((double)(num * 255f));
-				num4 = (num3 = (num2 = num5));
+				int grey = (int)Math.Round((double)(brightness * 255f));
+				blue = (green = (red = grey));
 			}
 			else
 			{
-				float num6;
-				if ((double)num <= 0.5)
+				float m2;
+				if (brightness <= 0.5f)
 				{
-					num6 = num + num * saturation;
+					m2 = brightness + brightness * saturation;
 				}
 				else
 				{
-					num6 = num + saturation - num * saturation;
+					m2 = brightness + saturation - brightness * saturation;
 				}
-				float rm = num * 2f - num6;
+				float m1 = brightness * 2f - m2;
 				// Red, green and blue are read at hue + 120, hue and hue - 120 degrees.
-				num2 = Magic(rm, num6, hue + 120f);
-				num3 = Magic(rm, num6, hue);
-				num4 = Magic(rm, num6, hue - 120f);
+				red = HueToChannel(m1, m2, hue + 120f);
+				green = HueToChannel(m1, m2, hue);
+				blue = HueToChannel(m1, m2, hue - 120f);
 			}
-			return new Color(num2, num3, num4, (int)color.A);
+			return new Color(red, green, blue, (int)color.A);
 		}
 
-		private static int Magic(float rm1, float rm2, float rh)
+		private static int HueToChannel(float m1, float m2, float hue)
 		{
-			float num = rm1;
+			float value = m1;
 			// A single wrap brings the three offset hues back into 0 to 360.
-			if ((double)rh > 360.0)
+			if (hue > 360f)
 			{
-				rh -= 360f;
+				hue -= 360f;
 			}
-			if ((double)rh < 0.0)
+			if (hue < 0f)
 			{
-				rh += 360f;
+				hue += 360f;
 			}
-			if ((double)rh < 60.0)
+			if (hue < 60f)
 			{
-				num = rm1 + (rm2 - rm1) * rh / 60f;
+				value = m1 + (m2 - m1) * hue / 60f;
 			}
-			else if ((double)rh < 180.0)
+			else if (hue < 180f)
 			{
-				num = rm2;
+				value = m2;
 			}
-			else if ((double)rh < 240.0)
+			else if (hue < 240f)
 			{
-				num = rm1 + (rm2 - rm1) * (240f - rh) / 60f;
+				value = m1 + (m2 - m1) * (240f - hue) / 60f;
 			}
-			return (int)Math.Round((double)(num * 255f));
+			return (int)Math.Round((double)(value * 255f));
 		}
 
 		public static Java.Util.Calendar ConvertToCalendar(this DateTime date)
