@@ -5,7 +5,7 @@ namespace TorreRix.AndroidMobile.MasterPages { }
 namespace TorreRix.AndroidMobile.Controls.v2 { }
 // Imported only by the app's list boxes (PackageListBox, PackageSynthesisListBox, PackageTypeListBox); no part declares it.
 namespace TorreRix.Schemas { }
-// Engine namespaces the app's files import (MainActivity, WorkflowLauncher, AndroidContext, MapFragmentContainer, CheckBox, ext_ts)
+// Engine namespaces the app's files import (MainActivity, WorkflowLauncher, AndroidContext, MapFragmentContainer, CheckBox, AndroidPlatformSpecific)
 // but take no type from; no part of this version declares them.
 namespace TorreRix.Engine.MathContainer { }
 namespace TorreRix.Engine.Controllers.API.MobileDevice { }

@@ -1,5 +1,5 @@
 /// <summary>
-/// The renderer setter the GeneratorEntry constructor (Engine.Part.cs) goes through.
+/// The renderer setter the GeneratorEntry constructor (CommunicationRegistry.cs) goes through.
 /// </summary>
 internal sealed partial class CommunicationRegistry
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// The setters the ElementCatalog entries' constructors (ControllerSdk.Common.cs) go through.
+/// The setters the ElementCatalog entries' constructors (ElementCatalog.Entries.cs) go through.
 /// </summary>
 internal static partial class ElementCatalog
 {
