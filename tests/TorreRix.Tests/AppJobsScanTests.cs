@@ -84,7 +84,7 @@ namespace TorreRix.Tests
         }
 
         // A Photo in document mode opens PhotoDocumentFragment; the camera previews a page on a dark table (a picture
-        // the test draws), a tap takes it, 005 finds its corners, a touch on the confirm band crops it; the transaction uploads it.
+        // the test draws), a tap takes it, the document scanner finds its corners, a touch on the confirm band crops it; the transaction uploads it.
         [Fact]
         public void ScannedDocumentIsUploaded()
         {
@@ -114,7 +114,7 @@ namespace TorreRix.Tests
             ServerGot(app, "POST /DispatchMobile/MissionUploadFile 200");
         }
 
-        // Syscall RemoteScanDocument -> RendatixScanJobController -> 008 -> the scanner stand-in scans the page in its
+        // Syscall RemoteScanDocument -> RendatixScanJobController -> Com.Rendatix.Sdk -> the scanner stand-in scans the page in its
         // feeder (a file the test makes); OnDocumentScanned puts the page file in the transaction, which uploads it.
         [Fact]
         public void RemoteScannedDocumentIsUploaded()

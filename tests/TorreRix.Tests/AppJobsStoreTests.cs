@@ -49,7 +49,7 @@ namespace TorreRix.Tests
                 string root = AppContext.BaseDirectory;
                 while (!File.Exists(Path.Combine(root, "TorreRix.sln")))
                     root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-                File.WriteAllText(Path.Combine(store, "2", "Workflow.xml"), File.ReadAllText(Path.Combine(root, "001_TorreRixAndroidMobile", "Assets", "Workflow.xml")).Replace("IdRevision=\"1\"", "IdRevision=\"2\"")
+                File.WriteAllText(Path.Combine(store, "2", "Workflow.xml"), File.ReadAllText(Path.Combine(root, "TorreRix.AndroidMobile", "Assets", "Workflow.xml")).Replace("IdRevision=\"1\"", "IdRevision=\"2\"")
                     .Replace("<Options ", "<Options CodeLicence=\"TRXDEMO\" "));
                 app.Tap("Workflow update");
                 app.WaitFor("Workflow checked", 60);

@@ -56,7 +56,7 @@ namespace TorreRix.Tests
             Directory.CreateDirectory(Path.Combine(home, "Documents", "Workflow"));
             if (!fresh)
             {
-                string xml = File.ReadAllText(Path.Combine(root, "001_TorreRixAndroidMobile", "Assets", "Workflow.xml"));
+                string xml = File.ReadAllText(Path.Combine(root, "TorreRix.AndroidMobile", "Assets", "Workflow.xml"));
                 using var packed = new MemoryStream();
                 using (var gzip = new GZipStream(packed, CompressionLevel.Optimal, true))
                     gzip.Write(Encoding.UTF8.GetBytes(xml.Replace("<Options ", "<Options CodeLicence=\"TRXDEMO\" ")));

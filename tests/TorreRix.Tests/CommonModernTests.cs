@@ -20,7 +20,7 @@ using Xunit;
 namespace TorreRix.Tests
 {
     /// <summary>
-    /// The common platform (002): its SQLite database as the engine uses it through
+    /// The common platform (TorreRix.CommonModern): its SQLite database as the engine uses it through
     /// WorkflowEngine.DataBase, and its HTTP calls against a server on 127.0.0.1.
     /// </summary>
     [Collection("WorkflowEngine")]

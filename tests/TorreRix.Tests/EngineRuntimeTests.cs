@@ -29,7 +29,7 @@ namespace TorreRix.Tests
         // used, as Workflow.NormalizeXml drops them.
         private const string WorkflowFileName = "-2038069760";
 
-        // Lists of abstract items (Form, Actions) take xsi:type, as 001's Assets/Workflow.xml.
+        // Lists of abstract items (Form, Actions) take xsi:type, as the app's Assets/Workflow.xml.
         private const string SampleWorkflow =
             "<?xml version=\"1.0\"?>" +
             "<Workflow xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" Nom=\"Test\" FirstForm=\"Home\">" +

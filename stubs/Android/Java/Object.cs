@@ -1,5 +1,5 @@
 // Stand-in of the Android host (Mono.Android): Java.Lang.Object, the base of every Java peer.
-// The JNI side (JniPeerMembers, ThresholdClass/ThresholdType, GetObject, JNIEnv) lives in Jni/, written with the 008 binding.
+// The JNI side (JniPeerMembers, ThresholdClass/ThresholdType, GetObject, JNIEnv) lives in Jni/, written with the Com.Rendatix.Sdk binding.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;

@@ -1,4 +1,4 @@
-// Stand-in of the Android host (Mono.Android): Android.Runtime.JNIEnv, the JNI calls of the 008 binding, in-process.
+// Stand-in of the Android host (Mono.Android): Android.Runtime.JNIEnv, the JNI calls of the Com.Rendatix.Sdk binding, in-process.
 // No Java VM stands behind it. A handle names what is kept here: a Java object (its class and its fields), a class,
 // or a value handed across (string, array, list, map, stream). Fields keep what is written to them. A Java method
 // has no body here, so a call returns Java's default (null, 0, false): the printer/scanner device is absent.

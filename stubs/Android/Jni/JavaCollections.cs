@@ -1,4 +1,4 @@
-// Stand-in of the Android host (Mono.Android): the Android.Runtime marshalling helpers the 008 binding calls (JValue,
+// Stand-in of the Android host (Mono.Android): the Android.Runtime marshalling helpers the Com.Rendatix.Sdk binding calls (JValue,
 // JNINativeWrapper, JavaList, JavaArray, JavaDictionary, the stream adapters), over the in-process JNIEnv (see JNIEnv.cs):
 // a list, array, map or stream handed across is kept as it is and comes back as the same object.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in of the Android host (Mono.Android): the Java types only the 008 binding names (as bases, wrappers of handles
+// Stand-in of the Android host (Mono.Android): the Java types only the Com.Rendatix.Sdk binding names (as bases, wrappers of handles
 // or marshalled values), and the JNI side of Java.Lang.Throwable. Plain peers over the in-process JNIEnv (see JNIEnv.cs).
 using System;
 using Android.Runtime;

@@ -1,4 +1,4 @@
-// Stand-in of the Android host (Mono.Android): Java.Interop's JniPeerMembers and the values it passes, as the 008 binding
+// Stand-in of the Android host (Mono.Android): Java.Interop's JniPeerMembers and the values it passes, as the Com.Rendatix.Sdk binding
 // calls them, over the in-process JNIEnv (see JNIEnv.cs): objects keep their fields; Java methods have no body here and
 // return Java's default, for no Java SDK and no printer/scanner device stand behind the binding.
 using System;

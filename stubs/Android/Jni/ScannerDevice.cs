@@ -1,4 +1,4 @@
-// Stand-in of a device behind the 008 binding (no Java SDK, no device here): a scanner on USB, present while the host
+// Stand-in of a device behind the Com.Rendatix.Sdk binding (no Java SDK, no device here): a scanner on USB, present while the host
 // holds the page in its feeder (env ANDROID_HOST_SCANNER_PAGE, a picture file). The Java calls of a scan job come to it:
 // discovery finds it, it supports scanning, its connector opens a socket, and binding a scan client to that socket scans
 // the page: its lines (RGB24) reach the client's callback (onScanImageRead) as one ScanImage. Without a page, no device.

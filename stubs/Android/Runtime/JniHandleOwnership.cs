@@ -1,4 +1,4 @@
-// Stand-in of the Android host (Mono.Android): Android.Runtime basics shared by the app and the 008 binding.
+// Stand-in of the Android host (Mono.Android): Android.Runtime basics shared by the app and the Com.Rendatix.Sdk binding.
 using System;
 
 namespace Android.Runtime

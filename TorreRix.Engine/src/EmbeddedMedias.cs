@@ -5,7 +5,7 @@ namespace TorreRix.Engine
 {
     /// <summary>
     /// The icons the engine carries as embedded resources ("TorreRix.Engine.Medias.&lt;member&gt;.png"),
-    /// read by the platforms (001's ImageTools) through EmbeddedMediasEnum.
+    /// read by the platforms (the app's ImageTools) through EmbeddedMediasEnum.
     /// </summary>
     public static class EmbeddedMedias
     {
