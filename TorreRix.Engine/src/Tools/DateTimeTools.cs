@@ -393,7 +393,7 @@ namespace TorreRix.Engine.Tools
 		/// Retourne le libellé correspondant à l'index (1 à 12) à afficher.
 		/// Lève une NotSupportedException pour un index hors de cet intervalle.
 		/// </summary>
-		internal static String GetDayNameByIndex(Int32 month, WorkflowContext workflowContext)
+		internal static String GetMonthNameByIndex(Int32 month, WorkflowContext workflowContext)
 		{
 			// Only 1 to 12 are accepted. Any other value throws instead of wrapping around.
 			switch (month)

@@ -255,8 +255,8 @@ namespace TorreRix.Engine.ViewModels.Calendar
       get
       {
         var workflowContext = CreateWorkflowContext();
-        // The month number (1 to 12) is passed to the by-index label lookup.
-        return DateTimeTools.GetDayNameByIndex(this.Month, workflowContext);
+        // The month number (1 to 12) gives its translated month name.
+        return DateTimeTools.GetMonthNameByIndex(this.Month, workflowContext);
       }
     }
 
