@@ -330,5 +330,5 @@ internal static class ActionRouter
   /// DispatchMobileHelpers and IntListHolder method referenced above, because they all share this
   /// one shape.
   /// </summary>
-  private delegate WorkflowResponse<List<RequestAndOperation.CompiledRequest>> RouteHandler(WorkflowContext context, IDispatchRequest request, IEntities entities, bool flag);
+  private delegate WorkflowResponse<List<TorreRix.Engine.RequestAndOperation.CompiledRequest>> RouteHandler(WorkflowContext context, IDispatchRequest request, IEntities entities, bool flag);
 }

@@ -188,9 +188,13 @@ namespace TorreRix.Engine
 
             if (RunOnAllScreens)
             {
-                // The lambda ignores the screen it is given, so the same ctx is run and reloaded
-                // once for each open screen.
-                ctx.Engine.ScreenController.ForEachScreen((screenId, screen) => DoWork(usePlateSpecific, ctx));
+                // Each open screen is run and reloaded in a context of its own.
+                ctx.Engine.ScreenController.ForEachScreen((screenId, screen) =>
+                {
+                    var screenContext = Extension.CreateWorkflowContext(ctx.Engine, false, screenId);
+                    screenContext.SetIsAsync(true);
+                    DoWork(usePlateSpecific, screenContext);
+                });
             }
             else
             {

@@ -257,11 +257,14 @@ namespace TorreRix.Engine
         }
 
         /// <summary>
-        /// Only one replacement is applied. Hyphens are checked first, so "a-b\r\nc" becomes
-        /// "ab\r\nc" and the line breaks stay. Only input with no hyphen has its CRLF pairs
-        /// removed.
+        /// Normalizes packed text (not XML, which is returned as it is). Only one replacement is
+        /// applied. Hyphens are checked first, so "a-b\r\nc" becomes "ab\r\nc" and the line
+        /// breaks stay. Only input with no hyphen has its CRLF pairs removed.
         /// </summary>
         internal static string NormalizeXml(string candidate) {
+            if (candidate.TrimStart().StartsWith("<", StringComparison.Ordinal)) {
+                return candidate;
+            }
             if (candidate.Contains("-")) {
                 return candidate.Replace("-", string.Empty);
             }

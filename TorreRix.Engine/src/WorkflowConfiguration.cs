@@ -396,10 +396,9 @@ namespace TorreRix.Engine
 		internal static void SetCheckUnknownTagsAtRuntime(bool value) => __CheckUnknownTagsAtRuntime = value;
 
 		/// <summary>
-		/// The order matters. ConfigurePlatform sets the matching-platform flags first. The
-		/// optional module can then change any setting. ApplyPlatformOptions then resets a fixed
-		/// group of flags to false or null, so values from the module in that group do not survive.
-		/// The last check runs only after all three steps.
+		/// The order matters. ApplyPlatformOptions first resets a fixed group of flags to false or
+		/// null. ConfigurePlatform then sets the platform's flags, and the optional module can then
+		/// change any setting, so its values survive. The last check runs only after all three steps.
 		/// </summary>
 		internal static void ApplyPlatformDefaults(IPlatformSpecific platformSpecific)
 		{
@@ -408,6 +407,8 @@ namespace TorreRix.Engine
 			var isNet47 =
 				string.Equals(platformSpecific.GetPlatformName(), Platforms.PlatformName, StringComparison.OrdinalIgnoreCase);
 			
+			ApplyPlatformOptions(platformSpecific);
+
 			ConfigurePlatform(isNet47);
 			
 			// The type name is built from the platform name, so the module is found only when its
@@ -432,13 +433,9 @@ namespace TorreRix.Engine
 				// reaches the caller wrapped in TargetInvocationException.
 				privateMethod.Invoke(null, null);
 			}
-			
-			ApplyPlatformOptions(platformSpecific);
 
-			// On the matching platform, the edit watcher needs a subdomain. ApplyPlatformOptions
-			// always resets both WorkflowEditWatcher and ForcedAspNetCoreSubdomain just before
-			// this check. The check can therefore only fail if something sets the watcher without
-			// setting the subdomain after that reset.
+			// On the matching platform, the edit watcher needs a subdomain: a module that sets the
+			// watcher without a subdomain fails here.
 			if(isNet47 && WorkflowEditWatcher && ForcedAspNetCoreSubdomain.IsNullOrWhiteSpace())
 				throw new InvalidOperationException("If DispatchWorkflow '{WorkflowEditWatcher}' is {true} then ForcedAspNetCoreSubdomain '{ForcedAspNetCoreSubdomain}' MUST be considered valid ! In a web hosted application, this IS the subdomain where you want the workflow to be hosted");
 

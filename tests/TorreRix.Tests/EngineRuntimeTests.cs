@@ -25,8 +25,7 @@ namespace TorreRix.Tests
         // start (AppStartTests, same collection) from launching its own.
         public void Dispose() => WorkflowManager.Destroy();
 
-        // The workflow file's name is the hidden string's digits; hyphens are not
-        // used, as Workflow.NormalizeXml drops them.
+        // The workflow file's name is the hidden string's digits.
         private const string WorkflowFileName = "-2038069760";
 
         // Lists of abstract items (Form, Actions) take xsi:type, as the app's Assets/Workflow.xml.
@@ -44,9 +43,8 @@ namespace TorreRix.Tests
             "</Workflow>";
 
         /// <summary>
-        /// Writes the workflow file where WorkflowManager looks for it, packed as the engine reads
-        /// it (base64 of gzip, see ElementCatalog.Inflate): plain XML would lose every '-' to
-        /// Workflow.NormalizeXml, the xsi namespace with them.
+        /// Writes the workflow file where WorkflowManager looks for it, packed as a provisioned
+        /// device has it (base64 of gzip, see ElementCatalog.Inflate).
         /// </summary>
         internal static void WriteWorkflow(string directory, string xml)
         {
@@ -61,11 +59,14 @@ namespace TorreRix.Tests
             }
         }
 
-        private static WorkflowEngine LoadAndCompile(TestPlatform platform, string xml)
+        private static WorkflowEngine LoadAndCompile(TestPlatform platform, string xml, bool packed = true)
         {
             var directory = Path.Combine(Path.GetTempPath(), "torrerix-engine-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(directory);
-            WriteWorkflow(directory, xml);
+            if (packed)
+                WriteWorkflow(directory, xml);
+            else
+                File.WriteAllText(Path.Combine(directory, WorkflowFileName), xml);
 
             var init = WorkflowManager.Initialize<TestWorker>(platform.Proxy, TestDataBase.Create(), new List<Type> { typeof(TestForm) }, new List<Type>(), false);
             Assert.True(init.Succeeded, init.UserFriendlyErrorMessage);
@@ -88,6 +89,61 @@ namespace TorreRix.Tests
             Assert.Equal("7", WorkflowEngine.ReplaceTags("{VariableGlobale1}", context));
             Assert.Equal("seven", WorkflowEngine.ReplaceTags("{VariableGlobale2}", context));
             Assert.Equal("Home", platform.ShownForms.Count > 0 ? platform.ShownForms[platform.ShownForms.Count - 1] : null);
+        }
+
+
+        [Fact]
+        public void Exec_ASwitchAfterOneWithoutMatch_TakesItsOwnCase()
+        {
+            const string xml =
+                "<?xml version=\"1.0\"?>" +
+                "<Workflow xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" Nom=\"Test\" FirstForm=\"Home\">" +
+                "<Form xsi:type=\"TestForm\" Name=\"Home\" />" +
+                "<Function Name=\"Main\"><Actions>" +
+                "<ProcessAction xsi:type=\"Switch\" Key=\"a\"><Case Value=\"b\"><Actions><ProcessAction xsi:type=\"Set\" BusinessObject=\"VariableGlobale2\" Value=\"x\" /></Actions></Case></ProcessAction>" +
+                "<ProcessAction xsi:type=\"Switch\" Key=\"c\"><Case Value=\"c\"><Actions><ProcessAction xsi:type=\"Set\" BusinessObject=\"VariableGlobale1\" Value=\"second\" /></Actions></Case></ProcessAction>" +
+                "</Actions></Function>" +
+                "</Workflow>";
+            var context = LoadAndCompile(TestPlatform.Create(), xml).CreateWorkflowContext();
+            var response = WorkflowEngine.Exec("Main", context);
+            Assert.True(response.Succeeded, response.UserFriendlyErrorMessage);
+            Assert.Equal("second", WorkflowEngine.ReplaceTags("{VariableGlobale1}", context));
+        }
+
+        [Fact]
+        public void Exec_PlainXmlWorkflow_KeepsItsHyphens()
+        {
+            var context = LoadAndCompile(TestPlatform.Create(), SampleWorkflow.Replace("Value=\"seven\"", "Value=\"sev-en\""), false).CreateWorkflowContext();
+
+            var response = WorkflowEngine.Exec("Main", context);
+
+            Assert.True(response.Succeeded, response.UserFriendlyErrorMessage);
+            Assert.Equal("sev-en", WorkflowEngine.ReplaceTags("{VariableGlobale2}", context));
+        }
+
+        [Fact]
+        public void ParallelForeach_UsedAsIteratorSource_KeepsEveryItem()
+        {
+            var context = LoadAndCompile(TestPlatform.Create(), SampleWorkflow).CreateWorkflowContext();
+            var loop = new TorreRix.Engine.Actions.ParallelForeach { UseAsIteratorSource = true, Actions = new List<ProcessAction>(), ViewModelsCache = new List<object> { "a", "b", "c" } };
+            context.SetScreenHistory(new TorreRix.Engine.Actions.Foreach.PagedViewModelsProxy());
+
+            var response = TypeHolder.Run(loop, context);
+
+            Assert.True(response.Succeeded, response.UserFriendlyErrorMessage);
+            Assert.Equal(new object[] { "a", "b", "c" }, context.GetScreenHistory().ViewModels);
+        }
+
+        [Fact]
+        public void DispatchMobileViewModels_NameAGroupedAddressOnce_AndAnUnknownSubstateIsNone()
+        {
+            var context = LoadAndCompile(TestPlatform.Create(), SampleWorkflow).CreateWorkflowContext();
+            var point = new TorreRix.Engine.API.DispatchMobile.WayPoint { WayPointAddress = new TorreRix.Engine.API.DispatchMobile.Address { Name = "Depot" } };
+            var summary = new TorreRix.Engine.ViewModels.DispatchMobile.WayPointSummaryViewModel(new List<TorreRix.Engine.API.DispatchMobile.WayPoint> { point, new TorreRix.Engine.API.DispatchMobile.WayPoint() }, point, context);
+            Assert.Equal("Depot +2", summary.FullAddressLine1);
+
+            var history = new TorreRix.Engine.ViewModels.DispatchMobile.OrderHistoryViewModel(new TorreRix.Engine.API.DispatchMobile.Mission(), new TorreRix.Engine.API.DispatchMobile.MissionHistoryLine { SubstateCode = "NOSUCH" }, context);
+            Assert.Null(history.Substate);
         }
 
         [Fact]
@@ -144,6 +200,9 @@ namespace TorreRix.Tests
             Assert.Equal(TorreRix.Engine.Enums.LocalDatetimeReferenceEnum.Default, options.LocaleDeReferencePourCalculDeDates);
             Assert.Equal("fr", EmbeddedLocalization.GetCurrentLanguage(null));
             Assert.Equal("-5", StreamStateHolder.GetString(-5));
+            // The secure web service address is used as given, not turned into the plain one.
+            const string secure = "https://fleet-app.example/MobileManager/DispatchMobileAPI.svc/rest_https/";
+            Assert.Equal(secure, new TorreRix.Engine.WorkflowDefinition.WorkflowOptions.DispatchMobileWorkflowOptions { URLUnSecureDmobile = secure }.ComputeMobileWebServiceUrl("TRXDEMO"));
         }
 
         /// <summary>

@@ -93,6 +93,7 @@ namespace TorreRix.AndroidMobile.Adapters
                         {
                             var listViewAdapter = new StringListViewAdapter(view.Context, this.ListPackagesViewModel[position].Synthesis, Color.Red);
                             listView.Adapter = listViewAdapter;
+                            listView.SetHeightBasedOnChildren();
                         }
                     }
                     else

@@ -304,15 +304,19 @@ namespace TorreRix.AndroidMobile.Controls
                         }
                     }
                 }
-                // The warning icon is only ever made visible here, never hidden. A recycled row
-                // may keep it from a previous item.
+                // The warning icon is shown for an anomaly and hidden otherwise, so a recycled row
+                // does not keep it from a previous item.
                 if (item.HasAnomaly)
                 {
                     view.GetControl<ImageView>(Resource.Id.warningImageView).SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Error, 15, workflowContext), false);
                 }
+                else
+                {
+                    view.GetControl<ImageView>(Resource.Id.warningImageView).SetImageAndVisibility(null, false);
+                }
 
-                // The same applies to the package synthesis icon and text: they are set only when
-                // a synthesis is present.
+                // The same applies to the package synthesis icon and text: they are set when a
+                // synthesis is present and hidden otherwise.
                 if (!string.IsNullOrEmpty(item.PackageSynthesis))
                 {
                     view.GetControl<ImageView>(Resource.Id.defaultPackageSynthesisImageView).SetImageAndVisibility(ImageTools.GetImage(EmbeddedMediasEnum.Packages, 15, workflowContext), false);
@@ -324,6 +328,11 @@ namespace TorreRix.AndroidMobile.Controls
                         control.SetTextColor(item.HasIssue ? Color.Red : Color.Black);
                         control.TextSize = smallerTextSize;
                     }
+                }
+                else
+                {
+                    view.GetControl<ImageView>(Resource.Id.defaultPackageSynthesisImageView).SetImageAndVisibility(null, false);
+                    view.GetControl<TextView>(Resource.Id.packageSynthesisTextView)?.SetTextAndVisibility(null);
                 }
             }
             /// <summary>

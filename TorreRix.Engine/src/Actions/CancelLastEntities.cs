@@ -58,14 +58,12 @@ namespace TorreRix.Engine.Actions
       foreach (Operation o in workflowContext.GetCurrentFrame().Operations)
       {
         // On supprime les Entities dans les liste si elles sont présentes.
+        // Only an operation that held toCancel loses its requests and gets its new status.
         if (o.Entities.Contains(toCancel))
         {
           o.Entities.Remove(toCancel);
+          o.RemoveEntity(workflowContext, toCancel, workflowContext.GetCurrentFrame().ActionARealiser, o.CalculNewStatus(workflowContext));
         }
-
-        // Runs for every operation, including those that never held toCancel, and each one's new
-        // status is computed at this moment.
-        o.RemoveEntity(workflowContext, toCancel, workflowContext.GetCurrentFrame().ActionARealiser, o.CalculNewStatus(workflowContext));
       }
 
       // Si on a plus d'entité sur l'opération, on la supprime.

@@ -66,14 +66,24 @@ namespace TorreRix.Engine.Actions
             /// <summary>
             /// A source with fewer items than MinimumElementsForParallelization runs each item in
             /// turn; a larger one starts one task an item, whose responses RunCore then waits for.
+            /// The collector gets an item run in turn once it went through, and a started one at
+            /// once (RunCore publishes it only when every task went through).
             /// </summary>
             internal IWorkflowResponse HandleItem(object viewModel, int totalIterationCountAttendu)
             {
                 currentIndex++;
                 if (totalIterationCountAttendu < owner.MinimumElementsForParallelization)
                 {
-                    return RunActionsOnItem(owner, viewModel, context);
+                    IWorkflowResponse response = RunActionsOnItem(owner, viewModel, context);
+                    if (collectedItems != null && response.Succeeded && !response.ReturnThisResponseToCaller)
+                    {
+                        collectedItems.Add(viewModel);
+                    }
+
+                    return response;
                 }
+
+                collectedItems?.Add(viewModel);
 
                 if (elements == null)
                 {

@@ -30,9 +30,9 @@ namespace TorreRix.Engine.Actions
             var runState = new ForeachRunState { currentIndex = -1, elements = null, lastElementIndex = MinimumElementsForParallelization - 1, owner = this, context = context, timeoutMilliseconds = StringExtensions.ToNullableInt32(WorkflowEngine.ReplaceTagsInternal(context, TimeoutMs, DataSource), context) ?? 120000 };
 
             IWorkflowResponse result;
-            // instanceCollector is created only when UseAsIteratorSource is set, and it is what
-            // gets stored in Items2 below.
-            var instanceCollector = UseAsIteratorSource ? new List<object>() : null;
+            // The collector is created only when UseAsIteratorSource is set; the item handler fills
+            // it, and it is what gets stored in Items2 below.
+            runState.collectedItems = UseAsIteratorSource ? new List<object>() : null;
 
             result = Foreach.IterateSourceItems(runState.context, this, DataSource, new Foreach.ItemHandler(runState.HandleItem));
             if (runState.elements != null)
@@ -58,7 +58,7 @@ namespace TorreRix.Engine.Actions
 
             if (UseAsIteratorSource)
             {
-                runState.context.GetScreenHistory().ViewModels = instanceCollector;
+                runState.context.GetScreenHistory().ViewModels = runState.collectedItems;
                 // When the collector is used, HasMore is set and TotalCount is cleared, which
                 // leaves the total count unknown.
                 runState.context.GetScreenHistory().EndOfPaginatedViewModels = true;
@@ -140,6 +140,7 @@ namespace TorreRix.Engine.Actions
             public WorkflowContext context;
             public int timeoutMilliseconds;
             public CollectionExtensions.GenericCollectionConverter<ProcessAction, ProcessAction> iteratorConverter;
+            public List<object> collectedItems;
         }
 
         private sealed partial class ElementRunState

@@ -59,7 +59,10 @@ namespace TorreRix.Engine.Actions
                     throw new InvalidOperationException("The switch state has no inner state to resume.");
                 }
 
-                return WorkflowStates.ResolveResponse(condEval.GetCase(), context, resumedState);
+                var resumedResponse = WorkflowStates.ResolveResponse(condEval.GetCase(), context, resumedState);
+                if (!resumedResponse.SuspendProcess)
+                    context.GetVariableBag().SetState(null);
+                return resumedResponse;
             }
 
             // Cleared first so a run that throws leaves no result from an earlier run.
@@ -100,13 +103,17 @@ namespace TorreRix.Engine.Actions
                         condEval.SetCase(switchCase);
                         this.lastResult = true;
 
-                        // A case with actions runs them under a new flag state and its ReturnValue
-                        // is not used.
+                        // A case with actions runs them under a new flag state below the switch
+                        // state, and its ReturnValue is not used. The switch state stays in the bag
+                        // only while the case is suspended, so the next switch starts afresh.
                         if (!switchCase.Actions.IsCollectionNullOrEmpty())
                         {
-                            var caseState = new WorkflowStates.FlagState(context.GetVariableBag());
+                            var caseState = new WorkflowStates.FlagState(condEval);
                             caseState.SetDataSource(DataSource);
-                            return WorkflowStates.ResolveResponse(switchCase, context, caseState);
+                            var caseResponse = WorkflowStates.ResolveResponse(switchCase, context, caseState);
+                            if (!caseResponse.SuspendProcess)
+                                context.GetVariableBag().SetState(null);
+                            return caseResponse;
                         }
 
                         string parsedReturnValue;
@@ -128,6 +135,7 @@ namespace TorreRix.Engine.Actions
                         // extra state.
                         context.SetExtraState(parsedReturnValue);
                         switchCase.parsedReturnValue = parsedReturnValue;
+                        context.GetVariableBag().SetState(null);
                         return WorkflowStates.ResolveResponse("SwitchChildren", context);
                     }
                 }
@@ -136,6 +144,7 @@ namespace TorreRix.Engine.Actions
             // No match, or no cases at all, still succeeds; only LastResult shows that nothing
             // matched.
             this.lastResult = false;
+            context.GetVariableBag().SetState(null);
             return new WorkflowResponse()
             {
                 Succeeded = true,

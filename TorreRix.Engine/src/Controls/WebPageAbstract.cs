@@ -193,7 +193,7 @@ namespace TorreRix.Engine.Controls
         /// <summary>
         /// Resolves tags in URL against the data source. Empty or whitespace results become
         /// about:blank; document links are wrapped in the Google Docs viewer unless that is
-        /// disabled; all other addresses are escaped.
+        /// disabled; all other addresses are escaped, keeping what is escaped already.
         /// </summary>
         protected Uri GetUri()
         {
@@ -209,7 +209,7 @@ namespace TorreRix.Engine.Controls
                 if ((!this.DisableGoogleDocsSupport) && IsGoogleDocCompatibleDocument(new Uri(url, UriKind.RelativeOrAbsolute)))
                     url = string.Format(CultureInfo.InvariantCulture, "https://docs.google.com/viewer?embedded=true&url={0}", RequestDispatcher.UrlEncode(url));
                 else
-                    url = Uri.EscapeUriString(url);
+                    url = Uri.TryCreate(url, UriKind.Absolute, out Uri absoluteUri) ? absoluteUri.AbsoluteUri : Uri.EscapeUriString(url);
             }
 
             // RelativeOrAbsolute lets about:blank and relative results through without throwing.

@@ -220,8 +220,8 @@ namespace TorreRix.Engine.Actions.DispatchMobile
             /// Loop transports
             Int32 internalMissionId;
             // Without an OutputFilename each mission gets its own file, e.g. report type X and
-            // mission 42 give "missions_X_42.rtf". A configured name is used as given for every
-            // mission, so several missions can share one file.
+            // mission 42 give "missions_X_42.rtf". A configured name has its tags read on the
+            // mission (e.g. {InternalMissionID}), so each mission can name its own file.
             String outputFilename;
 
             /// List of report view models
@@ -235,7 +235,7 @@ namespace TorreRix.Engine.Actions.DispatchMobile
                 outputFilename = String.IsNullOrEmpty(this.OutputFilename) ?
                     String.Format(CultureInfo.InvariantCulture, "missions_{0}_{1}.rtf", this.ReportType, internalMissionId)
                     :
-                    WorkflowEngine.ReplaceTagsInternal(context, this.OutputFilename, this.DataSource);
+                    WorkflowEngine.ReplaceTagsInternal(context, this.OutputFilename, mission);
 
 
                 /// Check if it should override an existing file

@@ -40,13 +40,7 @@ namespace TorreRix.Engine.Actions.DispatchWeb
         /// </summary>
         internal override TorreRix.Engine.Core.Interfaces.IWorkflowResponse RunCore(TorreRix.Engine.WorkflowContext context)
         {
-            // Without a logged-in DispatchWeb session, the action ends as a success and nothing is
-            // registered.
-            if  (  !  (  context.Engine.GetLocalizationService(  )  .GetSession(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )  )
-            {
-                return new WorkflowResponse(  ) {Succeeded = true};
-            }
-
+            // Without a logged-in DispatchWeb session, the registration signs in anonymously first.
             if  (  !  (  context.Engine.GetLocalizationService(  )  .GetSession(  RequestApiDestinationEnum.DispatchWeb  )  .IsLogged  )  )
             {
                 TorreRix.Engine.Core.Interfaces.IWorkflowResponse authResponse = Authenticate.RunAnonymousAuthentication(  context, EcranAttente  );

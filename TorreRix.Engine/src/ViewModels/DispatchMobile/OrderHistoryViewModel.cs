@@ -182,6 +182,8 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile
                 if (CodeSousEtat.IsNullOrWhiteSpace()) return null;
                 var context = CreateWorkflowContext();
                 var substate = OrderStateLabels.GetSubstate(CodeSousEtat, context);
+                // An unknown substate code gives null, as an empty one does.
+                if (substate == null) return null;
                 substateViewModel = new SubstateViewModel(substate, context);
                 // Flags are set on the new substate view model before it is returned, so callers
                 // never see it without them.

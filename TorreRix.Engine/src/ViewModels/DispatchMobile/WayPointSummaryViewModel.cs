@@ -82,7 +82,7 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile {
                 if (line.IsNullOrWhiteSpace())
                     line = string.Format(CultureInfo.InvariantCulture, "{0} +", this.LinkedWaypoints.SafeListCount());
                 else
-                    line += string.Format(CultureInfo.InvariantCulture, "{0} +{1} ", line, this.LinkedWaypoints.SafeListCount());
+                    line = string.Format(CultureInfo.InvariantCulture, "{0} +{1} ", line, this.LinkedWaypoints.SafeListCount());
             }
             // Trims so that a blank name or street leaves no stray leading or trailing space.
             this.FullAddressLine1 =
@@ -155,9 +155,9 @@ namespace TorreRix.Engine.ViewModels.DispatchMobile {
                 this.SetNowScheduledDate(workflowContext);
                 return;
             }
-            // After and Exactly map to their label keys, and any other condition yields an empty
-            // prefix.
-            var label = WayPoint.ScheduledDateCondition == RelDate.After ? ".dateTime" : WayPoint.ScheduledDateCondition == RelDate.At ? ".preciseDateTime" : "";
+            // After and Exactly map to their translated labels, and any other condition yields an
+            // empty prefix.
+            var label = WayPoint.ScheduledDateCondition == RelDate.After ? EmbeddedLocalization.GetTranslation(".dateTime", workflowContext) : WayPoint.ScheduledDateCondition == RelDate.At ? EmbeddedLocalization.GetTranslation(".preciseDateTime", workflowContext) : "";
             this.ScheduledDateLabel = label;
             this.FormattedScheduledDateTime =
                 WayPoint.ScheduledUtcDate.UtcToLocal(workflowContext).ToString(DateTimeTools.FullDateAndTimeFormat,

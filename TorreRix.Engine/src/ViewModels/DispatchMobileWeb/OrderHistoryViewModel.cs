@@ -224,7 +224,11 @@ namespace TorreRix.Engine.ViewModels.DispatchMobileWeb
 
                 var workflowContext = CreateWorkflowContext();
                 var substate = OrderStateLabels.GetSubstate(CodeSousEtat, workflowContext);
-                // Wrapped even when the lookup finds no substate.
+                // An unknown substate code gives null, as a blank one does.
+                if (substate == null)
+                {
+                    return null;
+                }
                 substateViewModel = new SubstateViewModel(substate, workflowContext);
                 ViewModelBase.SetViewModelFlags(workflowContext, substateViewModel, this);
 

@@ -153,15 +153,14 @@ namespace TorreRix.Engine.ViewModels.DispatchUser
         }
 
         /// <summary>
-        /// Takes the absolute difference, so an overbooked slot does not report a negative value: 5
-        /// available and 7 used gives 2, just as 5 available and 3 used does; check IsFull to tell
-        /// these apart.
+        /// Available less used: an overbooked slot reports a negative value (5 available and 7
+        /// used gives -2).
         /// </summary>
         [XmlIgnore]
         [JsonIgnore]
         internal FlowNumeric RemainingServiceCapacity
         {
-            get { return (FlowNumeric)Math.Abs((int)(AvailableServiceCapacity - UsedServiceCapacity)); }
+            get { return (FlowNumeric)(int)(AvailableServiceCapacity - UsedServiceCapacity); }
         }
     }
 }

@@ -205,12 +205,6 @@ namespace TorreRix.Engine.WorkflowDefinition.WorkflowOptions
 				urlWebService = PlatformSpecificTools.IsWindowsMobile ? UnSecureURLWebServiceDmobileAzureRelay : SecureURLWebServiceDmobileAzureRelay;
 			}
 
-			// Si l'URL est l'URL sécurisé: on la remplace par l'URL non sécurisé
-			if(urlWebService == "https://fleet-app.example/MobileManager/DispatchMobileAPI.svc/rest_https/")
-			{
-				urlWebService = "http://fleet-app.example/MobileManager/DispatchMobileAPI.svc/rest/";
-			}
-
 			return urlWebService;
 		}
 
